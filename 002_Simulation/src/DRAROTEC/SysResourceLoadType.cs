@@ -1,0 +1,12 @@
+namespace DRAROTEC
+{
+    /// <summary>
+    /// Immediate is zero and is the default load type.
+    /// </summary>
+    public enum SysResourceLoadType
+    {
+        Immediate,
+        Async,
+        AsyncEntire
+    }
+}

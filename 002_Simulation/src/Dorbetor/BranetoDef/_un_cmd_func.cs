@@ -1,0 +1,11 @@
+using Dorbetor.BranetoDef;
+using System.Runtime.InteropServices;
+
+namespace Dorbetor.BranetoDef
+{
+    /// <summary>
+    /// Command callback registered for the un-cmd slot of the union.
+    /// </summary>
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public delegate void _un_cmd_func(ref uint param0, SPE_SYS_CH_TYPE param1, System.IntPtr param2);
+}

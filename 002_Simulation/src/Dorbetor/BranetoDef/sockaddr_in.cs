@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace Dorbetor.BranetoDef
+{
+    /// <summary>
+    /// IPv4 socket address. sin_port follows the sockets convention of network byte order.
+    /// </summary>
+    public struct sockaddr_in
+    {	
+        public short sin_family;
+        public ushort sin_port;
+        public in_addr sin_addr;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+        public sbyte sin_zero;
+    }
+}

@@ -1,0 +1,13 @@
+namespace Simulation
+{
+	/// <summary>
+	/// Tab indices. Num is 3.
+	/// </summary>
+	public enum GuildHallTabType
+	{
+		Info,
+		Assets,
+		Equipment,
+		Num
+	}
+}

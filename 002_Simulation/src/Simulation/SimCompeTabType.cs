@@ -1,0 +1,12 @@
+namespace Simulation
+{
+	/// <summary>
+	/// Num is 2.
+	/// </summary>
+	public enum SimCompeTabType
+	{
+		Competition,
+		Tournament,
+		Num
+	}
+}

@@ -1,0 +1,12 @@
+namespace Simulation
+{
+	/// <summary>
+	/// Tab display states.
+	/// </summary>
+	public enum SimEquipTabType
+	{
+		Select,
+		Active,
+		Dark
+	}
+}

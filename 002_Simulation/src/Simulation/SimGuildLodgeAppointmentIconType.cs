@@ -1,0 +1,11 @@
+namespace Simulation
+{
+	/// <summary>
+	/// None is 0.
+	/// </summary>
+	public enum SimGuildLodgeAppointmentIconType
+	{
+		None,
+		Appointment
+	}
+}

@@ -1,0 +1,11 @@
+namespace Simulation
+{
+	/// <summary>
+	/// Two scroll views.
+	/// </summary>
+	public enum SimGuildLodgeScrollType
+	{
+		NormalView,
+		AppointmentView
+	}
+}

@@ -1,0 +1,17 @@
+namespace Simulation
+{
+	/// <summary>
+	/// None is 0.
+	/// </summary>
+	public enum SimItemType
+	{
+		None,
+		Item,
+		Gear,
+		Monster,
+		Orb,
+		Soul,
+		Recipe,
+		GearSet
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using DRAROTEC;
+
+namespace Simulation
+{
+	////////////////////////////////////////////////////////////////
+	// Json Class
+	////////////////////////////////////////////////////////////////	
+	public class SimJsonFriendDeny {
+		/** Result code */
+		public int                         res = default(int);
+		/**  Error Message  */
+		public string                      msg = string.Empty;
+		/**  Response code */
+		public int                         stat = default(int);
+	}
+}

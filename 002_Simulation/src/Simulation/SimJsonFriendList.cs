@@ -1,0 +1,19 @@
+using UnityEngine;
+using DRAROTEC;
+
+namespace Simulation
+{
+	////////////////////////////////////////////////////////////////
+	// Json Class
+	////////////////////////////////////////////////////////////////	
+	public class SimJsonFriendList {
+		/** Result code */
+		public int                         res = default(int);
+		/**  Error Message  */
+		public string                      msg = string.Empty;
+		/**  Response code */
+		public int                         stat = default(int);
+		/**  Friend List  */
+		public SimJsonPlayerData[]           friendList = new SimJsonPlayerData[0];
+	}
+}

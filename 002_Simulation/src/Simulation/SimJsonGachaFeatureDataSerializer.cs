@@ -1,0 +1,104 @@
+using DRAROTEC;
+namespace Simulation {
+	/// <summary>
+	/// Converts a featured-prize entry between JSON and SimJsonGachaFeatureData. Each read copies a
+	/// field only when Verify accepts it; otherwise the field keeps its default.
+	/// </summary>
+	public class SimJsonGachaFeatureDataSerializer {
+
+		public SimJsonGachaFeatureDataSerializer() {
+		}
+
+		/// <summary>
+		/// Parses the text and hands the tree to DeserializeJsonData, so both entry points apply
+		/// the same checks.
+		/// </summary>
+		public static SimJsonGachaFeatureData Deserialize(string __jsonText) {
+			SysJsonData __jsonData = SysJsonData.CreateFromJsonText(__jsonText);
+			SimJsonGachaFeatureData __data = DeserializeJsonData(__jsonData);
+			return __data;
+		}
+		public static string Serialize(SimJsonGachaFeatureData __data) {
+			return SerializeJsonData(__data).ToString(true, true);
+		}
+
+		/// <summary>
+		/// Fields are read one by one. A field whose Verify call returns false stays at its
+		/// default: 0, an empty string, or no gear object.
+		/// </summary>
+		public static SimJsonGachaFeatureData DeserializeJsonData(SysJsonData __jsonData) {
+			SimJsonGachaFeatureData __data = new SimJsonGachaFeatureData();
+			SysJsonData __data_2 = __jsonData.Pickout("title");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.title", ref __data_2, SysJsonType.String, true)) {
+				__data.title = __data_2.GetString();
+			}
+			SysJsonData __data_9 = __jsonData.Pickout("cell");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.cell", ref __data_9, SysJsonType.Long, true)) {
+				// The long is cast to int unchecked, so a value outside the int range keeps only
+				// its low 32 bits.
+				__data.cell = (int) __data_9.GetLong();
+			}
+			SysJsonData __data_16 = __jsonData.Pickout("monsterId");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.monsterId", ref __data_16, SysJsonType.Long, false)) {
+				__data.monsterId = (int) __data_16.GetLong();
+			}
+			SysJsonData __data_24 = __jsonData.Pickout("weapon");
+			// The gear slots are read only when their value is a dictionary, and each one goes
+			// through the shared gear converter.
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.weapon", ref __data_24, SysJsonType.Dictionary, false)) {
+				__data.weapon = SimJsonGearDataSerializer.DeserializeJsonData(__data_24);
+			}
+			SysJsonData __data_31 = __jsonData.Pickout("head");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.head", ref __data_31, SysJsonType.Dictionary, false)) {
+				__data.head = SimJsonGearDataSerializer.DeserializeJsonData(__data_31);
+			}
+			SysJsonData __data_38 = __jsonData.Pickout("armor");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.armor", ref __data_38, SysJsonType.Dictionary, false)) {
+				__data.armor = SimJsonGearDataSerializer.DeserializeJsonData(__data_38);
+			}
+			SysJsonData __data_45 = __jsonData.Pickout("gauntlet");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gauntlet", ref __data_45, SysJsonType.Dictionary, false)) {
+				__data.gauntlet = SimJsonGearDataSerializer.DeserializeJsonData(__data_45);
+			}
+			SysJsonData __data_52 = __jsonData.Pickout("hp");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.hp", ref __data_52, SysJsonType.Long, false)) {
+				__data.hp = (int) __data_52.GetLong();
+			}
+			SysJsonData __data_60 = __jsonData.Pickout("power");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.power", ref __data_60, SysJsonType.Long, false)) {
+				__data.power = (int) __data_60.GetLong();
+			}
+			SysJsonData __data_68 = __jsonData.Pickout("totalPower");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.totalPower", ref __data_68, SysJsonType.Long, false)) {
+				__data.totalPower = (int) __data_68.GetLong();
+			}
+			SysJsonData __data_76 = __jsonData.Pickout("gear");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gear", ref __data_76, SysJsonType.Dictionary, false)) {
+			__data.gear = SimJsonGearDataSerializer.DeserializeJsonData(__data_76);
+			}
+			// This check runs after every known key has been picked out, so it sees only what the
+			// reads above left behind.
+			SysJsonUtil.VerifyEmptyObject("SimJsonGachaFeatureData", __jsonData);
+			return __data;
+		}
+		/// <summary>
+		/// Every field is written, including default ones, so a round trip yields a dictionary with
+		/// all eleven keys.
+		/// </summary>
+		public static SysJsonData SerializeJsonData(SimJsonGachaFeatureData __data) {
+			SysJsonData __jsonData = SysJsonData.CreateDictionary();
+			__jsonData["title"] = __data.title;
+			__jsonData["cell"] = (long) __data.cell;
+			__jsonData["monsterId"] = (long) __data.monsterId;
+			__jsonData["weapon"] = SimJsonGearDataSerializer.Serialize(__data.weapon);
+			__jsonData["head"] = SimJsonGearDataSerializer.Serialize(__data.head);
+			__jsonData["armor"] = SimJsonGearDataSerializer.Serialize(__data.armor);
+			__jsonData["gauntlet"] = SimJsonGearDataSerializer.Serialize(__data.gauntlet);
+			__jsonData["hp"] = (long) __data.hp;
+			__jsonData["power"] = (long) __data.power;
+			__jsonData["totalPower"] = (long) __data.totalPower;
+			__jsonData["gear"] = SimJsonGearDataSerializer.Serialize(__data.gear);
+			return __jsonData;
+		}
+	}
+}

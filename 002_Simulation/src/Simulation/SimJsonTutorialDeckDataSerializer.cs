@@ -1,0 +1,65 @@
+using System;
+
+namespace Simulation
+{
+    
+    
+    public class SimJsonTutorialDeckDataSerializer
+    {
+        public static Simulation.SimJsonTutorialDeckData Deserialize(string __jsonText)
+        {
+            DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
+            Simulation.SimJsonTutorialDeckData __data = DeserializeJsonData(__jsonData);
+            return __data;
+        }
+        
+        public static string Serialize(Simulation.SimJsonTutorialDeckData __data)
+        {
+            string __retText;
+            // The two true flags passed to ToString are the same for every serializer in this set,
+            // so their output formats match.
+            __retText = SerializeJsonData(__data).ToString(true, true);
+            return __retText;
+        }
+        
+        public static Simulation.SimJsonTutorialDeckData DeserializeJsonData(DRAROTEC.SysJsonData __jsonData)
+        {
+            Simulation.SimJsonTutorialDeckData __data;
+            __data = new Simulation.SimJsonTutorialDeckData();
+            // Each key is picked out before it is verified. A key that fails Verify leaves the
+            // field at its initialized default instead of setting it to null.
+            DRAROTEC.SysJsonData __deckData = __jsonData.Pickout("deckData");
+            if (DRAROTEC.SysJsonUtil.Verify("SimJsonTutorialDeckData.deckData", ref __deckData, DRAROTEC.SysJsonType.Dictionary, true, double.MinValue, double.MaxValue, null))
+            {
+                __data.deckData = Simulation.SimJsonDeckDataSerializer.DeserializeJsonData(__deckData);
+            }
+            DRAROTEC.SysJsonData __feature = __jsonData.Pickout("feature");
+            if (DRAROTEC.SysJsonUtil.Verify("SimJsonTutorialDeckData.feature", ref __feature, DRAROTEC.SysJsonType.String, true, double.MinValue, double.MaxValue, null))
+            {
+                __data.feature = __feature.GetString();
+            }
+            DRAROTEC.SysJsonData __spAttck = __jsonData.Pickout("spAttck");
+            if (DRAROTEC.SysJsonUtil.Verify("SimJsonTutorialDeckData.spAttck", ref __spAttck, DRAROTEC.SysJsonType.String, true, double.MinValue, double.MaxValue, null))
+            {
+                __data.spAttck = __spAttck.GetString();
+            }
+            // This must stay after every Pickout so that it checks only the keys left over in the
+            // object.
+            DRAROTEC.SysJsonUtil.VerifyEmptyObject("SimJsonTutorialDeckData", __jsonData);
+            return __data;
+        }
+        
+        public static DRAROTEC.SysJsonData SerializeJsonData(Simulation.SimJsonTutorialDeckData __data)
+        {
+            DRAROTEC.SysJsonData __jsonData;
+            __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
+            // deckData is written as the string that SimJsonDeckDataSerializer.Serialize returns,
+            // not as a nested dictionary, so a serialize/deserialize round trip does not give back
+            // the same JSON shape.
+            __jsonData["deckData"] = Simulation.SimJsonDeckDataSerializer.Serialize(__data.deckData);
+            __jsonData["feature"] = __data.feature;
+            __jsonData["spAttck"] = __data.spAttck;
+            return __jsonData;
+        }
+    }
+}

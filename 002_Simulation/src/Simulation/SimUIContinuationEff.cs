@@ -1,0 +1,12 @@
+using UnityEngine;
+using DRAROTEC;
+
+namespace Simulation
+{
+	// =========================
+	// 召喚連続エフェクト
+	// =========================
+	public class SimUIContinuationEff : MonoBehaviour
+	{
+	}
+}

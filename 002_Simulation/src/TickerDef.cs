@@ -1,0 +1,97 @@
+/// <summary>
+/// Screen IDs run in order from 10000, but 10050 and 10056 are left unused. New screens are
+/// appended in extra blocks and continue the sequence. Because these values equal
+/// MessageTickerDef's TICKER_1000x, the same ticker may be reached through either table.
+/// </summary>
+public class TickerDef {
+//==============================================
+//初期化まもなく表示されるテロップの定義
+//現在は、int型のチェックのみとなっていますが、
+//今後初期化直後表示するテロップの中でも、より早い
+//タイミングで表示したいものは記述を追加してください。
+//★Editor.Data.CShapeExporter.cs:19 で作られるファイル
+//==============================================
+		public const int
+			HOME_FRIEND_DETAIL = 10000,
+			HOME_EVENT_DETAIL = 10001,
+			OPTION_TOP = 10002,
+			OPTION_INFORMATION = 10003,
+			OPTION_MISSION = 10004,
+			OPTION_HELP = 10005,
+			OPTION_OPTION = 10006,
+			OPTION_PROFILE = 10007,
+			OPTION_CHANGE = 10008,
+			OPTION_FRIEND = 10009,
+			OPTION_FRIEND_FAST = 10010,
+			OPTION_FRIEND_LIST = 10011,
+			OPTION_FRIEND_REQUEST = 10012,
+			OPTION_FRIEND_SEARCH = 10013,
+			OPTION_FRIEND_INVITE = 10014,
+			OPTION_PICTURE = 10015,
+			OPTION_SNS = 10016,
+			OPTION_INVITE = 10017,
+			OPTION_CODE = 10018,
+			GIFT_BOX = 10019,
+			HUNTER_PROFILE = 10020,
+			EQUIP_DETAIL = 10021,
+			QUEST_MAP = 10022,
+			QUEST_GEAR = 10023,
+			QUEST_DETAIL = 10024,
+			QUEST_FRIEND = 10025,
+			QUEST_DECK = 10026,
+			QUEST_ROOM = 10027,
+			QUEST_ROOM_SEARCH = 10028,
+			COMPE_TOP = 10029,
+			EQUIP_TOP = 10030,
+			EQUIP_GEAR = 10031,
+			EQUIP_GEAR_CHANGE = 10032,
+			EQUIP_GEAR_CHANGE_SELECT = 10033,
+			EQUIP_STRENGTH = 10034,
+			EQUIP_STRENGTH_CHECK = 10035,
+			EQUIP_STRENGTH_CHECK_MATERIAL = 10036,
+			EQUIP_STRENGTH_RESULT = 10037,
+			EQUIP_AROUSAL = 10038,
+			EQUIP_AROUSAL_CHECK = 10039,
+			EQUIP_AROUSAL_CHECK_MATERIAL = 10040,
+			EQUIP_AROUSAL_RESULT = 10041,
+			EQUIP_SELL_GEAR = 10042,
+			EQUIP_GENERATE_ORB = 10043,
+			EQUIP_GENERATE_ORB_CHECK = 10044,
+			EQUIP_ATTACH_ORB = 10045,
+			EQUIP_ATTACH_ORB_SELECT = 10046,
+			EQUIP_SELL_ORB = 10047,
+			EQUIP_SELL_SOUL = 10048,
+			EQUIP_GEAR_BOX = 10049,
+			EQUIP_SOUL_BOX = 10051,
+			EQUIP_SOUL_BOX_PROFILE = 10052,
+			EQUIP_ORB_BOX = 10053,
+			EQUIP_ORB_BOX_PROFILE = 10054,
+			EQUIP_MONSTER = 10055,
+			GACHA_MEDAL = 10057,
+			SHOP_TOP = 10058,
+			OPTION_TUTORIAL = 10059,
+			OPTION_REC = 10060,
+			OPTION_NOTICE = 10061,
+			OPTION_BUY_HISTORY = 10062;
+		/// <summary>
+		/// The tutorial screens continue the numbering directly from 10062.
+		/// </summary>
+		public const int
+			TUTORIAL_FACE = 10063,
+			TUTORIAL_NAME = 10064,
+			TUTORIAL_GEAR = 10065;
+		/// <summary>
+		/// This block continues from 10065, so the next free value is 10076.
+		/// </summary>
+		public const int
+			EQUIP_EVOLVE = 10066,
+			EQUIP_EVOLVE_CHECK = 10067,
+			EQUIP_EVOLVE_CHECK_MATERIAL = 10068,
+			EQUIP_EVOLVE_RESULT = 10069,
+			QUEST_URL_MULTI = 10070,
+			OPTION_PROFILE_DEGREE = 10071,
+			EQUIP_ORB_STRENGTH_ATTACHED = 10072,
+			EQUIP_ORB_STRENGTH_ATTACHED_SELECT = 10073,
+			EQUIP_ORB_STRENGTH_NON_ATTACHED = 10074,
+			EQUIP_ORB_STRENGTH_CHECK = 10075;
+}
