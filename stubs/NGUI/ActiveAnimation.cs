@@ -1,0 +1,97 @@
+// Stand-in for the UI library's ActiveAnimation: plays an animation clip forward or backward on its own clock and calls its finished handlers at the end.
+using System.Collections.Generic;
+using UnityEngine;
+using AnimationOrTween;
+
+public class ActiveAnimation : MonoBehaviour
+{
+	static public ActiveAnimation current;
+
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
+
+	Animation mAnim;
+	string mClip;
+	Direction mLastDirection = Direction.Toggle;
+	bool mPlaying;
+
+	public bool isPlaying { get { return mPlaying && enabled; } }
+
+	// Steps the clip's time itself and ends once it has passed the end (forward) or the start (reverse).
+	protected void Update()
+	{
+		if (!mPlaying) return;
+		float delta = Time.unscaledDeltaTime;
+		bool playing = false;
+		if (mAnim != null)
+		{
+			foreach (AnimationState state in mAnim)
+			{
+				if (!string.IsNullOrEmpty(mClip) && state.name != mClip) continue;
+				state.time += state.speed * delta;
+				if (state.speed > 0f ? state.time < state.length : state.time > 0f) playing = true;
+			}
+			mAnim.Sample();
+		}
+		if (playing) return;
+
+		mPlaying = false;
+		enabled = false;
+		current = this;
+		EventDelegate.Execute(onFinished);
+		current = null;
+	}
+
+	void Play(string clipName, Direction playDirection)
+	{
+		if (playDirection == Direction.Toggle)
+			playDirection = (mLastDirection != Direction.Forward) ? Direction.Forward : Direction.Reverse;
+		mLastDirection = playDirection;
+		mClip = clipName;
+
+		foreach (AnimationState state in mAnim)
+		{
+			if (!string.IsNullOrEmpty(clipName) && state.name != clipName) continue;
+			float speed = Mathf.Abs(state.speed);
+			if (speed == 0f) speed = 1f;
+			state.speed = speed * (int)playDirection;
+			if (playDirection == Direction.Reverse && state.time == 0f) state.time = state.length;
+			else if (playDirection == Direction.Forward && state.time >= state.length) state.time = 0f;
+		}
+		mPlaying = true;
+		enabled = true;
+	}
+
+	static ActiveAnimation Attach(Animation anim)
+	{
+		ActiveAnimation aa = anim.GetComponent<ActiveAnimation>();
+		if (aa == null) aa = anim.gameObject.AddComponent<ActiveAnimation>();
+		aa.mAnim = anim;
+		aa.onFinished.Clear();
+		return aa;
+	}
+
+	static public ActiveAnimation Play(Animation anim, string clipName, Direction playDirection)
+	{
+		if (anim == null) return null;
+		if (string.IsNullOrEmpty(clipName)) anim.Play();
+		else anim.Play(clipName);
+		ActiveAnimation aa = Attach(anim);
+		aa.Play(clipName, playDirection);
+		return aa;
+	}
+
+	static public ActiveAnimation Play(Animation anim, Direction playDirection)
+	{
+		return Play(anim, null, playDirection);
+	}
+
+	// As Play, but the engine blends into the clip over the fade time.
+	static public ActiveAnimation CrossFade(Animation anim, string clipName, float fadeLength, Direction playDirection)
+	{
+		if (anim == null) return null;
+		anim.CrossFade(clipName, fadeLength);
+		ActiveAnimation aa = Attach(anim);
+		aa.Play(clipName, playDirection);
+		return aa;
+	}
+}

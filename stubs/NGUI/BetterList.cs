@@ -1,0 +1,7 @@
+// Stand-in for the UI library's BetterList<T>: a growable list of geometry values.
+using System.Collections.Generic;
+
+public class BetterList<T> : List<T>
+{
+	public int size { get { return Count; } }
+}

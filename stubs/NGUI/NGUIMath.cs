@@ -1,0 +1,29 @@
+// Stand-in for the UI library's NGUIMath: helper arithmetic for widgets.
+using UnityEngine;
+
+static public class NGUIMath
+{
+	// Pixel rectangle to 0..1 texture coordinates, with y counted from the bottom.
+	static public Rect ConvertToTexCoords(Rect rect, int width, int height)
+	{
+		Rect final = rect;
+		if (width != 0f && height != 0f)
+		{
+			final.xMin = rect.xMin / width;
+			final.xMax = rect.xMax / width;
+			final.yMin = 1f - rect.yMax / height;
+			final.yMax = 1f - rect.yMin / height;
+		}
+		return final;
+	}
+
+	static public Vector2 GetPivotOffset(UIWidget.Pivot pv)
+	{
+		Vector2 v = Vector2.zero;
+		if (pv == UIWidget.Pivot.Top || pv == UIWidget.Pivot.Center || pv == UIWidget.Pivot.Bottom) v.x = 0.5f;
+		else if (pv == UIWidget.Pivot.TopRight || pv == UIWidget.Pivot.Right || pv == UIWidget.Pivot.BottomRight) v.x = 1f;
+		if (pv == UIWidget.Pivot.Left || pv == UIWidget.Pivot.Center || pv == UIWidget.Pivot.Right) v.y = 0.5f;
+		else if (pv == UIWidget.Pivot.TopLeft || pv == UIWidget.Pivot.Top || pv == UIWidget.Pivot.TopRight) v.y = 1f;
+		return v;
+	}
+}

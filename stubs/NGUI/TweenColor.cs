@@ -1,0 +1,29 @@
+// Stand-in for the UI library's TweenColor: changes the colour of its object's widget.
+using UnityEngine;
+
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	UIWidget mWidget;
+
+	public Color value
+	{
+		get
+		{
+			if (mWidget == null) mWidget = GetComponent<UIWidget>();
+			return mWidget != null ? mWidget.color : Color.black;
+		}
+		set
+		{
+			if (mWidget == null) mWidget = GetComponent<UIWidget>();
+			if (mWidget != null) mWidget.color = value;
+		}
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
+
+	public override void SetStartToCurrentValue() { from = value; }
+	public override void SetEndToCurrentValue() { to = value; }
+}

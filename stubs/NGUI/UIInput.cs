@@ -1,0 +1,46 @@
+// Stand-in for the UI library's UIInput: a text field that keeps its value, shows it on its label and calls its change and submit handlers.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+	static public UIInput current;
+
+	public UILabel label;
+	public Color activeTextColor = Color.white;
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+
+	[SerializeField] protected string mValue;
+
+	protected bool mSelected;
+
+	public bool isSelected
+	{
+		get { return mSelected; }
+		set { mSelected = value; }
+	}
+
+	public string value
+	{
+		get { return mValue ?? ""; }
+		set
+		{
+			string val = value ?? "";
+			if (mValue == val) return;
+			mValue = val;
+			if (label != null) label.text = val;
+			current = this;
+			EventDelegate.Execute(onChange);
+			current = null;
+		}
+	}
+
+	// Ends the entry: the submit handlers run.
+	public void Submit()
+	{
+		current = this;
+		EventDelegate.Execute(onSubmit);
+		current = null;
+	}
+}

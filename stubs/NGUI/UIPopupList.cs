@@ -1,0 +1,33 @@
+// Stand-in for the UI library's UIPopupList: a drop-down list that keeps its items and chosen value and calls its change handlers.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIPopupList : MonoBehaviour
+{
+	static public UIPopupList current;
+
+	public List<string> items = new List<string>();
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+
+	[SerializeField] string mSelectedItem;
+
+	public string value
+	{
+		get { return mSelectedItem; }
+		set
+		{
+			if (mSelectedItem == value) return;
+			mSelectedItem = value;
+			current = this;
+			EventDelegate.Execute(onChange);
+			current = null;
+		}
+	}
+
+	// Position of the chosen value within the items; -1 when it is none of them.
+	public int Index
+	{
+		get { return items.IndexOf(mSelectedItem); }
+		set { if (value >= 0 && value < items.Count) this.value = items[value]; }
+	}
+}

@@ -1,0 +1,206 @@
+// Stand-in for the UI library's UITweener: the base of the tweens. Each frame it moves its factor over the duration on the engine's time, samples its value and, when done, calls its finished handlers.
+using System.Collections.Generic;
+using UnityEngine;
+
+public abstract class UITweener : MonoBehaviour
+{
+	static public UITweener current;
+
+	public enum Method
+	{
+		Linear,
+		EaseIn,
+		EaseOut,
+		EaseInOut,
+		BounceIn,
+		BounceOut,
+	}
+
+	public enum Style
+	{
+		Once,
+		Loop,
+		PingPong,
+	}
+
+	public Method method = Method.Linear;
+	public Style style = Style.Once;
+	public bool ignoreTimeScale = true;
+	public float delay = 0f;
+	public float duration = 1f;
+
+	// When above zero, each frame advances by this much instead of the frame's own time.
+	public float overrideDeltaTime = 0f;
+
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
+
+	bool mStarted = false;
+	float mStartTime = 0f;
+	float mDuration = 0f;
+	float mAmountPerDelta = 1000f;
+	float mFactor = 0f;
+
+	public float amountPerDelta
+	{
+		get
+		{
+			if (mDuration != duration)
+			{
+				mDuration = duration;
+				mAmountPerDelta = Mathf.Abs((duration > 0f) ? 1f / duration : 1000f) * Mathf.Sign(mAmountPerDelta);
+			}
+			return mAmountPerDelta;
+		}
+	}
+
+	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
+
+	public AnimationOrTween.Direction direction
+	{
+		get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
+	}
+
+	protected void Update()
+	{
+		float delta = overrideDeltaTime > 0f ? overrideDeltaTime : ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+		float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
+
+		if (!mStarted)
+		{
+			mStarted = true;
+			mStartTime = time + delay;
+		}
+		if (time < mStartTime) return;
+
+		mFactor += amountPerDelta * delta;
+
+		if (style == Style.Loop)
+		{
+			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
+		}
+		else if (style == Style.PingPong)
+		{
+			if (mFactor > 1f)
+			{
+				mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
+				mAmountPerDelta = -mAmountPerDelta;
+			}
+			else if (mFactor < 0f)
+			{
+				mFactor = -mFactor;
+				mFactor -= Mathf.Floor(mFactor);
+				mAmountPerDelta = -mAmountPerDelta;
+			}
+		}
+
+		if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+		{
+			mFactor = Mathf.Clamp01(mFactor);
+			Sample(mFactor, true);
+			enabled = false;
+
+			if (current == null)
+			{
+				current = this;
+				EventDelegate.Execute(onFinished);
+				current = null;
+			}
+		}
+		else Sample(mFactor, false);
+	}
+
+	public void SetOnFinished(EventDelegate.Callback del)
+	{
+		EventDelegate.Set(onFinished, del);
+	}
+
+	// Applies the eased factor to the tweened value.
+	public void Sample(float factor, bool isFinished)
+	{
+		float val = Mathf.Clamp01(factor);
+
+		if (method == Method.EaseIn)
+		{
+			val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
+		}
+		else if (method == Method.EaseOut)
+		{
+			val = Mathf.Sin(0.5f * Mathf.PI * val);
+		}
+		else if (method == Method.EaseInOut)
+		{
+			const float pi2 = Mathf.PI * 2f;
+			val = val - Mathf.Sin(val * pi2) / pi2;
+		}
+		else if (method == Method.BounceIn)
+		{
+			val = BounceLogic(val);
+		}
+		else if (method == Method.BounceOut)
+		{
+			val = 1f - BounceLogic(1f - val);
+		}
+
+		OnUpdate(val, isFinished);
+	}
+
+	float BounceLogic(float val)
+	{
+		if (val < 0.363636f)
+		{
+			val = 7.5685f * val * val;
+		}
+		else if (val < 0.727272f)
+		{
+			val = 7.5625f * (val -= 0.545454f) * val + 0.75f;
+		}
+		else if (val < 0.909090f)
+		{
+			val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
+		}
+		else
+		{
+			val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
+		}
+		return val;
+	}
+
+	public void PlayForward() { Play(true); }
+
+	public void PlayReverse() { Play(false); }
+
+	public void Play(bool forward)
+	{
+		mAmountPerDelta = Mathf.Abs(amountPerDelta);
+		if (!forward) mAmountPerDelta = -mAmountPerDelta;
+		enabled = true;
+		Update();
+	}
+
+	public void ResetToBeginning()
+	{
+		mStarted = false;
+		mFactor = (amountPerDelta < 0f) ? 1f : 0f;
+		Sample(mFactor, false);
+	}
+
+	protected abstract void OnUpdate(float factor, bool isFinished);
+
+	// The tween of type T on the object, added if missing, set to run once from the start over the duration.
+	static public T Begin<T>(GameObject go, float duration) where T : UITweener
+	{
+		T comp = go.GetComponent<T>();
+		if (comp == null) comp = go.AddComponent<T>();
+		comp.mStarted = false;
+		comp.duration = duration;
+		comp.mFactor = 0f;
+		comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
+		comp.style = Style.Once;
+		comp.enabled = true;
+		return comp;
+	}
+
+	public virtual void SetStartToCurrentValue() { }
+
+	public virtual void SetEndToCurrentValue() { }
+}
