@@ -3,4 +3,5 @@ using UnityEngine;
 
 public class UIAnchor : MonoBehaviour
 {
+	public Camera uiCamera;
 }

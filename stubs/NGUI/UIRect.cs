@@ -28,6 +28,15 @@ public abstract class UIRect : MonoBehaviour
 
 	public abstract float alpha { get; set; }
 
+	// Anchors all four sides to the target's edges.
+	public void SetAnchor(Transform t)
+	{
+		leftAnchor.Set(t, 0f, 0f);
+		rightAnchor.Set(t, 1f, 0f);
+		bottomAnchor.Set(t, 0f, 0f);
+		topAnchor.Set(t, 1f, 0f);
+	}
+
 	protected virtual void Start() { }
 
 	protected void Update() { OnUpdate(); }

@@ -73,6 +73,30 @@ public class UIWidget : UIRect
 
 	public Vector2 pivotOffset { get { return NGUIMath.GetPivotOffset(pivot); } }
 
+	public void SetDimensions(int w, int h)
+	{
+		width = w;
+		height = h;
+	}
+
+	// Corners of the widget in world space: bottom-left, top-left, top-right, bottom-right.
+	public Vector3[] worldCorners
+	{
+		get
+		{
+			Vector2 po = pivotOffset;
+			float x0 = -po.x * mWidth, y0 = -po.y * mHeight, x1 = x0 + mWidth, y1 = y0 + mHeight;
+			Transform t = transform;
+			return new Vector3[]
+			{
+				t.TransformPoint(new Vector3(x0, y0)),
+				t.TransformPoint(new Vector3(x0, y1)),
+				t.TransformPoint(new Vector3(x1, y1)),
+				t.TransformPoint(new Vector3(x1, y0)),
+			};
+		}
+	}
+
 	public UIPanel panel
 	{
 		get
