@@ -26,4 +26,17 @@ static public class NGUIMath
 		else if (pv == UIWidget.Pivot.TopLeft || pv == UIWidget.Pivot.Top || pv == UIWidget.Pivot.TopRight) v.y = 1f;
 		return v;
 	}
+
+	// The rectangle's corners, from its own space to world space: bottom-left, top-left, top-right, bottom-right.
+	static public Vector3[] WorldCorners(Transform t, float x0, float y0, float width, float height)
+	{
+		float x1 = x0 + width, y1 = y0 + height;
+		return new Vector3[]
+		{
+			t.TransformPoint(new Vector3(x0, y0)),
+			t.TransformPoint(new Vector3(x0, y1)),
+			t.TransformPoint(new Vector3(x1, y1)),
+			t.TransformPoint(new Vector3(x1, y0)),
+		};
+	}
 }

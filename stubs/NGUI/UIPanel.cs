@@ -73,8 +73,9 @@ public class UIPanel : UIRect
 		set { mClipSoftness = value; }
 	}
 
-	public float width { get { return mClipRange.z; } }
-	public float height { get { return mClipRange.w; } }
+	// The clip region's size; an unclipped panel spans the screen.
+	public float width { get { return mClipping != UIDrawCall.Clipping.None ? mClipRange.z : Screen.width; } }
+	public float height { get { return mClipping != UIDrawCall.Clipping.None ? mClipRange.w : Screen.height; } }
 
 	// Corners of the clip region in world space: bottom-left, top-left, top-right, bottom-right.
 	public Vector3[] worldCorners
@@ -82,15 +83,7 @@ public class UIPanel : UIRect
 		get
 		{
 			Vector4 cr = finalClipRegion;
-			float x0 = cr.x - 0.5f * cr.z, y0 = cr.y - 0.5f * cr.w, x1 = x0 + cr.z, y1 = y0 + cr.w;
-			Transform t = transform;
-			return new Vector3[]
-			{
-				t.TransformPoint(new Vector3(x0, y0)),
-				t.TransformPoint(new Vector3(x0, y1)),
-				t.TransformPoint(new Vector3(x1, y1)),
-				t.TransformPoint(new Vector3(x1, y0)),
-			};
+			return NGUIMath.WorldCorners(transform, cr.x - 0.5f * cr.z, cr.y - 0.5f * cr.w, cr.z, cr.w);
 		}
 	}
 

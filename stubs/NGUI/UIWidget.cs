@@ -85,15 +85,7 @@ public class UIWidget : UIRect
 		get
 		{
 			Vector2 po = pivotOffset;
-			float x0 = -po.x * mWidth, y0 = -po.y * mHeight, x1 = x0 + mWidth, y1 = y0 + mHeight;
-			Transform t = transform;
-			return new Vector3[]
-			{
-				t.TransformPoint(new Vector3(x0, y0)),
-				t.TransformPoint(new Vector3(x0, y1)),
-				t.TransformPoint(new Vector3(x1, y1)),
-				t.TransformPoint(new Vector3(x1, y0)),
-			};
+			return NGUIMath.WorldCorners(transform, -po.x * mWidth, -po.y * mHeight, mWidth, mHeight);
 		}
 	}
 
