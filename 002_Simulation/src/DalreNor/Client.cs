@@ -183,7 +183,7 @@ namespace DalreNor
 					return false;
 				}
 				SPE_RETCODE ret = Braneto.spcsInit(workPtr, sizeVal, RecvLargeBufNumValue, RecvHeapsValue, 0);
-				if(ret != SPE_RETCODE.OK)
+				if(ret != SPE_RETCODE.SPE_OK)
 				{
 					Utils.Log("Error : spcsInit() " + Braneto.spcsGetLastErr());
 					phase = Phase.Error;
@@ -192,7 +192,7 @@ namespace DalreNor
 
 				// The no-delay mode is only requested when Nagle is disabled; a failure there
 				// aborts initialization.
-				if(!Context.useNagle && Braneto.spcsSetTcpNodelayMode() != SPE_RETCODE.OK)
+				if(!Context.useNagle && Braneto.spcsSetTcpNodelayMode() != SPE_RETCODE.SPE_OK)
 				{
 					Utils.Log("Error : spcsSetTcpNodelayMode() " + Braneto.spcsGetLastErr());
 					phase = Phase.Error;

@@ -1,4 +1,5 @@
 using Dorbetor;
+using BranetoDef = Dorbetor.BranetoDef;
 using System;
 using System.Runtime.InteropServices;
 
@@ -307,7 +308,7 @@ namespace DalreNor
                 this.param.protocol = Context.useTransport;
                 result = Braneto.spcsSetDistributorInfo(
                     distInfo.distributorIPAddr,
-                    this.param.protocol == BranetoDef.SPE_COMM_PROTOCOL.SPE_PROTO_TCP ? distInfo.tcpPort : distInfo.udpPort,
+                    this.param.protocol == NativeConstants.SPD_TRANSPORT_TCP ? distInfo.tcpPort : distInfo.udpPort,
                     distInfo.distributorSPID,
                     ref this.param
                     );

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Dorbetor;
+using BranetoDef = Dorbetor.BranetoDef;
 
 namespace DalreNor
 {
@@ -112,7 +113,7 @@ namespace DalreNor
 				Context.loginLargeBufNum, Context.loginHeapSize, ref param);
 			// A failure here returns without freeing the buffers. Dispose still releases them,
 			// because the pointers are already stored.
-			if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+			if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                 Utils.Log("Error : spcsSetWorkInfo() " + Dorbetor.Braneto.spcsGetLastErr());
 				phase = Phase.Error;
 				return false;
@@ -128,7 +129,7 @@ namespace DalreNor
 				retcode = Dorbetor.Braneto.spcsSetRsaPublicKey(cryptPtr,
 					Dorbetor.NativeConstants.SPD_CRYPT_WORKSIZE, ref Context.rsa512PubKey);
 				// Failure leaves initialized false, so Execute keeps returning -1.
-				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsSetRsaPublicKey() " + Dorbetor.Braneto.spcsGetLastErr());
 					phase = Phase.Error;
 					return false;
@@ -139,7 +140,7 @@ namespace DalreNor
 			retcode = Dorbetor.Braneto.spcsSetLoginTimeout(Context.loginTimeOut);
 			// The timeout must be set before the phase moves to Start, because the first Execute
 			// starts the login straight away.
-			if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+			if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                 Utils.Log("Error : spcsSetLoginTimeout() " + Dorbetor.Braneto.spcsGetLastErr());
 				phase = Phase.Error;
 				return false;
@@ -196,7 +197,7 @@ namespace DalreNor
 					Marshal.StringToHGlobalAnsi(Context.loginAttr),
 					Context.loginAttr.Length + 1, Context.loginName, Context.loginPass,
 					ref param, ref info);
-				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsSetLoginInfo() " + Dorbetor.Braneto.spcsGetLastErr());
 					phase = Login.Phase.Error;
 				} else {
@@ -204,7 +205,7 @@ namespace DalreNor
 					retcode = Dorbetor.Braneto.spcsLogin(ref info, ref handle, ref pt);
 					// On success, handle receives the native login handle that the polling methods
 					// later need.
-					if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+					if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                         Utils.Log("Error : spcsLogin() " + Dorbetor.Braneto.spcsGetLastErr());
 						phase = Login.Phase.Error;
 					} else {
@@ -304,7 +305,7 @@ namespace DalreNor
 			}
 			for (int i = 0; i < (int)response.numDistributor; ++i) {
 				retcode = Dorbetor.Braneto.spcsGetLoginDistInfo(handle, i, ref distInfos[i]);
-				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+				if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsGetLoginDistInfo() " + Dorbetor.Braneto.spcsGetLastErr());
 					return Phase.Error;
 				}

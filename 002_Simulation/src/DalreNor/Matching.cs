@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Dorbetor;
+using BranetoDef = Dorbetor.BranetoDef;
 
 namespace DalreNor
 {
@@ -105,7 +106,7 @@ namespace DalreNor
             var retcode = Dorbetor.Braneto.spcsSetWorkInfo(workPtr, awSize,
                 Context.matchLargeBufNum, Context.matchHeapSize, ref param);
             // An early return keeps the allocated pointers, so Dispose still frees them.
-            if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+            if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                 Utils.Log("Error : spcsSetWorkInfo() " + Dorbetor.Braneto.spcsGetLastErr());
                 phase = Phase.Error;
                 return false;
@@ -119,7 +120,7 @@ namespace DalreNor
                 // RSA公開鍵登録
                 retcode = Dorbetor.Braneto.spcsSetRsaPublicKey(cryptPtr,
                     Dorbetor.NativeConstants.SPD_CRYPT_WORKSIZE, ref Context.rsa512PubKey);
-                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsSetRsaPublicKey() " + Dorbetor.Braneto.spcsGetLastErr());
                     phase = Phase.Error;
                     return false;
@@ -129,7 +130,7 @@ namespace DalreNor
             // マッチングタイムアウト時間設定
             retcode = Dorbetor.Braneto.spcsMcSetTimeout(Context.matchTimeOut);
             // The timeout has to be in place before the first Execute sends the matching login.
-            if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+            if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                 Utils.Log("Error : spcsMcSetTimeout() " + Dorbetor.Braneto.spcsGetLastErr());
                 phase = Phase.Error;
                 return false;
@@ -173,7 +174,7 @@ namespace DalreNor
 
                 // 接続開始
                 var retcode = Dorbetor.Braneto.spcsMcLogin(ref param, ref handle);
-                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsMcLogin() " + Dorbetor.Braneto.spcsGetLastErr());
                     phase = Phase.Error;
                 } else {
@@ -193,7 +194,7 @@ namespace DalreNor
                 case Phase.Leave:       // ログアウト開始
                 // The leave uses the same handle that the login established.
                 retcode = Dorbetor.Braneto.spcsMcLeave(handle);
-                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsMcLeave() " + Dorbetor.Braneto.spcsGetLastErr());
                     phase = Phase.Error;
                 } else {
@@ -289,7 +290,7 @@ namespace DalreNor
             }
             for (int i = 0; i < (int)response.numDistributor; ++i) {
                 retcode = Dorbetor.Braneto.spcsMcGetDistInfo(handle, i, ref distInfos[i]);
-                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_SUCCESS) {
+                if (retcode != Dorbetor.BranetoDef.SPE_RETCODE.SPE_OK) {
                     Utils.Log("Error : spcsMcGetDistInfo() " + Dorbetor.Braneto.spcsGetLastErr());
                     return Phase.Error;
                 }

@@ -2482,5 +2482,54 @@ namespace Dorbetor
 			return Braneto.spMcFreeLoginRsp(hdl);
 		}
 
+		/// <summary>
+		/// items is pinned for the call, so native code reads count entries of the array in place.
+		/// </summary>
+		public static unsafe BranetoDef.SPE_RETCODE spcsSetProperty32 ( System.IntPtr hdl  
+			,System.UInt32 destSPID  
+			,System.Int32 numItem  
+			, ref BranetoDef.SPS_PROP_DATA32[] items  
+			, ref System.UInt16 ticket  )
+		{
+			fixed (BranetoDef.SPS_PROP_DATA32* p = items)
+				return Braneto.spSetProperty(hdl, destSPID, numItem, p, ref ticket);
+		}
+
+		public static unsafe BranetoDef.SPE_RETCODE spcsSetProperty64 ( System.IntPtr hdl  
+			,System.UInt32 destSPID  
+			,System.Int32 numItem  
+			, ref BranetoDef.SPS_PROP_DATA64[] items  
+			, ref System.UInt16 ticket  )
+		{
+			fixed (BranetoDef.SPS_PROP_DATA64* p = items)
+				return Braneto.spSetProperty(hdl, destSPID, numItem, p, ref ticket);
+		}
+
+		public static unsafe BranetoDef.SPE_RETCODE spcsGatherProperty ( System.IntPtr hdl  
+			,System.Int32 propType  
+			, ref System.UInt32[] spidList  
+			,System.Int32 numSpid  
+			, ref System.UInt16 ticket  )
+		{
+			fixed (System.UInt32* p = spidList)
+				return Braneto.spGatherProperty(hdl, propType, p, numSpid, ref ticket);
+		}
+
+		public static unsafe BranetoDef.SPE_RETCODE spcsSetUsrCallback ( System.IntPtr Work  
+			,System.Int32 num  
+			, ref BranetoDef.SPS_REGIST_USR_CALLBACK[] cbks )
+		{
+			fixed (BranetoDef.SPS_REGIST_USR_CALLBACK* p = cbks)
+				return Braneto.spSetUsrCallback(Work, num, p);
+		}
+
+		public static unsafe BranetoDef.SPE_RETCODE spcsSetRsaPublicKey ( System.IntPtr work  
+			,System.Int32 worksize  
+			, ref System.Byte[] pubkey )
+		{
+			fixed (System.Byte* p = pubkey)
+				return Braneto.spSetRsaPublicKey(work, worksize, p);
+		}
+
 	}
 }
