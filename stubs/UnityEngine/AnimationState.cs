@@ -45,12 +45,6 @@ namespace UnityEngine
 			set { Settle(); time_ = value; }
 		}
 
-		public float normalizedTime
-		{
-			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
-		}
-
 		// Past its end (or before its start when running backwards), a Once/Default clip stops and rewinds;
 		// a ClampForever clip holds its last frame; a looping clip runs on.
 		internal bool Finished

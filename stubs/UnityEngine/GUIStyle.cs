@@ -7,15 +7,6 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 
-		public GUIStyle() { }
-
-		public GUIStyle(GUIStyle other)
-		{
-			name = other.name;
-			fontSize = other.fontSize;
-			normal = other.normal;
-		}
-
 		// A style named by a string is the skin's style of that name; the stand-in has no skin, so a blank one of that name.
 		public static implicit operator GUIStyle(string str) { return new GUIStyle { name = str }; }
 	}

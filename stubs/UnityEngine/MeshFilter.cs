@@ -5,22 +5,11 @@ namespace UnityEngine
 	{
 		Mesh mesh_;
 
-		public Mesh sharedMesh { get; set; }
-
-		// Reading mesh gives the filter its own copy of the shared mesh.
+		// A filter without a mesh gets a new empty one when asked.
 		public Mesh mesh
 		{
-			get
-			{
-				if (mesh_ == null)
-				{
-					mesh_ = new Mesh { name = sharedMesh != null ? sharedMesh.name + " Instance" : "" };
-					if (sharedMesh != null) mesh_.vertices = sharedMesh.vertices;
-					sharedMesh = mesh_;
-				}
-				return mesh_;
-			}
-			set { mesh_ = value; sharedMesh = value; }
+			get { return mesh_ ?? (mesh_ = new Mesh()); }
+			set { mesh_ = value; }
 		}
 	}
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 
 		public TextAsset() : this("") { }
 		public TextAsset(string text) { bytes_ = Encoding.UTF8.GetBytes(text ?? ""); }
-		internal TextAsset(byte[] bytes) { bytes_ = bytes ?? new byte[0]; }
 
 		public string text { get { return Encoding.UTF8.GetString(bytes_); } }
 		public byte[] bytes { get { return bytes_; } }

@@ -11,10 +11,7 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
-			this.format = format;
 		}
-
-		public TextureFormat format { get; private set; }
 
 		public bool LoadImage(byte[] data)
 		{
