@@ -1,5 +1,6 @@
 // Stand-in for the engine's UnityEngine.AssetBundle: a file of packed engine assets. The assets themselves
-// are engine data the stand-in cannot read, so a bundle holds nothing.
+// are engine data the stand-in cannot read, so a bundle holds nothing and
+// loading a name from it answers a blank placeholder.
 using System.IO;
 
 namespace UnityEngine
@@ -16,6 +17,9 @@ namespace UnityEngine
 		{
 			return new AssetBundleCreateRequest(binary != null ? new AssetBundle() : null);
 		}
+
+		// The asset is engine data: the answer is the blank placeholder Resources.Load gives.
+		public Object Load(string name) { return Resources.Load(name); }
 
 		public Object[] LoadAll() { return new Object[0]; }
 
