@@ -3,6 +3,17 @@ namespace UnityEngine
 {
 	public class Behaviour : Component
 	{
-		public bool enabled { get; set; } = true;
+		bool enabled_ = true;
+		public bool enabled
+		{
+			get { return enabled_; }
+			set
+			{
+				if (enabled_ == value) return;
+				enabled_ = value;
+				if (this is MonoBehaviour mb) EngineHost.EnabledChanged_(mb);
+			}
+		}
+		public bool isActiveAndEnabled { get { return enabled_ && !destroyed_ && gameObject.activeInHierarchy; } }
 	}
 }

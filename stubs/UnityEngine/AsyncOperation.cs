@@ -1,0 +1,9 @@
+// Stand-in for the engine's UnityEngine.AsyncOperation: a background operation a coroutine can wait on.
+namespace UnityEngine
+{
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone { get; internal set; } = true;
+		public float progress { get { return isDone ? 1f : 0f; } }
+	}
+}

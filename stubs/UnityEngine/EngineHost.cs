@@ -1,0 +1,382 @@
+// The stand-in's own host API, not an engine class: the scenes a start registers, the frame loop
+// that calls the behaviours' messages, coroutines, Invoke, end-of-frame Destroy and level loads.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		sealed class Invocation
+		{
+			public MonoBehaviour owner;
+			public string method;
+			public float at;
+			public float repeat;
+		}
+
+		internal static readonly List<GameObject> gameObjects_ = new List<GameObject>();
+		static readonly List<MonoBehaviour> behaviours_ = new List<MonoBehaviour>();
+		static readonly List<Coroutine> coroutines_ = new List<Coroutine>();
+		static readonly List<Invocation> invokes_ = new List<Invocation>();
+		static readonly List<KeyValuePair<Object, float>> destroys_ = new List<KeyValuePair<Object, float>>();
+		static readonly List<KeyValuePair<string, Type[]>> scenes_ = new List<KeyValuePair<string, Type[]>>();
+		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo[]> methods_ = new Dictionary<KeyValuePair<Type, string>, MethodInfo[]>();
+		static int pendingScene_ = -1;
+		static bool quitDone_;
+
+		// Frames Run goes on for when it is asked to run until Application.Quit.
+		public const int FrameCap = 3000;
+
+		public static string CurrentScene { get; private set; }
+		internal static int currentSceneIndex_ = -1;
+		internal static bool quitRequested_;
+		public static bool QuitRequested { get { return quitRequested_; } }
+		public static event Action<string> SceneLoaded;
+
+		// Scene index is the order of registration.
+		public static void RegisterScene(string name, params Type[] rootBehaviours)
+		{
+			scenes_.Add(new KeyValuePair<string, Type[]>(name, rootBehaviours));
+		}
+		public static void LoadFirstScene() { LoadScene_(0); }
+
+		internal static int SceneIndex_(string name) { return scenes_.FindIndex(s => s.Key == name); }
+		internal static bool RequestLoad_(int index)
+		{
+			if (index < 0 || index >= scenes_.Count) return false;
+			pendingScene_ = index;
+			return true;
+		}
+
+		// Runs the given number of frames, or until Application.Quit (at most FrameCap) when frames <= 0.
+		public static int Run(int frames)
+		{
+			int limit = frames > 0 ? frames : FrameCap;
+			int n = 0;
+			while (n < limit && !quitRequested_)
+			{
+				RunFrame();
+				n++;
+			}
+			return n;
+		}
+
+		public static void RunFrame()
+		{
+			Time.Advance_();
+			foreach (var mb in behaviours_.ToArray())
+			{
+				if (mb.started_ || mb.destroyed_ || !mb.isActiveAndEnabled) continue;
+				mb.started_ = true;
+				object result;
+				if (Call_(mb, "Start", null, false, out result) && result is IEnumerator routine)
+					StartCoroutine_(mb, routine, null);
+			}
+			Message_("FixedUpdate");
+			Message_("Update");
+			RunInvokes_();
+			StepCoroutines_(false);
+			Message_("LateUpdate");
+			StepCoroutines_(true);
+			foreach (var d in destroys_.ToArray())
+			{
+				if (d.Value > Time.time) continue;
+				destroys_.Remove(d);
+				DestroyNow_(d.Key);
+			}
+			if (pendingScene_ >= 0) LoadScene_(pendingScene_);
+			if (quitRequested_ && !quitDone_)
+			{
+				quitDone_ = true;
+				PlayerPrefs.Save();
+				foreach (var mb in behaviours_.ToArray())
+					if (!mb.destroyed_) Call_(mb, "OnApplicationQuit", null, false, out _);
+			}
+		}
+
+		// For tests: destroys every object and forgets scenes, time and the prefs held in memory.
+		public static void Reset()
+		{
+			foreach (var go in gameObjects_.ToArray())
+				if (go.transform.parent == null) DestroyNow_(go);
+			gameObjects_.Clear();
+			behaviours_.Clear();
+			coroutines_.Clear();
+			invokes_.Clear();
+			destroys_.Clear();
+			scenes_.Clear();
+			pendingScene_ = -1;
+			currentSceneIndex_ = -1;
+			CurrentScene = null;
+			quitRequested_ = false;
+			quitDone_ = false;
+			SceneLoaded = null;
+			Time.Reset_();
+			PlayerPrefs.Reset_();
+		}
+
+		static void LoadScene_(int index)
+		{
+			pendingScene_ = -1;
+			foreach (var go in gameObjects_.ToArray())
+				if (go.transform.parent == null && !go.dontDestroyOnLoad_) DestroyNow_(go);
+			var scene = scenes_[index];
+			currentSceneIndex_ = index;
+			CurrentScene = scene.Key;
+			Console.WriteLine("LoadLevel: " + scene.Key);
+			var root = new GameObject(scene.Key);
+			foreach (var type in scene.Value) root.AddComponent(type);
+			SceneLoaded?.Invoke(scene.Key);
+		}
+
+		static void Message_(string message)
+		{
+			foreach (var mb in behaviours_.ToArray())
+				if (mb.started_ && !mb.destroyed_ && mb.isActiveAndEnabled) Call_(mb, message, null, false, out _);
+		}
+
+		// Calls the behaviour's method of that name (public or not, in its class or a base); an
+		// exception it throws is logged as the engine does. False when there is no such method.
+		internal static bool Call_(MonoBehaviour mb, string name, object[] args, bool sendMessage, out object result)
+		{
+			result = null;
+			var key = new KeyValuePair<Type, string>(mb.GetType(), name);
+			MethodInfo[] found;
+			if (!methods_.TryGetValue(key, out found))
+			{
+				var list = new List<MethodInfo>();
+				for (var t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == name && !m.IsGenericMethodDefinition));
+				methods_[key] = found = list.ToArray();
+			}
+			int argc = args == null ? 0 : args.Length;
+			var method = found.FirstOrDefault(m => m.GetParameters().Length == argc) ?? found.FirstOrDefault(m => m.GetParameters().Length == 0);
+			if (method == null) return false;
+			try
+			{
+				result = method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException ?? e);
+			}
+			catch (ArgumentException e)
+			{
+				Debug.LogException(e);
+			}
+			return true;
+		}
+
+		internal static void Added_(Component c, bool activate)
+		{
+			var mb = c as MonoBehaviour;
+			if (mb == null) return;
+			mb.awoken_ = mb.started_ = mb.live_ = false;
+			behaviours_.Add(mb);
+			if (!activate) return;
+			mb.awoken_ = true;
+			Call_(mb, "Awake", null, false, out _);
+			TryEnable_(mb);
+		}
+
+		static void TryEnable_(MonoBehaviour mb)
+		{
+			if (mb.live_ || !mb.awoken_ || mb.destroyed_ || !mb.enabled || !mb.gameObject.activeInHierarchy) return;
+			mb.live_ = true;
+			Call_(mb, "OnEnable", null, false, out _);
+		}
+		static void TryDisable_(MonoBehaviour mb)
+		{
+			if (!mb.live_) return;
+			mb.live_ = false;
+			Call_(mb, "OnDisable", null, false, out _);
+		}
+
+		internal static void EnabledChanged_(MonoBehaviour mb)
+		{
+			if (mb.enabled) TryEnable_(mb);
+			else TryDisable_(mb);
+		}
+
+		// The object became active or inactive in the hierarchy: Awake, OnEnable or OnDisable for
+		// its behaviours and its children's; coroutines of what goes inactive stop.
+		internal static void ActiveChanged_(GameObject go, bool nowActive)
+		{
+			foreach (var c in go.components_.ToArray())
+			{
+				var mb = c as MonoBehaviour;
+				if (mb == null || mb.destroyed_) continue;
+				if (nowActive)
+				{
+					if (!go.activeInHierarchy) return;
+					if (!mb.awoken_)
+					{
+						mb.awoken_ = true;
+						Call_(mb, "Awake", null, false, out _);
+					}
+					TryEnable_(mb);
+				}
+				else
+				{
+					TryDisable_(mb);
+					StopCoroutines_(mb, co => true);
+				}
+			}
+			foreach (var child in go.transform.children_.ToArray())
+				if (child.gameObject.activeSelf) ActiveChanged_(child.gameObject, nowActive);
+		}
+
+		internal static void ScheduleDestroy_(Object obj, float at)
+		{
+			destroys_.Add(new KeyValuePair<Object, float>(obj, at));
+		}
+
+		internal static void DestroyNow_(Object obj)
+		{
+			if (ReferenceEquals(obj, null) || obj.destroyed_) return;
+			if (obj is GameObject go)
+			{
+				if (go.activeInHierarchy) ActiveChanged_(go, false);
+				DestroyTree_(go);
+				go.transform.parent?.children_.Remove(go.transform);
+			}
+			else if (obj is Transform)
+			{
+				Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
+			}
+			else if (obj is Component c)
+			{
+				DestroyComponent_(c);
+				c.gameObject.components_.Remove(c);
+			}
+			else obj.destroyed_ = true;
+		}
+		static void DestroyTree_(GameObject go)
+		{
+			foreach (var child in go.transform.children_.ToArray()) DestroyTree_(child.gameObject);
+			foreach (var c in go.components_.ToArray()) DestroyComponent_(c);
+			go.destroyed_ = true;
+			gameObjects_.Remove(go);
+		}
+		static void DestroyComponent_(Component c)
+		{
+			if (c is MonoBehaviour mb)
+			{
+				TryDisable_(mb);
+				if (mb.awoken_) Call_(mb, "OnDestroy", null, false, out _);
+				StopCoroutines_(mb, co => true);
+				CancelInvoke_(mb, null);
+				behaviours_.Remove(mb);
+			}
+			c.destroyed_ = true;
+		}
+
+		internal static Coroutine StartCoroutine_(MonoBehaviour owner, IEnumerator routine, string methodName)
+		{
+			if (routine == null) return null;
+			if (!owner.gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				return null;
+			}
+			var co = new Coroutine { owner_ = owner, routine_ = routine, methodName_ = methodName };
+			coroutines_.Add(co);
+			Step_(co);
+			return co;
+		}
+
+		internal static void StopCoroutines_(MonoBehaviour owner, Func<Coroutine, bool> which)
+		{
+			foreach (var co in coroutines_.ToArray())
+				if (co.owner_ == (object)owner && which(co))
+				{
+					co.done_ = true;
+					coroutines_.Remove(co);
+				}
+		}
+
+		static void Step_(Coroutine co)
+		{
+			if (co.done_) return;
+			co.steppedFrame_ = Time.frameCount;
+			co.waitFor_ = null;
+			bool more;
+			try { more = co.routine_.MoveNext(); }
+			catch (Exception e) { Debug.LogException(e); more = false; }
+			if (co.done_) return;
+			if (!more)
+			{
+				co.done_ = true;
+				coroutines_.Remove(co);
+				foreach (var waiting in coroutines_.ToArray())
+					if (waiting.waitFor_ == co) Step_(waiting);
+				return;
+			}
+			var y = co.routine_.Current;
+			if (y is WaitForSeconds w) co.resumeAt_ = Time.time + w.seconds_;
+			if (y is IEnumerator nested)
+			{
+				var child = StartCoroutine_(co.owner_, nested, null);
+				if (child != null && !child.done_) co.waitFor_ = child;
+				return;
+			}
+			co.waitFor_ = y is Coroutine c && c.done_ ? null : y;
+		}
+
+		static bool Ready_(Coroutine co, bool endOfFrame)
+		{
+			var y = co.waitFor_;
+			if (endOfFrame) return y is WaitForEndOfFrame;
+			if (co.steppedFrame_ == Time.frameCount || y is WaitForEndOfFrame) return false;
+			if (y == null) return true;
+			if (y is WaitForSeconds) return Time.time >= co.resumeAt_;
+			if (y is Coroutine c) return c.done_;
+			var isDone = y.GetType().GetProperty("isDone", BindingFlags.Instance | BindingFlags.Public);
+			if (isDone != null && isDone.PropertyType == typeof(bool)) return (bool)isDone.GetValue(y);
+			return true;
+		}
+
+		static void StepCoroutines_(bool endOfFrame)
+		{
+			foreach (var co in coroutines_.ToArray())
+			{
+				if (co.done_) continue;
+				if (co.owner_.destroyed_)
+				{
+					co.done_ = true;
+					coroutines_.Remove(co);
+					continue;
+				}
+				if (Ready_(co, endOfFrame)) Step_(co);
+			}
+		}
+
+		internal static void Invoke_(MonoBehaviour owner, string method, float time, float repeat)
+		{
+			invokes_.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
+		}
+		internal static void CancelInvoke_(MonoBehaviour owner, string method)
+		{
+			invokes_.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
+		}
+		internal static bool IsInvoking_(MonoBehaviour owner, string method)
+		{
+			return invokes_.Any(i => i.owner == (object)owner && (method == null || i.method == method));
+		}
+		static void RunInvokes_()
+		{
+			foreach (var i in invokes_.ToArray())
+			{
+				if (i.owner.destroyed_) { invokes_.Remove(i); continue; }
+				if (i.at > Time.time) continue;
+				if (i.repeat > 0f) i.at += i.repeat;
+				else invokes_.Remove(i);
+				Call_(i.owner, i.method, null, false, out _);
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's UnityEngine.Screen: a plain portrait screen of the game's design size.
+namespace UnityEngine
+{
+	public sealed class Screen
+	{
+		public static int width { get; set; } = 640;
+		public static int height { get; set; } = 1136;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+}

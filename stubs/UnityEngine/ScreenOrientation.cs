@@ -1,0 +1,12 @@
+// Stand-in for the engine's UnityEngine.ScreenOrientation: how the screen is turned.
+namespace UnityEngine
+{
+	public enum ScreenOrientation
+	{
+		Unknown,
+		Portrait,
+		PortraitUpsideDown,
+		LandscapeLeft,
+		LandscapeRight,
+	}
+}
