@@ -24,7 +24,7 @@ namespace UnityEngine
 		static readonly List<Invocation> invokes_ = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> destroys_ = new List<KeyValuePair<Object, float>>();
 		static readonly List<KeyValuePair<string, Type[]>> scenes_ = new List<KeyValuePair<string, Type[]>>();
-		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo[]> methods_ = new Dictionary<KeyValuePair<Type, string>, MethodInfo[]>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods_ = new Dictionary<(Type, string, int), MethodInfo>();
 		static int pendingScene_ = -1;
 		static bool quitDone_;
 
@@ -42,7 +42,11 @@ namespace UnityEngine
 		{
 			scenes_.Add(new KeyValuePair<string, Type[]>(name, rootBehaviours));
 		}
-		public static void LoadFirstScene() { LoadScene_(0); }
+		public static void LoadFirstScene()
+		{
+			if (scenes_.Count == 0) Debug.LogError("No scene is registered.");
+			else LoadScene_(0);
+		}
 
 		internal static int SceneIndex_(string name) { return scenes_.FindIndex(s => s.Key == name); }
 		internal static bool RequestLoad_(int index)
@@ -73,7 +77,7 @@ namespace UnityEngine
 				if (mb.started_ || mb.destroyed_ || !mb.isActiveAndEnabled) continue;
 				mb.started_ = true;
 				object result;
-				if (Call_(mb, "Start", null, false, out result) && result is IEnumerator routine)
+				if (Call_(mb, "Start", null, out result) && result is IEnumerator routine)
 					StartCoroutine_(mb, routine, null);
 			}
 			Message_("FixedUpdate");
@@ -94,7 +98,7 @@ namespace UnityEngine
 				quitDone_ = true;
 				PlayerPrefs.Save();
 				foreach (var mb in behaviours_.ToArray())
-					if (!mb.destroyed_) Call_(mb, "OnApplicationQuit", null, false, out _);
+					if (!mb.destroyed_) Call_(mb, "OnApplicationQuit", null, out _);
 			}
 		}
 
@@ -136,29 +140,28 @@ namespace UnityEngine
 		static void Message_(string message)
 		{
 			foreach (var mb in behaviours_.ToArray())
-				if (mb.started_ && !mb.destroyed_ && mb.isActiveAndEnabled) Call_(mb, message, null, false, out _);
+				if (mb.started_ && !mb.destroyed_ && mb.isActiveAndEnabled) Call_(mb, message, null, out _);
 		}
 
 		// Calls the behaviour's method of that name (public or not, in its class or a base); an
 		// exception it throws is logged as the engine does. False when there is no such method.
-		internal static bool Call_(MonoBehaviour mb, string name, object[] args, bool sendMessage, out object result)
+		internal static bool Call_(MonoBehaviour mb, string name, object[] args, out object result)
 		{
 			result = null;
-			var key = new KeyValuePair<Type, string>(mb.GetType(), name);
-			MethodInfo[] found;
-			if (!methods_.TryGetValue(key, out found))
-			{
-				var list = new List<MethodInfo>();
-				for (var t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-					list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == name && !m.IsGenericMethodDefinition));
-				methods_[key] = found = list.ToArray();
-			}
 			int argc = args == null ? 0 : args.Length;
-			var method = found.FirstOrDefault(m => m.GetParameters().Length == argc) ?? found.FirstOrDefault(m => m.GetParameters().Length == 0);
+			var key = (mb.GetType(), name, argc);
+			MethodInfo method;
+			if (!methods_.TryGetValue(key, out method))
+			{
+				var found = new List<MethodInfo>();
+				for (var t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					found.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(m => m.Name == name && !m.IsGenericMethodDefinition));
+				methods_[key] = method = found.FirstOrDefault(m => m.GetParameters().Length == argc) ?? found.FirstOrDefault(m => m.GetParameters().Length == 0);
+			}
 			if (method == null) return false;
 			try
 			{
-				result = method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
+				result = method.Invoke(mb, argc == 0 || method.GetParameters().Length == 0 ? null : args);
 			}
 			catch (TargetInvocationException e)
 			{
@@ -179,7 +182,7 @@ namespace UnityEngine
 			behaviours_.Add(mb);
 			if (!activate) return;
 			mb.awoken_ = true;
-			Call_(mb, "Awake", null, false, out _);
+			Call_(mb, "Awake", null, out _);
 			TryEnable_(mb);
 		}
 
@@ -187,13 +190,13 @@ namespace UnityEngine
 		{
 			if (mb.live_ || !mb.awoken_ || mb.destroyed_ || !mb.enabled || !mb.gameObject.activeInHierarchy) return;
 			mb.live_ = true;
-			Call_(mb, "OnEnable", null, false, out _);
+			Call_(mb, "OnEnable", null, out _);
 		}
 		static void TryDisable_(MonoBehaviour mb)
 		{
 			if (!mb.live_) return;
 			mb.live_ = false;
-			Call_(mb, "OnDisable", null, false, out _);
+			Call_(mb, "OnDisable", null, out _);
 		}
 
 		internal static void EnabledChanged_(MonoBehaviour mb)
@@ -216,7 +219,7 @@ namespace UnityEngine
 					if (!mb.awoken_)
 					{
 						mb.awoken_ = true;
-						Call_(mb, "Awake", null, false, out _);
+						Call_(mb, "Awake", null, out _);
 					}
 					TryEnable_(mb);
 				}
@@ -267,7 +270,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb)
 			{
 				TryDisable_(mb);
-				if (mb.awoken_) Call_(mb, "OnDestroy", null, false, out _);
+				if (mb.awoken_) Call_(mb, "OnDestroy", null, out _);
 				StopCoroutines_(mb, co => true);
 				CancelInvoke_(mb, null);
 				behaviours_.Remove(mb);
@@ -375,7 +378,7 @@ namespace UnityEngine
 				if (i.at > Time.time) continue;
 				if (i.repeat > 0f) i.at += i.repeat;
 				else invokes_.Remove(i);
-				Call_(i.owner, i.method, null, false, out _);
+				Call_(i.owner, i.method, null, out _);
 			}
 		}
 	}

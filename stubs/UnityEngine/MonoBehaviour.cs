@@ -9,14 +9,13 @@ namespace UnityEngine
 		internal bool started_;
 		internal bool live_;
 
-		public bool useGUILayout { get; set; } = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine_(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			object result;
-			if (!EngineHost.Call_(this, methodName, value == null ? null : new[] { value }, false, out result))
+			if (!EngineHost.Call_(this, methodName, value == null ? null : new[] { value }, out result))
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
