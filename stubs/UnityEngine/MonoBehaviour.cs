@@ -9,7 +9,6 @@ namespace UnityEngine
 		internal bool started_;
 		internal bool live_;
 
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine_(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
