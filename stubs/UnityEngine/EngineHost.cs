@@ -102,7 +102,7 @@ namespace UnityEngine
 			}
 		}
 
-		// For tests: destroys every object and forgets scenes, time and the prefs held in memory.
+		// For tests: destroys every object and forgets scenes, time, the log callback and the prefs held in memory.
 		public static void Reset()
 		{
 			foreach (var go in gameObjects_.ToArray())
@@ -119,6 +119,7 @@ namespace UnityEngine
 			quitRequested_ = false;
 			quitDone_ = false;
 			SceneLoaded = null;
+			Application.logCallback_ = null;
 			Time.Reset_();
 			PlayerPrefs.Reset_();
 		}
