@@ -3,8 +3,8 @@ namespace UnityEngine
 {
 	public sealed class Screen
 	{
-		public static int width { get; set; } = 640;
-		public static int height { get; set; } = 1136;
+		public static int width { get { return 640; } }
+		public static int height { get { return 1136; } }
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
