@@ -5,7 +5,7 @@ namespace UnityEngine
 	{
 		public static int width { get { return 640; } }
 		public static int height { get { return 1136; } }
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+		public static ScreenOrientation orientation { get { return ScreenOrientation.Portrait; } }
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
 }
