@@ -70,6 +70,9 @@ namespace UnityEngine
 			get { var path = Path.Combine(persistentDataPath, "cache"); Directory.CreateDirectory(path); return path; }
 		}
 
+		// The files shipped beside the program: the folder StreamingAssets next to the host.
+		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+
 		public static void Quit() { EngineHost.quitRequested_ = true; }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 		public static void RegisterLogCallback(LogCallback handler) { logCallback_ = handler; }
