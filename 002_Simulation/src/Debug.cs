@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Diagnostics;
+using Conditional=System.Diagnostics.ConditionalAttribute;
 
 /// <summary>
 /// This class is declared outside any namespace, so in files that import UnityEngine a bare Debug
