@@ -70,8 +70,9 @@ namespace UnityEngine
 			get { var path = Path.Combine(persistentDataPath, "cache"); Directory.CreateDirectory(path); return path; }
 		}
 
-		// The files shipped beside the program: the folder StreamingAssets next to the host.
-		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+		// The program's own folder stands for the game's data folder; StreamingAssets lies in it.
+		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); } }
+		public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
 
 		public static void Quit() { EngineHost.quitRequested_ = true; }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
