@@ -43,19 +43,10 @@ namespace UnityEngine
 				c.gameObject.Clone_(map);
 				return map[c];
 			}
-			var copy = (Object)original.MemberwiseClone();
-			copy.instanceId_ = nextInstanceId_++;
+			var copy = original.CloneFields_();
 			copy.name = original.name + "(Clone)";
 			return copy;
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			var copy = Instantiate(original);
-			var t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-			if (t != null) { t.position = position; t.rotation = rotation; }
-			return copy;
-		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
 		// Internal copy used by Instantiate for components: a field-by-field copy with its own id.
 		internal Object CloneFields_()
@@ -81,7 +72,6 @@ namespace UnityEngine
 		}
 
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var found = new List<Object>();
@@ -94,6 +84,5 @@ namespace UnityEngine
 			}
 			return found.ToArray();
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 	}
 }
