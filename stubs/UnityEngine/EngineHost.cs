@@ -96,9 +96,9 @@ namespace UnityEngine
 			if (quitRequested_ && !quitDone_)
 			{
 				quitDone_ = true;
-				PlayerPrefs.Save();
 				foreach (var mb in behaviours_.ToArray())
 					if (!mb.destroyed_) Call_(mb, "OnApplicationQuit", null, out _);
+				PlayerPrefs.Save();
 			}
 		}
 
