@@ -1,4 +1,4 @@
-// Stand-in for the UI library's ActiveAnimation: plays an animation clip forward or backward on its own clock and calls its finished handlers at the end.
+// Stand-in for the UI library's ActiveAnimation: plays an animation clip forward or backward and calls its finished handlers at the end.
 using System.Collections.Generic;
 using UnityEngine;
 using AnimationOrTween;
@@ -16,23 +16,18 @@ public class ActiveAnimation : MonoBehaviour
 
 	public bool isPlaying { get { return mPlaying && enabled; } }
 
-	// Steps the clip's time itself and ends once it has passed the end (forward) or the start (reverse).
+	// The engine runs the clip's time; once no chosen clip is still running, the finished handlers are called.
 	protected void Update()
 	{
 		if (!mPlaying) return;
-		float delta = Time.unscaledDeltaTime;
-		bool playing = false;
 		if (mAnim != null)
 		{
 			foreach (AnimationState state in mAnim)
 			{
 				if (!string.IsNullOrEmpty(mClip) && state.name != mClip) continue;
-				state.time += state.speed * delta;
-				if (state.speed > 0f ? state.time < state.length : state.time > 0f) playing = true;
+				if (state.enabled && (state.speed > 0f ? state.time < state.length : state.time > 0f)) return;
 			}
-			mAnim.Sample();
 		}
-		if (playing) return;
 
 		mPlaying = false;
 		enabled = false;
@@ -51,11 +46,15 @@ public class ActiveAnimation : MonoBehaviour
 		foreach (AnimationState state in mAnim)
 		{
 			if (!string.IsNullOrEmpty(clipName) && state.name != clipName) continue;
+			// Time and speed are set while the state is held, so it is not taken as run out between the two.
+			bool playing = state.enabled;
+			state.enabled = false;
 			float speed = Mathf.Abs(state.speed);
 			if (speed == 0f) speed = 1f;
 			state.speed = speed * (int)playDirection;
 			if (playDirection == Direction.Reverse && state.time == 0f) state.time = state.length;
 			else if (playDirection == Direction.Forward && state.time >= state.length) state.time = 0f;
+			state.enabled = playing;
 		}
 		mPlaying = true;
 		enabled = true;

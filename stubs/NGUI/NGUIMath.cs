@@ -8,12 +8,7 @@ static public class NGUIMath
 	{
 		Rect final = rect;
 		if (width != 0f && height != 0f)
-		{
-			final.xMin = rect.xMin / width;
-			final.xMax = rect.xMax / width;
-			final.yMin = 1f - rect.yMax / height;
-			final.yMax = 1f - rect.yMin / height;
-		}
+			final = new Rect(rect.xMin / width, 1f - rect.yMax / height, rect.width / width, rect.height / height);
 		return final;
 	}
 

@@ -47,7 +47,7 @@ public abstract class UITweener : MonoBehaviour
 			if (mDuration != duration)
 			{
 				mDuration = duration;
-				mAmountPerDelta = Mathf.Abs((duration > 0f) ? 1f / duration : 1000f) * Mathf.Sign(mAmountPerDelta);
+				mAmountPerDelta = Mathf.Abs((duration > 0f) ? 1f / duration : 1000f) * (mAmountPerDelta < 0f ? -1f : 1f);
 			}
 			return mAmountPerDelta;
 		}
@@ -76,19 +76,19 @@ public abstract class UITweener : MonoBehaviour
 
 		if (style == Style.Loop)
 		{
-			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
+			if (mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor);
 		}
 		else if (style == Style.PingPong)
 		{
 			if (mFactor > 1f)
 			{
-				mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
+				mFactor = 1f - (mFactor - (float)System.Math.Floor(mFactor));
 				mAmountPerDelta = -mAmountPerDelta;
 			}
 			else if (mFactor < 0f)
 			{
 				mFactor = -mFactor;
-				mFactor -= Mathf.Floor(mFactor);
+				mFactor -= (float)System.Math.Floor(mFactor);
 				mAmountPerDelta = -mAmountPerDelta;
 			}
 		}
