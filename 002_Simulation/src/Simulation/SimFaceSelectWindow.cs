@@ -1,5 +1,4 @@
 using DRAROTEC;
-using SimpleJSON;
 
 namespace Simulation {
 	/// <summary>

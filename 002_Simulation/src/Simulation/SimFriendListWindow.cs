@@ -1,7 +1,5 @@
 using System;
 using DRAROTEC;
-using HT_Http;
-using SimHttpRequests;
 
 namespace Simulation
 {

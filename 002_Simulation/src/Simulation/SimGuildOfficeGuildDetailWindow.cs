@@ -1,6 +1,5 @@
 using DRAROTEC;
 using Simulation;
-using SimulationLibrary;
 
 namespace Simulation
 {

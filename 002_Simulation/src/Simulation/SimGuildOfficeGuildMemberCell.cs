@@ -2,7 +2,6 @@ using UnityEngine;
 
 using DRAROTEC;
 
-using SimulationLibrary;
 
 namespace Simulation
 {

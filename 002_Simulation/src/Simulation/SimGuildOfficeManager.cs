@@ -1,4 +1,3 @@
-using SimulationLibrary;
 
 namespace Simulation
 {

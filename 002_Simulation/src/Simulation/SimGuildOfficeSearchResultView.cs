@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DRAROTEC;
 using Simulation;
-using SimulationLibrary;
 
 namespace Simulation
 {

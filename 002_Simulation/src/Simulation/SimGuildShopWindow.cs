@@ -1,5 +1,4 @@
 using DRAROTEC;
-using MiniJSON;
 using UnityEngine;
 
 namespace Simulation

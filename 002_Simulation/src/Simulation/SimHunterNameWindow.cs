@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using DRAROTEC;
-using SimpleJSON;
 
 namespace Simulation {
 	/// <summary>

@@ -1,4 +1,3 @@
-using Dorbetor.All.Database;
 
 namespace Simulation
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
-using Dorbetor.All.Database;
 using DRAROTEC;
 
 namespace Simulation

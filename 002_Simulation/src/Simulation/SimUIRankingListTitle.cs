@@ -1,6 +1,5 @@
 using UnityEngine;
 using DRAROTEC;
-using TNetSdk;
 
 namespace Simulation
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DRAROTEC;
-using TNetSdk;
 
 namespace Simulation
 {
