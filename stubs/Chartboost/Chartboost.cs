@@ -1,0 +1,10 @@
+// Stand-in for the Chartboost plugin, an advertising service: it takes the purchase events and sends nothing.
+namespace ChartboostSDK
+{
+	public static class Chartboost
+	{
+		public static void trackInAppGooglePlayPurchaseEvent(string title, string description, string price, string currency, string productID, string purchaseData, string purchaseSignature)
+		{
+		}
+	}
+}

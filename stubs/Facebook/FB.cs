@@ -1,0 +1,48 @@
+// Stand-in for the Facebook SDK's entry point, a sign-in service. It initialises, but never signs
+// anyone in: a login answers with no user, and a request dialog answers that nobody is signed in.
+using System;
+using System.Collections.Generic;
+
+public static class FB
+{
+	public static bool IsInitialized { get; private set; }
+
+	public static bool IsLoggedIn
+	{
+		get { return false; }
+	}
+
+	public static string UserId
+	{
+		get { return string.Empty; }
+	}
+
+	public static void Init(Action onInitComplete, Action<bool> onHideUnity)
+	{
+		IsInitialized = true;
+		if (onInitComplete != null)
+		{
+			onInitComplete();
+		}
+	}
+
+	public static void Login(string scope, Action<FBResult> callback)
+	{
+		if (callback != null)
+		{
+			callback(new FBResult(string.Empty, null));
+		}
+	}
+
+	public static void Logout()
+	{
+	}
+
+	public static void AppRequest(string message, string[] to, List<object> filters, string[] excludeIds, int? maxRecipients, string data, string title, Action<FBResult> callback)
+	{
+		if (callback != null)
+		{
+			callback(new FBResult(string.Empty, "not signed in"));
+		}
+	}
+}
