@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Diagnostics;
 using Conditional=System.Diagnostics.ConditionalAttribute;
 
 /// <summary>

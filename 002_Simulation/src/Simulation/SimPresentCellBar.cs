@@ -227,7 +227,7 @@ namespace Simulation
 				string itemName = SimItemUtil.GetItemName(presentData.data.id);
 				// Japanese text uses the item's own count format; other languages wrap the value
 				// in the present_item_name text.
-				if(SysLanguageSetting.language == SysLanguageSetting.Language.Jpn){
+				if(SysLanguageSetting.language == SysLanguage.Japanese){
 					presentName_.text = itemName.ToString() + SimItemUtil.GetItemNum(presentData.data.id,presentData.data.val);
 				}else{
 					string val = SysTextData.GetText("present_item_name",presentData.data.val.ToString());
