@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using DRAROTEC;
-using DRAROTEC.IO;
 
 namespace Simulation
 {

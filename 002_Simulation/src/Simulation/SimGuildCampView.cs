@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using DRAROTEC;
-using DRAROTEC.IO;
 
 namespace Simulation
 {

@@ -1,5 +1,4 @@
 using DRAROTEC;
-using DRAROTEC.Quest;
 using System.Collections.Generic;
 using System;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using DRAROTEC.InAppPurchaseControl;
+using static DRAROTEC.InAppPurchaseControl;
 
 namespace Simulation
 {

@@ -1,7 +1,6 @@
 namespace Simulation
 {
 	using DRAROTEC;
-	using DRAROTEC.IO;
 
 
 	using UnityEngine;

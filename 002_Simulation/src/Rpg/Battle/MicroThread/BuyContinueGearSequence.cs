@@ -4,7 +4,6 @@ namespace Rpg.Battle.MicroThread
     using Rpg.UI;
     using Rpg.Battle.Actions;
     using UnityEngine;
-    using DRAROTEC.SystemLib;
     using DRAROTEC;
     using Rpg.Battle.Widget;
 
