@@ -1,51 +1,49 @@
 using UnityEngine;
 
-namespace DRAROTEC
+/// <summary>
+/// シングルトンのコンポーネント基底.
+/// Declared outside any namespace, since singletons in every part derive from it. The first
+/// component of a type to wake becomes the instance; instance stays null until one wakes and
+/// again once it is destroyed, so callers check it against null.
+/// </summary>
+public class SysSingletonBase<T> : MonoBehaviour where T : SysSingletonBase<T>
 {
-	/// <summary>
-	/// シングルトンのコンポーネント基底.
-	/// The first component of a type to wake becomes the instance; instance stays null until one
-	/// wakes and again once it is destroyed, so callers check it against null.
-	/// </summary>
-	public class SysSingletonBase<T> : MonoBehaviour where T : SysSingletonBase<T>
+	private static T instance_;
+
+	public static T instance
 	{
-		private static T instance_;
+		get{ return instance_; }
+	}
 
-		public static T instance
+	/// <summary>
+	/// A second component of the same type destroys itself before its OnSingletonAwake runs.
+	/// </summary>
+	protected void Awake()
+	{
+		if (instance_ != null && instance_ != this)
 		{
-			get{ return instance_; }
+			Destroy(this);
+			return;
 		}
+		instance_ = (T)this;
+		OnSingletonAwake();
+	}
 
-		/// <summary>
-		/// A second component of the same type destroys itself before its OnSingletonAwake runs.
-		/// </summary>
-		protected void Awake()
+	protected void OnDestroy()
+	{
+		if (instance_ != this)
 		{
-			if (instance_ != null && instance_ != this)
-			{
-				Destroy(this);
-				return;
-			}
-			instance_ = (T)this;
-			OnSingletonAwake();
+			return;
 		}
+		OnSingletonDestroy();
+		instance_ = null;
+	}
 
-		protected void OnDestroy()
-		{
-			if (instance_ != this)
-			{
-				return;
-			}
-			OnSingletonDestroy();
-			instance_ = null;
-		}
+	protected virtual void OnSingletonAwake()
+	{
+	}
 
-		protected virtual void OnSingletonAwake()
-		{
-		}
-
-		protected virtual void OnSingletonDestroy()
-		{
-		}
+	protected virtual void OnSingletonDestroy()
+	{
 	}
 }
