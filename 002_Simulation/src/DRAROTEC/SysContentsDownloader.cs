@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DRAROTEC
 {
-	public class SysContentsDownloader : SysSingletonBase<SysContentsDownloader>
+	public class SysContentsDownloader : DRAROTEC.SysSingletonBase<SysContentsDownloader>
 	{
 		private Vector2 scrollPosition = new Vector2(0,0);
 

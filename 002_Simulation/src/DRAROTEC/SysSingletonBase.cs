@@ -1,49 +1,51 @@
 using UnityEngine;
 
-/// <summary>
-/// シングルトンのコンポーネント基底.
-/// Declared outside any namespace, since singletons in every part derive from it. The first
-/// component of a type to wake becomes the instance; instance stays null until one wakes and
-/// again once it is destroyed, so callers check it against null.
-/// </summary>
-public class SysSingletonBase<T> : MonoBehaviour where T : SysSingletonBase<T>
+namespace DRAROTEC
 {
-	private static T instance_;
-
-	public static T instance
-	{
-		get{ return instance_; }
-	}
-
 	/// <summary>
-	/// A second component of the same type destroys itself before its OnSingletonAwake runs.
+	/// シングルトンのコンポーネント基底.
+	/// The first component of a type to wake becomes the instance; instance stays null until one
+	/// wakes and again once it is destroyed, so callers check it against null.
 	/// </summary>
-	protected void Awake()
+	public class SysSingletonBase<T> : MonoBehaviour where T : SysSingletonBase<T>
 	{
-		if (instance_ != null && instance_ != this)
+		private static T instance_;
+
+		public static T instance
 		{
-			Destroy(this);
-			return;
+			get{ return instance_; }
 		}
-		instance_ = (T)this;
-		OnSingletonAwake();
-	}
 
-	protected void OnDestroy()
-	{
-		if (instance_ != this)
+		/// <summary>
+		/// A second component of the same type destroys itself before its OnSingletonAwake runs.
+		/// </summary>
+		protected void Awake()
 		{
-			return;
+			if (instance_ != null && instance_ != this)
+			{
+				Destroy(this);
+				return;
+			}
+			instance_ = (T)this;
+			OnSingletonAwake();
 		}
-		OnSingletonDestroy();
-		instance_ = null;
-	}
 
-	protected virtual void OnSingletonAwake()
-	{
-	}
+		protected void OnDestroy()
+		{
+			if (instance_ != this)
+			{
+				return;
+			}
+			OnSingletonDestroy();
+			instance_ = null;
+		}
 
-	protected virtual void OnSingletonDestroy()
-	{
+		protected virtual void OnSingletonAwake()
+		{
+		}
+
+		protected virtual void OnSingletonDestroy()
+		{
+		}
 	}
 }

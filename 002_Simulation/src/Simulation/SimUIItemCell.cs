@@ -112,7 +112,7 @@ namespace Simulation
 		private void SetLimitTime(long end)
 		{
 			DateTime endTime = FromUnixTime(end);
-			TimeSpan time = endTime.Subtract(DRAROTEC.SysTime.GetDateTime());
+			TimeSpan time = endTime.Subtract(SysTime.GetDateTime());
 			
 			//期間が1年以上なら表示しない
 			if(time.Days > 365)
