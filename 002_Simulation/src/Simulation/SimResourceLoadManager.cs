@@ -1,5 +1,6 @@
 namespace Simulation {
 	using UnityEngine;
+	using DRAROTEC;
 	using System.Collections.Generic;
 	
 	// アセット動的ロード最適化管理
