@@ -17,7 +17,8 @@ namespace DRAROTEC
         BottomLeft,
         Bottom,
         BottomRight,
-        CenterScale
+        CenterScale,
+        Sprite3d
     }
 
     /// <summary>
@@ -26,6 +27,7 @@ namespace DRAROTEC
     /// </summary>
     public enum SysUILayerId
     {
+        Type0 = 0x1b,
         Debug = 0x1c,
         System = 0x1d,
         Dialog = 30,
