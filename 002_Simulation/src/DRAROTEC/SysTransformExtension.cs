@@ -64,6 +64,14 @@ namespace DRAROTEC
 			transform.localScale = scale;
 		}
 
+		/// <summary>
+		/// The same scale on every axis.
+		/// </summary>
+		public static void SetLocalScale(this Transform transform, float scale)
+		{
+			transform.localScale = new Vector3(scale, scale, scale);
+		}
+
 		public static void SetLocalScale(this Transform transform, float x, float y, float z)
 		{
 			transform.localScale = new Vector3(x, y, z);

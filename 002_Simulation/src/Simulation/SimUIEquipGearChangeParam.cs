@@ -1,4 +1,5 @@
 using UnityEngine;
+using DRAROTEC;
 using System.Collections.Generic;
 
 namespace Simulation
