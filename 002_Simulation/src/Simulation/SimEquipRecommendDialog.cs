@@ -196,16 +196,16 @@ namespace Simulation
 			case	302:
 				// Results other than Yes and No leave the phase at 302, so it is checked again
 				// next frame.
-				switch	(_cmdChangeDialog.result)
+				switch	((int)_cmdChangeDialog.result)
 				{
-				case	DRAROTEC.SysCommandResult.Yes:
+				case	SimDialogResult.Yes:
 					// Ends at 201 with input re-enabled, waiting on the dialog's result again.
 					phase = 200;
 					_dialog.BeginAcceptButtonPress();
 					phase++;
 					break;
 
-				case	DRAROTEC.SysCommandResult.No:
+				case	SimDialogResult.No:
 					// Ends at 401; the reverse animation starts here, so phase 400 is not run.
 					phase = 400;
 					_dialog.EndAcceptButtonPress();

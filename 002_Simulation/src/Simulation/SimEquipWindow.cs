@@ -147,7 +147,7 @@ namespace Simulation
 				//チュートリアル
 				if (SimTutorialUtil.IsOptionTutorial(101))
 				{
-					if (cmdRequest_.result == DRAROTEC.SysCommandResult.Yes)
+					if ((int)cmdRequest_.result == SimDialogResult.Yes)
 					{
 						WaitSequence(new SimSeqHttpRequestEndTutorial() { tutorialId = 101 });
 						SimTutorialUtil.DeleteOptionTutorial(101);

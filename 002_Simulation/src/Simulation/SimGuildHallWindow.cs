@@ -167,7 +167,7 @@ public class SimGuildHallWindow : SimWindowBase
             case 101:
                 phase = 101;
                 // Only Button1 continues; any other answer skips to phase 1000.
-                if((SysDialogIndex)lastRequest.result == SysDialogIndex.Button1) {
+                if((int)lastRequest.result == SimDialogResult.Button1) {
                     ++phase;
                 } else {
                     goto case 1000;
@@ -213,7 +213,7 @@ public class SimGuildHallWindow : SimWindowBase
                 if(SimParamManager.guildManager.playerGuildData.role == (int)GuildRank.MASTER) {
                     Done();
                 } else {
-                    if((SysDialogIndex)lastRequest.result == SysDialogIndex.Button1) {
+                    if((int)lastRequest.result == SimDialogResult.Button1) {
                         goto case 102;
                     } else {
                         Done();
@@ -261,7 +261,7 @@ public class SimGuildHallWindow : SimWindowBase
             break;
         case 101:
             phase = 101;
-            if((SysDialogIndex)lastRequest.result == SysDialogIndex.Button1) {
+            if((int)lastRequest.result == SimDialogResult.Button1) {
                 goto case 102;
             } else {
                 Done();
