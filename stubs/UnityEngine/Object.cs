@@ -84,5 +84,13 @@ namespace UnityEngine
 			}
 			return found.ToArray();
 		}
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			var copy = Instantiate(original);
+			var t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
+			if (t != null) { t.position = position; t.rotation = rotation; }
+			return copy;
+		}
+		public static void DestroyObject(Object obj) { Destroy(obj); }
 	}
 }

@@ -11,5 +11,8 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
+		// Particles are held, not simulated, so a system is alive while it plays.
+		public bool IsAlive() { return isPlaying; }
+		public int maxParticles { get; set; } = 1000;
 	}
 }
