@@ -176,7 +176,7 @@ public static class GAUtil
     /// <summary>
     /// GoogleAnalyticsEventログ送信。
     /// </summary>
-    public static void LogEvent(EventType type, string eventAction, string eventLabel, long value)
+    public static void LogEvent(EventType type, string eventAction = "", string eventLabel = "", long value = 1)
     {
         // The caller's action and label are overridden per type; only quest events keep the
         // caller's label, and gacha keeps only its label.

@@ -203,7 +203,7 @@ namespace Simulation
 					break;
 				}
 				// On any server error the player returns to selection with buttons re-enabled.
-				if( setRequest_.resCode != ResCode.Ok ){
+				if( setRequest_.resCode != CommonResCode.SUCCESS ){
 					phase = 0;
 					inputResult_ = null;
 					cmdRequest_ = null;

@@ -161,7 +161,7 @@ namespace Simulation
 				if( !endRequest_.request.isDone ){
 					break;
 				}
-				if( endRequest_.resCode == ResCode.Ok ){
+				if( endRequest_.resCode == CommonResCode.SUCCESS ){
 					// チュートリアル終わったらテキストを破棄して、次に進める
 					inputResult_ = new SimWindowInputResult() { changeType = SimWindowChangeType.Close };
 					// Removes the local entry for this tutorial once the server has accepted it.
