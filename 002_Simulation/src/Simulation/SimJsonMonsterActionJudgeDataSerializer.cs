@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using DRAROTEC;
-using Sim;
 using Simulation;
-using Boltable;
 
 namespace Simulation
 {

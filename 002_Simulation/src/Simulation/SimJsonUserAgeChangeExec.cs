@@ -1,5 +1,4 @@
 using DRAROTEC;
-using DRAROTEC.IO;
 
 namespace Simulation {
 	//------------------------------------------------------------------------------

@@ -1,8 +1,6 @@
 using UnityEngine;
 using DRAROTEC;
-using Sim;
 using Simulation;
-using Boltable;
 
 namespace Simulation
 {
