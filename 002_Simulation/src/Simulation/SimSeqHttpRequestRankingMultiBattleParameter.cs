@@ -1,0 +1,44 @@
+namespace Simulation
+{
+    /// <summary>
+    /// Fetches the battle parameter of a ranking quest played in a multiplayer room; the reply
+    /// has the shape of the quest multiplayer one.
+    /// </summary>
+    public class SimSeqHttpRequestRankingMultiBattleParameter : SimSeqHttpRequestBase
+    {
+        // for Result
+        private SimJsonQuestMultiBattleParameter __jsonResult; public SimJsonQuestMultiBattleParameter jsonResult { get { return __jsonResult; } }
+
+        protected override string url	{ get { return "/socialsv/game/quest/RankingMultiBattleParameter.do"; } }
+
+        protected override object Deserialize(string __jsonText)
+        {
+            var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
+
+            var __waitData = __jsonData.Find("client_wait");
+            if(__waitData != null) SimSeqHttpRequestManager.client_wait = __waitData.intValue;
+
+            __jsonResult = SimJsonQuestMultiBattleParameterSerializer.DeserializeJsonData(__jsonData);
+            return __jsonResult;
+        }
+
+        protected override int GetResCode()
+        {
+            // -1 when nothing was parsed.
+            if(__jsonResult == null) return -1;
+            return __jsonResult.res;
+        }
+
+        protected override string GetErrorMessage()
+        {
+            if(__jsonResult == null) return string.Empty;
+            return __jsonResult.msg;
+        }
+
+        protected override int GetResStatus()
+        {
+            if(__jsonResult == null) return -1;
+            return __jsonResult.stat;
+        }
+    }
+}
