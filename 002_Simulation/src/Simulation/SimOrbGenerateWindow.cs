@@ -114,7 +114,7 @@ namespace Simulation
 					SysCommandRequest req = orbCreateRequest_.request;
 					// The reload is only requested on success. On failure with no result the phase
 					// stays at 101 and this check runs again on every poll.
-					if (req.isDone && orbCreateRequest_.resCode == (int)SimSeqHttpRequestAccount.Code.Success) {
+					if (req.isDone && orbCreateRequest_.resCode == CommonResCode.SUCCESS) {
 						recipeId_ = recipeData_.id;
 						GAUtil.LogEvent (GAUtil.EventType.ORB_CREATE, string.Empty, string.Empty, recipeId_);
 

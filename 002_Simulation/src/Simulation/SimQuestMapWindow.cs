@@ -108,7 +108,7 @@ namespace Simulation
 					
 					TutorialLayout();
 					
-					SimJsonHomeData homeData = SimParamManager.jsonHome;
+					SimJsonHome homeData = SimParamManager.jsonHome;
 					
 					// Entries in menuLimit disable some buttons: menu 6 disables the event button
 					// and menu 7 the gear button. The disabled press handler then plays scenario

@@ -1,13 +1,12 @@
 namespace Simulation
 {
     /// <summary>
-    /// Fetches the battle parameter of a ranking quest played in a multiplayer room; the reply
-    /// has the shape of the quest multiplayer one.
+    /// Fetches the battle parameter of a ranking quest played in a multiplayer room.
     /// </summary>
     public class SimSeqHttpRequestRankingMultiBattleParameter : SimSeqHttpRequestBase
     {
         // for Result
-        private SimJsonQuestMultiBattleParameter __jsonResult; public SimJsonQuestMultiBattleParameter jsonResult { get { return __jsonResult; } }
+        private SimJsonRankingMultiBattleParameter __jsonResult; public SimJsonRankingMultiBattleParameter jsonResult { get { return __jsonResult; } }
 
         protected override string url	{ get { return "/socialsv/game/quest/RankingMultiBattleParameter.do"; } }
 
@@ -18,7 +17,7 @@ namespace Simulation
             var __waitData = __jsonData.Find("client_wait");
             if(__waitData != null) SimSeqHttpRequestManager.client_wait = __waitData.intValue;
 
-            __jsonResult = SimJsonQuestMultiBattleParameterSerializer.DeserializeJsonData(__jsonData);
+            __jsonResult = SimJsonRankingMultiBattleParameterSerializer.DeserializeJsonData(__jsonData);
             return __jsonResult;
         }
 
