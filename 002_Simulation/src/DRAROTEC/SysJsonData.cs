@@ -196,11 +196,21 @@ namespace DRAROTEC
 		}
 
 		/// <summary>
-		/// キーを探す（取り出さない）. Null when missing.
+		/// キーを探す（取り出さない）. Null when missing. A string holding a JSON object (the
+		/// serializers write nested objects as their text) is read as that object.
 		/// </summary>
 		public SysJsonData Find(string key)
 		{
 			SysJsonData value = null;
+			if (jsonType_ == SysJsonType.String)
+			{
+				SysJsonData parsed = SysJsonParser.parse_(stringValue_);
+				if (parsed != null && parsed.dictionary_ != null)
+				{
+					jsonType_ = SysJsonType.Dictionary;
+					dictionary_ = parsed.dictionary_;
+				}
+			}
 			if (dictionary_ != null)
 			{
 				dictionary_.TryGetValue(key, out value);
