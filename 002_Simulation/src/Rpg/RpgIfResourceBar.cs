@@ -3,8 +3,6 @@ using System;
 using UnityEngine;
 using Rpg.Battle;
 using Rpg.Battle.Data;
-using Rpg.Battle.Scene;
-using Rpg.Battle.Scene.Coordinate;
 using Simulation;
 
 namespace Rpg {

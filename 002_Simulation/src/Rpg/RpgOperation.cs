@@ -1,29 +1,5 @@
 namespace Rpg
 {
-	public enum RpgOperationType
-	{
-		None,
-		NormalAttack,
-		CounterAttack,
-		EnergyBullet,
-		WaveArrow,
-		GearBurst,
-		GearDeactive,
-
-		MonsterDowned,
-
-		OpenTapIndicator,
-		CloseTapIndicator,
-		TapForward,
-		TapAll,
-
-
-		/// <summary>
-		/// Num marks the count of operation types and is not itself an operation.
-		/// </summary>
-		Num,
-	};
-
 	public class RpgOperationInfo
 	{
 		public static readonly RpgOperationInfo None = new RpgOperationInfo();

@@ -3,11 +3,7 @@ using UnityEngine;
 using Simulation;
 using Rpg.Battle;
 using Rpg.Battle.State;
-using Rpg.Battle.Parts;
-using Rpg.Battle.Scene;
-using Rpg.Battle.Scene.Coordinate;
 using Rpg.Battle.Widget;
-using Rpg.Battle.Character;
 using Rpg.Battle.Data;
 
 namespace Rpg

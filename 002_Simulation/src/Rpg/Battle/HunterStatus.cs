@@ -3,7 +3,6 @@ namespace Rpg.Battle
     using System;
     using Rpg.Battle.Data;
     using DRAROTEC;
-    using DRAROTEC.SystemLib;
     using UnityEngine;
 
     /// ハンターのステータスクラス.

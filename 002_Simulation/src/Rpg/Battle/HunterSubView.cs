@@ -1,7 +1,6 @@
 namespace Rpg.Battle
 {
     using DRAROTEC;
-    using DRAROTEC.SystemLib;
     using UnityEngine;
 
     /// ハンターサブビュー

@@ -3,7 +3,6 @@ namespace Rpg.Battle
     using System.Collections;
     using System.Collections.Generic;
     using DRAROTEC;
-    using DRAROTEC.SystemLib;
     using UnityEngine;
 
     /// ハンタービュー.

@@ -2,7 +2,7 @@ using UnityEngine;
 using DRAROTEC;
 
 using Rpg.Battle.Data;
-using Rpg.Battle.Simulation;
+using Simulation;
 
 namespace Rpg.Battle
 {

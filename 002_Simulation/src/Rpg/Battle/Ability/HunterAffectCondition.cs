@@ -1,7 +1,5 @@
 using Rpg.Battle;
-using Rpg.Battle.Simulation;
-using Rpg.LinqToObject;
-using Rpg.Utility;
+using Simulation;
 
 namespace Rpg.Battle.Ability
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Rpg.Battle;
-using Rpg.Battle.Simulation;
-using Rpg.LinqToObject;
 
 namespace Rpg.Battle.Ability
 {

@@ -1,6 +1,4 @@
 using Rpg.Battle;
-using Rpg.Battle.Simulation;
-using Rpg.LinqToObject;
 
 namespace Rpg.Battle.Ability
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Rpg.Battle.View;
 
 namespace Rpg.Battle.Command
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Simulation;
-using Rpg.Battle.View;
 using Rpg.Battle.Data;
 
 namespace Rpg.Battle.Command

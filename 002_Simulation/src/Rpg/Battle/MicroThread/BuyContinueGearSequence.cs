@@ -1,10 +1,7 @@
 namespace Rpg.Battle.MicroThread
 {
     using System.Collections;
-    using Rpg.UI;
-    using Rpg.Battle.Actions;
     using UnityEngine;
-    using DRAROTEC.SystemLib;
     using DRAROTEC;
     using Rpg.Battle.Widget;
 
@@ -53,7 +50,7 @@ namespace Rpg.Battle.MicroThread
             isPause_ = battleMaster.IsPaused;
             battleMaster.Pause();
             shopDialog = ShopDialog.Open();
-            while (shopDialog.NowResponse == DialogBase.ResponseType.None)
+            while (shopDialog.NowResponse == ConfirmDialog.Response.None)
             {
                 if (shopDialog.isEnd)
                     break;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Rpg.Battle.Data;
-using Rpg.Battle.Master;
 using UnityEngine;
 using Simulation;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using Rpg.Battle.Data;
-using Rpg.Battle.Master;
 using UnityEngine;
 using DRAROTEC;
 

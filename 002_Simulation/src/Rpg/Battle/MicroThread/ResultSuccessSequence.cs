@@ -1,7 +1,6 @@
 using System.Collections;
 using Rpg.Battle.Data;
 using Rpg.Battle.Widget;
-using Rpg.Battle.Master;
 using UnityEngine;
 
 namespace Rpg.Battle.MicroThread {

@@ -1,6 +1,6 @@
 namespace Rpg.Battle.State
 {
-    using System;
+    using Action = System.Action;
     using Rpg.Battle.Data;
     using UnityEngine;
 

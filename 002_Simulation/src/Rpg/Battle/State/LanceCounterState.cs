@@ -1,6 +1,5 @@
 namespace Rpg.Battle.State
 {
-    using System;
     using Rpg.Battle.Data;
     using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameDatabase.Enum;
 using Simulation;
 using Rpg.Battle.Command;
 using Rpg.Battle.Data;

@@ -1,5 +1,3 @@
-using GameDatabase.DataModel;
-using GameDatabase.Enum;
 using Simulation;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using Rpg.Battle.Data;
-using Rpg.Battle.Simulation;
+using Simulation;
 
 namespace Rpg.Battle.State
 {

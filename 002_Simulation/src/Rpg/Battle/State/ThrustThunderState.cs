@@ -3,7 +3,7 @@ using System;
 using UnityEngine;
 
 using Rpg.Battle.Data;
-using Rpg.Battle.Simulation;
+using Simulation;
 
 namespace Rpg.Battle.State
 {

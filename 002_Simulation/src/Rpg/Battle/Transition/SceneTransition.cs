@@ -6,8 +6,6 @@ using UnityEngine;
 using DRAROTEC;
 
 using Rpg.Battle.Data;
-using Rpg.Battle.Event;
-using Rpg.Battle.Simulation;
 
 namespace Rpg.Battle.Transition
 {

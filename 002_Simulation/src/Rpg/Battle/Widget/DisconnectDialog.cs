@@ -1,5 +1,4 @@
 using UnityEngine;
-using DRAROTEC.Coroutine;
 
 namespace Rpg.Battle.Widget
 {
