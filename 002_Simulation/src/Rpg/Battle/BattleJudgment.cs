@@ -2,6 +2,7 @@ namespace Rpg.Battle
 {
 	using UnityEngine;
 	using Rpg.Battle.Data;
+	using DRAROTEC;
 	using Simulation;
 	using System.Collections.Generic;
 	using Random = UnityEngine.Random;

@@ -1202,7 +1202,7 @@ namespace Rpg.Battle
 						{
 							// Monsters with the Article property take exactly 1 damage from a
 							// burst.
-							if ((monster.Status.Profile.monsterData.option.propertyFlag & (uint)MonsterPropertyFlag.Article) != 0)
+							if ((monster.Status.Profile.monsterData.option.propertyFlag & (uint)Data.MonsterData.PropertyFlag.Article) != 0)
 							{
 								_damageTotal = 1;
 							}

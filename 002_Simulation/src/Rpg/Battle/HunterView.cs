@@ -601,7 +601,7 @@ namespace Rpg.Battle
         }
 
         /// 吹き出し.
-        public void BalloonMsg(string txt, int id)
+        public void BalloonMsg(string txt, int id = 2)
         {
             // Only ids 1 and 2 map to balloons; any other id is ignored.
             if (id == 1)

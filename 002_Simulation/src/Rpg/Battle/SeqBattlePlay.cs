@@ -78,7 +78,7 @@ namespace Rpg.Battle
                 }
                 else if(this.exitDialog.request.isDone)
                 {
-                    if(Simulation.SimUIMessageDialog.Response.Yes == this.exitDialog.request.result)
+                    if(Simulation.SimDialogResult.Yes == (int)this.exitDialog.request.result)
                     {
                         Application.Quit();
                     }

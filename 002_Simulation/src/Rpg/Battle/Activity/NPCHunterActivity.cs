@@ -68,7 +68,7 @@ namespace Rpg.Battle.Activity
 			BattleWeapon weaponType = status.Profile.option.weaponType;
 
 			// 逃亡したら
-			bool isMonsterCanAttack = (battleMaster.MonsterCommon.IsAlive && battleMaster.MonsterCommon.NowEscapePhase < MonsterCommon.EscapePhase.EscapePhase2);
+			bool isMonsterCanAttack = (battleMaster.MonsterCommon.IsAlive && battleMaster.MonsterCommon.NowEscapePhase < MonsterCommonStatus.EscapePhase.Escaping);
 			if( !isMonsterCanAttack )
 			{
 				guardMode = GuardMode.None;

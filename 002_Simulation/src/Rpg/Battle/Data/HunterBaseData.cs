@@ -27,7 +27,7 @@ public class HunterBaseData : LocalDatabase.Table {
 	public static HunterBaseData Instance {
 		get {
 			if (instance == null) {
-				instance = CreateTable<HunterBaseData>();
+				instance = LocalDatabase.CreateTable<HunterBaseData>();
 				// Without this rebuild, GetEffectPack and GetGearBurstPack would return null for
 				// every name until an import ran.
 				instance.UpdateIndexDict();

@@ -25,7 +25,7 @@ public class HunterData : LocalDatabase.Table {
 	public static HunterData Instance {
 		get {
 			if (instance == null) {
-				instance = CreateTable<HunterData>();
+				instance = LocalDatabase.CreateTable<HunterData>();
 			}
 			return instance;
 		}

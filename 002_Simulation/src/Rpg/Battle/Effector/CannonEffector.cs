@@ -195,7 +195,7 @@ namespace Rpg.Battle.Effector
                     // maximum. The cutter sound still plays at every grade.
                     if (status.AttackGrade >= rules.holdingMaxCount)
                     {
-                        view.BalloonMsg(strChargeAttack, SoohamEmotionSelect.Type.Angry);
+                        view.BalloonMsg(strChargeAttack, 2);
                     }
                     soundName = seCutterAttackList[Mathf.Clamp(status.AttackGrade, 0, seCutterAttackList.Length - 1)];
                     break;

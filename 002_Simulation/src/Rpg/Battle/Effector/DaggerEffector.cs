@@ -175,7 +175,7 @@ namespace Rpg.Battle.Effector
             {
                 case BiAttackData.ActionType.Attack08:
                     // The dance-attack balloon is shown only on the final hit of Attack08.
-                    view.BalloonMsg(strDanceAttack, SoohamEmotionSelect.Type.Angry);
+                    view.BalloonMsg(strDanceAttack, 2);
                     break;
             }
         }

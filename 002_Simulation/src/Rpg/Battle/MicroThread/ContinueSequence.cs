@@ -175,7 +175,7 @@ namespace Rpg.Battle.MicroThread {
 						yield return null;
 					}
 					// リタイヤ確認「はい」
-					if (retireDialog.request.isDone && retireDialog.request.result != Simulation.SimPanelLib.ResultCode.NO) {
+					if (retireDialog.request.isDone && (int)retireDialog.request.result != Simulation.SimDialogResult.No) {
 						battleMaster.Retire();
 						isLoop = false;
 					}

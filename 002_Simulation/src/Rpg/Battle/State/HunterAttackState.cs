@@ -165,7 +165,7 @@ namespace Rpg.Battle.State
                         var battleRule = BattleRules.Instance;
                         // Max holding means a lance that has reached exactly holdingMaxCount
                         // grades.
-                        var isHoldingMax = status.Profile.option.weaponType == BtlWeaponType.LANCE && (status.AttackGrade == battleRule.holdingMaxCount);
+                        var isHoldingMax = status.Profile.option.weaponType == BattleWeapon.Lance && (status.AttackGrade == battleRule.holdingMaxCount);
 
                         // 各種割合計算
                         var damageRate = comboData.damageRate;
@@ -177,7 +177,7 @@ namespace Rpg.Battle.State
                         if (isSpAttack) {
 
                             // ホールディング強攻撃補正
-                            if (hunter.Status.Profile.option.weaponType == BtlWeaponType.LANCE) {
+                            if (hunter.Status.Profile.option.weaponType == BattleWeapon.Lance) {
                                 // The holding multiplier is applied before the boost multiplier;
                                 // with integer division each step truncates, so changing the order
                                 // can shift results by one.
