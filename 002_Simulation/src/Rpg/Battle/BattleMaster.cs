@@ -602,7 +602,7 @@ namespace Rpg.Battle
 			this.questTaskList.Add(task);
 		}
 
-		public void ApplyHunterDamage(Monster monster, Hunter hunter, int life, int damage, bool isGuard, bool isJustGuard)
+		public void ApplyHunterDamage(Monster monster, Hunter hunter, int life, int damage, bool isGuard = false, bool isJustGuard = false)
 		{
 			var context   = BattleContext.Instance;
 			var myStatus = hunter.Status;
@@ -1285,7 +1285,7 @@ namespace Rpg.Battle
 		/// command. It returns the damage sent: -1 on a blind miss, 0 when the hit is not applied
 		/// or is just-guarded.
 		/// </summary>
-		public int JudgeMonsterAttack(Monster monster, Hunter hunter, SimJsonMonsterAttackHitInfo hitInfo, int roulette, int attackNo, bool isForce = false)
+		public int JudgeMonsterAttack(Monster monster, Hunter hunter, SimJsonMonsterAttackHitInfo hitInfo, int roulette, int attackNo = 0, bool isForce = false)
 		{
 			var myStatus = hunter.Status;
 

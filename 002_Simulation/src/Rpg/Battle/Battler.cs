@@ -71,9 +71,9 @@ namespace Rpg.Battle
 			ExecNode(battleMaster, ref activity);
 		}
 
-		public virtual void SetState(BattleMaster battleMaster, string stateName, params object[] args)
+		public virtual void SetState(IBattleInfo battleMaster, string stateName, params object[] args)
 		{
-			SetNode(battleMaster, stateName, components.Count - 1, args, ref state);
+			SetNode((BattleMaster)battleMaster, stateName, components.Count - 1, args, ref state);
 		}
 
 		public virtual void SetStateSuper(BattleMaster battleMaster, string stateName, object start, params object[] args)

@@ -202,7 +202,7 @@ namespace Rpg.Battle
         /// Only the first attack number whose responses cover every living hunter is resolved and
         /// removed. Entries still waiting for hunters stay for a later call.
         /// </summary>
-        public void CheckCondGuardAction(BattleMaster battleMaster, SimJsonMonsterActionParamData actionParam, bool withAction)
+        public void CheckCondGuardAction(BattleMaster battleMaster, SimJsonMonsterActionParamData actionParam, bool withAction = false)
         {
             foreach (KeyValuePair<int, List<Tuple<int, bool, bool, bool>>> entry in this.guardDict)
             {

@@ -66,7 +66,7 @@ namespace Rpg.Battle.Command
 				// The affecter is looked up as a Monster; when the id is some other battler or
 				// nobody, null is passed through to SetCondition.
 				Monster monster = battleMaster.GetBattler(this.AffecterId) as Monster;
-				hunter.SetCondition((IBattleInfo)battleMaster, monster, this.Factor, this.EffectValue, this.OptionValue, this.EffectTime);
+				hunter.SetCondition(battleMaster, monster, this.Factor, this.EffectValue, this.OptionValue, this.EffectTime);
 			}
 		}
 

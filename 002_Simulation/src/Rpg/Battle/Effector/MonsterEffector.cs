@@ -59,7 +59,7 @@ namespace Rpg.Battle.Effector
 			BattleMaster battleMaster,
 			Monster monster,
 			int damage,
-			AttrDamageType attrDamage)
+			AttrDamageType attrDamage = AttrDamageType.None)
 		{
 			// 点滅
 			Color flashColor = new Color(0.9f, 0.9f, 0.9f);

@@ -311,7 +311,7 @@ namespace Rpg.Battle.Effector
 
 			// 画面エフェクト
 			battleMaster.Effector.CreateScreenEffect(
-				isJustGuard ? HunterEffector.effJustGuardPrefab : HunterEffector.effGuardPrefab,
+				isJustGuard ? this.effJustGuardPrefab : this.effGuardPrefab,
 				hunter.View.CachedTrans.position,
 				new Vector3( 0,-30.0f, 0 ),
 				1.2f);
