@@ -764,7 +764,7 @@ namespace Rpg.Battle
 				node.TargetNode = target;
 				// Only TargetStrict applies the offset along the target's animation; every other
 				// target-following method uses the Walk mode.
-				node.NowOffsetUsage = spec.method == EffectSpec.Method.TargetStrict ? BattleEffectNode.OffsetUsage.Animation : BattleEffectNode.OffsetUsage.Walk;
+				node.NowOffsetUsage = spec.method == EffectSpec.Method.TargetStrict ? BattleEffectNode.OffsetUsage.WorldStrict : BattleEffectNode.OffsetUsage.World;
 				node.OffsetPosition = new Vector3(spec.offset_x, spec.offset_y, spec.offset_z);
 				node.OffsetRotation = new Vector3(spec.rotation_x, spec.rotation_y, spec.rotation_z);
 				break;

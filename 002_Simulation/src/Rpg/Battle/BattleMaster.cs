@@ -607,7 +607,7 @@ namespace Rpg.Battle
 			var context   = BattleContext.Instance;
 			var myStatus = hunter.Status;
 
-			hunter.ApplyDamage(this, monster, life, damage, isJustGuard ? DamageType.JustGuarded : DamageType.None);
+			hunter.ApplyDamage(this, monster, life, damage, isJustGuard ? DamageType.JustGuard : DamageType.Normal);
 			myStatus.DamageCount += damage;
 			if (isGuard)
 			{
@@ -1822,7 +1822,7 @@ namespace Rpg.Battle
 
 				// Timer
 				BattleInfoView.InfoType infoFlag = 0;
-				if (MonsterCommon.NowEscapePhase != MonsterCommonStatus.EscapePhase.None)
+				if (MonsterCommon.NowEscapePhase != MonsterCommonStatus.EscapePhase.Stay)
 				{
 					infoFlag |= BattleInfoView.InfoType.MonsterStay;
 				}

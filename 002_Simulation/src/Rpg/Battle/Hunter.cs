@@ -1305,7 +1305,7 @@ namespace Rpg.Battle
 				{
 					button.isEnable = isEnable;
 					button.progress = 1.0f;
-					button.NowCombineType = isEnable ? RpgGearBurstButton.CombineType.SubInvoke : RpgGearBurstButton.CombineType.SubInvokeForbit;
+					button.NowCombineType = isEnable ? RpgGearBurstButton.CombineType.Join : RpgGearBurstButton.CombineType.JoinSealed;
 					return;
 				}
 				
@@ -1320,7 +1320,7 @@ namespace Rpg.Battle
 					button.isEnable = isEnable;
 					if (isEnableCombine == true)
 					{
-						button.NowCombineType = isEnable ? RpgGearBurstButton.CombineType.Possible : RpgGearBurstButton.CombineType.PossibleForbit;
+						button.NowCombineType = isEnable ? RpgGearBurstButton.CombineType.Invoke : RpgGearBurstButton.CombineType.InvokeSealed;
 					}
 					else
 					{

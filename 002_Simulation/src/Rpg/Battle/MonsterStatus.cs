@@ -124,6 +124,11 @@ namespace Rpg.Battle
             KeepStayTime = 1 << 4,
 
             /// <summary>
+            /// ダメージ無効 (cleared when the battle starts)
+            /// </summary>
+            NoDamage = 1 << 5,
+
+            /// <summary>
             /// なし
             /// </summary>
             None = 0,

@@ -287,7 +287,7 @@ namespace Rpg.Battle
                     this.isBackgroundDL = true;
                     this.battleMaster.IsBackgroundDownLoad = false;
                 }
-                if(this.battleMaster.Result != BattleMaster.BattleResult.NowPlaying)
+                if(this.battleMaster.Result != BattleMaster.BattleResult.Invalid)
                 {
                     CloseMenuDialog();
                     BattleContext context = BattleContext.Instance;

@@ -213,7 +213,7 @@ namespace Rpg.Battle.Activity
 			// untouched here.
 			switch( status.Profile.option.defenceType )
 			{
-			case DefenceType.Press:
+			case DefenceType.Guard:
 				if( status.IsGuard )
 				{
 					hunter.SetGuardAction( false );

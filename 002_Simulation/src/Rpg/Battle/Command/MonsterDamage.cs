@@ -450,7 +450,7 @@ namespace Rpg.Battle.Command
 							{
 								hunter.Effector.EffCriticalEffect(battleMaster, hunter, vector);
 							}
-							if (this.AttrDamage != AttrDamageType.TYPE_NONE)
+							if (this.AttrDamage != AttrDamageType.None)
 							{
 								hunter.Effector.EffAttrDamageEffect(battleMaster, hunter, vector, this.AttrDamage, isKaidoubon);
 							}

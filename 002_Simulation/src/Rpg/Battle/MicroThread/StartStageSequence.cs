@@ -83,7 +83,7 @@ namespace Rpg.Battle.MicroThread
 			// The sequence waits for the slide fade to return to Idle before running the shared
 			// second half.
 			act2.onAfterTransition = (transition) => {
-				if (transition.CurrentState == SceneTransition.State.Idle) {
+				if (transition.CurrentState == SceneTransition.State.In) {
 					pause = false;
 				}
 			};

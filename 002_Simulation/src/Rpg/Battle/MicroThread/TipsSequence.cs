@@ -71,7 +71,7 @@ namespace Rpg.Battle.MicroThread
                     tipsDialog = TipsDialog.Open();
 
 					// Blocks the sequence until the player answers, with no timeout.
-					while(tipsDialog.NowResponse == TipsDialog.Response.Pending) {
+					while(tipsDialog.NowResponse == TipsDialog.Response.None) {
                         yield return null;
                     }
 

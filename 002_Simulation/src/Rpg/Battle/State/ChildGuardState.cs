@@ -59,8 +59,8 @@ namespace Rpg.Battle.State
             {
                 switch (phase)
                 {
-                    case (int)SequentialMotion.F:
-                    case (int)SequentialMotion.F_lp:
+                    case (int)SequentialMotion.B:
+                    case (int)SequentialMotion.B_lp:
                         {
                             // 「代償の盾」エフェクトが未生成なら生成する
                             if (effectNode == null)
@@ -74,7 +74,7 @@ namespace Rpg.Battle.State
                             }
                             break;
                         }
-                    case (int)SequentialMotion.aft_F:
+                    case (int)SequentialMotion.C:
                         {
                             // 「代償の盾」エフェクトを親にバインドし移動する
                             if (effectNode != null)
