@@ -589,11 +589,11 @@ namespace Rpg.Battle
                         if(status != null)
                         {
                             //ダウンロードしてなかったら。
-                            if(status.state < SysContentsDownloadStatus.State.DownloadComplete)
+                            if(status.state < SysContentsDownloadStatus.State.Downloaded)
                             {
                                 status.requestDownload = true;
                             }
-                            while(status.state < SysContentsDownloadStatus.State.DownloadComplete)
+                            while(status.state < SysContentsDownloadStatus.State.Downloaded)
                             {
                                 yield return null;
                             }
@@ -606,10 +606,10 @@ namespace Rpg.Battle
                         SysContentsDownloadStatus status = SysSingletonBase<SysContentsDownloader>.instance.GetMatchInfo(path);
                         if(status != null) {
                             //ダウンロードしてなかったら。
-                            if(status.state < SysContentsDownloadStatus.State.DownloadComplete) {
+                            if(status.state < SysContentsDownloadStatus.State.Downloaded) {
                                 status.requestDownload = true;
                             }
-                            while(status.state < SysContentsDownloadStatus.State.DownloadComplete) {
+                            while(status.state < SysContentsDownloadStatus.State.Downloaded) {
                                 yield return null;
                             }
                         }
