@@ -146,7 +146,7 @@ namespace Rpg.Battle {
 		/// <param name="pxofst">＋側が右になる</param>
 		/// <param name="pyofst">＋側が上になる</param>
 		/// <param name="pzofst">＋側が奥になる</param>
-		public void AddOffset(float pxofst, float pyofst, float pzofst, float rxofst) {
+		public void AddOffset(float pxofst, float pyofst, float pzofst, float rxofst = 0f) {
 			// Offsets add to the current values. Only the x rotation is changed.
 			OffsetPosition = new Vector3(this.OffsetPosition.x + pxofst, this.OffsetPosition.y + pyofst, this.OffsetPosition.z + pzofst);
 			OffsetRotation = new Vector3(this.OffsetRotation.x + rxofst, this.OffsetRotation.y, this.OffsetRotation.z);
