@@ -1397,5 +1397,36 @@ namespace Rpg
                 yield return new WaitForSeconds(1f);
             }
         }
+
+        /// <summary>
+        /// Shows one room slot from the room's user property: an empty slot (userId 0) waits, a
+        /// taken one shows the member's name, figures, degree and hunter. True when the slot is taken.
+        /// </summary>
+        public static unsafe bool UpdateMemberInfo(PacketUserProperty prop, Simulation.SimUIQuestRoomMember member)
+        {
+            if (prop.userId == 0)
+            {
+                member.waiting = true;
+                member.showParameter = false;
+                member.playerName = string.Empty;
+                member.hunterModel.Clear();
+                return false;
+            }
+            member.waiting = false;
+            member.showParameter = true;
+            member.playerName = System.Text.Encoding.UTF8.GetString((byte*) prop.userName, Math.Min((int) prop.nameLen, maxUserNameSize));
+            member.level = (int) prop.level;
+            member.totalPower = (int) prop.totalPower;
+            member.power = (int) prop.attack;
+            member.hp = (int) prop.hp;
+            member.rank = prop.hunterRank;
+            Simulation.SimJsonDegreeData degree = new Simulation.SimJsonDegreeData();
+            degree.name = System.Text.Encoding.UTF8.GetString((byte*) prop.degree.degreeName, Math.Min((int) prop.degree.nameLen, maxDegreeNameSize));
+            degree.rarity = prop.degree.rarity;
+            degree.category = prop.degree.category;
+            member.degree.Setup(degree);
+            member.hunterModel.Setup(prop.gearWeapon, prop.gearHead, prop.gearBody, prop.gearArm, prop.gender, prop.face);
+            return true;
+        }
     }
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using Rpg;
 using Rpg.Battle.Data;
-using Rpg.Player.Data;
 
 using DRAROTEC;
 
