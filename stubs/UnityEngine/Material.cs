@@ -43,5 +43,7 @@ namespace UnityEngine
 		public bool HasProperty(string propertyName) { return properties_.ContainsKey(propertyName); }
 
 		public void SetFloat(string propertyName, float value) { properties_[propertyName] = value; }
+
+		public void SetColor(string propertyName, Color value) { properties_[propertyName] = value; }
 	}
 }

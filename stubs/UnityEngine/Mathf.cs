@@ -25,5 +25,6 @@ namespace UnityEngine
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static int Max(params int[] values) { int max = values.Length > 0 ? values[0] : 0; foreach (int v in values) if (v > max) max = v; return max; }
 	}
 }
