@@ -602,12 +602,12 @@ namespace Rpg.Battle
 			this.questTaskList.Add(task);
 		}
 
-		public void ApplyHunterDamage(Monster monster, Hunter hunter, int life, int damage, bool isGuard, bool isJustGuard)
+		public void ApplyHunterDamage(Monster monster, Hunter hunter, int life, int damage, bool isGuard = false, bool isJustGuard = false)
 		{
 			var context   = BattleContext.Instance;
 			var myStatus = hunter.Status;
 
-			hunter.ApplyDamage(this, monster, life, damage, isJustGuard ? DamageType.JustGuarded : DamageType.None);
+			hunter.ApplyDamage(this, monster, life, damage, isJustGuard ? DamageType.JustGuard : DamageType.Normal);
 			myStatus.DamageCount += damage;
 			if (isGuard)
 			{
@@ -1202,7 +1202,7 @@ namespace Rpg.Battle
 						{
 							// Monsters with the Article property take exactly 1 damage from a
 							// burst.
-							if ((monster.Status.Profile.monsterData.option.propertyFlag & (uint)MonsterPropertyFlag.Article) != 0)
+							if ((monster.Status.Profile.monsterData.option.propertyFlag & (uint)Data.MonsterData.PropertyFlag.Article) != 0)
 							{
 								_damageTotal = 1;
 							}
@@ -1285,7 +1285,7 @@ namespace Rpg.Battle
 		/// command. It returns the damage sent: -1 on a blind miss, 0 when the hit is not applied
 		/// or is just-guarded.
 		/// </summary>
-		public int JudgeMonsterAttack(Monster monster, Hunter hunter, SimJsonMonsterAttackHitInfo hitInfo, int roulette, int attackNo, bool isForce = false)
+		public int JudgeMonsterAttack(Monster monster, Hunter hunter, SimJsonMonsterAttackHitInfo hitInfo, int roulette, int attackNo = 0, bool isForce = false)
 		{
 			var myStatus = hunter.Status;
 
@@ -1822,7 +1822,7 @@ namespace Rpg.Battle
 
 				// Timer
 				BattleInfoView.InfoType infoFlag = 0;
-				if (MonsterCommon.NowEscapePhase != MonsterCommonStatus.EscapePhase.None)
+				if (MonsterCommon.NowEscapePhase != MonsterCommonStatus.EscapePhase.Stay)
 				{
 					infoFlag |= BattleInfoView.InfoType.MonsterStay;
 				}

@@ -78,7 +78,7 @@ namespace Rpg.Battle
                 }
                 else if(this.exitDialog.request.isDone)
                 {
-                    if(Simulation.SimUIMessageDialog.Response.Yes == this.exitDialog.request.result)
+                    if(Simulation.SimDialogResult.Yes == (int)this.exitDialog.request.result)
                     {
                         Application.Quit();
                     }
@@ -287,7 +287,7 @@ namespace Rpg.Battle
                     this.isBackgroundDL = true;
                     this.battleMaster.IsBackgroundDownLoad = false;
                 }
-                if(this.battleMaster.Result != BattleMaster.BattleResult.NowPlaying)
+                if(this.battleMaster.Result != BattleMaster.BattleResult.Invalid)
                 {
                     CloseMenuDialog();
                     BattleContext context = BattleContext.Instance;
@@ -589,11 +589,11 @@ namespace Rpg.Battle
                         if(status != null)
                         {
                             //ダウンロードしてなかったら。
-                            if(status.state < SysContentsDownloadStatus.State.DownloadComplete)
+                            if(status.state < SysContentsDownloadStatus.State.Downloaded)
                             {
                                 status.requestDownload = true;
                             }
-                            while(status.state < SysContentsDownloadStatus.State.DownloadComplete)
+                            while(status.state < SysContentsDownloadStatus.State.Downloaded)
                             {
                                 yield return null;
                             }
@@ -606,10 +606,10 @@ namespace Rpg.Battle
                         SysContentsDownloadStatus status = SysSingletonBase<SysContentsDownloader>.instance.GetMatchInfo(path);
                         if(status != null) {
                             //ダウンロードしてなかったら。
-                            if(status.state < SysContentsDownloadStatus.State.DownloadComplete) {
+                            if(status.state < SysContentsDownloadStatus.State.Downloaded) {
                                 status.requestDownload = true;
                             }
-                            while(status.state < SysContentsDownloadStatus.State.DownloadComplete) {
+                            while(status.state < SysContentsDownloadStatus.State.Downloaded) {
                                 yield return null;
                             }
                         }

@@ -1,8 +1,6 @@
 namespace Rpg.Battle.MicroThread
 {
     using System.Collections;
-    using Rpg.UI;
-    using Rpg.Battle.Actions;
     using UnityEngine;
     using DRAROTEC;
     using Rpg.Battle.Widget;
@@ -52,7 +50,7 @@ namespace Rpg.Battle.MicroThread
             isPause_ = battleMaster.IsPaused;
             battleMaster.Pause();
             shopDialog = ShopDialog.Open();
-            while (shopDialog.NowResponse == DialogBase.ResponseType.None)
+            while (shopDialog.NowResponse == ConfirmDialog.Response.None)
             {
                 if (shopDialog.isEnd)
                     break;
