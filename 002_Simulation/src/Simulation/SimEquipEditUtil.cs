@@ -5,20 +5,12 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
-using GameData_Define;
 
 //-----------------------------------------------------------------------------
 //	模擬戦ロジック　の　武器/装備編集　用途　クラス
 //-----------------------------------------------------------------------------
 namespace Simulation
 {
-	/// <summary>武器/装備 のデータ定義型.</summary>
-	using SimJsonGearData     = SimEquipUtil.SimJsonGearData;		// 1個の武器/装備 のパラメータ.
-	using SimJsonMonsterBaseData		= SimBaseDataUtil.SimJsonMonsterBaseData;
-	using SimJsonGearBaseData			= SimBaseDataUtil.SimJsonGearBaseData;
-	using SimJsonGearCompleteBaseData	= SimBaseDataUtil.SimJsonGearCompleteBaseData;
-	using SimJsonAbilityBaseData		= SimBaseDataUtil.SimJsonAbilityBaseData;
-
 
 	//=========================================================================
 	//	武器/装備用　編集ユーティリティクラス.

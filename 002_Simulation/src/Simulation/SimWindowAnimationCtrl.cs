@@ -5,7 +5,7 @@ namespace Simulation
     /// </summary>
     public enum SimWindowAnimationDirection
     {
-        Forward,
+        Next,
         Back,
         Center
     }

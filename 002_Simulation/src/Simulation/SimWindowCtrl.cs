@@ -21,16 +21,4 @@ namespace Simulation
         FadeAlpha,
         FadeBlack
     }
-
-    /// <summary>
-    /// Values rise from None to Active in listed order; any comparison by value depends on that
-    /// order.
-    /// </summary>
-    public enum SimWindowState
-    {
-        None,
-        Hidden,
-        Disactive,
-        Active
-    }
 }
