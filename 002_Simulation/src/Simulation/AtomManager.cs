@@ -152,7 +152,7 @@ namespace Simulation
 			if (url_scheme != null)
 			{
 				AppDebug.Log("url = " + url_scheme);
-				StartCoroutine(WaitHttpRequest(new SimSeqHttpRequestAtomReward { url_scheme = url_scheme, platform = (int)SimUtility.PlatformType, noah_id = String.Empty }, AtomRewardSuccess, AtomRewardFailure));
+				StartCoroutine(WaitHttpRequest(new SimSeqHttpRequestAtomReward { url_scheme = url_scheme, platform = SimSeqUpdateVersionCheck.GetPlatform(), noah_id = String.Empty }, AtomRewardSuccess, AtomRewardFailure));
 			}
 			else
 			{ 

@@ -429,7 +429,7 @@ namespace Simulation {
 						}
 
 						//--------
-						if	( cmdRequest_.result == SimWindowModalResult.Yes )
+						if	( (int)cmdRequest_.result == SimDialogResult.Yes )
 						{
 							// Yes quits the application; No just closes the prompt.
 							Application.Quit();

@@ -250,7 +250,7 @@ namespace Simulation
                 {
                     // Any answer other than YES clears the pending result and goes back to waiting
                     // for input.
-                    if ((int)lastRequest.result == (int)SimSequence.RequestResult.YES)
+                    if ((int)lastRequest.result == SimDialogResult.Yes)
                     { 
                         this.Done(inputResult_);
                     } else

@@ -171,7 +171,7 @@ public class SimScenarioProcedureTalk : SimScenarioProcedure {
     case 102:
       // Yes marks the whole scenario as skipped and closes this line. No waits for input on the
       // same line again.
-      if ((SysWindowResult)lastRequest.result == SysWindowResult.Yes) {
+      if ((int)lastRequest.result == SimDialogResult.Yes) {
         executer.pressSkip = true;
       }
       else goto case 100;
@@ -417,7 +417,7 @@ public class SimScenarioProcedureTalk : SimScenarioProcedure {
       ++phase;
       break;
     case 1:
-      if ((SysWindowResult)lastRequest.result == SysWindowResult.Yes) {
+      if ((int)lastRequest.result == SimDialogResult.Yes) {
         // Only Yes stores the target id. The caller turns that id into a screen change through
         // ToInputResult.
         executer.talk.eventTransition = int.Parse(line[(int)CommandParam.DestId]);

@@ -1,0 +1,9 @@
+namespace Simulation
+{
+	// WebView の種類 (webBaseData の ID)
+	public class SimWebViewType
+	{
+		// 位置情報のヘルプ
+		public const int LocationInfo = 9;
+	}
+}

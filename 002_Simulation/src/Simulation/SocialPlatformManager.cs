@@ -1,0 +1,48 @@
+using DRAROTEC;
+
+namespace Simulation
+{
+	/// <summary>
+	/// ソーシャルプラットフォーム(サインイン・実績)の窓口
+	/// この環境にはプラットフォームのサインインサービスがないので、サインインはしない
+	/// </summary>
+	public class SocialPlatformManager : SysSingletonBase<SocialPlatformManager>
+	{
+		// サインイン済みか
+		private bool isAuthenticated_ = false;
+
+		public bool IsAuthenticated
+		{
+			get { return isAuthenticated_; }
+		}
+
+		// サインイン
+		public void Auth()
+		{
+			SysDebug.Log("SocialPlatformManager: no sign-in service");
+		}
+
+		// サインアウト
+		public void SignOut()
+		{
+			isAuthenticated_ = false;
+		}
+
+		// 実績画面表示
+		public void ShowAchievementUI()
+		{
+			SysDebug.Log("SocialPlatformManager: achievements need sign-in");
+		}
+
+		// 実績リセット
+		public void ResetAchievements()
+		{
+		}
+
+		// 実績報告 (サインインしていなければ報告しない)
+		public bool ReportAchievements(string[] achievementIds)
+		{
+			return isAuthenticated_;
+		}
+	}
+}
