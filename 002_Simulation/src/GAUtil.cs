@@ -310,4 +310,12 @@ public static class GAUtil
     }
 
     #endregion
+
+    /// <summary>
+    /// GoogleAnalyticsEventログ送信(種類のみ)。
+    /// </summary>
+    public static void LogEvent(EventType type)
+    {
+        LogEvent(type, string.Empty, string.Empty, 0);
+    }
 }

@@ -254,5 +254,11 @@ namespace Simulation
             }
             return 0;
         }
+
+        // カリング用レイヤー番号 (GetCullingLayerName に渡す)
+        public class CullingLayer
+        {
+            public const int Ui2 = 2;
+        }
     }
 }

@@ -329,7 +329,7 @@ namespace Simulation
                             this.roomInfo_,
                             this.view_.deckId,
                             keyword: keyword,
-                            urlMulti: this.urlMulti_),
+                            isURLMulti: this.urlMulti_),
                 };
             } else {
                 return new SimWindowInputResult() {

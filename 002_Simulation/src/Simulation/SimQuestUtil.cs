@@ -20,6 +20,18 @@ namespace Simulation
 		/// ワールドID
 		/// </summary>
 		public	int	worldId;
+
+		/// <summary>
+		/// クエスト種類の値 (GameDef の QUEST_TYPE)
+		/// </summary>
+		public class QuestType
+		{
+			public const int normal		= GameDef.QUEST_TYPE_NORMAL;
+			public const int gacha		= GameDef.QUEST_TYPE_GACHA;
+			public const int eventQuest	= GameDef.QUEST_TYPE_EVENT;
+			public const int compe		= GameDef.QUEST_TYPE_COMPE;
+			public const int ranking	= GameDef.QUEST_TYPE_RANKING;
+		}
 	}
 
 	/// <summary>

@@ -407,7 +407,7 @@ namespace Simulation
 
 			// インスタンス化したPrefab
 			if (gachaMain_ != null) {
-				Destroy(gachaMain_.gameObject);
+				GameObject.Destroy(gachaMain_.gameObject);
 				gachaMain_ = null;
 			}
 		}

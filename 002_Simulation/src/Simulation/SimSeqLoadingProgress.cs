@@ -251,7 +251,7 @@ namespace Simulation
         progress_ = SysUIPanelManager.Instantiate2d(SysUIPanelId.Dialog, SysUIAnchorType.BottomLeft, requests_[(int)ResourceType.Progress].prefab).GetComponent<SimUILoadingProgress>();
 
         // TIPSの作成
-        if (loadingType_ == SimLoadingType.Normal)
+        if (loadingType_ == SimLoadingType.Tips)
         {
           goTips_ = SysUIPanelManager.Instantiate2d(SysUIPanelId.Main, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Tips].prefab);
           tips_ = goTips_.GetComponent<SimUILoadingTips>();
@@ -531,7 +531,7 @@ namespace Simulation
     {
       // Picture id 0 means the tip has no image.
       if (pictureId == 0) { return string.Empty; }
-      if (loadingType == SimLoadingType.Normal)
+      if (loadingType == SimLoadingType.Tips)
       {
         // Id is zero-padded to four digits, for example 7 becomes tips_0007.png; non-normal types
         // use the tutorial folder.

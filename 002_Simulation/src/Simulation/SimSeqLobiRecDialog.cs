@@ -103,7 +103,7 @@ namespace Simulation
         {
             // The reference is cleared even when the object is already gone, so repeated calls are
             // harmless.
-            if ( dialog_ != null ) { Destroy( dialog_.gameObject ); }
+            if ( dialog_ != null ) { GameObject.Destroy( dialog_.gameObject ); }
             dialog_ = null;
         }
 
@@ -123,7 +123,7 @@ namespace Simulation
         void OnPressOK( int index )
         {
             // The mic state chosen in the dialog decides which OK result is returned.
-            result_ = dialog_.toggleMic ? SimLobiRecDialogResult.CheckedMicOk : SimLobiRecDialogResult.CheckedOk;
+            result_ = dialog_.toggleMic ? SimLobiRecDialogResult.RecordMic : SimLobiRecDialogResult.Record;
         }
         void OnPressCancel( int index )
         {

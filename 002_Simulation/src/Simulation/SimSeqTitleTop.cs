@@ -493,7 +493,7 @@ namespace Simulation
 				// セットアップJsonを保持する
 				SimParamManager.jsonLoginData	= jsonLogin_;
 				// ゲーム開始準備データを保持する
-                GAUtil.EventType gaType = mIsFacebookLogin ? GAUtil.EventType.GA_LOGIN_END_FACEBOOK : GAUtil.EventType.GA_LOGIN_END_GUEST;
+                GAUtil.EventType gaType = mIsFacebookLogin ? GAUtil.EventType.LOGIN_FACEBOOK : GAUtil.EventType.LOGIN_GUEST;
                 GAUtil.LogEvent(gaType);
                 
 				// フェードアウト

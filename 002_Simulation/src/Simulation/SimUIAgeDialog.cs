@@ -104,5 +104,11 @@ namespace Simulation
 		SimUIDialogButton[] buttons_;
 		int numButton_;
 		
+		// 結果
+		public class Button
+		{
+			public const int None = 0;
+			public const int OK = 2;
+		}
 	}
 }
