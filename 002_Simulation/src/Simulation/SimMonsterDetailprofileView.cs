@@ -107,18 +107,18 @@ public class SimMonsterDetailprofileView : SimPanelView
         if (monpedia_.gear.Length > 4)
         {
             hunterF.layerName = SimHunterUtil.GetCullingLayerName(0);
-            hunterF.SetupBook(monpedia_.gear[2].gearId,monpedia_.gear[5].gearId,monpedia_.gear[6].gearId,monpedia_.gear[7].gearId, (int)SimHunterType.Female);
+            hunterF.SetupBook(monpedia_.gear[2].gearId,monpedia_.gear[5].gearId,monpedia_.gear[6].gearId,monpedia_.gear[7].gearId, GameDef.GENDER_FAMALE);
 
             hunterM.layerName = SimHunterUtil.GetCullingLayerName(0);
-            hunterM.SetupBook(monpedia_.gear[2].gearId,monpedia_.gear[5].gearId,monpedia_.gear[6].gearId,monpedia_.gear[7].gearId, (int)SimHunterType.Male);
+            hunterM.SetupBook(monpedia_.gear[2].gearId,monpedia_.gear[5].gearId,monpedia_.gear[6].gearId,monpedia_.gear[7].gearId, GameDef.GENDER_MALE);
         }
         else
         {
             hunterF.layerName = SimHunterUtil.GetCullingLayerName(0);
-            hunterF.SetupBook(monpedia_.gear[0].gearId,monpedia_.gear[1].gearId,monpedia_.gear[2].gearId,monpedia_.gear[3].gearId, (int)SimHunterType.Female);
+            hunterF.SetupBook(monpedia_.gear[0].gearId,monpedia_.gear[1].gearId,monpedia_.gear[2].gearId,monpedia_.gear[3].gearId, GameDef.GENDER_FAMALE);
 
             hunterM.layerName = SimHunterUtil.GetCullingLayerName(0);
-            hunterM.SetupBook(monpedia_.gear[0].gearId,monpedia_.gear[1].gearId,monpedia_.gear[2].gearId,monpedia_.gear[3].gearId, (int)SimHunterType.Male);
+            hunterM.SetupBook(monpedia_.gear[0].gearId,monpedia_.gear[1].gearId,monpedia_.gear[2].gearId,monpedia_.gear[3].gearId, GameDef.GENDER_MALE);
         }
 
         // The hunter models start hidden so the monster model is what shows first.
@@ -159,10 +159,10 @@ public class SimMonsterDetailprofileView : SimPanelView
         SimUIHunterModel hunterF = monsterModel_.evolveModelF;
         SimUIHunterModel hunterM = monsterModel_.evolveModelM;
         hunterF.layerName = SimHunterUtil.GetCullingLayerName(0);
-        hunterF.SetupBook(newGearId[0],newGearId[1],newGearId[2],newGearId[3], (int)SimHunterType.Female);
+        hunterF.SetupBook(newGearId[0],newGearId[1],newGearId[2],newGearId[3], GameDef.GENDER_FAMALE);
 
         hunterM.layerName = SimHunterUtil.GetCullingLayerName(0);
-        hunterM.SetupBook(newGearId[0],newGearId[1],newGearId[2],newGearId[3], (int)SimHunterType.Male);
+        hunterM.SetupBook(newGearId[0],newGearId[1],newGearId[2],newGearId[3], GameDef.GENDER_MALE);
         isEvolve_ = true;
     }
 

@@ -4,6 +4,8 @@ namespace Simulation
 {
 	public class SimOptionKisyuhenCautionView : SimPanelView
 	{
+		private enum ViewPhase { PHASE_START, PHASE_CREATE_ITEMS, PHASE_END }
+
 		GameObject goKishuhenOptionCautionParts_;
 
 		SimUIButton selectButton_;

@@ -78,7 +78,7 @@ namespace Simulation
         {
             //選択されているのが「NEW」だったら数値順に変更する
             buttonSort.sortRule = sortRule;
-            if(selectGenum == (int)SimMonsterKindTab.New )
+            if(selectGenum == MONSTER_NEW_ARRIVAL )
             {
                 sortRule = SimSortRule.Numerical;
             }
@@ -86,7 +86,7 @@ namespace Simulation
                 bool flag=true;
                 // The All tab keeps every monster with classis >= 0; a kind tab matches classis;
                 // the New tab keeps only icons marked new.
-                return (icon.gearIcon.monsterBaseData.classis >= 0 && selectGenum == (int)SimMonsterKindTab.All) || selectGenum == icon.gearIcon.monsterBaseData.classis || (selectGenum == (int)SimMonsterKindTab.New && icon.gearIcon.isNew == flag);
+                return (icon.gearIcon.monsterBaseData.classis >= 0 && selectGenum == 0) || selectGenum == icon.gearIcon.monsterBaseData.classis || (selectGenum == MONSTER_NEW_ARRIVAL && icon.gearIcon.isNew == flag);
             });
             // The counter is updated after filtering, so it shows how many are visible out of the
             // maximum.
@@ -157,7 +157,7 @@ namespace Simulation
 
 
                 //アイコンを作る
-                mosa.CreateMonsterIcon().Setup(Array[i], noGetMinsterIds[i], (int)SimGearDataSourceType.AllDefault, getMonsterIds[i],false);
+                mosa.CreateMonsterIcon().Setup(Array[i], noGetMinsterIds[i], 1, getMonsterIds[i],false);
 
                 if (noGetMinsterIds[i])
                 {
@@ -229,7 +229,7 @@ namespace Simulation
                     var mosa = iconGallery_.AddIcon();
 
                     //アイコンを作る
-                    mosa.CreateMonsterIcon().Setup(Array[i], noGetMinsterIds[i], (int)SimGearDataSourceType.AllDefault, getMonsterIds[i],false);
+                    mosa.CreateMonsterIcon().Setup(Array[i], noGetMinsterIds[i], 1, getMonsterIds[i],false);
                     mosa.button.buttonNo = j2;
                     // Cannot be true here, since getMonsterIds is only true for owned monsters.
                     if (noGetMinsterIds[i])

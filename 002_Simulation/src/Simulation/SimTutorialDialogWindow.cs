@@ -72,7 +72,7 @@ namespace Simulation
 				endRequest_ = null;
 				seqScenario_ = new SimSeqScenario( fullScenarioId_ );
 				// Raises this panel's depth.
-				view_.panel.depth = 100;
+				SysUIPanelManager.GetPanel(view_.panelId).panel.depth = 100;
 				phase++;
 				break;
 
@@ -161,7 +161,7 @@ namespace Simulation
 				if( !endRequest_.request.isDone ){
 					break;
 				}
-				if( endRequest_.resCode == ResCode.Ok ){
+				if( endRequest_.resCode == 0 ){
 					// チュートリアル終わったらテキストを破棄して、次に進める
 					inputResult_ = new SimWindowInputResult() { changeType = SimWindowChangeType.Close };
 					// Removes the local entry for this tutorial once the server has accepted it.

@@ -7,6 +7,9 @@ namespace Simulation
 	/// </summary>
 	public class SimUIEquipSimTab5 : MonoBehaviour
 	{
+		// Tab button order.
+		public enum TabType { All, Weapon, Helmet, Armor, Glove }
+
 		[SerializeField]SimUIEquipTabIcon[] _tabButton = new SimUIEquipTabIcon[5];
 		public SimUIEquipTabIcon[] tabButton{get{return _tabButton;}set{_tabButton = value;}}
 

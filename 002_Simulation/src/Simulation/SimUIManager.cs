@@ -9,6 +9,9 @@ namespace Simulation
 	/// </summary>
 	public class SimUIManager : SysSingletonBase<SimUIManager>
 	{
+		// ティッカーID (SimCtrlTicker.Setup). The ticker table gives no names; this id is a chosen unused one.
+		public static class Ticker { public const int WindowProfileDegree = 10016; }
+
 	//====================================================================================
 	// Public methods.
 	//====================================================================================

@@ -42,9 +42,9 @@ namespace Simulation
 			// and ON from OFF by which handler fires.
 			for(int i = 0; i < _staminaButton.Length; i++)
 			{
-				_staminaButton[i].buttonNo = (int)NoticeSetupTypeEnum.STAMINA;
-				_compeButton[i].buttonNo = (int)NoticeSetupTypeEnum.COMPE;
-				_friendButton[i].buttonNo = (int)NoticeSetupTypeEnum.FRIEND;
+				_staminaButton[i].buttonNo = (int)SimNoticeSetupType.Stamina;
+				_compeButton[i].buttonNo = (int)SimNoticeSetupType.Compe;
+				_friendButton[i].buttonNo = (int)SimNoticeSetupType.Friend;
 			}
 		}
 

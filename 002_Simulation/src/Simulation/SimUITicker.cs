@@ -8,6 +8,12 @@ namespace Simulation {
 	/// left, waits, then repeats while the text is set.
 	/// </summary>
 	public class SimUITicker : MonoBehaviour {
+		// ティッカーID (SimCtrlTicker.Setup). The ticker table gives no names; these ids are chosen unused ones.
+		public static class UITickerEnum {
+			public const int TITLE_DEQUIP		= 10061;
+			public const int OPTION_DOWNLOAD	= 10062;
+		}
+
 		[SerializeField]			private UILabel _labelTicker = null;
 		private int phase_ = 0;
 		private string text_ = string.Empty;
