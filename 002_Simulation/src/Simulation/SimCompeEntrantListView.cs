@@ -149,13 +149,13 @@ namespace Simulation
 
 			if( hunterList_ != null )
 			{
-				Destroy( hunterList_ );
+				GameObject.Destroy( hunterList_ );
 				hunterList_ = null;
 			}
 
 			if( goBg_ != null )
 			{
-				Destroy( goBg_ );
+				GameObject.Destroy( goBg_ );
 				goBg_ = null;
 			}
 		}

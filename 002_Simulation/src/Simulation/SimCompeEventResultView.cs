@@ -96,12 +96,12 @@ public class SimCompeEventResultView : SimPanelView
         }
         if( compeResult_ != null )
         {
-            Destroy( compeResult_.gameObject );
+            GameObject.Destroy( compeResult_.gameObject );
             compeResult_ = null;
         }
         if( goBg_ != null )
         {
-            Destroy( goBg_ );
+            GameObject.Destroy( goBg_ );
             goBg_ = null;
         }
     }

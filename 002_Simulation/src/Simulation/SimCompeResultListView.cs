@@ -123,7 +123,7 @@ public class SimCompeResultListView : SimPanelView
         cells_.Clear();
         if( goScrollView_ != null )
         {
-            Destroy( goScrollView_ );
+            GameObject.Destroy( goScrollView_ );
             goScrollView_ = null;
             scrollView_ = null;
         }
@@ -138,12 +138,12 @@ public class SimCompeResultListView : SimPanelView
         if( hunterList_ != null )
         {
             // This passes the component, not its gameObject as the other fields do.
-            Destroy( hunterList_ );
+            GameObject.Destroy( hunterList_ );
             hunterList_ = null;
         }
         if( goBg_ != null )
         {
-            Destroy( goBg_ );
+            GameObject.Destroy( goBg_ );
             goBg_ = null;
         }
     }

@@ -119,17 +119,17 @@ public class SimCompeResultView : SimPanelView
         }
         if( compeResult_ != null )
         {
-            Destroy( compeResult_.gameObject );
+            GameObject.Destroy( compeResult_.gameObject );
             compeResult_ = null;
         }
         if( rewardList_ != null )
         {
-            Destroy( rewardList_.gameObject );
+            GameObject.Destroy( rewardList_.gameObject );
             rewardList_ = null;
         }
         if( goBg_ != null )
         {
-            Destroy( goBg_ );
+            GameObject.Destroy( goBg_ );
             goBg_ = null;
         }
     }

@@ -132,7 +132,7 @@ namespace Simulation
 		{
 			if(hunterRank_ != null)
 			{
-				Destroy(hunterRank_.gameObject);
+				GameObject.Destroy(hunterRank_.gameObject);
 				hunterRank_ = null;
 			}
 			
@@ -140,13 +140,13 @@ namespace Simulation
 			{				
 				// The cell list is cleared before the list object is destroyed.
 				rewardList_.cells.Clear();
-				Destroy (rewardList_.gameObject);
+				GameObject.Destroy (rewardList_.gameObject);
 				rewardList_ = null;
 			}
 			
 			if (buttonKOs_ != null) 
 			{				
-				Destroy (buttonKOs_.gameObject);
+				GameObject.Destroy (buttonKOs_.gameObject);
 				buttonKOs_ = null;
 			}
 		}

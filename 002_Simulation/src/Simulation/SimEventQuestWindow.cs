@@ -1,4 +1,5 @@
 using UnityEngine;
+using DRAROTEC;
 
 namespace Simulation
 {
@@ -255,11 +256,11 @@ namespace Simulation
 
 				switch ( result ) {
 
-				case (int)MessageDialogButton.Yes:
+				case (int)SimDialogResult.Yes:
 					phase = 200; // ปลดล็อก.
 					break;
 
-				case (int)MessageDialogButton.No:
+				case (int)SimDialogResult.No:
 				default:
 					Done();
 					break;

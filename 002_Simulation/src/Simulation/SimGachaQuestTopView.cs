@@ -119,9 +119,9 @@ namespace Simulation {
 					}
 					// 星３以下
 					if (icon.gearIcon.monsterBaseData.rarity <= 2) {
-						icon.gearIcon.rewardIcon = isAllComp ? SimUIGearIcon.RewardIcon.Grand3 : SimUIGearIcon.RewardIcon.Grand2;
+						icon.gearIcon.rewardIcon = isAllComp ? SimUIGearIcon.RewardIcon.RewardGetRainbow : SimUIGearIcon.RewardIcon.RewardRainbow;
 					} else {
-						icon.gearIcon.rewardIcon = isAllComp ? SimUIGearIcon.RewardIcon.Treasure2 : SimUIGearIcon.RewardIcon.Treasure;
+						icon.gearIcon.rewardIcon = isAllComp ? SimUIGearIcon.RewardIcon.RewardGetSilver : SimUIGearIcon.RewardIcon.RewardSilver;
 					}
 					cnt++;
 				}
@@ -156,12 +156,12 @@ namespace Simulation {
 		protected void release_() 
 		{
 			if (goIconGallery_ != null) {
-				Destroy(goIconGallery_);
+				GameObject.Destroy(goIconGallery_);
 				goIconGallery_ = null;
 			}
 			if(goMenuSubSort_ != null)
 			{
-				Destroy (goMenuSubSort_);
+				GameObject.Destroy (goMenuSubSort_);
 				goMenuSubSort_ = null;
 			}
 			

@@ -36,7 +36,7 @@ namespace Simulation
 
 		int mQuestGenreID = 0;
 
-		public SimQuestDeckSelectMultiWindow (SimJsonQuestData questData, bool friendOnly, bool isCreateRoom, bool isHomeSearch)
+		public SimQuestDeckSelectMultiWindow (SimJsonQuestData questData, bool friendOnly, bool isCreateRoom, bool isHomeSearch = false)
 		{
 			questData_ = questData;
 			friendOnly_ = friendOnly;
@@ -304,10 +304,10 @@ namespace Simulation
 				{
 					WaitSequence(new SimSeqHttpRequestEndTutorial()
 					{
-						tutorialId = SimTutorialData.TutorialType.EquipFirst
+						tutorialId = TutorialDef.OPTION_EQUIP_CHANGE
 					});
 
-					SimTutorialUtil.DeleteOptionTutorial(SimTutorialData.TutorialType.EquipFirst);
+					SimTutorialUtil.DeleteOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE);
 				}
 
 				cmdRequest_ = null;
@@ -367,7 +367,7 @@ namespace Simulation
 		void OnPressChangeEquip (int buttonNo)
 		{
 			//---
-			if (SimTutorialUtil.IsOptionTutorial(SimTutorialData.TutorialType.EquipFirst))
+			if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 			{
 				cmdRequest_ = SimSeqMessageDialog.CreateTutorialSkip(SysTextData.GetText("tutorial_skip_first_equip_message")
 					, SysUIPanelId.Dialog).request;
@@ -405,7 +405,7 @@ namespace Simulation
 		void TutorialLayout()
 		{
 			if (SimParamManager.isSelectMultiMission != null && SimParamManager.isSelectMultiMission[0]
-				&& questData_.questId == SimMissionUtil.GetTransitionParam(SimMissionData.TransitionType.MultiQuestSelect))
+				&& questData_.questId == SimMissionUtil.GetTransitionParam(GameDef.MISSION_EVENT_ID_MULTI_HOST))
 			{
 				// The arrow points at OK only when the first multi mission flag is set and this is
 				// that mission's quest.

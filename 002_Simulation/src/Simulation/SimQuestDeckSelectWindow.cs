@@ -87,7 +87,7 @@ namespace Simulation
 			case 0:
 				// During the quest tutorial, an arrow and four highlight areas around the first
 				// deck cell are set up, and the equip button is disabled.
-				if (SimParamManager.jsonLoginData.nextTutorialId == (int)SimTutorialData.TutorialType.Quest)
+				if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
 				{
 					Vector3 localPosition = view_.questButtonOK.gameObject.transform.localPosition;
 					// Places the arrow 300 units below the OK button.
@@ -104,7 +104,7 @@ namespace Simulation
 					view_.questButtonChangeEquip.isEnable = false;
 
 					// ナレーションを開く.
-					tutorialScenario_ = new SimSeqScenario((int)SimTutorialData.NarrationPosition.Quest);
+					tutorialScenario_ = new SimSeqScenario(10014);
 					// Phase 4 waits for the narration to close before input is accepted.
 					phase = 4;
 				}
@@ -165,7 +165,7 @@ namespace Simulation
 					phase = 1;
 
 					int resCode = SimHttpUtil.GetResCode(lastRequest);
-					if (resCode == SimCommonData.ResCode.InvalidQuestId)
+					if (resCode == ResCode.QUEST_FINISH)
 					{
 						//---
 						inputResult_ = new SimWindowInputResult() {	changeType = SimWindowChangeType.Bookmark	};
@@ -183,7 +183,7 @@ namespace Simulation
 					SimParamManager.battleParameter = new SimBattleParameter()
 					{
 						battleData = jsonResult.battleParameter,
-                        difficulty = (int)SimSummonDifficulty.SummonDifficulty.Normal,
+                        difficulty = 1,
 						cp = jsonResult.cp,
 						questName = (questBaseData_ != null) ? SimQuestUtil.GetQuestTitleTwoLine(questBaseData_) : string.Empty
 					};
@@ -195,7 +195,7 @@ namespace Simulation
 					SimParamManager.battleParameter = new SimBattleParameter()
 					{
 						battleData = jsonResult.battleParameter,
-                        difficulty = (int)SimSummonDifficulty.SummonDifficulty.Normal,
+                        difficulty = 1,
 						cp = jsonResult.cp,
 						questName = (questBaseData_ != null) ? SimQuestUtil.GetQuestTitleTwoLine(questBaseData_) : string.Empty,
 						isRanking = true
@@ -222,7 +222,7 @@ namespace Simulation
 
 				// クエストログ
 				GAUtil.LogEvent(GAUtil.EventType.QUEST_ENTER, string.Empty, questData_.questId.ToString(), questData_.stamina);
-				if (SimParamManager.jsonLoginData.nextTutorialId == (int)SimTutorialData.TutorialType.Quest)
+				if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
 				{
 					GAUtil.LogTutorial(GAUtil.TutorialType.QUEST);
 				}
@@ -257,10 +257,10 @@ namespace Simulation
 				{
 					WaitSequence(new SimSeqHttpRequestEndTutorial()
 					{
-						tutorialId = SimTutorialData.TutorialType.EquipFirst
+						tutorialId = TutorialDef.OPTION_EQUIP_CHANGE
 					});
 
-					SimTutorialUtil.DeleteOptionTutorial(SimTutorialData.TutorialType.EquipFirst);
+					SimTutorialUtil.DeleteOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE);
 				}
 
 				cmdRequest_ = null;
@@ -304,7 +304,7 @@ namespace Simulation
 		void OnPressChangeEquip (int buttonNo)
 		{
 			//---
-			if (SimTutorialUtil.IsOptionTutorial(SimTutorialData.TutorialType.EquipFirst))
+			if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 			{
 				cmdRequest_ = SimSeqMessageDialog.CreateTutorialSkip(SysTextData.GetText("tutorial_skip_first_equip_message")
 					, SysUIPanelId.Dialog).request;

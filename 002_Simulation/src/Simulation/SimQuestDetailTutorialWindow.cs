@@ -27,7 +27,7 @@ namespace Simulation
 			{
 			case 0:
 				// チュートリアル
-				if (SimParamManager.jsonLoginData.nextTutorialId == (int)SimTutorialData.TutorialType.Quest)
+				if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
 				{
 					Vector2 position = new Vector2(
 						baseView_.questDetail.buttonSolo.gameObject.transform.localPosition.x,

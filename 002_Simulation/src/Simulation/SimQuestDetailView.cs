@@ -123,7 +123,7 @@ namespace Simulation
             {
                 case 0:
                     // Any change other than Open goes to the base show with no window animation.
-                    if ((int)args[0] != (int)SimViewChangeType.Open)
+                    if ((int)args[0] != (int)SimWindowChangeType.Open)
                     {
                         this.SelfCommand(base.cmdShow, args);
                         this.Done(null);
@@ -161,7 +161,7 @@ namespace Simulation
                 case 0:
                     // Only a Close plays the reverse animation; other changes use the base hide
                     // directly.
-                    if ((int)args[0] != (int)SimViewChangeType.Close)
+                    if ((int)args[0] != (int)SimWindowChangeType.Close)
                     {
                         this.SelfCommand(base.cmdHide, args);
                         this.Done(null);

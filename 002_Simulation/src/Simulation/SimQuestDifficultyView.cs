@@ -105,7 +105,7 @@ namespace Simulation
             {
                 case 0:
                     // Only Open plays the window animation; other changes use the base show.
-                    if ((int)args[0] != (int)SimViewChangeType.Open)
+                    if ((int)args[0] != (int)SimWindowChangeType.Open)
                     {
                         this.SelfCommand(base.cmdShow, args);
                         this.Done();
@@ -141,7 +141,7 @@ namespace Simulation
             switch (phase)
             {
                 case 0:
-                    if ((int)args[0] != (int)SimViewChangeType.Close)
+                    if ((int)args[0] != (int)SimWindowChangeType.Close)
                     {
                         this.SelfCommand(base.cmdHide, args);
                         this.Done();

@@ -225,14 +225,14 @@ namespace Simulation
 			
 			if( mScrollViewObject != null )
 			{
-				Destroy( mScrollViewObject );
+				GameObject.Destroy( mScrollViewObject );
 				mScrollViewObject = null;
 				mScrollView = null;
 			}
 			
 			if( mBGScrollViewObject != null )
 			{
-				Destroy( mBGScrollViewObject );
+				GameObject.Destroy( mBGScrollViewObject );
 				mBGScrollViewObject = null;
 			}
 			

@@ -9,6 +9,7 @@ namespace Simulation
 		Normal,
 		Gacha,
 		WorldPrev,
-		WorldNext
+		WorldNext,
+		Friend
 	}
 }

@@ -174,7 +174,7 @@ namespace Simulation
 			// a second call do nothing.
 			if (mFilterDialog != null)
 			{
-				Destroy(mFilterDialog.gameObject);
+				GameObject.Destroy(mFilterDialog.gameObject);
 				mFilterDialog = null;
 			}
 				

@@ -5,6 +5,13 @@ namespace Simulation
 	// フィルタリング対象が見つからなかったと出すダイアログクラス.
 	public class SimQuestRoomNotFoundDialog
 	{
+		// ダイアログの結果 (ボタン1: 検索条件の変更, ボタン2: もう一度検索する).
+		public enum NotFoundDialogResults
+		{
+			Exit = SimDialogResult.Button1,
+			Reload = SimDialogResult.Button2,
+		}
+
 		//! ダイアログ.
 		private static SimSeqMessageDialog mDialog;
 

@@ -246,7 +246,7 @@ public class SimQuestRoomWindow : SimWindowBase
 			SimJsonQuestBaseData questBaseData						= SimBaseDataUtil.GetQuestBaseData( roomInfo_.questId );
 
 			// パラメータ生成
-			SimParamManager.battleParameter			= new SimBattleParameter { battleData = jsonBattleParameter.battleParameter, difficulty = (int)SimQuestWindow.QuestDifficulty.NORMAL,
+			SimParamManager.battleParameter			= new SimBattleParameter { battleData = jsonBattleParameter.battleParameter, difficulty = 1,
 																				cp = jsonBattleParameter.cp, questName = SimQuestUtil.GetQuestTitleTwoLine( questBaseData ), isMulti = true };
 			SimParamManager.callOtherScene.questId	= roomInfo_.questId;
 			// The quest counts as new only when it is the server's newest quest and has never been
@@ -285,7 +285,7 @@ public class SimQuestRoomWindow : SimWindowBase
 			SimJsonQuestBaseData _questBaseData = SimBaseDataUtil.GetQuestBaseData( roomInfo_.questId );
 
 			// パラメータ生成
-			SimParamManager.battleParameter			= new SimBattleParameter { battleData = jsonRankingParam.battleParameter, difficulty = (int)SimQuestWindow.QuestDifficulty.NORMAL,
+			SimParamManager.battleParameter			= new SimBattleParameter { battleData = jsonRankingParam.battleParameter, difficulty = 1,
 																				cp = jsonRankingParam.cp, questName = SimQuestUtil.GetQuestTitleTwoLine( _questBaseData ), isMulti = true, isRanking = true };
 			SimParamManager.callOtherScene.questId	= roomInfo_.questId;
 			SimParamManager.callOtherScene.isNewQuest	= SimParamManager.jsonQuestList.newQuestId == questData_.questId && questData_.numClear == 0;

@@ -198,7 +198,7 @@ namespace Simulation
                 case 0:
                     // Any animation other than the window-in piece goes to the base show and ends
                     // here.
-                    if(((int)args[0] != (int)SimUIAnimation.PIECE_WINDOW_IN)){
+                    if(((int)args[0] != (int)SimWindowChangeType.Open)){
                         SelfCommand(base.cmdShow, args);
                         Done();
                         return;
@@ -232,7 +232,7 @@ namespace Simulation
                 case 0:
                     // Only the window-out piece plays the reverse animation; others go to the base
                     // hide.
-                    if (((int)args[0] != (int)SimUIAnimation.PIECE_WINDOW_OUT))
+                    if (((int)args[0] != (int)SimWindowChangeType.Close))
                     {
                         SelfCommand(base.cmdHide, args);
                         Done();

@@ -69,7 +69,7 @@ namespace Simulation
 			case 0:
 				// Any state other than Show is handed to the base implementation, and this command
 				// finishes at once.
-				if((int)args[0] != (int)View.State.Show)
+				if((int)args[0] != (int)SimWindowChangeType.Open)
 				{
 					SelfCommand(base.cmdShow, args);
 					Done();
@@ -99,7 +99,7 @@ namespace Simulation
 			case 0:
 				// Anything other than Hide falls through to the base implementation without
 				// playing the close animation.
-				if((int)args[0] != (int)View.State.Hide)
+				if((int)args[0] != (int)SimWindowChangeType.Close)
 				{
 					SelfCommand(base.cmdHide, args);
 					Done();

@@ -71,7 +71,7 @@ namespace Simulation
 			case 0:
 				// Any state other than Show goes to the base implementation, and this command
 				// finishes at once.
-				if((int)args[0] != (int)View.State.Show)
+				if((int)args[0] != (int)SimWindowChangeType.Open)
 				{
 					SelfCommand(base.cmdShow, args);
 					Done();
@@ -98,7 +98,7 @@ namespace Simulation
 			switch(phase)
 			{
 			case 0:
-				if((int)args[0] != (int)View.State.Hide)
+				if((int)args[0] != (int)SimWindowChangeType.Close)
 				{
 					SelfCommand(base.cmdHide, args);
 					Done();

@@ -203,7 +203,7 @@ namespace Simulation
 					break;
 				}
 				// On any server error the player returns to selection with buttons re-enabled.
-				if( setRequest_.resCode != ResCode.Ok ){
+				if( setRequest_.resCode != CommonResCode.SUCCESS ){
 					phase = 0;
 					inputResult_ = null;
 					cmdRequest_ = null;
@@ -278,19 +278,19 @@ namespace Simulation
 			// The weapon type of the first hunter in the chosen deck names the dialog; other types
 			// leave the name empty.
 			switch( SimBaseDataUtil.GetBaseData( view_.deckData[ view_.questDeckSelect.hunterId ].deckData.hunterData[ 0 ].weapon ).type ){
-			case BaseType.WeaponSword:
+			case GameDef.GEAR_TYPE_W_L_SWORD:
 				weaponName = SysTextData.GetText( "weapon_sword" );
 				break;
-			case BaseType.WeaponLance:
+			case GameDef.GEAR_TYPE_W_LANCE:
 				weaponName = SysTextData.GetText( "weapon_lance" );
 				break;
-			case BaseType.WeaponHammer:
+			case GameDef.GEAR_TYPE_W_HAMMER:
 				weaponName = SysTextData.GetText( "weapon_hammer" );
 				break;
-			case BaseType.WeaponDagger:
+			case GameDef.GEAR_TYPE_W_T_SWORD:
 				weaponName = SysTextData.GetText( "weapon_dagger" );
 				break;
-			case BaseType.WeaponBow:
+			case GameDef.GEAR_TYPE_W_BOW:
 				weaponName = SysTextData.GetText( "weapon_bow" );
 				break;
 			}

@@ -38,7 +38,7 @@ namespace Simulation {
 		public void TweenAnimation() {
 			// Only Boss re-enables the head tweens; other non-Normal types keep them disabled from
 			// Setup.
-			if ( questBaseData_.iconType == (int)SimQuestIconType.Boss ) {
+			if ( questBaseData_.iconType == GameDef.QUEST_ICON_BOSS ) {
 				_sprBossHead.gameObject.SetActive( true );
 				foreach ( var tween in tweeners_ ) {
 					tween.enabled = true;
@@ -57,8 +57,8 @@ namespace Simulation {
 			_sprEvent.gameObject.SetActive( !DRAROTEC.SysStringExtension.IsNullOrEmpty( questData.eventMessage ) );
 			// The treasure marker shows locked before the first clear and unlocked after, only on
 			// Boss icons.
-			_goTreasureLock.SetActive( questBaseData.iconType == (int)SimQuestIconType.Boss && questData.numClear == 0 );
-			_goTreasureUnlock.SetActive( questBaseData.iconType == (int)SimQuestIconType.Boss && questData.numClear > 0 );
+			_goTreasureLock.SetActive( questBaseData.iconType == GameDef.QUEST_ICON_BOSS && questData.numClear == 0 );
+			_goTreasureUnlock.SetActive( questBaseData.iconType == GameDef.QUEST_ICON_BOSS && questData.numClear > 0 );
 			_goCleared.SetActive( questData.numClear > 0 );
 
 			if ( questBaseData.iconType != (int)SimQuestIconType.Normal ) {

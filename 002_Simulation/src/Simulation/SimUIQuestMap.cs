@@ -128,7 +128,7 @@ namespace Simulation
                 icon.SetupIcon(questData, questBaseData, (questList.newQuestId >= icon.questId), 
                     questList.newQuestId == icon.questId && questList.isNew);
             }
-            bossIcons_ = normalIcons_.Where((icon) => icon.questBaseData.iconType == SimQuestIconType.Boss).ToArray();
+            bossIcons_ = normalIcons_.Where((icon) => icon.questBaseData.iconType == GameDef.QUEST_ICON_BOSS).ToArray();
         }
         private void setupFriendIcons_(SimJsonQuestList questList)
         {
@@ -162,7 +162,7 @@ namespace Simulation
             if (gachaIcon_ == null) { return; }
             // The gacha icon mirrors the state of the Jack-type quest, so it opens with that
             // quest.
-            var lastBoss = normalIcons_.Find((p) => p.questBaseData.iconType == SimQuestIconType.Jack);
+            var lastBoss = normalIcons_.Find((p) => p.questBaseData.iconType == GameDef.QUEST_ICON_GACHA);
               
             if (lastBoss == null) { return; }
             gachaIcon_.SetupIcon(lastBoss.questData, lastBoss.questBaseData, (questList.newQuestId >= lastBoss.questId), 
@@ -284,7 +284,7 @@ namespace Simulation
             }
 
             // Fogの依存関係を設定する
-            var bossIcons = normalIcons_.Where((icon) => (icon.questBaseData.iconType == SimQuestIconType.Boss || icon.questBaseData.iconType == SimQuestIconType.Jack)).ToArray();
+            var bossIcons = normalIcons_.Where((icon) => (icon.questBaseData.iconType == GameDef.QUEST_ICON_BOSS || icon.questBaseData.iconType == GameDef.QUEST_ICON_GACHA)).ToArray();
             var infos = new System.Collections.Generic.List<FogInfo>();
             var fogs = new System.Collections.Generic.List<SimUIQuestFog>();
             for (int bossId = 0; bossId < bossIcons.Length; ++bossId)
