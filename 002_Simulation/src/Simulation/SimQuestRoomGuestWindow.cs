@@ -20,12 +20,12 @@ namespace Simulation
 		private SimSeqHttpRequestQuestMultiBattleParameter	reqBattleParameter_;
 		private SimSeqHttpRequestRankingMultiBattleParameter _reqRankingBattleParameter;
 
-		public SimQuestRoomGuestWindow(SimJsonQuestRoomData roomInfo, int deckId, int keyword, bool isURLMulti)
+		public SimQuestRoomGuestWindow(SimJsonQuestRoomData roomInfo, int deckId, int keyword, bool urlMulti)
 		{
 			roomInfo_ = roomInfo;
 			deckId_ = deckId;
 			keyword_ = keyword;
-			isURLMulti_ = isURLMulti;
+			isURLMulti_ = urlMulti;
 		}
 		
 		public override SimViewBase OnInitialize()
