@@ -311,5 +311,17 @@ namespace Simulation
 		{
 			return SimParamManager.jsonGameBaseData.guildBuildingBase.Find( p => p.id == id );
 		}
+
+		// 覚醒前アイコンID (GameDef の EVOLUTION_ICON_TYPE)
+		public enum preAwakeningIconId
+		{
+			GearBurst	= GameDef.EVOLUTION_ICON_TYPE_GEARBURST,
+			Skill		= GameDef.EVOLUTION_ICON_TYPE_ABILITY,
+			Fire		= GameDef.EVOLUTION_ICON_TYPE_FIRE,
+			Water		= GameDef.EVOLUTION_ICON_TYPE_WATER,
+			Wood		= GameDef.EVOLUTION_ICON_TYPE_WOOD,
+			Light		= GameDef.EVOLUTION_ICON_TYPE_LIGHT,
+			Dark		= GameDef.EVOLUTION_ICON_TYPE_DARK,
+		}
 	}
 }

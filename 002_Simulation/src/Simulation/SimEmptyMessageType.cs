@@ -1,11 +1,11 @@
 namespace Simulation
 {
 	/// <summary>
-	/// Invalid is 0. The other names are kept as they stand and match list screen names.
+	/// NONE is 0. The other names are kept as they stand and match list screen names.
 	/// </summary>
 	public enum SimEmptyMessageType
 	{
-		Invalid,
+		NONE,
 		room_select,
 		friend_list,
 		friend_request,
@@ -19,6 +19,8 @@ namespace Simulation
 		soul_list,
 		mission_list,
 		filter_quest_genre_list,
-		filter_quest_list
+		filter_quest_list,
+		friend_offered_cancel,
+		friend_offered_response
 	}
 }

@@ -225,5 +225,10 @@ namespace Simulation
             return sortRule;
         }
 
+        // 一覧の種類 (SimOrbSelectView の表示種別)
+        public enum SceneKind
+        {
+            OrbDelivery = 1,
+        }
     }
 }

@@ -11,6 +11,23 @@ namespace Simulation
 	/// </summary>
 	public class SimSeqMessageDialog : SysSequenceBase
 	{
+		// 結果 (押されたボタンの番号、SimDialogResult と同じ)
+		public enum Result
+		{
+			First = SimDialogResult.Button1,
+		}
+		public enum ResultType
+		{
+			No	= SimDialogResult.No,
+			Yes	= SimDialogResult.Yes,
+		}
+		public enum ButtonType
+		{
+			OK	= SimDialogResult.Button1,
+			NO	= SimDialogResult.No,
+			YES	= SimDialogResult.Yes,
+		}
+
 		// 外部から使用するパラメータ類
 		public System.Action<SimUIMessageDialog> onReadyDialog = null;
 

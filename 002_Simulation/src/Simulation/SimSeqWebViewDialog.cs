@@ -9,12 +9,6 @@ namespace Simulation
 	/// </summary>
 	public class SimSeqWebViewDialog : SimSeqMessageDialog
 	{
-		// 結果 (押されたボタン)
-		public enum Result
-		{
-			First = SimDialogResult.Button1,
-		}
-
 		// コンストラクタ (ボタン指定がなければ「とじる」のみ)
 		public SimSeqWebViewDialog(string title, string url, WebViewSize size, params SimDialogButtonInfo[] buttons)
 			: base(title, url, button_(buttons, 0) ?? SimDialogButtonInfo.Close, button_(buttons, 1), button_(buttons, 2))

@@ -59,5 +59,11 @@ namespace Simulation
 				}
 			}
 		}
+
+		// チュートリアルID (TutorialDef)
+		public enum TUTORIAL_ID
+		{
+			OrbChange = TutorialDef.OPTION_ORB_EQUIP,
+		}
 	}
 }

@@ -6,6 +6,13 @@ namespace Simulation
 
 	public class SimViewBase : SysCommandExecuter
 	{
+		// 表示／非表示の呼び出し種別 (args[0] の SimWindowChangeType)
+		public enum CallType
+		{
+			Show = SimWindowChangeType.Open,
+			Hide = SimWindowChangeType.Close,
+		}
+
 		// 作成
 		public virtual void cmdCreate()
 		{
