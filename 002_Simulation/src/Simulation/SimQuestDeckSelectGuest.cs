@@ -329,7 +329,7 @@ namespace Simulation
                             this.roomInfo_,
                             this.view_.deckId,
                             keyword: keyword,
-                            isURLMulti: this.urlMulti_),
+                            urlMulti: this.urlMulti_),
                 };
             } else {
                 return new SimWindowInputResult() {
