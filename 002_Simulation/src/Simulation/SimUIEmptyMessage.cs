@@ -14,7 +14,7 @@ namespace Simulation
 
         public static SimUIEmptyMessage AddMessage(SimUIScrollView scrollView, SimEmptyMessageType mesType)
         {
-            if (mesType == SimEmptyMessageType.Invalid)
+            if (mesType == SimEmptyMessageType.NONE)
             {
                 return null;
             }
@@ -41,7 +41,7 @@ namespace Simulation
 
         public void Setup(SimEmptyMessageType mesType)
         {
-            if (mesType == SimEmptyMessageType.Invalid)
+            if (mesType == SimEmptyMessageType.NONE)
             {
                 return;
             }
