@@ -5,7 +5,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// The DRAROTEC framework's own jobs: save data, the text table and a download.
+	/// The DRAROTEC framework's own jobs: save data, the text table and a download. The engine
+	/// stand-in and the save data are process-wide, so engine tests share one collection.
+	[Collection("Engine")]
 	public class DrarotecTests
 	{
 		[Fact]
