@@ -1,9 +1,17 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using DRAROTEC;
 using Simulation;
+using UnityEngine;
 using Xunit;
 
 // The server's replies through the game's own serializers: read from JSON text, written back and
 // read again (nested objects are written as JSON text and must be read back as objects).
+// The engine host is shared state: tests that run frames belong to the one collection.
+[Collection("EngineHost")]
 public class SimDataTests
 {
 	[Fact]
@@ -88,5 +96,46 @@ public class SimDataTests
 		var login = SimJsonLoginSerializer.Deserialize("{\"res\":-3,");
 		Assert.True(SysJsonUtil.IsFatalError());
 		Assert.Equal(0, login.res);
+	}
+	// A request of the game goes to the server (a listener of the test's own on this machine); the
+	// result code 218 ends the request like a success but without a dialog, and the caller sees
+	// the code (resCode) and isSuccess false.
+	[Fact]
+	public void ServerCode218EndsTheRequestWithoutDialog()
+	{
+		EngineHost.Reset();
+		var managers = new GameObject("Managers");
+		managers.AddComponent<SysCommandManager>();
+		managers.AddComponent<SimSeqHttpRequestManager>();
+		managers.AddComponent<SimParamManager>();
+		managers.AddComponent<SimLoading>();
+		managers.AddComponent<SysThreadPool>();
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		using var server = new HttpListener();
+		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		server.Start();
+		string path = null;
+		Task.Run(() =>
+		{
+			var context = server.GetContext();
+			path = context.Request.Url.AbsolutePath;
+			byte[] body = Encoding.UTF8.GetBytes("{\"res\":218,\"msg\":\"closed\",\"stat\":0}");
+			context.Response.OutputStream.Write(body, 0, body.Length);
+			context.Response.Close();
+		});
+
+		var req = new SimSeqHttpRequestOrbIsNewOff() { simServer = "http://127.0.0.1:" + port };
+		for (int i = 0; i < 3000 && !req.request.isDone; i++)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(1);
+		}
+		Assert.True(req.request.isDone);
+		Assert.Equal("/socialsv/game/equip/OrbIsNewOff.do", path);
+		Assert.Equal(218, req.resCode);
+		Assert.False(req.isSuccess);
 	}
 }
