@@ -163,6 +163,12 @@ namespace Simulation
 		const int GEAR_KIND_GAUNTLET = 103;
 		const int CompositionPositionNum = 6;
 
+		private enum CmdCreatePhase
+		{
+			Prepare,
+			Load,
+		}
+
 		private enum ResourceType
 		{
 			ArousalAbility,

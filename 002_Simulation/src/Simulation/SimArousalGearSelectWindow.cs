@@ -85,7 +85,7 @@ namespace Simulation
 				// through firstSort_.
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
 				view_.iconGallery.ShowLabelArousal(sortRule_);
-				view_.DimGearIcons((int)SimUIConstant.EquipInvalidType.GearStatus);
+				view_.DimGearIcons(2);
 				view_.SetLackIcons();
 				Done();
 				break;
@@ -114,7 +114,7 @@ namespace Simulation
 				
 				addCallback_();
 				SimUIManager.BeginAcceptButtonPress();
-				view_.DimGearIcons((int)SimUIConstant.EquipInvalidType.GearStatus);
+				view_.DimGearIcons(2);
 				phase++;
 				break;
 				
@@ -173,11 +173,11 @@ namespace Simulation
 				view_.EquipDataReset();
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
 				view_.iconGallery.ShowLabelArousal(sortRule_);
-				view_.DimGearIcons((int)SimUIConstant.EquipInvalidType.GearStatus);
+				view_.DimGearIcons(2);
 				view_.SetLackIcons();
 			}
 			
-			SimUIManager.ticker.Setup( SimTickerManager.TYPE.GEAR_ARGUSAL_CHOICE);
+			SimUIManager.ticker.Setup( SimTickerType.GEAR_ARGUSAL_CHOICE);
 			
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
@@ -229,7 +229,7 @@ namespace Simulation
 					view_.iconGallery.icons[view_.iconGallery.icons.Count-1].gameObject.SetActive(false);
 				}
 				
-				view_.DimGearIcons((int)SimUIConstant.EquipInvalidType.GearStatus);
+				view_.DimGearIcons(2);
 				view_.iconGallery.simScrollView.ResetPosition();
 				// This loop visits every icon, not only the new ones. An icon that already holds
 				// these handlers gets them again, which can fire them more than once per press.
@@ -244,7 +244,7 @@ namespace Simulation
 			} else if(!firstSort_){
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
 				view_.iconGallery.ShowLabelArousal(sortRule_);
-				view_.DimGearIcons((int)SimUIConstant.EquipInvalidType.GearStatus);
+				view_.DimGearIcons(2);
 				view_.SetLackIcons();
 				firstSort_ = true;
 			}

@@ -120,15 +120,15 @@ namespace Simulation
 		protected void release_()
 		{
 			if (arousalAbility_ != null) {
-				Destroy(arousalAbility_.gameObject);
+				GameObject.Destroy(arousalAbility_.gameObject);
 				arousalAbility_ = null;
 			}
 			if (arousalSoul_ != null) {
-				Destroy(arousalSoul_.gameObject);
+				GameObject.Destroy(arousalSoul_.gameObject);
 				arousalSoul_ = null;
 			}
 			if (arousalButton_ != null) {
-				Destroy(arousalButton_.gameObject);
+				GameObject.Destroy(arousalButton_.gameObject);
 				arousalButton_ = null;
 			}
 			

@@ -4,13 +4,14 @@ namespace Simulation
 	public class SimDefine
 	{
 		// 武器/装備 選択タブ
-		public const int EQUIP_WEAPON_CATEGORY_GEAR		= GameDef.GEAR_TYPE_ALL;
+		// (全タブは 0: SimEquipGearSelectView.Sort が 0 で全ギアを出す)
+		public const int EQUIP_WEAPON_CATEGORY_GEAR		= 0;
 		public const int EQUIP_WEAPON_CATEGORY_WEAPON	= GameDef.GEAR_TYPE_W_ALL;
 
 		// 装備カテゴリ
 		public enum EquipCategory
 		{
-			Gear		= GameDef.GEAR_TYPE_ALL,
+			Gear		= EQUIP_WEAPON_CATEGORY_GEAR,
 			GearHead	= GameDef.GEAR_TYPE_G_HEAD,
 			GearUpper	= GameDef.GEAR_TYPE_G_BODY,
 			GearArm		= GameDef.GEAR_TYPE_G_ARM,

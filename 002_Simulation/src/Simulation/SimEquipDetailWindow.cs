@@ -399,11 +399,11 @@ namespace Simulation
         // ダイアログからの処理結果取得
         case 301:
           {
-            // Change and Release send an equip request that case 1 then picks up. Cancel just
+            // Done and Release send an equip request that case 1 then picks up. Cancel just
             // returns to input. Any other result leaves the phase at 301, so the result is read
             // again on the next frame.
             SimEquipRecommendDialog.ResultData resultData = (SimEquipRecommendDialog.ResultData)_cmdChangeDialog.result;
-            if (resultData.result == SimUIEquipRecommendDialog.ResultType.Change) {
+            if (resultData.result == SimUIEquipRecommendDialog.ResultType.Done) {
               StrongDeckEdit2 (resultData);
             } else if (resultData.result == SimUIEquipRecommendDialog.ResultType.Release) {
               ReleaseDeckEdit ();

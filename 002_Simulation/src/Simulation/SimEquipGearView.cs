@@ -161,13 +161,13 @@ namespace Simulation
 		{
             if (questDeckSelect_ != null)
             {
-                Destroy(questDeckSelect_.gameObject);
+                GameObject.Destroy(questDeckSelect_.gameObject);
                 questDeckSelect_ = null;
             }
 
             if (equipGearEdit_ != null)
             {
-                Destroy(equipGearEdit_.gameObject);
+                GameObject.Destroy(equipGearEdit_.gameObject);
                 equipGearEdit_ = null;
             }
 

@@ -166,10 +166,10 @@ namespace Simulation
 				break;
 			case	300:
 				phase = 300;
-                // Any result other than Recommend or Release skips the confirmation and goes
+                // Any result other than Done or Release skips the confirmation and goes
                 // straight to closing.
                 int target = -1;
-                if (_dialog.result == SimUIEquipRecommendDialog.ResultType.Recommend)
+                if (_dialog.result == SimUIEquipRecommendDialog.ResultType.Done)
                     target = 0;
                 else if (_dialog.result == SimUIEquipRecommendDialog.ResultType.Release)
                     target = 1;

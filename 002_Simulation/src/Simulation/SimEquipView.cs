@@ -69,14 +69,14 @@ namespace Simulation
                     for (int i = 0; i < (int)SimEquipCellType.Num; i++)
 					{
 						SimUICellText cell = DRAROTEC.SysUIPanelManager.Instantiate2d(panelId, DRAROTEC.SysUIAnchorType.Center, requests_[(int)ResourceType.Cell].prefab).GetComponent<SimUICellText>();
-                        // Key is "equip_" plus the lower-case enum name, e.g. Strong gives
-                        // "equip_strong".
+                        // Key is "equip_" plus the lower-case enum name, e.g. Gear_Strengs gives
+                        // "equip_gear_strengs".
                         cell.labelText.text = DRAROTEC.SysTextData.GetText("equip_" + ((SimEquipCellType)i).ToString().ToLower());
                         cell.labelNonActiveText.text = DRAROTEC.SysTextData.GetText("equip_" + ((SimEquipCellType)i).ToString().ToLower()); ;
                         cell.labelComingSoonText.text = DRAROTEC.SysTextData.GetText("equip_" + ((SimEquipCellType)i).ToString().ToLower()); ;
                         // Non-Reference cells cast their index straight to
                         // SimEquipCellTextIconType, so both enums must keep the same order.
-                        if (i != (int)SimEquipCellType.Reference)
+                        if (i != (int)SimEquipCellType.Monster_Dictionary)
 						{
 							cell.isIconType = false;
 							cell.equipIconType = (SimEquipCellTextIconType)i;
@@ -88,7 +88,7 @@ namespace Simulation
 							cell.iconType = SimCellTextIconType.Book;
 						}
                         // jsonEquipDatas must already be loaded here, or this line throws.
-                        if (i == (int)SimEquipCellType.Strong && !DRAROTEC.SysStringExtension.IsNullOrEmpty(SimParamManager.jsonEquipDatas.gearMergeMsg))
+                        if (i == (int)SimEquipCellType.Gear_Strengs && !DRAROTEC.SysStringExtension.IsNullOrEmpty(SimParamManager.jsonEquipDatas.gearMergeMsg))
                         {
                             cell.labelInfoText = SimParamManager.jsonEquipDatas.gearMergeMsg;
                         }
@@ -157,7 +157,7 @@ namespace Simulation
 		{
 			// Null badge data leaves the current badge unchanged.
 			if (badgeData == null) return;
-			cells_[(int)SimEquipCellType.Reference].batch = badgeData.newMonster;
+			cells_[(int)SimEquipCellType.Monster_Dictionary].batch = badgeData.newMonster;
 		}
 
 	}

@@ -226,7 +226,7 @@ namespace Simulation
 		{
 			switch (buttonNo)
 			{
-				case (int)SimEquipCellType.Gear:
+				case (int)SimEquipCellType.Gear_Equip:
 					if (SimUIManager.tutorialArrow != null)
 					{
 						WaitCommand(SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdDestroy);
@@ -245,56 +245,56 @@ namespace Simulation
 							};
 						}
 					break;
-				case (int)SimEquipCellType.Strong:
+				case (int)SimEquipCellType.Gear_Strengs:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimStrengthGearSelectWindow(0),
 					};
 					break;
-				case (int)SimEquipCellType.Arousal:
+				case (int)SimEquipCellType.Gear_Arousal:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimArousalGearSelectWindow(0),
 					};
 					break;
-				case (int)SimEquipCellType.Evolution:
+				case (int)SimEquipCellType.Gear_Evolution:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimEvolutionGearSelectWindow(0),
 					};
 					break;
-				case (int)SimEquipCellType.Art:
+				case (int)SimEquipCellType.Gear_Delivery:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimDeliverySelectWindow(0),
 					};
 					break;
-				case (int)SimEquipCellType.Gem:
+				case (int)SimEquipCellType.Gear_Box:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimGearSelectWindow(0),
 					};
 					break;
-				case (int)SimEquipCellType.Orb:
+				case (int)SimEquipCellType.Orb_Menu:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimOrbWindow(),
 					};
 					break;
-				case (int)SimEquipCellType.Soul:
+				case (int)SimEquipCellType.Soul_Menu:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,
 						nextWindow	= new SimSoulWindow(),
 					};
 					break;
-				case (int)SimEquipCellType.Reference:
+				case (int)SimEquipCellType.Monster_Dictionary:
 					inputResult_ = new SimWindowInputResult
 					{
 						changeType	= SimWindowChangeType.Next,

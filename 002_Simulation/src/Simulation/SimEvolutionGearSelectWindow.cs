@@ -112,11 +112,11 @@ namespace Simulation
 				sortDialog_						= null;
 
 				//チュートリアルチェック
-				if (SimTutorialUtil.IsOptionTutorial(SimTutorialData.TutorialType.EvolutionEquipSelect))
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_GEAR_EVOLVE))
 				{
 					inputResult_ = new SimWindowInputResult();
 					inputResult_.changeType = SimWindowChangeType.Open;
-					inputResult_.nextWindow = new SimTutorialDialogWindow(SimTutorialData.TutorialType.EvolutionEquipSelect);
+					inputResult_.nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_EVOLVE);
 					Done(inputResult_);
 					return;
 				}

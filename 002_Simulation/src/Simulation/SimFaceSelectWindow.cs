@@ -137,7 +137,7 @@ namespace Simulation {
 				// The dialog result is cast to an int here; only Yes and No leave this phase, any
 				// other value keeps polling.
 				int resultType = (int)cmdRequest_.result;
-				if(resultType == (int)SimSeqMessageDialog.ResultType.Yes){
+				if(resultType == SimDialogResult.Yes){
 					if (SimParamManager.jsonLoginData.nextTutorialId != 0) {
 						setTutorialRequest_ = new SimSeqHttpRequestFaceSet();
 						setTutorialRequest_.face = view_.faceChange.faceId;
@@ -151,7 +151,7 @@ namespace Simulation {
 						setRequest_.gender = view_.faceChange.nowGender;
 						goto case 200;
 					}
-				}else if(resultType == (int)SimSeqMessageDialog.ResultType.No){
+				}else if(resultType == SimDialogResult.No){
 					goto case 0;
 				}
 				break;
@@ -160,7 +160,7 @@ namespace Simulation {
 				phase = 200;
 				if(setRequest_.request.isDone == false)break;
 				// A failed save goes back to input, so the player can choose again and retry.
-				if(setRequest_.resCode != SimDef.API_RES_CODE_OK){
+				if(setRequest_.resCode != CommonResCode.SUCCESS){
 					goto case 0;
 				}
 
@@ -176,7 +176,7 @@ namespace Simulation {
 			case 300: // 通信待ち
 				phase = 300;
 				if(setTutorialRequest_.request.isDone == false)break;
-				if(setTutorialRequest_.resCode != SimDef.API_RES_CODE_OK){
+				if(setTutorialRequest_.resCode != CommonResCode.SUCCESS){
 					goto case 0;
 				}
 				

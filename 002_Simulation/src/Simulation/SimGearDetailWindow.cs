@@ -322,7 +322,7 @@ namespace Simulation {
 		/// allows strengthening, level 20 does not.
 		/// </summary>
 		private bool StrengthLimitCheck(SimJsonGearData gearData, SimJsonGearBaseData baseData) {
-			uint nowLimitLevel = SimGearLevelUtil.getLimitLevelMax(baseData, baseData.exceedLimitMax);
+			int nowLimitLevel = SimGearLevelUtil.getLimitLevelMax(baseData, baseData.exceedLimitMax);
 			if (nowLimitLevel > gearData.level) {
 				return true;
 			}

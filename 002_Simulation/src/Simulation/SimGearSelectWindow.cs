@@ -292,25 +292,25 @@ namespace Simulation
 
 		private void OnPressTab(int buttonNo)
 		{
-			// Maps a tab button index to SimSortCommonTab; other indices return and leave the tab
+			// Maps a tab button index to SimEquipGearSelectTab; other indices return and leave the tab
 			// unchanged.
 			int select = 0;
 			switch (buttonNo)
 			{
 				case 0:
-					select = (int)SimSortCommonTab.All;
+					select = (int)SimEquipGearSelectTab.All;
 					break;
 				case 1:
-					select = (int)SimSortCommonTab.Weapon;
+					select = (int)SimEquipGearSelectTab.Weapon;
 					break;
 				case 2:
-					select = (int)SimSortCommonTab.Head;
+					select = (int)SimEquipGearSelectTab.Head;
 					break;
 				case 3:
-					select = (int)SimSortCommonTab.Body;
+					select = (int)SimEquipGearSelectTab.Body;
 					break;
 				case 4:
-					select = (int)SimSortCommonTab.Accessory;
+					select = (int)SimEquipGearSelectTab.Arm;
 					break;
 				default:
 					return;

@@ -116,10 +116,10 @@ namespace Simulation {
 			case 101:
 				inputResult_ = cmdRequest_.result as SimWindowInputResult;
 				int resultType = (int)cmdRequest_.result;
-				if(resultType == (int)SimSeqMessageDialog.ResultType.Yes){
+				if(resultType == SimDialogResult.Yes){
 					NameRequest();
 					goto case 200;
-				}else if(resultType == (int)SimSeqMessageDialog.ResultType.No){
+				}else if(resultType == SimDialogResult.No){
 					goto case 0;
 				}else{
 					// A result that is neither Yes nor No ends the window if it carries a window
@@ -136,12 +136,12 @@ namespace Simulation {
 				phase = 200;
 				// A code below OK means the request has not answered yet, so polling continues; a
 				// code above OK returns to input.
-				if(nameRequest_.resCode == SimDef.API_RES_CODE_OK){
+				if(nameRequest_.resCode == CommonResCode.SUCCESS){
 					SimParamManager.jsonLoginData.nextTutorialId = nameRequest_.jsonResult.nextTutorialId;
 					view_.hunterName.stampAnimation.PlayForward();
 					++phase;
 				}
-				else if(nameRequest_.resCode > SimDef.API_RES_CODE_OK){
+				else if(nameRequest_.resCode > CommonResCode.SUCCESS){
 					goto case 0;
 				}
 				break;

@@ -99,9 +99,9 @@ namespace Simulation
                     sortDialog_ = null;
 
                     //チュートリアルでの表示
-                    if (SimTutorialUtil.IsOptionTutorial((int)SimTutorialUtil.TUTORIAL_ID.OrbChange))
+                    if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_EQUIP))
                     {
-                        inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow((int)SimTutorialUtil.TUTORIAL_ID.OrbChange) };
+                        inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_EQUIP) };
                         Done(inputResult_);
                         return;
                     }
@@ -355,19 +355,19 @@ namespace Simulation
             // Tab buttons that match no known tab are ignored and leave the sort untouched.
             switch (buttonNo)
             {
-                case (int)SimGearBaseData.SimEquTabType.All:
+                case (int)SimUIEquipSimTab5.TabType.All:
                     selectedTab_ = (int)SimEquipGearSelectTab.All;
                     break;
-                case (int)SimGearBaseData.SimEquTabType.Weapon:
+                case (int)SimUIEquipSimTab5.TabType.Weapon:
                     selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
                     break;
-                case (int)SimGearBaseData.SimEquTabType.Head:
+                case (int)SimUIEquipSimTab5.TabType.Helmet:
                     selectedTab_ = (int)SimEquipGearSelectTab.Head;
                     break;
-                case (int)SimGearBaseData.SimEquTabType.Arm:
+                case (int)SimUIEquipSimTab5.TabType.Glove:
                     selectedTab_ = (int)SimEquipGearSelectTab.Arm;
                     break;
-                case (int)SimGearBaseData.SimEquTabType.Body:
+                case (int)SimUIEquipSimTab5.TabType.Armor:
                     selectedTab_ = (int)SimEquipGearSelectTab.Body;
                     break;
                 default:

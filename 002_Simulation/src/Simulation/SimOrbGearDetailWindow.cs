@@ -217,7 +217,7 @@ namespace Simulation
 				isBackScene_ = true;
 			} // if.
 
-			SimUIManager.ticker.Setup(SimTickerCategory.OrbGearDetail);
+			SimUIManager.ticker.Setup(SimTickerType.OrbGearDetail);
 
 			SelfCommand(base.cmdShow, args[0]);
 			Done();

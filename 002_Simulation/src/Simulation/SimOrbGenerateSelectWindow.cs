@@ -119,7 +119,7 @@ namespace Simulation {
 				view_.ListReSetUp(0);
 				view_.Sort(sortRule_, selectedTab_, true);
 			} // if.
-			SimUIManager.ticker.Setup(SimTickerCategory.OrbGenerateSelect);
+			SimUIManager.ticker.Setup(SimTickerType.OrbGenerateSelect);
 
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
@@ -145,12 +145,12 @@ namespace Simulation {
 				}
 				// The tutorial dialog is opened without registering callbacks; input resumes from
 				// case 0 when the window is shown again.
-				if (SimTutorialUtil.IsOptionTutorial(SimPartOptionTutorial.Orb))
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_CREATE))
 				{ // if().
 					inputResult_ = new SimWindowInputResult();
 					inputResult_.changeType = SimWindowChangeType.Open;
 					inputResult_.nextWindow =
-						new SimTutorialDialogWindow(SimPartOptionTutorial.Orb);
+						new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_CREATE);
 					Done(inputResult_);
 					return;
 				} // if().

@@ -50,7 +50,7 @@ namespace Simulation
             menuTitle = SysTextData.GetText("equip_orb_delivery");
 
             // ビュー生成.
-            view_ = new SimOrbSelectView((int)SimIconUtil.SceneKind.OrbDelivery, 0);
+            view_ = new SimOrbSelectView((int)SimOrbSelectTab.OrbDelivery, 0);
             return view_;
         }
 
@@ -131,7 +131,7 @@ namespace Simulation
                     SimParamManager.deliveryParameter.deliveryOrbLevel = 0;
                     SimParamManager.deliveryParameter.deliveryOrbNum = 0;
 
-                    view_.ListReSetUp((int)SimIconUtil.SceneKind.OrbDelivery);
+                    view_.ListReSetUp((int)SimOrbSelectTab.OrbDelivery);
                     view_.Sort(sortRule_, selectedTab_);
                 }
 
@@ -342,23 +342,23 @@ namespace Simulation
 		{
 			switch( buttonNo )
 			{
-            case ((int)SimIconEquipTabId.All):
+            case ((int)SimUIEquipSimTab5.TabType.All):
                 selectedTab_ = 0;
                 break;
 
-            case ((int)SimIconEquipTabId.Removal):
+            case ((int)SimUIEquipSimTab5.TabType.Weapon):
                 selectedTab_ = 110;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyGuard):
+            case ((int)SimUIEquipSimTab5.TabType.Helmet):
                 selectedTab_ = 101;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyReducer):
+            case ((int)SimUIEquipSimTab5.TabType.Armor):
                 selectedTab_ = 102;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyThunder):
+            case ((int)SimUIEquipSimTab5.TabType.Glove):
                 selectedTab_ = 103;
                 break;
 			default:

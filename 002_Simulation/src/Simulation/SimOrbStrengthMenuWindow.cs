@@ -16,15 +16,15 @@ namespace Simulation
 
         /// <summary>
         /// The entries are indexed by cell position; each cell's restriction lookup uses menuId[i].
-        /// MemgExplosion appears twice, so two cells share one limit.
+        /// Ids are GameDef.RELEASE_MENU_*; the last three have none there (RELEASE_MENU_NONE).
         /// </summary>
         int[] menuId = new int[5]
         {
-            (int)SimMenuId.CreateOrb,
-            (int)SimMenuId.SaleOrb,
-            (int)SimMenuId.MemgExplosion,
-            (int)SimMenuId.MemgExplosion,
-            (int)SimMenuId.ExplosionTreasure
+            GameDef.RELEASE_MENU_ORB_CREATE,
+            GameDef.RELEASE_MENU_ORB_SELL,
+            GameDef.RELEASE_MENU_NONE,
+            GameDef.RELEASE_MENU_NONE,
+            GameDef.RELEASE_MENU_NONE
         };
 
         public SimOrbStrengthMenuWindow()

@@ -98,12 +98,12 @@ namespace Simulation
                         goto case 100;
 
                     }
-                    else if (SimTutorialUtil.IsOptionTutorial(SimMemoriesFunctionId.FID_20020))
+                    else if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_GROW2))
                     {
                         inputResult_ = new SimWindowInputResult()
                         {
                             changeType = SimWindowChangeType.Open,
-                            nextWindow = new SimTutorialDialogWindow(SimMemoriesFunctionId.FID_20020),
+                            nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_GROW2),
                         };
                         // The tutorial dialog ends this input cycle before any callbacks are
                         // attached, so nothing is left to remove.
@@ -281,7 +281,7 @@ namespace Simulation
         {
             // The weapon tab and the all tab use the orb sort dialog; armour tabs use the guard
             // variant.
-            if (selectedTab_ == (int)SimCreateEquipCategory.Weapon || selectedTab_ == (int)SimCategoryFilterType.ALL)
+            if (selectedTab_ == (int)SimEquipGearSelectTab.Weapon || selectedTab_ == (int)SimEquipGearSelectTab.All)
             { sortDialog_ = new SimSeqSortDialog(sortRule_, SimSortAttribute.All, SimSortDialogType.Orb); }
             else
             { sortDialog_ = new SimSeqSortDialog(sortRule_, SimSortAttribute.All, SimSortDialogType.OrbGuard); }
@@ -313,22 +313,22 @@ namespace Simulation
             {
                 case 0:
                     //全て
-                    selectedTab_ = (int)SimCategoryFilterType.ALL;
+                    selectedTab_ = (int)SimEquipGearSelectTab.All;
                     break;
                 case 1:
-                    selectedTab_ = (int)SimCreateEquipCategory.Weapon;
+                    selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
                     break;
                 case 2:
                     //頭
-                    selectedTab_ = (int)SimCategoryFilterType.Head;
+                    selectedTab_ = (int)SimEquipGearSelectTab.Head;
                     break;
                 case 3:
                     //体
-                    selectedTab_ = (int)SimCategoryFilterType.Body;
+                    selectedTab_ = (int)SimEquipGearSelectTab.Body;
                     break;
                 case 4:
                     //腕
-                    selectedTab_ = (int)SimCategoryFilterType.Arm;
+                    selectedTab_ = (int)SimEquipGearSelectTab.Arm;
                     break;
                 default:
                     // Unknown tab indices leave both the tab and the sort untouched.

@@ -64,8 +64,8 @@ namespace Simulation
 				for (int i=0;i<(int)SimOrbCelltype.Num;++i){
 				SimUICellText cell 	= SysUIPanelManager.Instantiate2d (panelId, SysUIAnchorType.Center,requests_ [(int)ResourceType.Cell].prefab).GetComponent<SimUICellText>();
 
-					// The text key is "equip_" plus the lower-case enum name. For example Box
-					// looks up "equip_box", so renaming an enum value changes the key.
+					// The text key is "equip_" plus the lower-case enum name. For example Orb_Box
+					// looks up "equip_orb_box", so renaming an enum value changes the key.
 					cell.labelText.text 			= SysTextData.GetText("equip_" + ((SimOrbCelltype)i).ToString().ToLower());
 					cell.labelNonActiveText.text 	= SysTextData.GetText("equip_" + ((SimOrbCelltype)i).ToString().ToLower());
 					cell.labelComingSoonText.text 	= SysTextData.GetText("equip_" + ((SimOrbCelltype)i).ToString().ToLower());

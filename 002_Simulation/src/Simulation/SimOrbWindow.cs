@@ -20,9 +20,10 @@ namespace Simulation
 
 		/// <summary>
 		/// Indexed by cell position, which is the SimOrbCelltype order. It needs at least as many
-		/// entries as view_.cells, or phase 2 throws.
+		/// entries as view_.cells, or phase 2 throws. Ids are GameDef.RELEASE_MENU_*; strengthening
+		/// and the box have none there (RELEASE_MENU_NONE).
 		/// </summary>
-		int[] menuId = new int[]{(int)SimMenuDefine.ID.ORB_GENERATE,(int)SimMenuDefine.ID.ORB_CHANGE,(int)SimMenuDefine.ID.ORB_UP,(int)SimMenuDefine.ID.ORB_UP,(int)SimMenuDefine.ID.ORB_SELECT};
+		int[] menuId = new int[]{GameDef.RELEASE_MENU_ORB_CREATE,GameDef.RELEASE_MENU_ORB_EQUIP,GameDef.RELEASE_MENU_NONE,GameDef.RELEASE_MENU_NONE,GameDef.RELEASE_MENU_NONE};
 
 		public SimOrbWindow ()
 		{
@@ -181,27 +182,27 @@ namespace Simulation
 		private void OnClickCell(int buttonNo)
 		{	
 			switch ((SimOrbCelltype)buttonNo) {
-			case SimOrbCelltype.Synthetic:
+			case SimOrbCelltype.Orb_Generation:
 				inputResult_ = new SimWindowInputResult (){ changeType = SimWindowChangeType.Next,
 					nextWindow = new SimOrbGenerateSelectWindow (0) };
 	
 				break;
-			case SimOrbCelltype.Change:
+			case SimOrbCelltype.Orb_Equip:
 				inputResult_ = new SimWindowInputResult (){ changeType = SimWindowChangeType.Next,
 					nextWindow = new SimOrbChangeSelectWindow (0) };
 	
 				break;
-			case SimOrbCelltype.Strengthen:
+			case SimOrbCelltype.Orb_Strength:
 				inputResult_ = new SimWindowInputResult (){ changeType = SimWindowChangeType.Next,
 					nextWindow = new SimOrbStrengthMenuWindow () };
 				
 				break;
-			case SimOrbCelltype.Sell:
+			case SimOrbCelltype.Orb_Delivery:
 				inputResult_ = new SimWindowInputResult (){ changeType = SimWindowChangeType.Next,
 					nextWindow = new SimOrbSellWindow (0) };
 
 				break;
-			case SimOrbCelltype.Box:
+			case SimOrbCelltype.Orb_Box:
 				inputResult_ = new SimWindowInputResult (){ changeType = SimWindowChangeType.Next,
 					nextWindow = new SimOrbSelectWindow (0) };
 	

@@ -86,7 +86,7 @@ namespace Simulation
 		{
 			if(deliveryWindow_ != null)
 			{
-				Destroy(deliveryWindow_.gameObject);
+				GameObject.Destroy(deliveryWindow_.gameObject);
 				deliveryWindow_ = null;
 			}		
 		}

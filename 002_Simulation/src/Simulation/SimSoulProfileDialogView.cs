@@ -82,7 +82,7 @@ namespace Simulation
 		{
 			if(profileWindow_ != null)
 			{
-				Destroy(profileWindow_.gameObject);
+				GameObject.Destroy(profileWindow_.gameObject);
 				profileWindow_ = null;
 			}		
 		}

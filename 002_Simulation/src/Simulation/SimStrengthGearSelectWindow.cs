@@ -181,7 +181,7 @@ namespace Simulation
 				view_.DimGearIcons(1);
 			}
 			
-			SimUIManager.ticker.Setup(SimUITicker.MessageType.StrengthenReinforcement);
+			SimUIManager.ticker.Setup(SimTickerType.StrengthenReinforcement);
 			
 			SelfCommand( base.cmdShow, args[0] );
 			Done();	

@@ -125,22 +125,22 @@ namespace Simulation
 		{
 			if(equipGearStrength_ != null)
 			{
-				Destroy(equipGearStrength_.gameObject);
+				GameObject.Destroy(equipGearStrength_.gameObject);
 				equipGearStrength_ = null;	
 			}
 			if(equipGearExpGauge_ != null)
 			{
-				Destroy(equipGearExpGauge_.gameObject);
+				GameObject.Destroy(equipGearExpGauge_.gameObject);
 				equipGearExpGauge_ = null;	
 			}
 			if(equipMaterialGear_ != null)
 			{
-				Destroy(equipMaterialGear_.gameObject);
+				GameObject.Destroy(equipMaterialGear_.gameObject);
 				equipMaterialGear_ = null;
 			}
 			if(equipStrengthButton_ != null)
 			{
-				Destroy(equipStrengthButton_.gameObject);
+				GameObject.Destroy(equipStrengthButton_.gameObject);
 				equipStrengthButton_ = null;	
 			}
 			// The random button is only dereferenced here, not destroyed.
@@ -171,7 +171,7 @@ namespace Simulation
 				}
 				else
 				{
-					Destroy(goIcon_[i]);
+					GameObject.Destroy(goIcon_[i]);
 					goIcon_[i] = null;
 				}
 			}

@@ -124,19 +124,19 @@ namespace Simulation
         {
             switch (iconId)
             {
-                case (int)SimBaseDataUtil.preAwakeningIconId.Skill:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_ABILITY:
                     return "spr_icon_ability";
-                case (int)SimBaseDataUtil.preAwakeningIconId.GearBurst:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_GEARBURST:
                     return "spr_icon_gearburst";
-                case (int)SimBaseDataUtil.preAwakeningIconId.Fire:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_FIRE:
                     return "spr_attribute_fire";
-                case (int)SimBaseDataUtil.preAwakeningIconId.Wood:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_WOOD:
                     return "spr_attribute_wood";
-                case (int)SimBaseDataUtil.preAwakeningIconId.Water:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_WATER:
                     return "spr_attribute_water";
-                case (int)SimBaseDataUtil.preAwakeningIconId.Light:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_LIGHT:
                     return "spr_attribute_light";
-                case (int)SimBaseDataUtil.preAwakeningIconId.Dark:
+                case (int)GameDef.EVOLUTION_ICON_TYPE_DARK:
                     return "spr_attribute_dark";
                 default:
                     return string.Empty;
