@@ -5,15 +5,15 @@ namespace Simulation
 	/// </summary>
 	public enum SimEquipCellType
 	{
-		Gear,
-		Strong,
-		Arousal,
-		Evolution,
-		Art,
-		Gem,
-		Orb,
-		Soul,
-		Reference,
+		Gear_Equip,
+		Gear_Strengs,
+		Gear_Arousal,
+		Gear_Evolution,
+		Gear_Delivery,
+		Gear_Box,
+		Orb_Menu,
+		Soul_Menu,
+		Monster_Dictionary,
 		Num
 	}
 }

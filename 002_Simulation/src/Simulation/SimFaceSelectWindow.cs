@@ -137,7 +137,7 @@ namespace Simulation {
 				// The dialog result is cast to an int here; only Yes and No leave this phase, any
 				// other value keeps polling.
 				int resultType = (int)cmdRequest_.result;
-				if(resultType == SimDialogResult.Yes){
+				if(resultType == (int)SimSeqMessageDialog.ResultType.Yes){
 					if (SimParamManager.jsonLoginData.nextTutorialId != 0) {
 						setTutorialRequest_ = new SimSeqHttpRequestFaceSet();
 						setTutorialRequest_.face = view_.faceChange.faceId;
@@ -151,7 +151,7 @@ namespace Simulation {
 						setRequest_.gender = view_.faceChange.nowGender;
 						goto case 200;
 					}
-				}else if(resultType == SimDialogResult.No){
+				}else if(resultType == (int)SimSeqMessageDialog.ResultType.No){
 					goto case 0;
 				}
 				break;

@@ -116,10 +116,10 @@ namespace Simulation {
 			case 101:
 				inputResult_ = cmdRequest_.result as SimWindowInputResult;
 				int resultType = (int)cmdRequest_.result;
-				if(resultType == SimDialogResult.Yes){
+				if(resultType == (int)SimSeqMessageDialog.ResultType.Yes){
 					NameRequest();
 					goto case 200;
-				}else if(resultType == SimDialogResult.No){
+				}else if(resultType == (int)SimSeqMessageDialog.ResultType.No){
 					goto case 0;
 				}else{
 					// A result that is neither Yes nor No ends the window if it carries a window

@@ -5,11 +5,11 @@ namespace Simulation
 	/// </summary>
 	public enum SimOrbCelltype
 	{
-		Synthetic,
-		Change,
-		Strengthen,
-		Sell,
-		Box,
+		Orb_Generation,
+		Orb_Equip,
+		Orb_Strength,
+		Orb_Delivery,
+		Orb_Box,
 		Num
 	}
 }

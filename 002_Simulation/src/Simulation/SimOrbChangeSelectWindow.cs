@@ -99,9 +99,9 @@ namespace Simulation
                     sortDialog_ = null;
 
                     //チュートリアルでの表示
-                    if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_EQUIP))
+                    if (SimTutorialUtil.IsOptionTutorial((int)SimTutorialUtil.TUTORIAL_ID.OrbChange))
                     {
-                        inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_EQUIP) };
+                        inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow((int)SimTutorialUtil.TUTORIAL_ID.OrbChange) };
                         Done(inputResult_);
                         return;
                     }

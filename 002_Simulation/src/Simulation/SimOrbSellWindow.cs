@@ -50,7 +50,7 @@ namespace Simulation
             menuTitle = SysTextData.GetText("equip_orb_delivery");
 
             // ビュー生成.
-            view_ = new SimOrbSelectView((int)SimOrbSelectTab.OrbDelivery, 0);
+            view_ = new SimOrbSelectView((int)SimIconUtil.SceneKind.OrbDelivery, 0);
             return view_;
         }
 
@@ -131,7 +131,7 @@ namespace Simulation
                     SimParamManager.deliveryParameter.deliveryOrbLevel = 0;
                     SimParamManager.deliveryParameter.deliveryOrbNum = 0;
 
-                    view_.ListReSetUp((int)SimOrbSelectTab.OrbDelivery);
+                    view_.ListReSetUp((int)SimIconUtil.SceneKind.OrbDelivery);
                     view_.Sort(sortRule_, selectedTab_);
                 }
 

@@ -124,19 +124,19 @@ namespace Simulation
         {
             switch (iconId)
             {
-                case (int)GameDef.EVOLUTION_ICON_TYPE_ABILITY:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Skill:
                     return "spr_icon_ability";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_GEARBURST:
+                case (int)SimBaseDataUtil.preAwakeningIconId.GearBurst:
                     return "spr_icon_gearburst";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_FIRE:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Fire:
                     return "spr_attribute_fire";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_WOOD:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Wood:
                     return "spr_attribute_wood";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_WATER:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Water:
                     return "spr_attribute_water";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_LIGHT:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Light:
                     return "spr_attribute_light";
-                case (int)GameDef.EVOLUTION_ICON_TYPE_DARK:
+                case (int)SimBaseDataUtil.preAwakeningIconId.Dark:
                     return "spr_attribute_dark";
                 default:
                     return string.Empty;
