@@ -177,7 +177,7 @@ namespace Simulation
 				view_.SetLackIcons();
 			}
 			
-			SimUIManager.ticker.Setup( SimTickerType.GEAR_ARGUSAL_CHOICE);
+			SimUIManager.ticker.Setup( TickerDef.EQUIP_AROUSAL);
 			
 			SelfCommand(base.cmdShow, args[0]);
 			Done();

@@ -167,7 +167,7 @@ namespace Simulation
 						view_.UpdateView(originGearData_);
 					}
 				
-					SimUIManager.ticker.Setup( SimTickerType.GEAR_ARGUSAL_CONFIRMATION);
+					SimUIManager.ticker.Setup( TickerDef.EQUIP_AROUSAL_CHECK);
 					
 					SelfCommand(base.cmdShow, args[0]);
 					Done();

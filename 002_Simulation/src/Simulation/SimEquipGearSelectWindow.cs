@@ -218,7 +218,7 @@ namespace Simulation
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_);
 				view_.IconEquipDataReset(deckId_);
 			}
-			SimUIManager.ticker.Setup(SimTickerType.Help);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_GEAR_CHANGE_SELECT);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -48,7 +48,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10031);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_GEAR);
 			// 装備詳細から戻った時の表示更新
 			view_.questDeckSelect.changeDeckDisplay_(SimParamManager.jsonDeckDatas[SimParamManager.jsonHome.userParam.deckNo - 1]);
 			SelfCommand(base.cmdShow, args[0]);

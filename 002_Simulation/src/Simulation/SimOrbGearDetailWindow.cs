@@ -217,7 +217,7 @@ namespace Simulation
 				isBackScene_ = true;
 			} // if.
 
-			SimUIManager.ticker.Setup(SimTickerType.OrbGearDetail);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_ATTACH_ORB_SELECT);
 
 			SelfCommand(base.cmdShow, args[0]);
 			Done();

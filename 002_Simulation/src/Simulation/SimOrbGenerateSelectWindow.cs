@@ -119,7 +119,7 @@ namespace Simulation {
 				view_.ListReSetUp(0);
 				view_.Sort(sortRule_, selectedTab_, true);
 			} // if.
-			SimUIManager.ticker.Setup(SimTickerType.OrbGenerateSelect);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_GENERATE_ORB);
 
 			SelfCommand(base.cmdShow, args[0]);
 			Done();

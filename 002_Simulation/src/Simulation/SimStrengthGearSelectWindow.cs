@@ -181,7 +181,7 @@ namespace Simulation
 				view_.DimGearIcons(1);
 			}
 			
-			SimUIManager.ticker.Setup(SimTickerType.StrengthenReinforcement);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_STRENGTH);
 			
 			SelfCommand( base.cmdShow, args[0] );
 			Done();	
