@@ -229,6 +229,7 @@ namespace Simulation
         public enum SceneKind
         {
             OrbDelivery = 1,
+            OrbChange = 2,
         }
     }
 }

@@ -58,11 +58,11 @@ namespace Simulation
             {
                 // With an orb already in the slot, the view compares against it; either way the
                 // slot rarity limits which orbs can be chosen.
-                view_ = new SimOrbSelectView(orbData_, tryGearData_, (int)SimOrbSelectTab.OrbChange, SimBaseDataUtil.GetBaseData(gearData_).orbSlotRarity[orbNo_]);
+                view_ = new SimOrbSelectView(orbData_, tryGearData_, (int)SimIconUtil.SceneKind.OrbChange, SimBaseDataUtil.GetBaseData(gearData_).orbSlotRarity[orbNo_]);
             }
             else
             {
-                view_ = new SimOrbSelectView((int)SimOrbSelectTab.OrbChange, SimBaseDataUtil.GetBaseData(gearData_).orbSlotRarity[orbNo_]);
+                view_ = new SimOrbSelectView((int)SimIconUtil.SceneKind.OrbChange, SimBaseDataUtil.GetBaseData(gearData_).orbSlotRarity[orbNo_]);
             }
 
             return view_;
