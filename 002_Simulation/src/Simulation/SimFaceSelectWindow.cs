@@ -160,7 +160,7 @@ namespace Simulation {
 				phase = 200;
 				if(setRequest_.request.isDone == false)break;
 				// A failed save goes back to input, so the player can choose again and retry.
-				if(setRequest_.resCode != SimDef.API_RES_CODE_OK){
+				if(setRequest_.resCode != CommonResCode.SUCCESS){
 					goto case 0;
 				}
 
@@ -176,7 +176,7 @@ namespace Simulation {
 			case 300: // 通信待ち
 				phase = 300;
 				if(setTutorialRequest_.request.isDone == false)break;
-				if(setTutorialRequest_.resCode != SimDef.API_RES_CODE_OK){
+				if(setTutorialRequest_.resCode != CommonResCode.SUCCESS){
 					goto case 0;
 				}
 				

@@ -342,23 +342,23 @@ namespace Simulation
 		{
 			switch( buttonNo )
 			{
-            case ((int)SimIconEquipTabId.All):
+            case ((int)SimUIEquipSimTab5.TabType.All):
                 selectedTab_ = 0;
                 break;
 
-            case ((int)SimIconEquipTabId.Removal):
+            case ((int)SimUIEquipSimTab5.TabType.Weapon):
                 selectedTab_ = 110;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyGuard):
+            case ((int)SimUIEquipSimTab5.TabType.Helmet):
                 selectedTab_ = 101;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyReducer):
+            case ((int)SimUIEquipSimTab5.TabType.Armor):
                 selectedTab_ = 102;
                 break;
                 
-            case ((int)SimIconEquipTabId.OrbMightyThunder):
+            case ((int)SimUIEquipSimTab5.TabType.Glove):
                 selectedTab_ = 103;
                 break;
 			default:

@@ -42,7 +42,7 @@ namespace Simulation
 		/// </summary>
 		private int NUM_CELLS = 25;
 		
-		public SimStrengthGearSelectWindow( int type )
+		public SimStrengthGearSelectWindow(int type = 0)
 		{
 			selectedTab_ = type;
 		}
@@ -181,7 +181,7 @@ namespace Simulation
 				view_.DimGearIcons(1);
 			}
 			
-			SimUIManager.ticker.Setup(SimUITicker.MessageType.StrengthenReinforcement);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_STRENGTH);
 			
 			SelfCommand( base.cmdShow, args[0] );
 			Done();	
