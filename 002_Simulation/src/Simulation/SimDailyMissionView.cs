@@ -230,23 +230,23 @@ public class SimDailyMissionView : SimPanelView {
 		cells_.Clear();
 
 		if ( null != tab_ ) {
-			Destroy( tab_.gameObject );
+			GameObject.Destroy( tab_.gameObject );
 			tab_ = null;
 		}
 		if ( null != time_ ) {
-			Destroy( time_.gameObject );
+			GameObject.Destroy( time_.gameObject );
 			time_ = null;
 		}
 		if ( null != progress_ ) {
-			Destroy( progress_.gameObject );
+			GameObject.Destroy( progress_.gameObject );
 			progress_ = null;
 		}
 		if ( null != goScrollView_ ) {
-			Destroy( goScrollView_ );
+			GameObject.Destroy( goScrollView_ );
 			goScrollView_ = null;
 		}
 		if ( null != buttonGoogleAward_ ) {
-			Destroy( buttonGoogleAward_.gameObject );
+			GameObject.Destroy( buttonGoogleAward_.gameObject );
 			buttonGoogleAward_ = null;
 		}
 		// The notice is removed while scrollView_ is still referenced, since that field is never

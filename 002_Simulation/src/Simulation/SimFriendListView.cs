@@ -204,7 +204,7 @@ namespace Simulation
             }
             if (goScrollView_ != null)
     		{
-    			Destroy(goScrollView_);
+    			GameObject.Destroy(goScrollView_);
     			goScrollView_   = null;
     			scrollView_ = null;
     		}
@@ -222,7 +222,7 @@ namespace Simulation
 
             if (goFriendTitle_ != null)
             {
-                Destroy(goFriendTitle_);
+                GameObject.Destroy(goFriendTitle_);
                 goFriendTitle_   = null;
             }
         }

@@ -193,7 +193,7 @@ namespace Simulation
                     {
                         if (emptyMessage_ == null)
                         {
-                            SimEmptyMessageType messageType = (SimEmptyMessageType)(listType_ == SimFriendOfferedListType.Cancel ? SimEmptyMessageType.friend_offered_cancel : SimEmptyMessageType.friend_offered_response);
+                            SimEmptyMessageType messageType = (SimEmptyMessageType)(listType_ == SimFriendOfferedListType.Cancel ? SimEmptyMessageType.friend_request : SimEmptyMessageType.friend_require);
                             emptyMessage_ = SimUIEmptyMessage.AddMessage(scrollView_, messageType);
                         }
 
@@ -245,13 +245,13 @@ namespace Simulation
 
             if (friendTab_ != null)
             {
-                Destroy(friendTab_.gameObject);
+                GameObject.Destroy(friendTab_.gameObject);
                 friendTab_ = null;
             }
 
             if (goScrollView_ != null)
     		{
-    			Destroy(goScrollView_);
+    			GameObject.Destroy(goScrollView_);
     			goScrollView_   = null;
     			scrollView_ = null;
     		}
@@ -267,13 +267,13 @@ namespace Simulation
 
             if (goFriendTitle_ != null)
             {
-                Destroy(goFriendTitle_);
+                GameObject.Destroy(goFriendTitle_);
                 goFriendTitle_   = null;
             }
 
             if (buttonRefusal_ != null)
             {
-                Destroy(buttonRefusal_.gameObject);
+                GameObject.Destroy(buttonRefusal_.gameObject);
                 buttonRefusal_ = null;
             }
         }

@@ -92,7 +92,7 @@ namespace Simulation
         {
             if (mDonation != null)
             {
-                Destroy(mDonation.gameObject);
+                GameObject.Destroy(mDonation.gameObject);
                 mDonation = null;
             }
         }

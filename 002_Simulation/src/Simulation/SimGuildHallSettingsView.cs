@@ -93,7 +93,7 @@ namespace Simulation
         {
             if (mInfo != null)
             {
-                Destroy(mInfo.gameObject);
+                GameObject.Destroy(mInfo.gameObject);
                 mInfo = null;
             }
         }

@@ -192,7 +192,7 @@ namespace Simulation
             // The position is reset and the anchor set only after every cell is added, so the
             // layout covers the whole list.
             mLodgeScrollView.ResetPosition();
-            mLodgeScrollView.SetAnchor(SysUIPanelManager.GetPanel(panelId).transform, SimUIDefine.ANCHOR_TYPE.TOP);
+            mLodgeScrollView.SetAnchor(SysUIPanelManager.GetPanel(panelId).transform, SimUIScrollView.AnchorType.Normal);
         }
     }
 }

@@ -142,14 +142,14 @@ namespace Simulation
             // 宿舎.
             if (mLodge != null)
             {
-                Destroy(mLodge.gameObject);
+                UnityEngine.Object.Destroy(mLodge.gameObject);
                 mLodge = null;
             }
 
             // スクロール.
             if (mLodgeScrollView != null)
             {
-                Destroy(mLodgeScrollView.gameObject);
+                UnityEngine.Object.Destroy(mLodgeScrollView.gameObject);
                 mLodgeScrollView = null;
             }
         }

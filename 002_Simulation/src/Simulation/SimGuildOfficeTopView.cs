@@ -170,31 +170,31 @@ namespace Simulation
 
             if (this.mTab != null)
             {
-                Destroy(this.mTab.gameObject);
+                GameObject.Destroy(this.mTab.gameObject);
                 this.mTab = null;
             }
 
             if (this.mCreateDialog != null)
             {
-                Destroy(this.mCreateDialog.gameObject);
+                GameObject.Destroy(this.mCreateDialog.gameObject);
                 this.mCreateDialog = null;
             }
 
             if (this.mSearchDialog != null)
             {
-                Destroy(this.mSearchDialog.gameObject);
+                GameObject.Destroy(this.mSearchDialog.gameObject);
                 this.mSearchDialog = null;
             }
 
             if (this.mFriendSearchDialog != null)
             {
-                Destroy(this.mFriendSearchDialog.gameObject);
+                GameObject.Destroy(this.mFriendSearchDialog.gameObject);
                 this.mFriendSearchDialog = null;
             }
 
             if (this.mMyGuildDialog != null)
             {
-                Destroy(this.mMyGuildDialog.gameObject);
+                GameObject.Destroy(this.mMyGuildDialog.gameObject);
                 this.mMyGuildDialog = null;
             }
         }

@@ -218,26 +218,26 @@ namespace Simulation
             // the second call do nothing.
             if (goSimDetailHunterProfile_ != null)
             {
-                Destroy(goSimDetailHunterProfile_);
+                GameObject.Destroy(goSimDetailHunterProfile_);
                 goSimDetailHunterProfile_ = null;
                 hunterProfile_ = null;
             }
 
             if (goSimDetailPlayerInfo_ != null)
             {
-                Destroy(goSimDetailPlayerInfo_);
+                GameObject.Destroy(goSimDetailPlayerInfo_);
                 goSimDetailPlayerInfo_ = null;
             }
 
             if (goSimDetailHunterTitle_ != null)
             {
-                Destroy(goSimDetailHunterTitle_);
+                GameObject.Destroy(goSimDetailHunterTitle_);
                 goSimDetailHunterTitle_ = null;
             }
 
             if (goHunterModel_ != null)
             {
-                Destroy(goHunterModel_);
+                GameObject.Destroy(goHunterModel_);
                 goHunterModel_ = null;
             }
 

@@ -56,7 +56,7 @@ namespace Simulation
 								return;
 						}
 
-						base_ = SysUIPanelManager.Instantiate2d((int)panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusComeback>();
+						base_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusComeback>();
 
 						// 本日のボーナス
 						for (int i = 0; i < base_.todayBonus.Length; ++i)

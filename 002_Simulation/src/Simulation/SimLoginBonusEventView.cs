@@ -61,7 +61,7 @@ namespace Simulation
 								return;
 						}
 
-						base_ = SysUIPanelManager.Instantiate2d((int)panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusEvent>();
+						base_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusEvent>();
 
                         // Cells are made only for slots that exist in both the reward list and the
                         // layout, so Cell.Count can be less than the reward count.

@@ -70,7 +70,7 @@ namespace Simulation
 								return;
 						}
 
-						base_ = SysUIPanelManager.Instantiate2d((int)panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusRookie>();
+						base_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Base].prefab).GetComponent<SimUILoginBonusRookie>();
 
 						// Cells are made only for slots that exist in both the reward list and the
 						// layout, so surplus rewards get no cell.

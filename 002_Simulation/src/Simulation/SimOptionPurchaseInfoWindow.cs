@@ -62,7 +62,7 @@ namespace Simulation
                     SimUIManager.compositionType = SimWindowCompositionType.FadeBG;
 
                     // Setup global ticker
-                    SimUIManager.ticker.Setup(SimUIManager.Ticker.WindowPurchaseInfo);
+                    SimUIManager.ticker.Setup(TickerDef.OPTION_BUY_HISTORY);
 
                     // Super class.
                     SelfCommand(base.cmdShow, args[0]);

@@ -159,33 +159,33 @@ public class SimShopView : SimPanelView
 		}
 		
 		if(shopTab_ != null){
-			Destroy(shopTab_.gameObject);
+			GameObject.Destroy(shopTab_.gameObject);
 			shopTab_ = null;
 		}
 		if(rScrollBanner_ != null){
-			Destroy(rScrollBanner_.gameObject);
+			GameObject.Destroy(rScrollBanner_.gameObject);
 			rScrollBanner_ = null;
 		}
 		if(iScrollBanner_ != null){
-			Destroy(iScrollBanner_.gameObject);
+			GameObject.Destroy(iScrollBanner_.gameObject);
 			iScrollBanner_ = null;
 		}
 		if(goScrollView_ != null){
-			Destroy(goScrollView_);
+			GameObject.Destroy(goScrollView_);
 			scrollView_=null;
 			goScrollView_=null;
 		}
 		if(goItemScrollView_ != null){
-			Destroy(goItemScrollView_);
+			GameObject.Destroy(goItemScrollView_);
 			itemScrollView_=null;
 			goItemScrollView_=null;
 		}
 		if(possessionsList_ != null){
-			Destroy(possessionsList_.gameObject);
+			GameObject.Destroy(possessionsList_.gameObject);
 			possessionsList_=null;
 		}
 		if(itemList_ != null){
-			Destroy(itemList_.gameObject);
+			GameObject.Destroy(itemList_.gameObject);
 			itemList_=null;
 		}
 		
