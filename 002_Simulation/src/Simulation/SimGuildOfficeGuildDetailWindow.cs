@@ -225,7 +225,7 @@ public class SimGuildOfficeGuildDetailWindow : SimWindowBase
                     //-----------------------------------------
                     //     єего╗е├е╚ябеЖебеы
                     //-----------------------------------------
-                    if (result == SimDialogResult.Yes)
+                    if (result == (int)SimSeqMessageDialog.ButtonType.YES)
                     {
                         //жщеу╗ъможфеБбббе╔е╜е╚х╤фп╝ё
 
@@ -235,7 +235,7 @@ public class SimGuildOfficeGuildDetailWindow : SimWindowBase
 						mCmdRequest = SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("guild_office_guild_join_decide"),SysUIPanelId.Dialog).request;
                         phase = (int)CommandInputPhase.DISP_GUILD_JOIN_COMPLETE;
                     }
-                    else if(result == SimDialogResult.No)
+                    else if(result == (int)SimSeqMessageDialog.ButtonType.NO)
                     {
                         // ╞т╛h╧ҐеьеЖебеыеь╪д
                         mInputResult = null;
@@ -264,7 +264,7 @@ public class SimGuildOfficeGuildDetailWindow : SimWindowBase
                     //-----------------------------------------
                     //     єего╗е├е╚ябеЖебеы
                     //-----------------------------------------
-                    if (result == SimDialogResult.Button1)
+                    if (result == (int)SimSeqMessageDialog.ButtonType.OK)
                     {
                         // The guild office manager's static transition value survives this window
                         // and tells the next screen what follows.

@@ -170,7 +170,7 @@ namespace Simulation
 
                 case 1:
                     // The first button is cancel, so choosing it leaves recording off.
-                    if ( (int)lastRequest.result == SimDialogResult.Button1 ) { Done(); break; }
+                    if ( (int)lastRequest.result == (int)SimSeqMessageDialog.Result.First ) { Done(); break; }
 
                     WaitSequence( new SimSeqWebViewDialog( DRAROTEC.SysTextData.GetText( "lobi_policy" ), "http://play.lobi.co/video/terms.html", WebViewSize.Dialog,
                         new SimDialogButtonInfo { text = DRAROTEC.SysTextData.GetText( "webview_policy_deny" ), color = SimDialogButtonColor.Red },
