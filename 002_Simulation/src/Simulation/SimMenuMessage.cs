@@ -4,6 +4,6 @@ namespace Simulation
 	public enum SimMenuMessage
 	{
 		// クエスト選択 (ジャンル選択画面と同じ文言)
-		PickupQuest = 10026,
+		PickupQuest = TickerDef.QUEST_DECK,
 	}
 }
