@@ -55,9 +55,9 @@ namespace Game.Tests
 		public void GearParamFollowsTheGrowthCurve()
 		{
 			UseGameBaseData().levelBaseData.power = new[] {
-				new SimJsonLevelCalcData { growth = 1, param = new[] { 10f, 2f, 1f, 2f } } };
-			var gear = new SimJsonGearBaseData { id = 1110000001, growth = 1, power = 0.5f };
-			// (10 + (3-1)^2 * 1 + (3-1) * 0.5) * 2
+				new SimJsonLevelCalcData { growth = 1, param = new[] { 10f, 2f, 1f, 0.5f } } };
+			// The curve is scaled by the gear's own value: (10 + (3-1)^2 * 1 + (3-1) * 0.5) * 2
+			var gear = new SimJsonGearBaseData { id = 1110000001, growth = 1, power = 2f };
 			Assert.Equal(30, SimGearLevelUtil.GetParam(gear, 3, SimGearLevelParamType.Power));
 		}
 
