@@ -30,6 +30,7 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
+		public static string bundleIdentifier { get { return string.Empty; } }
 		// The language of the machine's culture.
 		public static SystemLanguage systemLanguage
 		{
