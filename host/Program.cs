@@ -11,10 +11,10 @@ namespace Host
 		// Scene index is the order of registration: Root is scene 0.
 		public static void RegisterScenes()
 		{
-			// not compiled yet: EngineHost.RegisterScene("Root", typeof(Rpg.RpgBootstrap));
-			// not compiled yet: EngineHost.RegisterScene("Title", typeof(Simulation.SimTitleRoot));
-			// not compiled yet: EngineHost.RegisterScene("SimRoot", typeof(Simulation.SimRoot));
-			// not compiled yet: EngineHost.RegisterScene("BattleScene", typeof(Rpg.Battle.SeqBattleMain));
+			EngineHost.RegisterScene("Root", typeof(Rpg.RpgBootstrap));
+			EngineHost.RegisterScene("Title", typeof(Simulation.SimTitleRoot));
+			EngineHost.RegisterScene("SimRoot", typeof(Simulation.SimRoot));
+			EngineHost.RegisterScene("BattleScene", typeof(Rpg.Battle.SeqBattleMain));
 		}
 
 		public static int Main(string[] args)

@@ -6,7 +6,7 @@ namespace Game.Tests
 	public class BootTests
 	{
 		// The boot of scene 0 (RpgBootstrap) goes through its phases and loads the Title scene.
-		[Fact(Skip = "RpgBootstrap not in the build yet")]
+		[Fact]
 		public void RootSceneBootsIntoTitle()
 		{
 			EngineHost.Reset();
