@@ -1,11 +1,10 @@
 namespace Simulation
 {
 	/// <summary>
-	/// ティッカーID (SimCtrlTicker.Setup). The ticker table of the game base data gives no names; the
-	/// option list's id is taken as the unused one before the option sound window's 10006.
+	/// ティッカーID (SimCtrlTicker.Setup), from TickerDef: the option list is the option top screen.
 	/// </summary>
 	public static class SimTickerType
 	{
-		public const int Option = 10005;
+		public const int Option = TickerDef.OPTION_TOP;
 	}
 }

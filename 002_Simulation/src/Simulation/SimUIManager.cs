@@ -9,8 +9,8 @@ namespace Simulation
 	/// </summary>
 	public class SimUIManager : SysSingletonBase<SimUIManager>
 	{
-		// ティッカーID (SimCtrlTicker.Setup). The ticker table gives no names; this id is a chosen unused one.
-		public static class Ticker { public const int WindowProfileDegree = 10016; }
+		// ティッカーID (SimCtrlTicker.Setup), from TickerDef.
+		public static class Ticker { public const int WindowProfileDegree = TickerDef.OPTION_PROFILE_DEGREE; }
 
 	//====================================================================================
 	// Public methods.

@@ -8,10 +8,10 @@ namespace Simulation {
 	/// left, waits, then repeats while the text is set.
 	/// </summary>
 	public class SimUITicker : MonoBehaviour {
-		// ティッカーID (SimCtrlTicker.Setup). The ticker table gives no names; these ids are chosen unused ones.
+		// ティッカーID (SimCtrlTicker.Setup), from TickerDef; it has no download screen, so that one takes the option screen's.
 		public static class UITickerEnum {
-			public const int TITLE_DEQUIP		= 10061;
-			public const int OPTION_DOWNLOAD	= 10062;
+			public const int TITLE_DEQUIP		= TickerDef.OPTION_NOTICE;
+			public const int OPTION_DOWNLOAD	= TickerDef.OPTION_OPTION;
 		}
 
 		[SerializeField]			private UILabel _labelTicker = null;
