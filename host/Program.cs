@@ -15,6 +15,17 @@ namespace Host
 			EngineHost.RegisterScene("Title", typeof(Simulation.SimTitleRoot));
 			EngineHost.RegisterScene("SimRoot", typeof(Simulation.SimRoot));
 			EngineHost.RegisterScene("BattleScene", typeof(Rpg.Battle.SeqBattleMain));
+			EngineHost.SceneLoaded += AddResidents_;
+		}
+
+		// The Title scene also holds the resident object that lives on across loads: the command
+		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it).
+		static void AddResidents_(string scene)
+		{
+			if (scene != "Title" || DRAROTEC.SysResidentManager.instance != null) return;
+			var resident = new GameObject("SysResidentManager");
+			resident.AddComponent<DRAROTEC.SysResidentManager>();
+			resident.AddComponent<DRAROTEC.SysCommandManager>();
 		}
 
 		public static int Main(string[] args)
