@@ -1010,8 +1010,8 @@ namespace Rpg.Battle
 				subAction.IsStun  = monster.Condition.IsInactive(Monster.ConditionFactor.Stun) &&
 									 !(MonsterCommon.StunRate < rule.stunGaugeMax);
 
-				var isWeakDamage = (monster.Status.SubAction == (int)MonsterSubAction.Weaken ||
-								   monster.Status.SubAction == (int)MonsterSubAction.SlightWeaken);
+				var isWeakDamage = (monster.Status.SubAction == MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT ||
+								   monster.Status.SubAction == MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE);
 				subAction.IsWeakDamage = isWeakDamage;
 
 				if (subAction.Damage >= 0)
