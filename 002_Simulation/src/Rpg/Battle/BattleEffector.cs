@@ -762,8 +762,8 @@ namespace Rpg.Battle
 				node.CachedTrans.localRotation = Quaternion.identity;
 				node.CachedTrans.localScale = new Vector3(spec.scale_x, spec.scale_y, spec.scale_z);
 				node.TargetNode = target;
-				// Only TargetStrict applies the offset along the target's animation; every other
-				// target-following method uses the Walk mode.
+				// Only TargetStrict also turns with the target (WorldStrict); every other
+				// target-following method uses the World mode.
 				node.NowOffsetUsage = spec.method == EffectSpec.Method.TargetStrict ? BattleEffectNode.OffsetUsage.WorldStrict : BattleEffectNode.OffsetUsage.World;
 				node.OffsetPosition = new Vector3(spec.offset_x, spec.offset_y, spec.offset_z);
 				node.OffsetRotation = new Vector3(spec.rotation_x, spec.rotation_y, spec.rotation_z);

@@ -939,7 +939,7 @@ namespace Rpg.Battle.Data
 		{
 			None = 0,
 			AntiGearBurst = 1 << 0, //ゲージ発動阻止付与。 
-			Article = 1 << 1,       // 物体: a critical burst deals exactly 1 damage.
+			Article = 1 << 1,       // 物体: takes exactly 1 damage from a burst.
 		}
 	}
 }

@@ -80,8 +80,8 @@ namespace Rpg.Battle.MicroThread
 
 			bool pause = true;
 			var act2 = SlideFade.Create();
-			// The sequence waits for the slide fade to return to Idle before running the shared
-			// second half.
+			// The sequence waits for the slide fade to finish its In phase before running the
+			// shared second half.
 			act2.onAfterTransition = (transition) => {
 				if (transition.CurrentState == SceneTransition.State.In) {
 					pause = false;
