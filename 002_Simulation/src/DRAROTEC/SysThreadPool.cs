@@ -57,15 +57,17 @@ namespace DRAROTEC
 		void Start()
 		{
 			thread_ = new Thread(threadWork_);
+			thread_.IsBackground = true;
 			thread_.Priority = ThreadPriority.AboveNormal;
 			thread_.Start();
 		}
 
 		protected override void OnSingletonDestroy ()
 		{
-			// The worker never leaves its loop by itself, so it is aborted here.
+			// The worker never leaves its loop by itself. This runtime has no thread abort, so it is
+			// interrupted instead; as a background thread it never keeps the process alive.
 			if (thread_ != null) {
-				thread_.Abort();
+				thread_.Interrupt();
 				thread_ = null;
 			}
 		}
@@ -73,7 +75,7 @@ namespace DRAROTEC
 		void OnApplicationQuit()
 		{
 			if (thread_ != null) {
-				thread_.Abort();
+				thread_.Interrupt();
 				thread_ = null;
 			}
 		}
