@@ -51,5 +51,31 @@ namespace Game.Tests
 			Assert.True(SysDownloader.IsFileLoaded(dst, "hash1"));
 			Directory.Delete(dir, true);
 		}
+
+		[Fact]
+		public void DownloadOfMissingFileReportsErrorThenRetries()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "drarotec-dl-" + System.Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string src = Path.Combine(dir, "src.txt");
+			string dst = Path.Combine(dir, "dst.txt");
+			SysDownloader failed = null;
+			SysDownloader.onErrorDownload = d => failed = d;
+
+			var downloader = new SysDownloader(src, dst, false, "hash2");
+			for (int i = 0; i < 1000 && failed == null; ++i, System.Threading.Thread.Sleep(5))
+				downloader.Update();
+			SysDownloader.onErrorDownload = null;
+			Assert.Same(downloader, failed);
+			Assert.False(downloader.isDone);
+			Assert.False(string.IsNullOrEmpty(downloader.error));
+
+			File.WriteAllText(src, "late");
+			downloader.Retry();
+			for (int i = 0; i < 1000 && !downloader.isDone; ++i, System.Threading.Thread.Sleep(5))
+				downloader.Update();
+			Assert.Equal("late", File.ReadAllText(dst));
+			Directory.Delete(dir, true);
+		}
 	}
 }
