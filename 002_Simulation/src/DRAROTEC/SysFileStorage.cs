@@ -12,7 +12,7 @@ namespace DRAROTEC
 	/// </summary>
 	public static class SysFileStorage
 	{
-		public static string GetPath(string filename, SysFileStorageType storageType)
+		static string GetPath(string filename, SysFileStorageType storageType)
 		{
 			string root = (storageType & SysFileStorageType.Temporary) != 0 ? Application.temporaryCachePath : Application.persistentDataPath;
 			return SysFileUtil.PathCombine(root, filename);

@@ -25,11 +25,6 @@ namespace DRAROTEC
 			loadType_ = loadType;
 		}
 
-		public string path
-		{
-			get{ return path_; }
-		}
-
 		public int refCount
 		{
 			get{ return refCount_; }
