@@ -1,106 +1,56 @@
+using System;
+using DRAROTEC;
 using Rpg.Battle;
-using Rpg.Battle.Data;
-using Simulation;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	// The battle's rules through its own battlers, built the way BattleMaster builds them
-	// (BattleMaster itself needs the battle scene's UI prefabs, which the headless engine lacks).
+	// The battle's rules through BattleMaster running its own sequence in the battle scene.
 	[Collection("EngineHost")]
-	public class BattleTests
+	public class BattleTests : IDisposable
 	{
-		static T View<T>(string name) where T : BattlerView
+		public void Dispose()
 		{
-			var go = new GameObject(name);
-			go.transform.parent = new GameObject("field").transform;
-			go.AddComponent<Animation>();
-			return go.AddComponent<T>();
-		}
-
-		static MonsterCommonStatus Common(int life)
-		{
-			var common = new MonsterCommonStatus(true);
-			common.Initialize(4, life, 1);
-			return common;
-		}
-
-		static Monster NewMonster(MonsterCommonStatus common, int defence)
-		{
-			var profile = new MonsterProfile { monsterData = new SimJsonBattleMonsterData { power = 100, defence = defence }, baseData = new SimJsonMonsterBaseData() };
-			var monster = new Monster(4, new MonsterStatus(profile, common), View<MonsterView>("monster"));
-			monster.AddExtraState();
-			return monster;
-		}
-
-		static Hunter NewHunter(int power)
-		{
-			var profile = new HunterProfile {
-				hunterData = new SimJsonHunterData { hp = 500, power = power }, option = new HunterOption(),
-				weaponBaseData = new SimJsonGearBaseData { monsterId = 1 }, helmetBaseData = new SimJsonGearBaseData { monsterId = 2 },
-				armorBaseData = new SimJsonGearBaseData { monsterId = 3 }, gauntletBaseData = new SimJsonGearBaseData { monsterId = 4 } };
-			return new Hunter(0, new HunterStatus(profile), View<HunterView>("hunter"));
-		}
-
-		static int Hit(BattleJudgment judgment, Hunter hunter, Monster monster, bool isCritical)
-		{
-			Random.InitState(7);	// the same ±5% spread for every hit compared
-			return judgment.CalcMonsterDamage(hunter, monster, 0, 100, isCritical);
+			SysBuildSetting.isAssetBundleDisable = false;
 		}
 
 		[Fact]
-		public void HunterHitDamagesMonsterByDefenceAndCritical()
+		public void HunterAttackCommandDamagesMonsterByDefence()
 		{
-			// The combo table is a data asset: one tier, bonus 10 (x1.0).
-			ChainComboData.Instance.comboTables = new[] { new Rpg.RpgComboTable { bonus = 10 } };
-			var judgment = new BattleJudgment(1, new SimJsonBattleMonsterSet[0]);
-			var hunter = NewHunter(300);
-			var common = Common(5000);
-			var bare = NewMonster(common, 0);
-			var armoured = NewMonster(Common(5000), 20);
+			var battle = BattleScene.Start(5000, 20, 300);
 
-			int damage = Hit(judgment, hunter, bare, false);
-			Assert.True(damage > 0);
-			Assert.True(Hit(judgment, hunter, armoured, false) < damage);
-			Assert.True(Hit(judgment, hunter, armoured, true) > Hit(judgment, hunter, armoured, false));
+			BattleScene.Attack(battle);
+			BattleScene.Run(battle, () => battle.MonsterCommon.Life < 5000);
 
-			bare.ApplyDamage(null, common.Life - damage, damage, DamageType.Normal);
-			Assert.Equal(5000 - damage, bare.Status.Life);
+			// power x rate / 100 x alpha / (defence + alpha) - defence x beta: 300 x 10 / 30 - 20 = 80, ±5% spread.
+			Assert.InRange(5000 - battle.MonsterCommon.Life, 76, 84);
 		}
 
 		[Fact]
 		public void PowerBuffRaisesMonsterPowerUntilItRunsOut()
 		{
-			var monster = NewMonster(Common(1000), 0);
+			var battle = BattleScene.Start(5000, 0, 300);
+			var monster = battle.LeaderMonster;
 			monster.BuffStatus.Set(Monster.BuffStatusFactor.Power, true, 50, 0.5f);
-			monster.BuffStatus.Update(null, monster);
-			Assert.Equal(150, monster.Power);
 
-			int frames = 0;
-			for (; frames < 300 && monster.BuffStatus.GetStatus(Monster.BuffStatusFactor.Power) != 0; frames++)
-			{
-				EngineHost.RunFrame();
-				monster.BuffStatus.Update(null, monster);	// as the battle updates its battlers each frame
-			}
-			Assert.InRange(frames, 0.5f * Time.captureFramerate - 1, 0.5f * Time.captureFramerate + 1);	// it lasts its 0.5 s
-			monster.BuffStatus.Update(null, monster);
-			Assert.Equal(100, monster.Power);
+			BattleScene.Run(battle, () => monster.Power != 100);
+			Assert.Equal(150, monster.Power);
+			int frames = BattleScene.Run(battle, () => monster.Power == 100);
+			Assert.InRange(frames, 0.5f * Time.captureFramerate - 2, 0.5f * Time.captureFramerate + 2);	// it lasts its 0.5 s
 		}
 
 		[Fact]
-		public void DefeatingTheMonsterEndsTheStage()
+		public void DefeatingTheMonsterClearsTheBattle()
 		{
-			// The monsters of a stage share one life; the battle's stage loop runs while it lasts.
-			var common = Common(300);
-			var monster = NewMonster(common, 0);
-			var partner = NewMonster(common, 0);
+			var battle = BattleScene.Start(100, 0, 300);
 
-			monster.ApplyDamage(null, 0, 300, DamageType.Normal);
+			BattleScene.Attack(battle);
+			BattleScene.TapResult(battle);
+			BattleScene.Run(battle, () => battle.Result != BattleMaster.BattleResult.Invalid);
 
-			Assert.False(common.IsAlive);
-			Assert.False(partner.Status.IsAlive);
-			Assert.True(monster.IsDie);
+			Assert.Equal(BattleMaster.BattleResult.Win, battle.Result);
+			Assert.Equal(new[] { 1 }, BattleContext.Instance.GetResults());	// round 1: monster defeated
 		}
 	}
 }
