@@ -26,6 +26,14 @@ namespace Host
 			var resident = new GameObject("SysResidentManager");
 			resident.AddComponent<DRAROTEC.SysResidentManager>();
 			resident.AddComponent<DRAROTEC.SysCommandManager>();
+			resident.AddComponent<Simulation.SimParamManager>();
+			resident.AddComponent<DRAROTEC.SysDownloadManager>();
+			resident.AddComponent<DRAROTEC.SysContentsDownloader>();
+			resident.AddComponent<Simulation.SimLoading>();
+			resident.AddComponent<Simulation.SimLobiSetting>();
+			resident.AddComponent<DRAROTEC.SysAudioPlayer>();
+			resident.AddComponent<DRAROTEC.SysAudioClipManager>();
+			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 		}
 
 		public static int Main(string[] args)

@@ -1,6 +1,6 @@
 // Stand-in for the CRI sound middleware's cue sheet (an .acb file beside its .awb wave bank).
-// It loads when the .acb file exists; a cue exists when its name is among the sheet's
-// zero-terminated strings. Nothing is played from it.
+// It loads the .acb file; a cue exists when its name is among the sheet's zero-terminated strings.
+// Nothing is played from it.
 using System;
 using System.IO;
 using System.Text;
@@ -14,14 +14,15 @@ public class CriAtomExAcb
 		data_ = data;
 	}
 
-	// Answers null when the .acb file is not there, as a failed load does.
+	// There are no packed sound assets: an .acb file that is not there answers an empty sheet (no
+	// cues), as Resources.Load answers a blank object. No path answers null, as a failed load does.
 	public static CriAtomExAcb LoadAcbFile(CriFsBinder binder, string acbPath, string awbPath)
 	{
-		if (string.IsNullOrEmpty(acbPath) || !File.Exists(acbPath))
+		if (string.IsNullOrEmpty(acbPath))
 		{
 			return null;
 		}
-		return new CriAtomExAcb(File.ReadAllBytes(acbPath));
+		return new CriAtomExAcb(File.Exists(acbPath) ? File.ReadAllBytes(acbPath) : new byte[0]);
 	}
 
 	public bool Exists(string cueName)
