@@ -57,14 +57,21 @@ namespace UnityEngine
 		}
 
 		// Runs the given number of frames, or until Application.Quit (at most FrameCap) when frames <= 0.
+		// As the engine does, a frame that ends early waits out the rest of its 1/Application.targetFrameRate
+		// seconds, so the game's clock keeps pace with the machine's (network answers, timeouts).
 		public static int Run(int frames)
 		{
 			int limit = frames > 0 ? frames : FrameCap;
 			int n = 0;
+			var clock = System.Diagnostics.Stopwatch.StartNew();
 			while (n < limit && !quitRequested_)
 			{
+				var start = clock.Elapsed.TotalMilliseconds;
 				RunFrame();
 				n++;
+				if (Application.targetFrameRate <= 0) continue;
+				var wait = 1000.0 / Application.targetFrameRate - (clock.Elapsed.TotalMilliseconds - start);
+				if (wait > 0) System.Threading.Thread.Sleep(TimeSpan.FromMilliseconds(wait));
 			}
 			return n;
 		}
