@@ -18,7 +18,7 @@ namespace UnityEngine
 		}
 		static GameObject Asset_(string name)
 		{
-			var go = new GameObject(name) { asset_ = true };
+			var go = new GameObject(name) { asset_ = true, placeholder_ = true };
 			EngineHost.gameObjects_.Remove(go);
 			return go;
 		}
