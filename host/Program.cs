@@ -2,7 +2,9 @@
 // behaviours, loads scene 0 and runs the frame loop (for the frames given, else until
 // Application.Quit or EngineHost.FrameCap frames).
 using System;
+using System.Reflection;
 using UnityEngine;
+using DRAROTEC;
 
 namespace Host
 {
@@ -19,21 +21,62 @@ namespace Host
 		}
 
 		// The Title scene also holds the resident object that lives on across loads: the command
-		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it).
+		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it), the
+		// managers the title sequence reaches, and under it the UI root.
 		static void AddResidents_(string scene)
 		{
-			if (scene != "Title" || DRAROTEC.SysResidentManager.instance != null) return;
+			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
-			resident.AddComponent<DRAROTEC.SysResidentManager>();
-			resident.AddComponent<DRAROTEC.SysCommandManager>();
+			resident.AddComponent<SysResidentManager>();
+			resident.AddComponent<SysCommandManager>();
 			resident.AddComponent<Simulation.SimParamManager>();
-			resident.AddComponent<DRAROTEC.SysDownloadManager>();
-			resident.AddComponent<DRAROTEC.SysContentsDownloader>();
+			resident.AddComponent<SysTextData>();
+			resident.AddComponent<SysDownloadManager>();
+			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimLoading>();
 			resident.AddComponent<Simulation.SimLobiSetting>();
-			resident.AddComponent<DRAROTEC.SysAudioPlayer>();
-			resident.AddComponent<DRAROTEC.SysAudioClipManager>();
+			resident.AddComponent<SysAudioPlayer>();
+			resident.AddComponent<SysAudioClipManager>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
+			AddUIRoot_(resident.transform);
+		}
+
+		// The UI root: the UI camera and the four panels SysUIPanelManager hands out (debug,
+		// system, dialog, main), each with an anchor per SysUIAnchorType. The scene is an engine
+		// asset, so the start sets the serialized fields the engine would read from it.
+		static void AddUIRoot_(Transform parent)
+		{
+			var root = new GameObject("UIRoot");
+			root.transform.parent = parent;
+			var uiRoot = root.AddComponent<UIRoot>();
+			root.AddComponent<SysUIRoot>();
+			var camera = new GameObject("Camera");
+			camera.transform.parent = root.transform;
+			camera.AddComponent<UICamera>();
+			var manager = root.AddComponent<SysUIPanelManager>();
+			Serialized_(manager, "_uiRoot", uiRoot);
+			Serialized_(manager, "_camera", camera.AddComponent<Camera>());
+			foreach (var id in new[] { SysUIPanelId.Debug, SysUIPanelId.System, SysUIPanelId.Dialog, SysUIPanelId.Main })
+			{
+				var go = new GameObject("UIPanel(" + id + ")");
+				go.transform.parent = root.transform;
+				var panel = go.AddComponent<SysUIPanel>();
+				Serialized_(panel, "_panel", go.AddComponent<UIPanel>());
+				var anchors = new UIAnchor[Enum.GetValues(typeof(SysUIAnchorType)).Length];
+				for (int i = 0; i < anchors.Length; i++)
+				{
+					var anchor = new GameObject(((SysUIAnchorType)i).ToString());
+					anchor.transform.parent = go.transform;
+					anchors[i] = anchor.AddComponent<UIAnchor>();
+				}
+				Serialized_(panel, "_anchors", anchors);
+				Serialized_(manager, "_" + id.ToString().ToLowerInvariant() + "Panel", panel);
+			}
+		}
+
+		static void Serialized_(Component component, string field, object value)
+		{
+			component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
 		}
 
 		public static int Main(string[] args)
