@@ -31,11 +31,8 @@ namespace Host
 			resident.AddComponent<SysCommandManager>();
 			resident.AddComponent<Simulation.SimParamManager>();
 			resident.AddComponent<SysTextData>();
-			resident.AddComponent<SysDownloadManager>();
-			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimLoading>();
 			resident.AddComponent<Simulation.SimLobiSetting>();
-			resident.AddComponent<SysAudioPlayer>();
 			resident.AddComponent<SysAudioClipManager>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			AddUIRoot_(resident.transform);
