@@ -1,11 +1,11 @@
 namespace Simulation
 {
 	/// <summary>
-	/// A guild member's role (SimJsonGuildMemberData.role). Only role 1, the master, may appoint
-	/// or dismiss, and the member list sorts the master first.
+	/// A guild member's role (SimJsonGuildMemberData.role), as GameDef.GUILD_ROLE_*. The guild hall
+	/// only tells a master that they cannot leave.
 	/// </summary>
 	public enum GuildRank
 	{
-		MASTER = 1
+		MASTER = GameDef.GUILD_ROLE_MASTER
 	}
 }

@@ -5,7 +5,7 @@ namespace Simulation
 	{
 		public enum BattleType
 		{
-			ARENA = GameDef.QUEST_TYPE_RANKING,
+			ARENA = GameDef.QUEST_TYPE_COMPE,
 		}
 	}
 }

@@ -4,6 +4,6 @@ namespace Simulation
 	public class SimWebViewType
 	{
 		// 位置情報のヘルプ
-		public const int LocationInfo = 9;
+		public const int LocationInfo = GameDef.WEB_URL_HELP_LOCATION;
 	}
 }
