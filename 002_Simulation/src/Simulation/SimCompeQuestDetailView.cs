@@ -98,7 +98,7 @@ namespace Simulation
 				case 0:
 					// Calls that are not a plain Show go to the base behaviour with no window
 					// animation.
-					if ((int)args[0] != (int)SimWindowChangeType.Open)
+					if ((int)args[0] != (int)SimViewBase.CallType.Show)
 					{
 						SelfCommand(base.cmdShow, args);
 						Done();
@@ -125,7 +125,7 @@ namespace Simulation
 			switch (phase)
 			{
 				case 0:
-					if ((int)args[0] != (int)SimWindowChangeType.Close)
+					if ((int)args[0] != (int)SimViewBase.CallType.Hide)
 					{
 						SelfCommand(base.cmdHide, args);
 						Done();
