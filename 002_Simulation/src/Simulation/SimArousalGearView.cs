@@ -120,15 +120,15 @@ namespace Simulation
 		protected void release_()
 		{
 			if (arousalAbility_ != null) {
-				GameObject.Destroy(arousalAbility_.gameObject);
+				Destroy(arousalAbility_.gameObject);
 				arousalAbility_ = null;
 			}
 			if (arousalSoul_ != null) {
-				GameObject.Destroy(arousalSoul_.gameObject);
+				Destroy(arousalSoul_.gameObject);
 				arousalSoul_ = null;
 			}
 			if (arousalButton_ != null) {
-				GameObject.Destroy(arousalButton_.gameObject);
+				Destroy(arousalButton_.gameObject);
 				arousalButton_ = null;
 			}
 			

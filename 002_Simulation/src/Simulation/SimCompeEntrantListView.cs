@@ -149,13 +149,13 @@ namespace Simulation
 
 			if( hunterList_ != null )
 			{
-				GameObject.Destroy( hunterList_ );
+				Destroy( hunterList_ );
 				hunterList_ = null;
 			}
 
 			if( goBg_ != null )
 			{
-				GameObject.Destroy( goBg_ );
+				Destroy( goBg_ );
 				goBg_ = null;
 			}
 		}

@@ -96,12 +96,12 @@ public class SimCompeEventResultView : SimPanelView
         }
         if( compeResult_ != null )
         {
-            GameObject.Destroy( compeResult_.gameObject );
+            Destroy( compeResult_.gameObject );
             compeResult_ = null;
         }
         if( goBg_ != null )
         {
-            GameObject.Destroy( goBg_ );
+            Destroy( goBg_ );
             goBg_ = null;
         }
     }

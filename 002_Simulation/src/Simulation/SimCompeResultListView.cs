@@ -123,7 +123,7 @@ public class SimCompeResultListView : SimPanelView
         cells_.Clear();
         if( goScrollView_ != null )
         {
-            GameObject.Destroy( goScrollView_ );
+            Destroy( goScrollView_ );
             goScrollView_ = null;
             scrollView_ = null;
         }
@@ -138,12 +138,12 @@ public class SimCompeResultListView : SimPanelView
         if( hunterList_ != null )
         {
             // This passes the component, not its gameObject as the other fields do.
-            GameObject.Destroy( hunterList_ );
+            Destroy( hunterList_ );
             hunterList_ = null;
         }
         if( goBg_ != null )
         {
-            GameObject.Destroy( goBg_ );
+            Destroy( goBg_ );
             goBg_ = null;
         }
     }

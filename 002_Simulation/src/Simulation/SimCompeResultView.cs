@@ -119,17 +119,17 @@ public class SimCompeResultView : SimPanelView
         }
         if( compeResult_ != null )
         {
-            GameObject.Destroy( compeResult_.gameObject );
+            Destroy( compeResult_.gameObject );
             compeResult_ = null;
         }
         if( rewardList_ != null )
         {
-            GameObject.Destroy( rewardList_.gameObject );
+            Destroy( rewardList_.gameObject );
             rewardList_ = null;
         }
         if( goBg_ != null )
         {
-            GameObject.Destroy( goBg_ );
+            Destroy( goBg_ );
             goBg_ = null;
         }
     }

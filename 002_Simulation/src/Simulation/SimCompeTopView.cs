@@ -131,7 +131,7 @@ namespace Simulation
 		{
 			if(hunterRank_ != null)
 			{
-				GameObject.Destroy(hunterRank_.gameObject);
+				Destroy(hunterRank_.gameObject);
 				hunterRank_ = null;
 			}
 			
@@ -139,13 +139,13 @@ namespace Simulation
 			{				
 				// The cell list is cleared before the list object is destroyed.
 				rewardList_.cells.Clear();
-				GameObject.Destroy (rewardList_.gameObject);
+				Destroy (rewardList_.gameObject);
 				rewardList_ = null;
 			}
 			
 			if (buttonKOs_ != null) 
 			{				
-				GameObject.Destroy (buttonKOs_.gameObject);
+				Destroy (buttonKOs_.gameObject);
 				buttonKOs_ = null;
 			}
 		}

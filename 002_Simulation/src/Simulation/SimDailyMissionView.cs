@@ -230,23 +230,23 @@ public class SimDailyMissionView : SimPanelView {
 		cells_.Clear();
 
 		if ( null != tab_ ) {
-			GameObject.Destroy( tab_.gameObject );
+			Destroy( tab_.gameObject );
 			tab_ = null;
 		}
 		if ( null != time_ ) {
-			GameObject.Destroy( time_.gameObject );
+			Destroy( time_.gameObject );
 			time_ = null;
 		}
 		if ( null != progress_ ) {
-			GameObject.Destroy( progress_.gameObject );
+			Destroy( progress_.gameObject );
 			progress_ = null;
 		}
 		if ( null != goScrollView_ ) {
-			GameObject.Destroy( goScrollView_ );
+			Destroy( goScrollView_ );
 			goScrollView_ = null;
 		}
 		if ( null != buttonGoogleAward_ ) {
-			GameObject.Destroy( buttonGoogleAward_.gameObject );
+			Destroy( buttonGoogleAward_.gameObject );
 			buttonGoogleAward_ = null;
 		}
 		// The notice is removed while scrollView_ is still referenced, since that field is never

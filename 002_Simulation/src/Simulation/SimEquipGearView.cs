@@ -161,13 +161,13 @@ namespace Simulation
 		{
             if (questDeckSelect_ != null)
             {
-                GameObject.Destroy(questDeckSelect_.gameObject);
+                Destroy(questDeckSelect_.gameObject);
                 questDeckSelect_ = null;
             }
 
             if (equipGearEdit_ != null)
             {
-                GameObject.Destroy(equipGearEdit_.gameObject);
+                Destroy(equipGearEdit_.gameObject);
                 equipGearEdit_ = null;
             }
 

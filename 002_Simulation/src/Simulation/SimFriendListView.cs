@@ -204,7 +204,7 @@ namespace Simulation
             }
             if (goScrollView_ != null)
     		{
-    			GameObject.Destroy(goScrollView_);
+    			Destroy(goScrollView_);
     			goScrollView_   = null;
     			scrollView_ = null;
     		}
@@ -222,7 +222,7 @@ namespace Simulation
 
             if (goFriendTitle_ != null)
             {
-                GameObject.Destroy(goFriendTitle_);
+                Destroy(goFriendTitle_);
                 goFriendTitle_   = null;
             }
         }

@@ -245,13 +245,13 @@ namespace Simulation
 
             if (friendTab_ != null)
             {
-                GameObject.Destroy(friendTab_.gameObject);
+                Destroy(friendTab_.gameObject);
                 friendTab_ = null;
             }
 
             if (goScrollView_ != null)
     		{
-    			GameObject.Destroy(goScrollView_);
+    			Destroy(goScrollView_);
     			goScrollView_   = null;
     			scrollView_ = null;
     		}
@@ -267,13 +267,13 @@ namespace Simulation
 
             if (goFriendTitle_ != null)
             {
-                GameObject.Destroy(goFriendTitle_);
+                Destroy(goFriendTitle_);
                 goFriendTitle_   = null;
             }
 
             if (buttonRefusal_ != null)
             {
-                GameObject.Destroy(buttonRefusal_.gameObject);
+                Destroy(buttonRefusal_.gameObject);
                 buttonRefusal_ = null;
             }
         }

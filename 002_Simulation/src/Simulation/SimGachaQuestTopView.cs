@@ -156,12 +156,12 @@ namespace Simulation {
 		protected void release_() 
 		{
 			if (goIconGallery_ != null) {
-				GameObject.Destroy(goIconGallery_);
+				Destroy(goIconGallery_);
 				goIconGallery_ = null;
 			}
 			if(goMenuSubSort_ != null)
 			{
-				GameObject.Destroy (goMenuSubSort_);
+				Destroy (goMenuSubSort_);
 				goMenuSubSort_ = null;
 			}
 			

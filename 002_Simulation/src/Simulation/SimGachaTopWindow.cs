@@ -602,7 +602,7 @@ namespace Simulation
 				break;
 
 			case 401:
-				SysUIPanelManager.GetPanel(view_.panelId).panel.gameObject.SetActive(false);
+				((Component)view_.panel).gameObject.SetActive(false);
 
 				gachaDraw_ = new SimSeqGachaDraw(currentGachaLinuup_, currentGacha_, purchase_, SysUIPanelId.Main);
                 addCallback2_();
@@ -623,7 +623,7 @@ namespace Simulation
 				// lineup here.
 				if (purchase_.capsule[0].set.Length > 0) goto case 500;
 				
-				gachaDraw2_ = new SimSeqGachaDraw2(currentGacha_, purchase_.capsule[0], SysUIPanelManager.GetPanel(view_.panelId).panel.gameObject.GetComponentsInChildren<UIPanel>(), false);
+				gachaDraw2_ = new SimSeqGachaDraw2(currentGacha_, purchase_.capsule[0], ((Component)view_.panel).gameObject.GetComponentsInChildren<UIPanel>(), false);
 
 				++phase;
 				break;
@@ -672,7 +672,7 @@ namespace Simulation
 				break;
 
 			case 405:
-				SysUIPanelManager.GetPanel(view_.panelId).panel.gameObject.SetActive(true);
+				((Component)view_.panel).gameObject.SetActive(true);
 
 				// NEWバナー流しとく
 				view_.PlayGachaBanner();
@@ -708,7 +708,7 @@ namespace Simulation
 			case 500:
                 phase = 500;
 
-                gachaDraw2Set_ = new SimSeqGachaDraw2Set(currentGacha_, purchase_.capsule[0], SysUIPanelManager.GetPanel(view_.panelId).panel.gameObject.GetComponentsInChildren<UIPanel>());
+                gachaDraw2Set_ = new SimSeqGachaDraw2Set(currentGacha_, purchase_.capsule[0], ((Component)view_.panel).gameObject.GetComponentsInChildren<UIPanel>());
 
 				++phase;
 				break;

@@ -218,7 +218,7 @@ namespace Simulation
 			if( !IsLogWindowOpen )
 			{
 				IsLogWindowOpen = true;
-				guildLog.windowSprite.SetAnchor(SysUIPanelManager.GetPanel(panelId).panel.gameObject, 10, 270, -10, -110);
+				guildLog.windowSprite.SetAnchor(panel.gameObject, 10, 270, -10, -110);
 				mChatInput.Setup();
 				mChatInput.gameObject.SetActive(true);
 			}
@@ -233,7 +233,7 @@ namespace Simulation
 			if( IsLogWindowOpen )
 			{
 				IsLogWindowOpen = false;
-				guildLog.windowSprite.SetAnchor(SysUIPanelManager.GetPanel(panelId).panel.gameObject, 10, 215, -10, -610);
+				guildLog.windowSprite.SetAnchor(panel.gameObject, 10, 215, -10, -610);
 				mChatInput.Setup();
 				mChatInput.gameObject.SetActive(false);
 			}

@@ -92,7 +92,7 @@ namespace Simulation
         {
             if (mDonation != null)
             {
-                GameObject.Destroy(mDonation.gameObject);
+                Destroy(mDonation.gameObject);
                 mDonation = null;
             }
         }

@@ -93,7 +93,7 @@ namespace Simulation
         {
             if (mInfo != null)
             {
-                GameObject.Destroy(mInfo.gameObject);
+                Destroy(mInfo.gameObject);
                 mInfo = null;
             }
         }

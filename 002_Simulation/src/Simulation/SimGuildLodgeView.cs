@@ -142,14 +142,14 @@ namespace Simulation
             // 宿舎.
             if (mLodge != null)
             {
-                UnityEngine.Object.Destroy(mLodge.gameObject);
+                Destroy(mLodge.gameObject);
                 mLodge = null;
             }
 
             // スクロール.
             if (mLodgeScrollView != null)
             {
-                UnityEngine.Object.Destroy(mLodgeScrollView.gameObject);
+                Destroy(mLodgeScrollView.gameObject);
                 mLodgeScrollView = null;
             }
         }

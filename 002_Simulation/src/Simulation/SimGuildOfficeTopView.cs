@@ -170,31 +170,31 @@ namespace Simulation
 
             if (this.mTab != null)
             {
-                GameObject.Destroy(this.mTab.gameObject);
+                Destroy(this.mTab.gameObject);
                 this.mTab = null;
             }
 
             if (this.mCreateDialog != null)
             {
-                GameObject.Destroy(this.mCreateDialog.gameObject);
+                Destroy(this.mCreateDialog.gameObject);
                 this.mCreateDialog = null;
             }
 
             if (this.mSearchDialog != null)
             {
-                GameObject.Destroy(this.mSearchDialog.gameObject);
+                Destroy(this.mSearchDialog.gameObject);
                 this.mSearchDialog = null;
             }
 
             if (this.mFriendSearchDialog != null)
             {
-                GameObject.Destroy(this.mFriendSearchDialog.gameObject);
+                Destroy(this.mFriendSearchDialog.gameObject);
                 this.mFriendSearchDialog = null;
             }
 
             if (this.mMyGuildDialog != null)
             {
-                GameObject.Destroy(this.mMyGuildDialog.gameObject);
+                Destroy(this.mMyGuildDialog.gameObject);
                 this.mMyGuildDialog = null;
             }
         }

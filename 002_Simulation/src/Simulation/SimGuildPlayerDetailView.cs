@@ -218,26 +218,26 @@ namespace Simulation
             // the second call do nothing.
             if (goSimDetailHunterProfile_ != null)
             {
-                GameObject.Destroy(goSimDetailHunterProfile_);
+                Destroy(goSimDetailHunterProfile_);
                 goSimDetailHunterProfile_ = null;
                 hunterProfile_ = null;
             }
 
             if (goSimDetailPlayerInfo_ != null)
             {
-                GameObject.Destroy(goSimDetailPlayerInfo_);
+                Destroy(goSimDetailPlayerInfo_);
                 goSimDetailPlayerInfo_ = null;
             }
 
             if (goSimDetailHunterTitle_ != null)
             {
-                GameObject.Destroy(goSimDetailHunterTitle_);
+                Destroy(goSimDetailHunterTitle_);
                 goSimDetailHunterTitle_ = null;
             }
 
             if (goHunterModel_ != null)
             {
-                GameObject.Destroy(goHunterModel_);
+                Destroy(goHunterModel_);
                 goHunterModel_ = null;
             }
 

@@ -102,12 +102,12 @@ namespace Simulation
 			{
 				// Both objects are created here and owned by this view, so they are destroyed
 				// here; the null checks let cmdRelease and OnDestroy both call this.
-				GameObject.Destroy(mShop.gameObject);	// 寿命を管理しているので、Dispose ではない。
+				Destroy(mShop.gameObject);	// 寿命を管理しているので、Dispose ではない。
 				mShop = null;
 			}
 			if (mShopScrollView != null)
 			{
-				GameObject.Destroy(mShopScrollView.gameObject);	// 寿命を管理しているので、Dispose ではない。
+				Destroy(mShopScrollView.gameObject);	// 寿命を管理しているので、Dispose ではない。
 				mShopScrollView = null;
 			}
 		}

@@ -111,7 +111,7 @@ namespace Simulation
         protected void release_()
         {
             // Destroys the instance before unloading the prefab it was created from.
-            if ( lobiSetting_ != null ) { GameObject.Destroy( lobiSetting_.gameObject ); lobiSetting_ = null; }
+            if ( lobiSetting_ != null ) { Destroy( lobiSetting_.gameObject ); lobiSetting_ = null; }
 
             if ( requests_ != null )
             {

@@ -122,11 +122,11 @@ namespace Simulation {
 		{
 			foreach(SimUICommonIcon soulIcon in orbList_.icons)
 			{
-				UnityEngine.GameObject.Destroy(soulIcon.gameObject);
+				Destroy(soulIcon.gameObject);
 			}
 			foreach(SimUICellOrb soulCell in orbList_.cells)
 			{
-				UnityEngine.GameObject.Destroy(soulCell.gameObject);
+				Destroy(soulCell.gameObject);
 			}
 			orbList_.icons.Clear();
 			orbList_.cells.Clear();
@@ -389,7 +389,7 @@ namespace Simulation {
 		{
 			if(iconGallery_ != null)
 			{
-				UnityEngine.GameObject.Destroy(iconGallery_.gameObject);
+				Destroy(iconGallery_.gameObject);
 				iconGallery_ = null;
 			}
 			if(requests_ != null)
@@ -404,17 +404,17 @@ namespace Simulation {
 			{
 				orbList_.icons.Clear();
 				orbList_.cells.Clear();
-				UnityEngine.GameObject.Destroy(orbList_.gameObject);
+				Destroy(orbList_.gameObject);
 				orbList_ = null;
 			}
 			if(buttonSort_ != null)
 			{		
-				UnityEngine.GameObject.Destroy(buttonSort_.gameObject);
+				Destroy(buttonSort_.gameObject);
 				buttonSort_ = null;
 			}
 			if(tabGear_ != null)
 			{		
-				UnityEngine.GameObject.Destroy(tabGear_.gameObject);
+				Destroy(tabGear_.gameObject);
 				tabGear_ = null;
 			}
 			isCreated_ = false;
@@ -428,7 +428,7 @@ namespace Simulation {
 		{
 			foreach(SimUICommonIcon icon in iconGallery_.icons)
 			{
-				UnityEngine.GameObject.Destroy(icon.gameObject);
+				Destroy(icon.gameObject);
 			}
 			iconGallery_.icons.Clear();
 			

@@ -21,6 +21,12 @@ namespace Simulation
 			get { return panelId_; }
 		}
 
+		// パネル
+		public UIPanel panel
+		{
+			get { return SysUIPanelManager.GetPanel(panelId_).panel; }
+		}
+
 		// コンストラクタ
 		public SimPanelView() : base()
 		{
@@ -31,7 +37,6 @@ namespace Simulation
 		// パネルを表示
 		protected void ShowPanel()
 		{
-			var panel = SysUIPanelManager.GetPanel(panelId_).panel;
 			panel.enabled = true;
 			panel.alpha = 1.0f;
 		}
@@ -39,7 +44,13 @@ namespace Simulation
 		// 描画順
 		protected void SetDepth(int depth)
 		{
-			SysUIPanelManager.GetPanel(panelId_).panel.depth = depth;
+			panel.depth = depth;
+		}
+
+		// オブジェクトの破棄 (引数なしの Destroy はこのビュー自身の終了)
+		protected static void Destroy(UnityEngine.Object obj)
+		{
+			UnityEngine.Object.Destroy(obj);
 		}
 
 		// 表示

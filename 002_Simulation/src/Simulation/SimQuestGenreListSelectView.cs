@@ -225,14 +225,14 @@ namespace Simulation
 			
 			if( mScrollViewObject != null )
 			{
-				GameObject.Destroy( mScrollViewObject );
+				Destroy( mScrollViewObject );
 				mScrollViewObject = null;
 				mScrollView = null;
 			}
 			
 			if( mBGScrollViewObject != null )
 			{
-				GameObject.Destroy( mBGScrollViewObject );
+				Destroy( mBGScrollViewObject );
 				mBGScrollViewObject = null;
 			}
 			

@@ -174,7 +174,7 @@ namespace Simulation
 			// a second call do nothing.
 			if (mFilterDialog != null)
 			{
-				GameObject.Destroy(mFilterDialog.gameObject);
+				Destroy(mFilterDialog.gameObject);
 				mFilterDialog = null;
 			}
 				

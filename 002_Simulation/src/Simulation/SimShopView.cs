@@ -159,33 +159,33 @@ public class SimShopView : SimPanelView
 		}
 		
 		if(shopTab_ != null){
-			GameObject.Destroy(shopTab_.gameObject);
+			Destroy(shopTab_.gameObject);
 			shopTab_ = null;
 		}
 		if(rScrollBanner_ != null){
-			GameObject.Destroy(rScrollBanner_.gameObject);
+			Destroy(rScrollBanner_.gameObject);
 			rScrollBanner_ = null;
 		}
 		if(iScrollBanner_ != null){
-			GameObject.Destroy(iScrollBanner_.gameObject);
+			Destroy(iScrollBanner_.gameObject);
 			iScrollBanner_ = null;
 		}
 		if(goScrollView_ != null){
-			GameObject.Destroy(goScrollView_);
+			Destroy(goScrollView_);
 			scrollView_=null;
 			goScrollView_=null;
 		}
 		if(goItemScrollView_ != null){
-			GameObject.Destroy(goItemScrollView_);
+			Destroy(goItemScrollView_);
 			itemScrollView_=null;
 			goItemScrollView_=null;
 		}
 		if(possessionsList_ != null){
-			GameObject.Destroy(possessionsList_.gameObject);
+			Destroy(possessionsList_.gameObject);
 			possessionsList_=null;
 		}
 		if(itemList_ != null){
-			GameObject.Destroy(itemList_.gameObject);
+			Destroy(itemList_.gameObject);
 			itemList_=null;
 		}
 		

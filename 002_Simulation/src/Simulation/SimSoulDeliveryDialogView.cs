@@ -86,7 +86,7 @@ namespace Simulation
 		{
 			if(deliveryWindow_ != null)
 			{
-				GameObject.Destroy(deliveryWindow_.gameObject);
+				Destroy(deliveryWindow_.gameObject);
 				deliveryWindow_ = null;
 			}		
 		}

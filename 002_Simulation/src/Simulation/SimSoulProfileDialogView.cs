@@ -82,7 +82,7 @@ namespace Simulation
 		{
 			if(profileWindow_ != null)
 			{
-				GameObject.Destroy(profileWindow_.gameObject);
+				Destroy(profileWindow_.gameObject);
 				profileWindow_ = null;
 			}		
 		}

@@ -123,7 +123,7 @@ namespace Simulation
 		{
 			if(buttonSort_ != null)
 			{
-				GameObject.Destroy(buttonSort_.gameObject);
+				Destroy(buttonSort_.gameObject);
 				buttonSort_ = null;
 			}
 
@@ -131,14 +131,14 @@ namespace Simulation
 			
 			if(iconGallery_ != null)
 			{
-				GameObject.Destroy(iconGallery_.gameObject);
+				Destroy(iconGallery_.gameObject);
 				iconGallery_ = null;
 			}
 			
 			
 			if(tabSoul_ != null)
 			{
-				GameObject.Destroy(tabSoul_.gameObject);
+				Destroy(tabSoul_.gameObject);
 				tabSoul_ = null;
 			}
 		}
@@ -179,7 +179,7 @@ namespace Simulation
 			// Clear the existing icons
 			foreach(SimUICommonIcon icon in iconGallery_.icons)
 			{
-				GameObject.Destroy(icon.gameObject);
+				Destroy(icon.gameObject);
 			}
 			// Destroyed objects stay in the list until it is cleared, so clear it before adding
 			// icons again.

@@ -125,22 +125,22 @@ namespace Simulation
 		{
 			if(equipGearStrength_ != null)
 			{
-				GameObject.Destroy(equipGearStrength_.gameObject);
+				Destroy(equipGearStrength_.gameObject);
 				equipGearStrength_ = null;	
 			}
 			if(equipGearExpGauge_ != null)
 			{
-				GameObject.Destroy(equipGearExpGauge_.gameObject);
+				Destroy(equipGearExpGauge_.gameObject);
 				equipGearExpGauge_ = null;	
 			}
 			if(equipMaterialGear_ != null)
 			{
-				GameObject.Destroy(equipMaterialGear_.gameObject);
+				Destroy(equipMaterialGear_.gameObject);
 				equipMaterialGear_ = null;
 			}
 			if(equipStrengthButton_ != null)
 			{
-				GameObject.Destroy(equipStrengthButton_.gameObject);
+				Destroy(equipStrengthButton_.gameObject);
 				equipStrengthButton_ = null;	
 			}
 			// The random button is only dereferenced here, not destroyed.
@@ -171,7 +171,7 @@ namespace Simulation
 				}
 				else
 				{
-					GameObject.Destroy(goIcon_[i]);
+					Destroy(goIcon_[i]);
 					goIcon_[i] = null;
 				}
 			}

@@ -72,7 +72,7 @@ namespace Simulation
 				endRequest_ = null;
 				seqScenario_ = new SimSeqScenario( fullScenarioId_ );
 				// Raises this panel's depth.
-				SysUIPanelManager.GetPanel(view_.panelId).panel.depth = 100;
+				view_.panel.depth = 100;
 				phase++;
 				break;
 
