@@ -27,7 +27,7 @@ namespace Simulation
     /// type is the first tab filter code: 0 for all, 110 for weapons, 101 to 103 for the armour
     /// slots.
     /// </summary>
-    public SimDeliverySelectWindow(int type)
+    public SimDeliverySelectWindow(int type = 0)
     {
       selectedTab_ = type;
     }

@@ -407,11 +407,11 @@ namespace Simulation
                     switch ((int)lastRequest.result)
                     {
                         case 1: /* 装備強化へ */
-                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimStrengthGearSelectWindow(0) });
+                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimStrengthGearSelectWindow() });
                             break;
 
                         case 2: /* プレゼントへ */
-                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimDeliverySelectWindow(0) });
+                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimDeliverySelectWindow() });
                             break;
 
                         default:
@@ -435,7 +435,7 @@ namespace Simulation
                     switch ((int)lastRequest.result)
                     {
                         case 1: /* プレゼントへ */
-                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimDeliverySelectWindow(0) });
+                            Done(new SimWindowInputResult { changeType = SimWindowChangeType.Next, nextWindow = new SimDeliverySelectWindow() });
                             break;
 
                         default:

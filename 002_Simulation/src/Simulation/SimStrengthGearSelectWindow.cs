@@ -42,7 +42,7 @@ namespace Simulation
 		/// </summary>
 		private int NUM_CELLS = 25;
 		
-		public SimStrengthGearSelectWindow(int type = 0)
+		public SimStrengthGearSelectWindow( int type = 0 )
 		{
 			selectedTab_ = type;
 		}
