@@ -4,17 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingAddendPoint.
+    /// Reads SimJsonRankingAddendPoint from SysJsonData and writes it back as JSON.
     /// </summary>
     public class SimJsonRankingAddendPointSerializer
     {
-        public static SimJsonRankingAddendPoint Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingAddendPoint data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
         public static string Serialize(SimJsonRankingAddendPoint __data)
         {
             SysJsonData jsonData = SerializeJsonData(__data);

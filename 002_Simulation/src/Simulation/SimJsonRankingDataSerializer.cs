@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingData between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingData from SysJsonData.
     /// </summary>
     public class SimJsonRankingDataSerializer
     {
-        public static SimJsonRankingData Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingData data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonRankingData __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonRankingData DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonRankingData data = new SimJsonRankingData();
@@ -54,16 +41,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonRankingData", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonRankingData __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["userId"] = (SysJsonData)(Int64)__data.userId;
-            __jsonData["level"] = (SysJsonData)(Int64)__data.level;
-            __jsonData["name"] = (SysJsonData)__data.name;
-            __jsonData["eventPoint"] = (SysJsonData)(Int64)__data.eventPoint;
-            return __jsonData;
         }
     }
 }

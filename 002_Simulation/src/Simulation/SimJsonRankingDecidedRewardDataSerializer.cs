@@ -4,17 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingDecidedRewardData between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingDecidedRewardData from SysJsonData and writes it back as JSON.
     /// </summary>
     public class SimJsonRankingDecidedRewardDataSerializer
     {
-        public static SimJsonRankingDecidedRewardData Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingDecidedRewardData data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
         public static string Serialize(SimJsonRankingDecidedRewardData __data)
         {
             SysJsonData jsonData = SerializeJsonData(__data);

@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingEventInfo between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingEventInfo from SysJsonData.
     /// </summary>
     public class SimJsonRankingEventInfoSerializer
     {
-        public static SimJsonRankingEventInfo Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingEventInfo data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonRankingEventInfo __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonRankingEventInfo DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonRankingEventInfo data = new SimJsonRankingEventInfo();
@@ -118,30 +105,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonRankingEventInfo", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonRankingEventInfo __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            __jsonData["title"] = (SysJsonData)__data.title;
-            __jsonData["startTime"] = (SysJsonData)__data.startTime;
-            __jsonData["endTime"] = (SysJsonData)__data.endTime;
-            __jsonData["eventRank"] = (SysJsonData)(Int64)__data.eventRank;
-            __jsonData["inAggregate"] = (SysJsonData)__data.inAggregate;
-            __jsonData["eventPoint"] = (SysJsonData)(Int64)__data.eventPoint;
-            __jsonData["eventPointNextReward"] = (SysJsonData)(Int64)__data.eventPointNextReward;
-            foreach (SimJsonRankingRankRewardData __e in __data.rankRewards)
-            {
-                __jsonData["rankRewards"].Add((SysJsonData)SimJsonRankingRankRewardDataSerializer.Serialize(__e));
-            }
-            foreach (SimJsonRankingPointRewardData __e in __data.pointRewards)
-            {
-                __jsonData["pointRewards"].Add((SysJsonData)SimJsonRankingPointRewardDataSerializer.Serialize(__e));
-            }
-            return __jsonData;
         }
     }
 }

@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingEventRankingView between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingEventRankingView from SysJsonData.
     /// </summary>
     public class SimJsonRankingEventRankingViewSerializer
     {
-        public static SimJsonRankingEventRankingView Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingEventRankingView data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonRankingEventRankingView __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonRankingEventRankingView DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonRankingEventRankingView data = new SimJsonRankingEventRankingView();
@@ -68,18 +55,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonRankingEventRankingView", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonRankingEventRankingView __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            __jsonData["topRanking"] = (SysJsonData)SimJsonRankingListDataSerializer.Serialize(__data.topRanking);
-            __jsonData["nearRanking"] = (SysJsonData)SimJsonRankingListDataSerializer.Serialize(__data.nearRanking);
-            __jsonData["borderRanking"] = (SysJsonData)SimJsonRankingListDataSerializer.Serialize(__data.borderRanking);
-            return __jsonData;
         }
     }
 }

@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingListData between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingListData from SysJsonData.
     /// </summary>
     public class SimJsonRankingListDataSerializer
     {
-        public static SimJsonRankingListData Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingListData data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonRankingListData __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonRankingListData DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonRankingListData data = new SimJsonRankingListData();
@@ -44,17 +31,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonRankingListData", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonRankingListData __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["headRank"] = (SysJsonData)(Int64)__data.headRank;
-            foreach (SimJsonRankingData __e in __data.rankingList)
-            {
-                __jsonData["rankingList"].Add((SysJsonData)SimJsonRankingDataSerializer.Serialize(__e));
-            }
-            return __jsonData;
         }
     }
 }

@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonRankingMultiBattleParameter between JSON text, SysJsonData and the class.
+    /// Reads SimJsonRankingMultiBattleParameter from SysJsonData.
     /// </summary>
     public class SimJsonRankingMultiBattleParameterSerializer
     {
-        public static SimJsonRankingMultiBattleParameter Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonRankingMultiBattleParameter data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonRankingMultiBattleParameter __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonRankingMultiBattleParameter DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonRankingMultiBattleParameter data = new SimJsonRankingMultiBattleParameter();
@@ -61,17 +48,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonRankingMultiBattleParameter", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonRankingMultiBattleParameter __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            __jsonData["battleParameter"] = (SysJsonData)SimJsonBattleParameterDataSerializer.Serialize(__data.battleParameter);
-            __jsonData["cp"] = (SysJsonData)(Int64)__data.cp;
-            return __jsonData;
         }
     }
 }

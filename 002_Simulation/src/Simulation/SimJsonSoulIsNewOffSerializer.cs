@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonSoulIsNewOff between JSON text, SysJsonData and the class.
+    /// Reads SimJsonSoulIsNewOff from SysJsonData.
     /// </summary>
     public class SimJsonSoulIsNewOffSerializer
     {
-        public static SimJsonSoulIsNewOff Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonSoulIsNewOff data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonSoulIsNewOff __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonSoulIsNewOff DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonSoulIsNewOff data = new SimJsonSoulIsNewOff();
@@ -47,15 +34,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonSoulIsNewOff", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonSoulIsNewOff __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            return __jsonData;
         }
     }
 }

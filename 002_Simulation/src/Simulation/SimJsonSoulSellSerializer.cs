@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonSoulSell between JSON text, SysJsonData and the class.
+    /// Reads SimJsonSoulSell from SysJsonData.
     /// </summary>
     public class SimJsonSoulSellSerializer
     {
-        public static SimJsonSoulSell Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonSoulSell data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonSoulSell __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonSoulSell DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonSoulSell data = new SimJsonSoulSell();
@@ -47,15 +34,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonSoulSell", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonSoulSell __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            return __jsonData;
         }
     }
 }

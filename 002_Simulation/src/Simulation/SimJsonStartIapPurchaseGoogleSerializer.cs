@@ -4,23 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonStartIapPurchaseGoogle between JSON text, SysJsonData and the class.
+    /// Reads SimJsonStartIapPurchaseGoogle from SysJsonData.
     /// </summary>
     public class SimJsonStartIapPurchaseGoogleSerializer
     {
-        public static SimJsonStartIapPurchaseGoogle Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonStartIapPurchaseGoogle data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
-        public static string Serialize(SimJsonStartIapPurchaseGoogle __data)
-        {
-            SysJsonData jsonData = SerializeJsonData(__data);
-            return jsonData.ToString(true, true);
-        }
-
         public static SimJsonStartIapPurchaseGoogle DeserializeJsonData(SysJsonData __jsonData)
         {
             SimJsonStartIapPurchaseGoogle data = new SimJsonStartIapPurchaseGoogle();
@@ -68,18 +55,6 @@ namespace Simulation
             }
             SysJsonUtil.VerifyEmptyObject("SimJsonStartIapPurchaseGoogle", __jsonData);
             return data;
-        }
-
-        public static SysJsonData SerializeJsonData(SimJsonStartIapPurchaseGoogle __data)
-        {
-            SysJsonData __jsonData = SysJsonData.CreateDictionary();
-            __jsonData["res"] = (SysJsonData)(Int64)__data.res;
-            __jsonData["msg"] = (SysJsonData)__data.msg;
-            __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            __jsonData["need_parental_confirm"] = (SysJsonData)(Int64)__data.need_parental_confirm;
-            __jsonData["item_id"] = (SysJsonData)__data.item_id;
-            __jsonData["uniq_id"] = (SysJsonData)__data.uniq_id;
-            return __jsonData;
         }
     }
 }

@@ -4,17 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonSystemInfo between JSON text, SysJsonData and the class.
+    /// Reads SimJsonSystemInfo from SysJsonData and writes it back as JSON.
     /// </summary>
     public class SimJsonSystemInfoSerializer
     {
-        public static SimJsonSystemInfo Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonSystemInfo data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
         public static string Serialize(SimJsonSystemInfo __data)
         {
             SysJsonData jsonData = SerializeJsonData(__data);

@@ -4,17 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonTickerBaseData between JSON text, SysJsonData and the class.
+    /// Reads SimJsonTickerBaseData from SysJsonData and writes it back as JSON.
     /// </summary>
     public class SimJsonTickerBaseDataSerializer
     {
-        public static SimJsonTickerBaseData Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonTickerBaseData data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
         public static string Serialize(SimJsonTickerBaseData __data)
         {
             SysJsonData jsonData = SerializeJsonData(__data);

@@ -4,17 +4,10 @@ using DRAROTEC;
 namespace Simulation
 {
     /// <summary>
-    /// Converts SimJsonTimeBonusData between JSON text, SysJsonData and the class.
+    /// Reads SimJsonTimeBonusData from SysJsonData and writes it back as JSON.
     /// </summary>
     public class SimJsonTimeBonusDataSerializer
     {
-        public static SimJsonTimeBonusData Deserialize(string __jsonText)
-        {
-            SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonTimeBonusData data = DeserializeJsonData(jsonData);
-            return data;
-        }
-
         public static string Serialize(SimJsonTimeBonusData __data)
         {
             SysJsonData jsonData = SerializeJsonData(__data);
