@@ -147,7 +147,7 @@ namespace Simulation
 				//チュートリアル
 				if (SimTutorialUtil.IsOptionTutorial(101))
 				{
-					if ((int)cmdRequest_.result == SimDialogResult.Yes)
+					if ((int)cmdRequest_.result == SimDialogResult.Skip)
 					{
 						WaitSequence(new SimSeqHttpRequestEndTutorial() { tutorialId = 101 });
 						SimTutorialUtil.DeleteOptionTutorial(101);
