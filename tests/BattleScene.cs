@@ -12,10 +12,10 @@ using Index = Rpg.Battle.Tuple<int, int>;
 
 namespace Game.Tests
 {
-	// The battle scene as the engine would hold it, headless: the scene's managers, the prefabs the battle
-	// instantiates (blank placeholders given the behaviour the code GetComponent's), every serialized reference
-	// of those set to an object of its type, the data tables the battle reads; then BattleMaster, entered and
-	// progressed frame by frame as SeqBattlePlay does, up to its first stage.
+	// The battle scene as the engine would hold it, headless: the scene's managers and the prefabs whose
+	// parts a blank placeholder leaves short (serialized lists and records, animations), each behaviour with
+	// every serialized reference set to an object of its type; the data tables the battle reads; then
+	// BattleMaster, entered and progressed frame by frame as SeqBattlePlay does, up to its first stage.
 	static class BattleScene
 	{
 		const BindingFlags AnyField = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -65,9 +65,9 @@ namespace Game.Tests
 			scene.SetActive(true);
 			EngineHost.RunFrame();
 
-			foreach (var type in new[] { typeof(SimpleFade), typeof(SlideFade), typeof(QuestTitle), typeof(RelayMessage), typeof(HunterInfoView), typeof(BattleDamageEffect),
-					typeof(ResultSuccessView), typeof(ResultSuccessDetailView), typeof(ResultSuccessDialogView) })
-				Prefab(type, BattleResources.CommonModelPath(type == typeof(RelayMessage) ? "Indicator" : type == typeof(BattleDamageEffect) ? "DamageEffect" : type.Name.Replace("View", "")));
+			foreach (var type in new[] { typeof(SimpleFade), typeof(SlideFade), typeof(QuestTitle), typeof(HunterInfoView), typeof(HunterSubView), typeof(MonsterInfoView), typeof(MonsterSubView), typeof(BattleDamageEffect),
+					typeof(ResultSuccessDetailView) })
+				Prefab(type, BattleResources.CommonModelPath(type == typeof(BattleDamageEffect) ? "DamageEffect" : type.Name.Replace("View", "")));
 			Prefab(typeof(BattleFieldView), BattleResources.FieldModelPath(BattleRules.Instance.fieldName));
 			Prefab(typeof(Animation), BattleResources.HunterModelPath("hunter")).GetComponent<Animation>().AddClip(new AnimationClip { name = "attack", length = 0.5f }, "attack");
 			Prefab(typeof(Animation), BattleResources.MonsterModelPath("monster"));
@@ -146,7 +146,7 @@ namespace Game.Tests
 			if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract))
 			{
 				var go = owner;
-				if (type == typeof(GameObject) || owner.GetComponent(type) != null)
+				if (type == typeof(GameObject) || owner.GetComponents(type).Length > 0)
 				{
 					go = new GameObject(type.Name);
 					go.transform.parent = owner.transform;
