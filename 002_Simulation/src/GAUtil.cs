@@ -176,7 +176,7 @@ public static class GAUtil
     /// <summary>
     /// GoogleAnalyticsEventログ送信。
     /// </summary>
-    public static void LogEvent(EventType type, string eventAction = "", string eventLabel = "", long value = 1)
+    public static void LogEvent(EventType type, string eventAction, string eventLabel, long value)
     {
         // The caller's action and label are overridden per type; only quest events keep the
         // caller's label, and gacha keeps only its label.
@@ -312,10 +312,10 @@ public static class GAUtil
     #endregion
 
     /// <summary>
-    /// GoogleAnalyticsEventログ送信(種類のみ)。
+    /// GoogleAnalyticsEventログ送信(種類のみ)。The value is 1, as the other login event calls send.
     /// </summary>
     public static void LogEvent(EventType type)
     {
-        LogEvent(type, string.Empty, string.Empty, 0);
+        LogEvent(type, string.Empty, string.Empty, 1);
     }
 }
