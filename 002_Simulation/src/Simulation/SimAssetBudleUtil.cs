@@ -8,15 +8,17 @@ namespace Simulation
 	/// ユーティリティ：アセットバンドル
 	/// Names the asset bundles each part of the game loads, and releases the ones the next part
 	/// does not use. Asset files are bundle file names; single files are asset paths looked up by
-	/// folder.
+	/// folder. The tutorial battles use the builtin tutorial bundles that SimSeqInitAssetBundle
+	/// loads at start; no file names the Sim and battle bundles, so "sim.unity3d" and
+	/// "battle.unity3d" are assumed names; the single-file folders are those the code loads assets from.
 	/// </summary>
 	public class SimAssetBudleUtil
 	{
 		public static string[] SimAssetFiles				= { "sim.unity3d" };
 		public static string[] SimSingleFiles				= { "Assets/DLC/2DTextures", "Assets/DLC/Hunters", "Assets/DLC/FaceMaterials", "Assets/DLC/PotatoNavi", "Assets/DLC/Datas" };
 		public static string[] BattleAssetFiles				= { "battle.unity3d" };
-		public static string[] TutorialBattleAssetFiles		= { "tutorialbattle.unity3d" };
-		public static string[] FirstBattleAssetFiles		= { "battle.unity3d" };
+		public static string[] TutorialBattleAssetFiles		= SimSeqInitAssetBundle.RemoveTutorialBuiltinFiles;
+		public static string[] FirstBattleAssetFiles		= SimSeqInitAssetBundle.RemoveTutorialBuiltinFiles;
 		public static string[] FirstBattleSingleFiles		= { "Assets/DLC/Effects", "Assets/DLC/Hunters", "Assets/DLC/Monsters" };
 
 		/// <summary>
