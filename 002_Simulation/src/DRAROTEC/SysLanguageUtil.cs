@@ -4,15 +4,16 @@ namespace DRAROTEC
 {
 	/// <summary>
 	/// 言語の変換.
-	/// A language is saved and sent as its upper-case code ("JA", "EN", ...); file and folder names
-	/// use the same code in lower case.
+	/// A language is saved and sent as its upper-case code ("JA", "EN", "FR", "SP" as GameDef names
+	/// them); file and folder names use the same code in lower case.
 	/// </summary>
 	public static class SysLanguageUtil
 	{
-		static readonly string[] languageStrings_ = { "JA", "EN", "KO", "ZH", "TW", "FR", "ES" };
+		static readonly string[] languageStrings_ = { "JA", "EN", "KO", "ZH", "TW", "FR", "SP" };
 
 		/// <summary>
-		/// 端末の言語. A language the game has no entry for is English.
+		/// 端末の言語. A language the game has no text for (its text tables are Japanese, English,
+		/// French and Spanish) is English.
 		/// </summary>
 		public static SysLanguage GetDeviceLanguage()
 		{
@@ -20,8 +21,6 @@ namespace DRAROTEC
 			switch (culture.TwoLetterISOLanguageName)
 			{
 			case "ja": return SysLanguage.Japanese;
-			case "ko": return SysLanguage.Korean;
-			case "zh": return culture.Name.EndsWith("TW") || culture.Name.Contains("Hant") ? SysLanguage.Taiwan : SysLanguage.Chinese;
 			case "fr": return SysLanguage.French;
 			case "es": return SysLanguage.Spanish;
 			default:   return SysLanguage.English;
