@@ -64,8 +64,9 @@ namespace DRAROTEC
 
 		protected override void OnSingletonDestroy ()
 		{
-			// The worker never leaves its loop by itself. This runtime has no thread abort, so it is
-			// interrupted instead; as a background thread it never keeps the process alive.
+			// The worker never leaves its loop by itself. This runtime has no thread abort: the
+			// interrupt only wakes its wait (the loop's catch waits again), and as a background
+			// thread it never keeps the process alive.
 			if (thread_ != null) {
 				thread_.Interrupt();
 				thread_ = null;
