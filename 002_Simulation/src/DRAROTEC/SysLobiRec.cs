@@ -1,10 +1,12 @@
-// Stand-in for the game's bridge to the Lobi video-recording SDK. This device has no recorder:
-// isSupported is false, nothing is captured or posted, and no event is ever raised. The settings
-// handed to it are kept.
 using System;
 
 namespace DRAROTEC
 {
+	/// <summary>
+	/// The game's bridge to the Lobi video-recording SDK. No recorder is present here:
+	/// isSupported is false, nothing is captured or posted, and no event is ever raised. The settings
+	/// handed to it are kept.
+	/// </summary>
 	public static class SysLobiRec
 	{
 		public static event Action<string> onMicEnableError;
