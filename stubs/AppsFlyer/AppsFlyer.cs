@@ -1,4 +1,4 @@
-// Stand-in for the AppsFlyer plugin, an install-tracking service: it takes the events and sends nothing.
+// Stand-in for the install-tracking plugin's entry point: it takes the events and sends nothing.
 public static class AppsFlyer
 {
 	public static void trackEvent(string eventName, string eventValue)

@@ -1,4 +1,4 @@
-// Stand-in for the Chartboost plugin, an advertising service: it takes the purchase events and sends nothing.
+// Stand-in for the advertising plugin's entry point: it takes the purchase events and sends nothing.
 namespace ChartboostSDK
 {
 	public static class Chartboost

@@ -1,4 +1,4 @@
-// Stand-in for the Google Analytics plugin, an analytics service: it takes the hits and sends nothing.
+// Stand-in for the analytics plugin's tracker: it takes the hits and sends nothing.
 public class GoogleAnalyticsV3
 {
 	static readonly GoogleAnalyticsV3 instance_ = new GoogleAnalyticsV3();

@@ -9,9 +9,4 @@ public class UIAtlas : MonoBehaviour
 	public bool premultipliedAlpha;
 
 	public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
-
-	public UISpriteData GetSprite(string name)
-	{
-		return spriteList.Find(s => s.name == name);
-	}
 }

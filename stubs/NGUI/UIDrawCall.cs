@@ -6,7 +6,6 @@ public class UIDrawCall : MonoBehaviour
 	public enum Clipping
 	{
 		None = 0,
-		SoftClip = 3,
 		ConstrainButDontClip = 2,
 	}
 

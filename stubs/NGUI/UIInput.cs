@@ -1,4 +1,4 @@
-// Stand-in for the UI library's UIInput: a text field that keeps its value, shows it on its label and calls its change and submit handlers.
+// Stand-in for the UI library's UIInput: a text field that keeps its value, shows it on its label and calls its change handlers (no keyboard here, so nothing submits).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,13 +34,5 @@ public class UIInput : MonoBehaviour
 			EventDelegate.Execute(onChange);
 			current = null;
 		}
-	}
-
-	// Ends the entry: the submit handlers run.
-	public void Submit()
-	{
-		current = this;
-		EventDelegate.Execute(onSubmit);
-		current = null;
 	}
 }

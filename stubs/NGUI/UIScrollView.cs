@@ -7,13 +7,10 @@ public class UIScrollView : MonoBehaviour
 	{
 		Horizontal,
 		Vertical,
-		Unrestricted,
-		Custom,
 	}
 
 	public enum DragEffect
 	{
-		None,
 		Momentum,
 		MomentumAndSpring,
 	}

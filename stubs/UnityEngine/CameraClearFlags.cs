@@ -4,7 +4,6 @@ namespace UnityEngine
 	public enum CameraClearFlags
 	{
 		Skybox = 1,
-		SolidColor = 2,
 		Depth = 3,
 		Nothing = 4,
 	}

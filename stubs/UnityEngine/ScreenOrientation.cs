@@ -3,10 +3,7 @@ namespace UnityEngine
 {
 	public enum ScreenOrientation
 	{
-		Unknown,
 		Portrait,
 		PortraitUpsideDown,
-		LandscapeLeft,
-		LandscapeRight,
 	}
 }

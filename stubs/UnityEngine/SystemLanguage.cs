@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum SystemLanguage
 	{
-		Chinese = 6,
 		English = 10,
 		French = 14,
 		German = 15,

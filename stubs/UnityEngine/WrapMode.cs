@@ -8,6 +8,5 @@ namespace UnityEngine
 		PingPong = 4,
 		Default = 0,
 		ClampForever = 8,
-		Clamp = 1,
 	}
 }
