@@ -1,15 +1,11 @@
-// Stand-in for the CRI sound middleware's library entry point: keeps whether the library is initialised.
+// Stand-in for the CRI sound middleware's library entry point: no sound library is loaded, so there is nothing to set up or release.
 public static class CriAtomPlugin
 {
-	public static bool isInitialized { get; private set; }
-
 	public static void InitializeLibrary()
 	{
-		isInitialized = true;
 	}
 
 	public static void FinalizeLibrary()
 	{
-		isInitialized = false;
 	}
 }

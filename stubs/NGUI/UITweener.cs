@@ -11,9 +11,7 @@ public abstract class UITweener : MonoBehaviour
 		Linear,
 		EaseIn,
 		EaseOut,
-		EaseInOut,
 		BounceIn,
-		BounceOut,
 	}
 
 	public enum Style
@@ -25,7 +23,6 @@ public abstract class UITweener : MonoBehaviour
 
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
-	public bool ignoreTimeScale = true;
 	public float delay = 0f;
 	public float duration = 1f;
 
@@ -53,8 +50,6 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
 	public AnimationOrTween.Direction direction
 	{
 		get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
@@ -62,8 +57,8 @@ public abstract class UITweener : MonoBehaviour
 
 	protected void Update()
 	{
-		float delta = overrideDeltaTime > 0f ? overrideDeltaTime : ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
+		float delta = overrideDeltaTime > 0f ? overrideDeltaTime : Time.unscaledDeltaTime;
+		float time = Time.unscaledTime;
 
 		if (!mStarted)
 		{
@@ -127,42 +122,23 @@ public abstract class UITweener : MonoBehaviour
 		{
 			val = Mathf.Sin(0.5f * Mathf.PI * val);
 		}
-		else if (method == Method.EaseInOut)
-		{
-			const float pi2 = Mathf.PI * 2f;
-			val = val - Mathf.Sin(val * pi2) / pi2;
-		}
 		else if (method == Method.BounceIn)
 		{
 			val = BounceLogic(val);
-		}
-		else if (method == Method.BounceOut)
-		{
-			val = 1f - BounceLogic(1f - val);
 		}
 
 		OnUpdate(val, isFinished);
 	}
 
+	// The bounce curve: a parabola rising to 1, then three ever smaller arcs that each start and end at 1.
 	float BounceLogic(float val)
 	{
-		if (val < 0.363636f)
-		{
-			val = 7.5685f * val * val;
-		}
-		else if (val < 0.727272f)
-		{
-			val = 7.5625f * (val -= 0.545454f) * val + 0.75f;
-		}
-		else if (val < 0.909090f)
-		{
-			val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
-		}
-		else
-		{
-			val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
-		}
-		return val;
+		const float k = 7.5625f;
+		if (val < 1f / 2.75f) return k * val * val;
+		if (val < 2f / 2.75f) { val -= 1.5f / 2.75f; return k * val * val + 0.75f; }
+		if (val < 2.5f / 2.75f) { val -= 2.25f / 2.75f; return k * val * val + 0.9375f; }
+		val -= 2.625f / 2.75f;
+		return k * val * val + 0.984375f;
 	}
 
 	public void PlayForward() { Play(true); }
@@ -175,13 +151,6 @@ public abstract class UITweener : MonoBehaviour
 		if (!forward) mAmountPerDelta = -mAmountPerDelta;
 		enabled = true;
 		Update();
-	}
-
-	public void ResetToBeginning()
-	{
-		mStarted = false;
-		mFactor = (amountPerDelta < 0f) ? 1f : 0f;
-		Sample(mFactor, false);
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);

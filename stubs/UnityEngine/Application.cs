@@ -22,13 +22,9 @@ namespace UnityEngine
 			if (!EngineHost.RequestLoad_(index))
 				Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings.");
 		}
-		public static int loadedLevel { get { return EngineHost.currentSceneIndex_; } }
-		public static string loadedLevelName { get { return EngineHost.CurrentScene; } }
 
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 		public static string bundleIdentifier { get { return string.Empty; } }
 		// The language of the machine's culture.

@@ -1,5 +1,5 @@
 // The stand-in's own host API, not an engine class: the scenes a start registers, the frame loop
-// that calls the behaviours' messages, coroutines, Invoke, end-of-frame Destroy and level loads.
+// that calls the behaviours' messages, coroutines, end-of-frame Destroy and level loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,18 +10,9 @@ namespace UnityEngine
 {
 	public static class EngineHost
 	{
-		sealed class Invocation
-		{
-			public MonoBehaviour owner;
-			public string method;
-			public float at;
-			public float repeat;
-		}
-
 		internal static readonly List<GameObject> gameObjects_ = new List<GameObject>();
 		static readonly List<MonoBehaviour> behaviours_ = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines_ = new List<Coroutine>();
-		static readonly List<Invocation> invokes_ = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> destroys_ = new List<KeyValuePair<Object, float>>();
 		static readonly List<KeyValuePair<string, Type[]>> scenes_ = new List<KeyValuePair<string, Type[]>>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods_ = new Dictionary<(Type, string, int), MethodInfo>();
@@ -32,10 +23,8 @@ namespace UnityEngine
 		public const int FrameCap = 3000;
 
 		public static string CurrentScene { get; private set; }
-		internal static int currentSceneIndex_ = -1;
 		internal static bool quitRequested_;
 		public static bool QuitRequested { get { return quitRequested_; } }
-		public static event Action<string> SceneLoaded;
 
 		// Scene index is the order of registration.
 		public static void RegisterScene(string name, params Type[] rootBehaviours)
@@ -82,7 +71,6 @@ namespace UnityEngine
 			}
 			Message_("FixedUpdate");
 			Message_("Update");
-			RunInvokes_();
 			StepCoroutines_(false);
 			Message_("LateUpdate");
 			StepCoroutines_(true);
@@ -110,15 +98,12 @@ namespace UnityEngine
 			gameObjects_.Clear();
 			behaviours_.Clear();
 			coroutines_.Clear();
-			invokes_.Clear();
 			destroys_.Clear();
 			scenes_.Clear();
 			pendingScene_ = -1;
-			currentSceneIndex_ = -1;
 			CurrentScene = null;
 			quitRequested_ = false;
 			quitDone_ = false;
-			SceneLoaded = null;
 			Application.logCallback_ = null;
 			Time.Reset_();
 			PlayerPrefs.Reset_();
@@ -130,12 +115,10 @@ namespace UnityEngine
 			foreach (var go in gameObjects_.ToArray())
 				if (go.transform.parent == null && !go.dontDestroyOnLoad_) DestroyNow_(go);
 			var scene = scenes_[index];
-			currentSceneIndex_ = index;
 			CurrentScene = scene.Key;
 			Console.WriteLine("LoadLevel: " + scene.Key);
 			var root = new GameObject(scene.Key);
 			foreach (var type in scene.Value) root.AddComponent(type);
-			SceneLoaded?.Invoke(scene.Key);
 		}
 
 		static void Message_(string message)
@@ -273,7 +256,6 @@ namespace UnityEngine
 				TryDisable_(mb);
 				if (mb.awoken_) Call_(mb, "OnDestroy", null, out _);
 				StopCoroutines_(mb, co => true);
-				CancelInvoke_(mb, null);
 				behaviours_.Remove(mb);
 			}
 			c.destroyed_ = true;
@@ -356,30 +338,6 @@ namespace UnityEngine
 					continue;
 				}
 				if (Ready_(co, endOfFrame)) Step_(co);
-			}
-		}
-
-		internal static void Invoke_(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invokes_.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-		}
-		internal static void CancelInvoke_(MonoBehaviour owner, string method)
-		{
-			invokes_.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking_(MonoBehaviour owner, string method)
-		{
-			return invokes_.Any(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		static void RunInvokes_()
-		{
-			foreach (var i in invokes_.ToArray())
-			{
-				if (i.owner.destroyed_) { invokes_.Remove(i); continue; }
-				if (i.at > Time.time) continue;
-				if (i.repeat > 0f) i.at += i.repeat;
-				else invokes_.Remove(i);
-				Call_(i.owner, i.method, null, out _);
 			}
 		}
 	}

@@ -17,10 +17,5 @@ namespace UnityEngine
 			names_.Add(layerName);
 			return names_.Count - 1;
 		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < names_.Count ? names_[layer] ?? "" : "";
-		}
 	}
 }

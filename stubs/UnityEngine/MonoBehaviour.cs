@@ -22,17 +22,8 @@ namespace UnityEngine
 			return EngineHost.StartCoroutine_(this, result as IEnumerator, methodName);
 		}
 		public void StopCoroutine(string methodName) { EngineHost.StopCoroutines_(this, c => c.methodName_ == methodName); }
-		public void StopCoroutine(IEnumerator routine) { EngineHost.StopCoroutines_(this, c => c.routine_ == routine); }
-		public void StopCoroutine(Coroutine routine) { EngineHost.StopCoroutines_(this, c => c == routine); }
-		public void StopAllCoroutines() { EngineHost.StopCoroutines_(this, c => true); }
 
-		public void Invoke(string methodName, float time) { EngineHost.Invoke_(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.Invoke_(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineHost.CancelInvoke_(this, null); }
-		public void CancelInvoke(string methodName) { EngineHost.CancelInvoke_(this, methodName); }
-		public bool IsInvoking() { return EngineHost.IsInvoking_(this, null); }
-		public bool IsInvoking(string methodName) { return EngineHost.IsInvoking_(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
+		// The game calls no Invoke, so no delayed call is ever pending.
+		public bool IsInvoking() { return false; }
 	}
 }
