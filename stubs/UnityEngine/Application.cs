@@ -27,24 +27,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isPlaying { get { return true; } }
 		public static string bundleIdentifier { get { return string.Empty; } }
-		// The language of the machine's culture.
-		public static SystemLanguage systemLanguage
-		{
-			get
-			{
-				var culture = System.Globalization.CultureInfo.CurrentUICulture;
-				switch (culture.TwoLetterISOLanguageName)
-				{
-				case "ja": return SystemLanguage.Japanese;
-				case "en": return SystemLanguage.English;
-				case "ko": return SystemLanguage.Korean;
-				case "fr": return SystemLanguage.French;
-				case "de": return SystemLanguage.German;
-				case "zh": return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-				default: return SystemLanguage.Unknown;
-				}
-			}
-		}
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		// A folder under the temp dir, or the one the variable GAME_PERSISTENT_DATA_PATH names; created.
