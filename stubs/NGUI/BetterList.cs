@@ -3,5 +3,4 @@ using System.Collections.Generic;
 
 public class BetterList<T> : List<T>
 {
-	public int size { get { return Count; } }
 }

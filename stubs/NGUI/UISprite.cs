@@ -1,17 +1,10 @@
-// Stand-in for the UI library's UISprite: a widget showing one sprite of an atlas by name. Drawing is plain.
+// Stand-in for the UI library's UISprite: a widget showing one sprite by name. Drawing is plain.
 using UnityEngine;
 
 public class UISprite : UIWidget
 {
-	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] string mSpriteName;
 	[SerializeField] float mFillAmount = 1f;
-
-	public UIAtlas atlas
-	{
-		get { return mAtlas; }
-		set { if (mAtlas != value) { mAtlas = value; MarkAsChanged(); } }
-	}
 
 	public string spriteName
 	{
@@ -28,6 +21,4 @@ public class UISprite : UIWidget
 			if (mFillAmount != val) { mFillAmount = val; MarkAsChanged(); }
 		}
 	}
-
-	public override Material material { get { return mAtlas != null ? mAtlas.spriteMaterial : null; } }
 }

@@ -9,20 +9,11 @@ public abstract class UITweener : MonoBehaviour
 	public enum Method
 	{
 		Linear,
-		EaseIn,
 		EaseOut,
 		BounceIn,
 	}
 
-	public enum Style
-	{
-		Once,
-		Loop,
-		PingPong,
-	}
-
 	public Method method = Method.Linear;
-	public Style style = Style.Once;
 	public float delay = 0f;
 	public float duration = 1f;
 
@@ -37,7 +28,7 @@ public abstract class UITweener : MonoBehaviour
 	float mAmountPerDelta = 1000f;
 	float mFactor = 0f;
 
-	public float amountPerDelta
+	float amountPerDelta
 	{
 		get
 		{
@@ -48,11 +39,6 @@ public abstract class UITweener : MonoBehaviour
 			}
 			return mAmountPerDelta;
 		}
-	}
-
-	public AnimationOrTween.Direction direction
-	{
-		get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
 	}
 
 	protected void Update()
@@ -69,26 +55,7 @@ public abstract class UITweener : MonoBehaviour
 
 		mFactor += amountPerDelta * delta;
 
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor);
-		}
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1f)
-			{
-				mFactor = 1f - (mFactor - (float)System.Math.Floor(mFactor));
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-			else if (mFactor < 0f)
-			{
-				mFactor = -mFactor;
-				mFactor -= (float)System.Math.Floor(mFactor);
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-		}
-
-		if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+		if (duration == 0f || mFactor > 1f || mFactor < 0f)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
@@ -114,11 +81,7 @@ public abstract class UITweener : MonoBehaviour
 	{
 		float val = Mathf.Clamp01(factor);
 
-		if (method == Method.EaseIn)
-		{
-			val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
-		}
-		else if (method == Method.EaseOut)
+		if (method == Method.EaseOut)
 		{
 			val = Mathf.Sin(0.5f * Mathf.PI * val);
 		}
@@ -141,18 +104,6 @@ public abstract class UITweener : MonoBehaviour
 		return k * val * val + 0.984375f;
 	}
 
-	public void PlayForward() { Play(true); }
-
-	public void PlayReverse() { Play(false); }
-
-	public void Play(bool forward)
-	{
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!forward) mAmountPerDelta = -mAmountPerDelta;
-		enabled = true;
-		Update();
-	}
-
 	protected abstract void OnUpdate(float factor, bool isFinished);
 
 	// The tween of type T on the object, added if missing, set to run once from the start over the duration.
@@ -164,7 +115,6 @@ public abstract class UITweener : MonoBehaviour
 		comp.duration = duration;
 		comp.mFactor = 0f;
 		comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
-		comp.style = Style.Once;
 		comp.enabled = true;
 		return comp;
 	}
