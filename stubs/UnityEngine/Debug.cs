@@ -6,16 +6,9 @@ namespace UnityEngine
 {
 	public sealed class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
-
 		public static void Log(object message) { Write_(message, LogType.Log, null); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Write_(message, LogType.Warning, null); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Write_(message, LogType.Error, null); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Write_(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
 
 		static void Write_(object message, LogType type, string stackTrace)
 		{

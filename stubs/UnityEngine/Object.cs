@@ -63,7 +63,6 @@ namespace UnityEngine
 			EngineHost.ScheduleDestroy_(obj, Time.time + t);
 		}
 		public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow_(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { EngineHost.DestroyNow_(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{

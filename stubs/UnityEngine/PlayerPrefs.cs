@@ -1,4 +1,4 @@
-// Stand-in for the engine's UnityEngine.PlayerPrefs: keyed ints, floats and strings, kept in the
+// Stand-in for the engine's UnityEngine.PlayerPrefs: keyed strings, kept in the
 // file playerprefs.json in Application.persistentDataPath (written by Save and at quit).
 using System.Collections.Generic;
 using System.IO;
@@ -10,8 +10,6 @@ namespace UnityEngine
 	{
 		sealed class Store
 		{
-			public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
 		}
 
@@ -28,15 +26,10 @@ namespace UnityEngine
 			}
 		}
 
-		public static void SetInt(string key, int value) { DeleteKey(key); Prefs_.Ints[key] = value; }
-		public static void SetFloat(string key, float value) { DeleteKey(key); Prefs_.Floats[key] = value; }
-		public static void SetString(string key, string value) { DeleteKey(key); Prefs_.Strings[key] = value; }
-		public static int GetInt(string key, int defaultValue = 0) { int v; return Prefs_.Ints.TryGetValue(key, out v) ? v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { float v; return Prefs_.Floats.TryGetValue(key, out v) ? v : defaultValue; }
+		public static void SetString(string key, string value) { Prefs_.Strings[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { string v; return Prefs_.Strings.TryGetValue(key, out v) ? v : defaultValue; }
-		public static bool HasKey(string key) { return Prefs_.Ints.ContainsKey(key) || Prefs_.Floats.ContainsKey(key) || Prefs_.Strings.ContainsKey(key); }
-		public static void DeleteKey(string key) { Prefs_.Ints.Remove(key); Prefs_.Floats.Remove(key); Prefs_.Strings.Remove(key); }
-		public static void DeleteAll() { store_ = new Store(); }
+		public static bool HasKey(string key) { return Prefs_.Strings.ContainsKey(key); }
+		public static void DeleteKey(string key) { Prefs_.Strings.Remove(key); }
 		public static void Save() { File.WriteAllText(Path_, JsonSerializer.Serialize(Prefs_)); }
 
 		internal static void Reset_() { store_ = null; }

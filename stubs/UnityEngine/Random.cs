@@ -1,14 +1,9 @@
-// Stand-in for the engine's UnityEngine.Random: pseudo-random numbers over System.Random with a settable seed.
+// Stand-in for the engine's UnityEngine.Random: pseudo-random numbers over System.Random whose seed InitState sets.
 namespace UnityEngine
 {
 	public static class Random
 	{
 		static System.Random random_ = new System.Random();
-
-		public static int seed
-		{
-			set { random_ = new System.Random(value); }
-		}
 
 		public static void InitState(int seed) { random_ = new System.Random(seed); }
 
