@@ -71,9 +71,8 @@ namespace UnityEngine
 			}
 			Message_("FixedUpdate");
 			Message_("Update");
-			StepCoroutines_(false);
+			StepCoroutines_();
 			Message_("LateUpdate");
-			StepCoroutines_(true);
 			foreach (var d in destroys_.ToArray())
 			{
 				if (d.Value > Time.time) continue;
@@ -313,11 +312,10 @@ namespace UnityEngine
 			co.waitFor_ = y is Coroutine c && c.done_ ? null : y;
 		}
 
-		static bool Ready_(Coroutine co, bool endOfFrame)
+		static bool Ready_(Coroutine co)
 		{
 			var y = co.waitFor_;
-			if (endOfFrame) return y is WaitForEndOfFrame;
-			if (co.steppedFrame_ == Time.frameCount || y is WaitForEndOfFrame) return false;
+			if (co.steppedFrame_ == Time.frameCount) return false;
 			if (y == null) return true;
 			if (y is WaitForSeconds) return Time.time >= co.resumeAt_;
 			if (y is Coroutine c) return c.done_;
@@ -326,7 +324,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		static void StepCoroutines_(bool endOfFrame)
+		static void StepCoroutines_()
 		{
 			foreach (var co in coroutines_.ToArray())
 			{
@@ -337,7 +335,7 @@ namespace UnityEngine
 					coroutines_.Remove(co);
 					continue;
 				}
-				if (Ready_(co, endOfFrame)) Step_(co);
+				if (Ready_(co)) Step_(co);
 			}
 		}
 	}

@@ -21,20 +21,18 @@ namespace UnityEngine
 		bool isDone_;
 		float progress_;
 		AssetBundle assetBundle_;
+		readonly string url_;
 
 		public WWW(string url)
 		{
-			this.url = url;
+			url_ = url;
 			Task.Run(() => Fetch(url));
 		}
-
-		public string url { get; private set; }
 
 		public bool isDone { get { lock (lock_) return isDone_; } }
 		public float progress { get { lock (lock_) return progress_; } }
 		public string error { get { lock (lock_) return error_; } }
 		public byte[] bytes { get { lock (lock_) return bytes_ ?? new byte[0]; } }
-		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
 		// The stand-in's bundles hold nothing; a finished fetch answers one for its bytes.
 		public AssetBundle assetBundle
@@ -44,7 +42,7 @@ namespace UnityEngine
 				lock (lock_)
 				{
 					if (!isDone_ || error_ != null) return null;
-					if (assetBundle_ == null) assetBundle_ = new AssetBundle { name = url.Substring(url.LastIndexOf('/') + 1) };
+					if (assetBundle_ == null) assetBundle_ = new AssetBundle { name = url_.Substring(url_.LastIndexOf('/') + 1) };
 					return assetBundle_;
 				}
 			}

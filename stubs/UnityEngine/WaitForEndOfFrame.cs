@@ -1,7 +1,0 @@
-// Stand-in for the engine's UnityEngine.WaitForEndOfFrame: a coroutine resumes at the end of the frame.
-namespace UnityEngine
-{
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-}
