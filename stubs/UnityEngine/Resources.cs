@@ -8,7 +8,7 @@ namespace UnityEngine
 		public static Object Load(string path) { return Asset_(System.IO.Path.GetFileName(path)); }
 		static GameObject Asset_(string name)
 		{
-			var go = new GameObject(name) { asset_ = true };
+			var go = new GameObject(name) { asset_ = true, placeholder_ = true };
 			EngineHost.gameObjects_.Remove(go);
 			return go;
 		}
