@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static string CurrentScene { get; private set; }
 		internal static bool quitRequested_;
 		public static bool QuitRequested { get { return quitRequested_; } }
+		public static event Action<string> SceneLoaded;
 
 		// Scene index is the order of registration.
 		public static void RegisterScene(string name, params Type[] rootBehaviours)
@@ -110,6 +111,7 @@ namespace UnityEngine
 			CurrentScene = null;
 			quitRequested_ = false;
 			quitDone_ = false;
+			SceneLoaded = null;
 			Application.logCallback_ = null;
 			Time.Reset_();
 			PlayerPrefs.Reset_();
@@ -125,6 +127,7 @@ namespace UnityEngine
 			Console.WriteLine("LoadLevel: " + scene.Key);
 			var root = new GameObject(scene.Key);
 			foreach (var type in scene.Value) root.AddComponent(type);
+			SceneLoaded?.Invoke(scene.Key);
 		}
 
 		static void Message_(string message)
