@@ -1,4 +1,4 @@
-// Stand-in for the CRI sound middleware's player: keeps its cue, volume and status, plays nothing.
+// Stand-in for the CRI sound middleware's player: keeps its cue and status, plays nothing.
 // A started player stays Playing (as a looping track does) until it is stopped.
 public class CriAtomExPlayer
 {
@@ -13,7 +13,6 @@ public class CriAtomExPlayer
 
 	Status status_ = Status.Stop;
 	string cueName_;
-	float volume_ = 1.0f;
 
 	public void SetCue(CriAtomExAcb acb, string cueName)
 	{
@@ -22,7 +21,6 @@ public class CriAtomExPlayer
 
 	public void SetVolume(float volume)
 	{
-		volume_ = volume;
 	}
 
 	public void UpdateAll()

@@ -1,11 +1,10 @@
-// Stand-in for the CRI movie middleware's player component: keeps the file it was given and its
-// status. No frames are decoded, so a started movie has ended at once.
+// Stand-in for the CRI movie middleware's player component: keeps its status. No frames are
+// decoded, so a started movie has ended at once.
 public class CriManaPlayer : UnityEngine.MonoBehaviour
 {
 	public enum Status
 	{
 		Stop,
-		Playing,
 		PlayEnd,
 	}
 
@@ -16,11 +15,8 @@ public class CriManaPlayer : UnityEngine.MonoBehaviour
 
 	Status status_ = Status.Stop;
 
-	string moviePath_;
-
 	public void SetFile(CriFsBinder binder, string moviePath, SetMode setMode)
 	{
-		moviePath_ = moviePath;
 		status_ = Status.Stop;
 	}
 
