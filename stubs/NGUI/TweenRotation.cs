@@ -33,7 +33,4 @@ public class TweenRotation : UITweener
 		}
 		return comp;
 	}
-
-	public override void SetStartToCurrentValue() { from = value.eulerAngles; }
-	public override void SetEndToCurrentValue() { to = value.eulerAngles; }
 }
