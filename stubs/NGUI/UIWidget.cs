@@ -11,7 +11,6 @@ public class UIWidget : UIRect
 		Left,
 		Center,
 		Right,
-		BottomLeft,
 		Bottom,
 		BottomRight,
 	}
