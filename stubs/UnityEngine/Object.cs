@@ -63,7 +63,6 @@ namespace UnityEngine
 			EngineHost.ScheduleDestroy_(obj, Time.time + t);
 		}
 		public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow_(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { EngineHost.DestroyNow_(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -71,7 +70,6 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.dontDestroyOnLoad_ = true;
 		}
 
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 		public static Object[] FindObjectsOfType(Type type)
 		{
 			var found = new List<Object>();
