@@ -9,23 +9,11 @@ public abstract class UITweener : MonoBehaviour
 	public enum Method
 	{
 		Linear,
-		EaseIn,
 		EaseOut,
-		EaseInOut,
 		BounceIn,
-		BounceOut,
-	}
-
-	public enum Style
-	{
-		Once,
-		Loop,
-		PingPong,
 	}
 
 	public Method method = Method.Linear;
-	public Style style = Style.Once;
-	public bool ignoreTimeScale = true;
 	public float delay = 0f;
 	public float duration = 1f;
 
@@ -40,7 +28,7 @@ public abstract class UITweener : MonoBehaviour
 	float mAmountPerDelta = 1000f;
 	float mFactor = 0f;
 
-	public float amountPerDelta
+	float amountPerDelta
 	{
 		get
 		{
@@ -53,17 +41,10 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
-	public AnimationOrTween.Direction direction
-	{
-		get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
-	}
-
 	protected void Update()
 	{
-		float delta = overrideDeltaTime > 0f ? overrideDeltaTime : ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
+		float delta = overrideDeltaTime > 0f ? overrideDeltaTime : Time.unscaledDeltaTime;
+		float time = Time.unscaledTime;
 
 		if (!mStarted)
 		{
@@ -74,26 +55,7 @@ public abstract class UITweener : MonoBehaviour
 
 		mFactor += amountPerDelta * delta;
 
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor);
-		}
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1f)
-			{
-				mFactor = 1f - (mFactor - (float)System.Math.Floor(mFactor));
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-			else if (mFactor < 0f)
-			{
-				mFactor = -mFactor;
-				mFactor -= (float)System.Math.Floor(mFactor);
-				mAmountPerDelta = -mAmountPerDelta;
-			}
-		}
-
-		if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
+		if (duration == 0f || mFactor > 1f || mFactor < 0f)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
@@ -119,69 +81,27 @@ public abstract class UITweener : MonoBehaviour
 	{
 		float val = Mathf.Clamp01(factor);
 
-		if (method == Method.EaseIn)
-		{
-			val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
-		}
-		else if (method == Method.EaseOut)
+		if (method == Method.EaseOut)
 		{
 			val = Mathf.Sin(0.5f * Mathf.PI * val);
-		}
-		else if (method == Method.EaseInOut)
-		{
-			const float pi2 = Mathf.PI * 2f;
-			val = val - Mathf.Sin(val * pi2) / pi2;
 		}
 		else if (method == Method.BounceIn)
 		{
 			val = BounceLogic(val);
 		}
-		else if (method == Method.BounceOut)
-		{
-			val = 1f - BounceLogic(1f - val);
-		}
 
 		OnUpdate(val, isFinished);
 	}
 
+	// The bounce curve: a parabola rising to 1, then three ever smaller arcs that each start and end at 1.
 	float BounceLogic(float val)
 	{
-		if (val < 0.363636f)
-		{
-			val = 7.5685f * val * val;
-		}
-		else if (val < 0.727272f)
-		{
-			val = 7.5625f * (val -= 0.545454f) * val + 0.75f;
-		}
-		else if (val < 0.909090f)
-		{
-			val = 7.5625f * (val -= 0.818181f) * val + 0.9375f;
-		}
-		else
-		{
-			val = 7.5625f * (val -= 0.9545454f) * val + 0.984375f;
-		}
-		return val;
-	}
-
-	public void PlayForward() { Play(true); }
-
-	public void PlayReverse() { Play(false); }
-
-	public void Play(bool forward)
-	{
-		mAmountPerDelta = Mathf.Abs(amountPerDelta);
-		if (!forward) mAmountPerDelta = -mAmountPerDelta;
-		enabled = true;
-		Update();
-	}
-
-	public void ResetToBeginning()
-	{
-		mStarted = false;
-		mFactor = (amountPerDelta < 0f) ? 1f : 0f;
-		Sample(mFactor, false);
+		const float k = 7.5625f;
+		if (val < 1f / 2.75f) return k * val * val;
+		if (val < 2f / 2.75f) { val -= 1.5f / 2.75f; return k * val * val + 0.75f; }
+		if (val < 2.5f / 2.75f) { val -= 2.25f / 2.75f; return k * val * val + 0.9375f; }
+		val -= 2.625f / 2.75f;
+		return k * val * val + 0.984375f;
 	}
 
 	protected abstract void OnUpdate(float factor, bool isFinished);
@@ -195,7 +115,6 @@ public abstract class UITweener : MonoBehaviour
 		comp.duration = duration;
 		comp.mFactor = 0f;
 		comp.mAmountPerDelta = Mathf.Abs(comp.amountPerDelta);
-		comp.style = Style.Once;
 		comp.enabled = true;
 		return comp;
 	}

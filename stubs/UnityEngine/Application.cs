@@ -22,33 +22,11 @@ namespace UnityEngine
 			if (!EngineHost.RequestLoad_(index))
 				Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings.");
 		}
-		public static int loadedLevel { get { return EngineHost.currentSceneIndex_; } }
-		public static string loadedLevelName { get { return EngineHost.CurrentScene; } }
 
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 		public static string bundleIdentifier { get { return string.Empty; } }
-		// The language of the machine's culture.
-		public static SystemLanguage systemLanguage
-		{
-			get
-			{
-				var culture = System.Globalization.CultureInfo.CurrentUICulture;
-				switch (culture.TwoLetterISOLanguageName)
-				{
-				case "ja": return SystemLanguage.Japanese;
-				case "en": return SystemLanguage.English;
-				case "ko": return SystemLanguage.Korean;
-				case "fr": return SystemLanguage.French;
-				case "de": return SystemLanguage.German;
-				case "zh": return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-				default: return SystemLanguage.Unknown;
-				}
-			}
-		}
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		// A folder under the temp dir, or the one the variable GAME_PERSISTENT_DATA_PATH names; created.
