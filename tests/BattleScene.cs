@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using DRAROTEC;
 using Rpg;
@@ -116,9 +117,9 @@ namespace Game.Tests
 		public static void TapResult(BattleMaster battle)
 		{
 			ResultSuccessDetailView detail = null;
-			Run(battle, () => (detail = (ResultSuccessDetailView)UnityEngine.Object.FindObjectOfType(typeof(ResultSuccessDetailView))) != null);
+			Run(battle, () => (detail = (ResultSuccessDetailView)UnityEngine.Object.FindObjectsOfType(typeof(ResultSuccessDetailView)).FirstOrDefault()) != null);
 			var screen = (SimUIButton)typeof(ResultSuccessDetailView).GetField("screen", AnyField).GetValue(detail);
-			screen.eventListener.gameObject.SendMessage("OnClick");
+			screen.eventListener.SendMessage("OnClick", SendMessageOptions.RequireReceiver);
 		}
 
 		static void Set(object target, string field, object value)
@@ -156,7 +157,7 @@ namespace Game.Tests
 				var component = type == typeof(Transform) ? go.transform : go.AddComponent(type);
 				return type.Assembly == Game ? Fill(component, go, depth + 1) : component;
 			}
-			if (type.IsClass && (type.Attributes & TypeAttributes.Serializable) != 0 && type.Assembly == Game && type.GetConstructor(Type.EmptyTypes) != null)
+			if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly == Game && type.GetConstructor(Type.EmptyTypes) != null)
 				return Fill(Activator.CreateInstance(type), owner, depth + 1);
 			return null;
 		}
