@@ -225,11 +225,11 @@ namespace Simulation
             return sortRule;
         }
 
-        // 一覧の種類 (SimOrbSelectView の表示種別)
+        // 一覧の種類 (SimOrbSelectView の表示種別、OrbViewType)
         public enum SceneKind
         {
-            OrbDelivery = 1,
-            OrbChange = 2,
+            OrbDelivery = (int)OrbViewType.Sell,
+            OrbChange = (int)OrbViewType.Change,
         }
     }
 }
