@@ -272,7 +272,7 @@ namespace Simulation
           // Background loading starts hidden; callers show it through BackgroundDispActive.
           BackgroundDispActive(false);
         }
-        // Only Normal, License and Background set tipsBaseDatas_; for other types updateTips_
+        // Only Tips, License and Background set tipsBaseDatas_; for other types updateTips_
         // returns early.
         updateTips_(0);
 
@@ -533,7 +533,7 @@ namespace Simulation
       if (pictureId == 0) { return string.Empty; }
       if (loadingType == SimLoadingType.Tips)
       {
-        // Id is zero-padded to four digits, for example 7 becomes tips_0007.png; non-normal types
+        // Id is zero-padded to four digits, for example 7 becomes tips_0007.png; non-Tips types
         // use the tutorial folder.
         return "Assets/DLC/2DTextures/Tips/tips_{0:d4}.png".FormatString(pictureId);
       }
