@@ -327,9 +327,9 @@ namespace DRAROTEC
 		/// <summary>
 		/// JSONテキストにする（SysJsonParser.MakeStringを参照）.
 		/// </summary>
-		public string ToString(bool indent, bool escapeUnicode = true)
+		public string ToString(bool jIndent, bool ignore = true)
 		{
-			return SysJsonParser.MakeString(this, indent, escapeUnicode);
+			return SysJsonParser.MakeString(this, jIndent, ignore);
 		}
 
 		public override string ToString()

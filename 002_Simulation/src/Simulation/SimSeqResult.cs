@@ -320,7 +320,7 @@ namespace Simulation
 			if(boss != null) {
 				value["Boss"]	 = boss.name;
 			}
-			return value.ToString(false, true);
+			return value.ToString(jIndent: false, ignore: true);
 		}
 		
 		private void GALevelUpLog(SimJsonQuestResultData data)
