@@ -18,6 +18,7 @@ namespace Host
 			EngineHost.RegisterScene("SimRoot", typeof(Simulation.SimRoot));
 			EngineHost.RegisterScene("BattleScene", typeof(Rpg.Battle.SeqBattleMain));
 			EngineHost.SceneLoaded += AddResidents_;
+			EngineHost.SceneLoaded += BattleScene.Add;
 		}
 
 		// The Title scene also holds the resident object that lives on across loads: the command

@@ -19,7 +19,11 @@ namespace UnityEngine
 			get { return states_.Find(s => s.name == name); }
 		}
 
-		public IEnumerator GetEnumerator() { return states_.ToArray().GetEnumerator(); }
+		public IEnumerator GetEnumerator()
+		{
+			if (clip != null && this[clip.name] == null) AddClip(clip, clip.name);	// the default clip is one of the states
+			return states_.ToArray().GetEnumerator();
+		}
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
