@@ -1,8 +1,11 @@
 // The start: does the engine's part and no more. Registers the game's four scenes with their root
 // behaviours, loads scene 0 and runs the frame loop (for the frames given, else until
-// Application.Quit or EngineHost.FrameCap frames).
+// Application.Quit or EngineHost.FrameCap frames after the last command), taking the commands typed on
+// standard input between frames (Commands).
 using System;
+using System.Collections.Concurrent;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using DRAROTEC;
 
@@ -22,9 +25,16 @@ namespace Host
 
 		// The Title scene also holds the resident object that lives on across loads: the command
 		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it), the
-		// managers the title sequence reaches, and under it the UI root.
+		// managers the game reaches through their instance, and under it the UI root. The SimRoot
+		// scene holds the menus' UI manager and debug menu.
 		static void AddResidents_(string scene)
 		{
+			if (scene == "SimRoot")
+			{
+				var sim = new GameObject("SimUIManager");
+				sim.AddComponent<Simulation.SimUIManager>();
+				sim.AddComponent<Simulation.SimDebugMenu>();
+			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
 			resident.AddComponent<SysResidentManager>();
@@ -35,6 +45,15 @@ namespace Host
 			resident.AddComponent<Simulation.SimLobiSetting>();
 			resident.AddComponent<SysAudioClipManager>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
+			resident.AddComponent<SysThreadPool>();
+			resident.AddComponent<Simulation.SimTouch>();
+			resident.AddComponent<Simulation.SocialPlatformManager>();
+			resident.AddComponent<Simulation.FacebookManager>();
+			resident.AddComponent<Simulation.AtomManager>();
+			resident.AddComponent<Simulation.SimQuestMapMemorize>();
+			resident.AddComponent<Simulation.SimRecoveryTimeManager>();
+			resident.AddComponent<Simulation.SimObjectPool>();
+			resident.AddComponent<Simulation.SimResourceManager>();
 			AddUIRoot_(resident.transform);
 		}
 
@@ -54,21 +73,29 @@ namespace Host
 			Serialized_(manager, "_uiRoot", uiRoot);
 			Serialized_(manager, "_camera", camera.AddComponent<Camera>());
 			foreach (var id in new[] { SysUIPanelId.Debug, SysUIPanelId.System, SysUIPanelId.Dialog, SysUIPanelId.Main })
+				Serialized_(manager, "_" + id.ToString().ToLowerInvariant() + "Panel", AddPanel_("UIPanel(" + id + ")", root.transform));
+			// The panel prefab the manager copies for each panel it creates, kept out of the active scene.
+			var prefabs = new GameObject("Prefabs");
+			prefabs.transform.parent = root.transform;
+			prefabs.SetActive(false);
+			Serialized_(manager, "_prefabPanel", AddPanel_("UIPanel", prefabs.transform).gameObject);
+		}
+
+		static SysUIPanel AddPanel_(string name, Transform parent)
+		{
+			var go = new GameObject(name);
+			go.transform.parent = parent;
+			var panel = go.AddComponent<SysUIPanel>();
+			Serialized_(panel, "_panel", go.AddComponent<UIPanel>());
+			var anchors = new UIAnchor[Enum.GetValues(typeof(SysUIAnchorType)).Length];
+			for (int i = 0; i < anchors.Length; i++)
 			{
-				var go = new GameObject("UIPanel(" + id + ")");
-				go.transform.parent = root.transform;
-				var panel = go.AddComponent<SysUIPanel>();
-				Serialized_(panel, "_panel", go.AddComponent<UIPanel>());
-				var anchors = new UIAnchor[Enum.GetValues(typeof(SysUIAnchorType)).Length];
-				for (int i = 0; i < anchors.Length; i++)
-				{
-					var anchor = new GameObject(((SysUIAnchorType)i).ToString());
-					anchor.transform.parent = go.transform;
-					anchors[i] = anchor.AddComponent<UIAnchor>();
-				}
-				Serialized_(panel, "_anchors", anchors);
-				Serialized_(manager, "_" + id.ToString().ToLowerInvariant() + "Panel", panel);
+				var anchor = new GameObject(((SysUIAnchorType)i).ToString());
+				anchor.transform.parent = go.transform;
+				anchors[i] = anchor.AddComponent<UIAnchor>();
 			}
+			Serialized_(panel, "_anchors", anchors);
+			return panel;
 		}
 
 		static void Serialized_(Component component, string field, object value)
@@ -85,6 +112,20 @@ namespace Host
 				return 2;
 			}
 			RegisterScenes();
+			var lines = new BlockingCollection<string>();
+			new Thread(() => { string line; while ((line = Console.In.ReadLine()) != null) lines.Add(line); }) { IsBackground = true }.Start();
+			EngineHost.BetweenFrames = () =>
+			{
+				if (Commands.waitFrames > 0) { Commands.waitFrames--; return false; }
+				string line;
+				bool any = false;
+				while (Commands.waitFrames == 0 && lines.TryTake(out line))
+				{
+					any = true;
+					Console.Write(Commands.Execute(line));
+				}
+				return any;
+			};
 			EngineHost.LoadFirstScene();
 			int run = EngineHost.Run(frames);
 			Console.WriteLine("Frames run: " + run + (EngineHost.QuitRequested ? " (quit)" : ""));

@@ -1,4 +1,4 @@
-// Stand-in for the UI library's UIInput: a text field that keeps its value, shows it on its label and calls its change handlers (no keyboard here, so nothing submits).
+// Stand-in for the UI library's UIInput: a text field that keeps its value, shows it on its label and calls its change handlers and runs its submit handlers when the start's type command submits it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,5 +34,13 @@ public class UIInput : MonoBehaviour
 			EventDelegate.Execute(onChange);
 			current = null;
 		}
+	}
+
+	// The keyboard's submit: runs the submit handlers with this input as the current one.
+	public void Submit()
+	{
+		current = this;
+		EventDelegate.Execute(onSubmit);
+		current = null;
 	}
 }

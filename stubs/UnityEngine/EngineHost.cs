@@ -26,6 +26,8 @@ namespace UnityEngine
 		internal static bool quitRequested_;
 		public static bool QuitRequested { get { return quitRequested_; } }
 		public static event Action<string> SceneLoaded;
+		// Called before each frame that Run runs; true when it did something, which starts the frame cap afresh.
+		public static Func<bool> BetweenFrames;
 
 		// Scene index is the order of registration.
 		public static void RegisterScene(string name, params Type[] rootBehaviours)
@@ -46,6 +48,9 @@ namespace UnityEngine
 			return true;
 		}
 
+		// A touch: the mouse button is down in the next frame and up in the one after.
+		public static void PressMouse() { Input.downFrame_ = Time.frameCount + 1; }
+
 		// Runs the given number of frames, or until Application.Quit (at most FrameCap) when frames <= 0.
 		// As the engine does, a frame that ends early waits out the rest of its 1/Application.targetFrameRate
 		// seconds, so the game's clock keeps pace with the machine's (network answers, timeouts).
@@ -57,6 +62,7 @@ namespace UnityEngine
 			while (n < limit && !quitRequested_)
 			{
 				var start = clock.Elapsed.TotalMilliseconds;
+				if (BetweenFrames != null && BetweenFrames() && frames <= 0) n = 0;
 				RunFrame();
 				n++;
 				if (Application.targetFrameRate <= 0) continue;
@@ -112,6 +118,8 @@ namespace UnityEngine
 			quitRequested_ = false;
 			quitDone_ = false;
 			SceneLoaded = null;
+			BetweenFrames = null;
+			Input.downFrame_ = -1;
 			Application.logCallback_ = null;
 			Time.Reset_();
 			PlayerPrefs.Reset_();

@@ -1,4 +1,5 @@
-// Stand-in for the engine's UnityEngine.Input: a headless device with no keys, mouse or touches.
+// Stand-in for the engine's UnityEngine.Input: a headless device with no keys or touches; its mouse
+// button is down for the frame the start's tap command gives (EngineHost.PressMouse).
 namespace UnityEngine
 {
 	public sealed class Input
@@ -6,9 +7,10 @@ namespace UnityEngine
 		public static bool anyKey { get { return false; } }
 		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		internal static int downFrame_ = -1;
+		public static bool GetMouseButton(int button) { return button == 0 && Time.frameCount == downFrame_; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == downFrame_; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == downFrame_ + 1; }
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static int touchCount { get { return 0; } }
 		public static Touch[] touches { get { return new Touch[0]; } }

@@ -1,14 +1,17 @@
 // Stand-in for the engine's UnityEngine.Resources: there are no packed assets, so a load answers a
-// new empty object named after the path.
+// new blank placeholder named after the path; the prefab data file Resources/<path>.json beside the
+// program, where there is one, names the fields of its components that can't be blank.
 
 namespace UnityEngine
 {
 	public sealed class Resources
 	{
-		public static Object Load(string path) { return Asset_(System.IO.Path.GetFileName(path)); }
-		static GameObject Asset_(string name)
+		public static Object Load(string path) { return Asset_(System.IO.Path.GetFileName(path), path); }
+		static GameObject Asset_(string name, string path)
 		{
+			var data = System.IO.Path.Combine(Application.dataPath, "Resources", path + ".json");
 			var go = new GameObject(name) { asset_ = true, placeholder_ = true };
+			if (System.IO.File.Exists(data)) go.prefabData_ = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(data)).AsObject();
 			EngineHost.gameObjects_.Remove(go);
 			return go;
 		}

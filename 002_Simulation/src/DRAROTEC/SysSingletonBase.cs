@@ -36,8 +36,10 @@ namespace DRAROTEC
 			{
 				return;
 			}
-			OnSingletonDestroy();
+			// The instance is cleared first, so a subclass that calls OnDestroy again from its
+			// OnSingletonDestroy (SimDebugMenu) returns at once.
 			instance_ = null;
+			OnSingletonDestroy();
 		}
 
 		protected virtual void OnSingletonAwake()
