@@ -54,6 +54,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimRecoveryTimeManager>();
 			resident.AddComponent<Simulation.SimObjectPool>();
 			resident.AddComponent<Simulation.SimResourceManager>();
+			resident.AddComponent<Simulation.InAppPurchaseControlPotato>();
+			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
 			AddUIRoot_(resident.transform);
 		}
 
