@@ -476,7 +476,7 @@ namespace Simulation {
 			}
 			WaitCommand(view_, view_.cmdCreateCell, missionType_);
 			if(view_.tab != null){
-				view_.tab.Setup(selectedTab_);
+				view_.tab.Setup(selectedTab_, true);
 			}
 
 			TimeLineDisp();
@@ -701,7 +701,7 @@ namespace Simulation {
 			}
 
 			if(view_.tab != null) {
-				view_.tab.Setup(selectedTab_);
+				view_.tab.Setup(selectedTab_, true);
 			}
 		}
 
