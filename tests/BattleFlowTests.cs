@@ -15,7 +15,7 @@ namespace Game.Tests
 			for (int i = 0; i < 200 && EngineHost.CurrentScene == "BattleScene" && Host.Commands.Find("screen") == null; i++)
 			{
 				if (Host.Commands.Find("_buttons[1]") != null) Host.Commands.Tap("_buttons[1]");
-				for (int f = 0; f < 5; f++) EngineHost.RunFrame();
+				game.Run(5);
 			}
 		}
 
@@ -37,28 +37,80 @@ namespace Game.Tests
 			}
 		}
 
+		// From a first start to home, then the quest map's quest icon i opened.
+		static void OpenQuest(StartedGame game, int i)
+		{
+			StartTests.FirstStart(game);
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow), "the home window");
+			game.Run(60);	// the home takes input once shown
+			game.Do("tap _buttonQuest", 60);
+			var icon = "SimUIQuestIconRoot[" + i + "]/SimQuestIcon.prefab(Clone)/_button";
+			game.RunUntil(() => Host.Commands.Find(icon) != null, "the quest map's quest " + i);
+			game.Do("tap " + icon, 60);
+		}
+
+		// The quest opened, solo with the helper and the first deck, into its battle.
+		static void PlayQuest(StartedGame game)
+		{
+			game.Do("tap _buttonSolo", 60);
+			game.RunUntil(() => Host.Commands.Find("SimCellFriend_Launch.prefab(Clone)/_button") != null, "the helper list");
+			game.Do("tap SimCellFriend_Launch.prefab(Clone)/_button", 60);
+			game.RunUntil(() => Host.Commands.Find("SimQuestButtonOK.prefab(Clone)") != null, "the deck choice");
+			game.Do("tap SimQuestButtonOK.prefab(Clone)");
+			game.RunUntil(() => EngineHost.CurrentScene == "BattleScene", "the quest's battle scene");
+		}
+
 		[Fact]
 		public void QuestFromHomeEndsInTheResultWindowWithTheReward()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
-				StartTests.FirstStart(game);
-				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow), "the home window");
-				for (int f = 0; f < 60; f++) EngineHost.RunFrame();	// the home takes input once shown
-				game.Do("tap _buttonQuest", 60);
-				game.RunUntil(() => Host.Commands.Find("SimUIQuestIconRoot[0]/SimQuestIcon.prefab(Clone)/_button") != null, "the quest map's first quest");
-				game.Do("tap SimUIQuestIconRoot[0]/SimQuestIcon.prefab(Clone)/_button", 60);
-				game.Do("tap _buttonSolo", 60);
-				game.RunUntil(() => Host.Commands.Find("SimCellFriend_Launch.prefab(Clone)/_button") != null, "the helper list");
-				game.Do("tap SimCellFriend_Launch.prefab(Clone)/_button", 60);
-				game.RunUntil(() => Host.Commands.Find("SimQuestButtonOK.prefab(Clone)") != null, "the deck choice");
-				game.Do("tap SimQuestButtonOK.prefab(Clone)");
-				game.RunUntil(() => EngineHost.CurrentScene == "BattleScene", "the quest's battle scene");
+				OpenQuest(game, 0);
+				PlayQuest(game);
 				Assert.Equal("101", game.Last("QuestSoloBattleParameter").Fields["questId"]);
 				AttackUntilOver(game);
 				game.Do("tap screen");
 				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimResultWindow) && game.Shows("1234"), "the result window with the reply's gold");
 				Assert.Equal("1", game.Last("ResultQuestSoloBattle").Fields["result"]);
+				// Touches take the result window through its steps back to the quest map.
+				for (int i = 0; i < 20 && Host.Commands.Windows().Any(w => w is SimResultWindow); i++)
+				{
+					Host.Commands.Tap("_labelGold");
+					game.Run(30);
+				}
+				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimQuestMapWindow) && !Host.Commands.Windows().Any(w => w is SimResultWindow), "the quest map after the result");
+			}
+		}
+
+		// A quest with a story shows its talk first; the story read is reported once the talk is over.
+		[Fact]
+		public void QuestStoryIsToldThenReportedRead()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 1);
+				game.RunUntil(() => game.Shows("line1"), "the story's first line");
+				game.Do("tap _buttonBG", 30);
+				Assert.True(game.Shows("line2"));
+				Assert.False(game.Sent("QuestScenarioRead"));
+				game.Do("tap _buttonBG", 30);
+				game.RunUntil(() => game.Sent("QuestScenarioRead"), "QuestScenarioRead");
+				Assert.Equal("102", game.Last("QuestScenarioRead").Fields["questId"]);
+			}
+		}
+
+		// With no attack the monster's strike fells both hunters: continue is offered and, taken, sent.
+		[Fact]
+		public void LostBattleOffersContinue()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 0);
+				PlayQuest(game);
+				game.RunUntil(() => Host.Commands.Find("okButton") != null, "the continue dialog");
+				Assert.False(game.Sent("QuestContinue"));
+				game.Do("tap okButton");
+				game.RunUntil(() => game.Sent("QuestContinue"), "QuestContinue");
 			}
 		}
 	}
