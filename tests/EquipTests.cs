@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Equipment and gear from home, through the start: equip, the gear box, sell, strengthen, awaken.
+	// The player holds two weapons (101 worn, 102) and three helmets (201 worn, 202, 203).
+	public class EquipTests
+	{
+		static StartedGame Home()
+		{
+			var game = new StartedGame(nextTutorialId: 0);
+			StartTests.FirstStart(game);
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is Simulation.SimHomeWindow), "the home window");
+			return game;
+		}
+
+		// Taps NAME, again while nothing answers (as a player would while the screen still loads), until done holds.
+		static void TapUntil(StartedGame game, string name, Func<bool> done, string what)
+		{
+			for (int i = 0; i < 60 && !done(); i++)
+			{
+				if (Host.Commands.Find(name) != null) Host.Commands.Execute("tap " + name);
+				game.Run(10);
+			}
+			Assert.True(done(), "not reached: " + what + "\n" + game.Screen());
+		}
+
+		static void TapTo<T>(StartedGame game, string name)
+		{
+			TapUntil(game, name, () => Host.Commands.Windows().Any(w => w is T), typeof(T).Name);
+			game.Run(30);
+		}
+
+		// The equip screen's cell of that kind.
+		static void Cell<T>(StartedGame game, Simulation.SimEquipCellType cell)
+		{
+			TapTo<Simulation.SimEquipWindow>(game, "_buttonEquip");
+			TapTo<T>(game, "SimCellText.prefab(Clone)/_button#" + (int)cell);
+		}
+
+		static string[] Labels(StartedGame game)
+		{
+			var line = game.Screen().Split('\n').First(l => l.StartsWith("labels: "));
+			return line.Substring("labels: ".Length).TrimEnd('\r').Split(" | ");
+		}
+
+		[Fact]
+		public void EquipChangesTheFirstMembersWeaponAndTheDeckShowsTheReply()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimEquipGearWindow>(game, Simulation.SimEquipCellType.Gear_Equip);
+				TapTo<Simulation.SimEquipDetailWindow>(game, "_buttonChange");
+				TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[0]/_buttonEquip");
+				// The weapons tab: the worn weapon 101, then 102.
+				TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
+				Assert.DoesNotContain("120", Labels(game));
+				TapUntil(game, "_buttonOk", () => game.Sent("ChangeEquip"), "ChangeEquip");
+				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
+				var request = game.Last("ChangeEquip");
+				Assert.StartsWith("1,1,102,201,0,0,", request.Fields["equip"]);
+				Assert.Equal("1", request.Fields["deckNo"]);
+				// The reply's deck: the member's total power with the new weapon.
+				Assert.Contains("120", Labels(game));
+			}
+		}
+
+		[Fact]
+		public void GearBoxFavoriteIsSentWhenTheDetailIsLeftAndNewMarksWhenTheBoxIsLeft()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimGearSelectWindow>(game, Simulation.SimEquipCellType.Gear_Box);
+				TapTo<Simulation.SimGearDetailWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#0");
+				Assert.Contains("gear5", Labels(game));
+				game.Do("tap _buttonFavorite");
+				Assert.False(game.Sent("GearFavorite"));
+				TapUntil(game, "_buttonBack", () => game.Sent("GearFavorite"), "GearFavorite");
+				Assert.Equal("101", game.Last("GearFavorite").Fields["target"]);
+				Assert.Equal("1", game.Last("GearFavorite").Fields["value"]);
+				Assert.False(game.Sent("GearIsNewOff"));
+				TapUntil(game, "_buttonBack", () => game.Sent("GearIsNewOff"), "GearIsNewOff");
+			}
+		}
+
+		[Fact]
+		public void SellTwoHelmetsSendsTheirIdsAndAddsTheirPrice()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimDeliverySelectWindow>(game, Simulation.SimEquipCellType.Gear_Delivery);
+				// Nothing picked: the game's own check keeps OK off.
+				game.Do("tap _okButton", 30);
+				Assert.DoesNotContain(Host.Commands.Windows(), w => w is Simulation.SimDeliveryDialogWindow);
+				// Rarity first: the weapons 101 and 102, then the helmets 201, 202, 203.
+				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#3");
+				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#4");
+				TapTo<Simulation.SimDeliveryDialogWindow>(game, "_okButton");
+				Assert.Contains("5000", Labels(game));
+				TapUntil(game, "_okButton#0", () => game.Sent("GearSell"), "GearSell");
+				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimDeliverySelectWindow && Labels(game).Contains("3/100"), "the gear left after selling");
+				Assert.Equal("202,203,", game.Last("GearSell").Fields["target"]);
+				// The reply's gold (two helmets at 50), and the gear the next GetEquipData holds.
+				Assert.Contains("5100", Labels(game));
+			}
+		}
+
+		[Fact]
+		public void StrengthenMergesTheRandomMaterialsAndShowsTheReplysLevel()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimStrengthGearSelectWindow>(game, Simulation.SimEquipCellType.Gear_Strengs);
+				TapTo<Simulation.SimStrengthGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
+				// Random picks the rarity-2 gear no one wears: the helmets 202 and 203.
+				game.Do("tap SimEquipRandomButton.prefab(Clone)");
+				Assert.DoesNotContain("5", Labels(game));
+				TapTo<Simulation.SimStrengthAnimWindow>(game, "_strStartButton");
+				Assert.Equal("102", game.Last("GearMerge").Fields["target"]);
+				Assert.Equal("202,203,", game.Last("GearMerge").Fields["sacrifice"]);
+				game.RunUntil(() => Labels(game).Contains("5"), "the strengthened gear's level from the reply");
+			}
+		}
+
+		[Fact]
+		public void AwakenSendsTheGearAndShowsItsNextAbility()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimArousalGearSelectWindow>(game, Simulation.SimEquipCellType.Gear_Arousal);
+				TapTo<Simulation.SimArousalGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#0");
+				TapTo<Simulation.SimArousalAnimWindow>(game, "_startButton");
+				Assert.Equal("101", game.Last("GearAwake").Fields["target"]);
+				// The reply's success: the gear's awakening 1 of 1 and its next ability.
+				game.RunUntil(() => Labels(game).Contains("1/1") && Labels(game).Contains("ability2"), "the awakened gear");
+			}
+		}
+	}
+}
