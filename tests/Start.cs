@@ -57,8 +57,7 @@ namespace Game.Tests
 					Run(15);
 					return;
 				}
-				EngineHost.RunFrame();
-				if (i % 30 == 29) System.Threading.Thread.Sleep(1);
+				Frame_();
 			}
 			Assert.Fail("not reached: " + what + "\n" + Screen());
 		}
@@ -73,7 +72,17 @@ namespace Game.Tests
 
 		public void Run(int frames)
 		{
-			for (int i = 0; i < frames; i++) EngineHost.RunFrame();
+			for (int i = 0; i < frames; i++) Frame_();
+		}
+
+		// One unpaced frame; while the game waits for the server, a frame also lets real time pass, as the
+		// game's request timeout counts frame time (20 s: 600 frames).
+		static readonly System.Reflection.FieldInfo requests_ = typeof(Simulation.SimSeqHttpRequestManager).GetField("requests_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		static void Frame_()
+		{
+			EngineHost.RunFrame();
+			var manager = DRAROTEC.SysSingletonBase<Simulation.SimSeqHttpRequestManager>.instance;
+			if (manager != null && ((System.Collections.ICollection)requests_.GetValue(manager)).Count > 0) System.Threading.Thread.Sleep(10);
 		}
 
 		public string Screen() { return Host.Commands.Screen(); }
