@@ -9,6 +9,17 @@ namespace Game.Tests
 	// battle and a quest from home.
 	public class BattleFlowTests
 	{
+		// A yes/no dialog's Yes (its second button, after No).
+		const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
+
+		// Waits for the button, lets its screen take input, and taps it.
+		static void Tap(StartedGame game, string button, string what)
+		{
+			game.RunUntil(() => Host.Commands.Find(button) != null, what);
+			game.Run(10);
+			game.Do("tap " + button);
+		}
+
 		// Taps attack button 1 until the battle leaves its scene or shows its result screen.
 		static void AttackUntilOver(StartedGame game)
 		{
@@ -20,20 +31,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TutorialsFirstBattleIsReportedThenEndsTheTutorialStep()
+		public void TutorialsFirstBattleIsReportedThenItsStepsLeadHome()
 		{
 			using (var game = new StartedGame(nextTutorialId: 1))
 			{
 				StartTests.FirstStart(game);
 				game.RunUntil(() => EngineHost.CurrentScene == "BattleScene", "the tutorial's battle scene");
-				game.RunUntil(() => Host.Commands.Find("_trsButton2[1]/SimDialogButton.prefab(Clone)/_button") != null, "the tutorial's skip-or-start dialog");
-				game.Do("tap _trsButton2[1]/SimDialogButton.prefab(Clone)/_button");
+				Tap(game, Yes, "the tutorial's skip-or-start dialog");
 				AttackUntilOver(game);
 				game.RunUntil(() => game.Sent("EndTutorial"), "EndTutorial");
 				var paths = game.Server.Requests.Select(r => r.Path).ToList();
 				Assert.True(paths.FindIndex(p => p.EndsWith("/BattleDetail.do")) < paths.FindIndex(p => p.EndsWith("/EndTutorial.do")));
 				Assert.Equal("1", game.Last("EndTutorial").Fields["tutorialId"]);
-				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimFaceSelectWindow), "the tutorial's face step");
+				// The face, the name and the deck (the deck dialog's first button goes on), then home.
+				Tap(game, "_decideButton", "the tutorial's face step");
+				Tap(game, Yes, "the face's dialog");
+				game.RunUntil(() => Host.Commands.Find("_okButton") != null, "the tutorial's name step");
+				game.Do("type _nameInput name1");
+				game.Do("tap _okButton");
+				Tap(game, Yes, "the name's dialog");
+				Tap(game, "SimGearSetSelect.prefab(Clone)", "the tutorial's deck step");
+				Tap(game, "_trsButton2[0]/SimDialogButton.prefab(Clone)/_button", "the deck's dialog");
+				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow) && game.Shows("name1"), "the home window with the name given");
+				Assert.True(game.Sent("EquipSet"));
 			}
 		}
 

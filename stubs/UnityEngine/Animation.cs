@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public AnimationState this[string name]
 		{
-			get { return states_.Find(s => s.name == name); }
+			get { return states_.Find(s => s.name == name) ?? DefaultState(name); }
 		}
 
 		public IEnumerator GetEnumerator()
