@@ -73,8 +73,13 @@ namespace Game.Tests
 		static void PlayQuest(StartedGame game)
 		{
 			game.Do("tap _buttonSolo", 60);
-			game.RunUntil(() => Host.Commands.Find("SimCellFriend_Launch.prefab(Clone)/_button") != null, "the helper list");
-			game.Do("tap SimCellFriend_Launch.prefab(Clone)/_button", 60);
+			// The list's view can be built before QuestHelper answers (resources load at once here),
+			// leaving it empty; as a player would, the reload button asks again.
+			var helper = "SimCellFriend_Launch.prefab(Clone)/_button";
+			game.RunUntil(() => Host.Commands.Find(helper) != null || Host.Commands.Find("SimMenuSubReload.prefab(Clone)") != null, "the helper list");
+			if (Host.Commands.Find(helper) == null) game.Do("tap SimMenuSubReload.prefab(Clone)", 60);
+			game.RunUntil(() => Host.Commands.Find(helper) != null, "the helper list's helper");
+			game.Do("tap " + helper, 60);
 			game.RunUntil(() => Host.Commands.Find("SimQuestButtonOK.prefab(Clone)") != null, "the deck choice");
 			game.Do("tap SimQuestButtonOK.prefab(Clone)");
 			game.RunUntil(() => EngineHost.CurrentScene == "BattleScene", "the quest's battle scene");
