@@ -43,6 +43,7 @@ namespace Simulation {
 					if (menuButtons_.buttonEquip != null) menuButtons_.buttonEquip.isEnable = isEnable_;
 					if (menuButtons_.buttonGacha != null) menuButtons_.buttonGacha.isEnable = isEnable_;
 					if (menuButtons_.buttonShop != null) menuButtons_.buttonShop.isEnable = isEnable_;
+					if (menuButtons_.ButtonGuild != null) menuButtons_.ButtonGuild.isEnable = isEnable_;
 				}
 				// Selection marks and badges depend on each button's enabled state, so both are
 				// redrawn after any change.
@@ -66,6 +67,7 @@ namespace Simulation {
 			if (menuButtons_.buttonEquip != null) menuButtons_.buttonEquip.onPressOn += OnPressEquip;
 			if (menuButtons_.buttonGacha != null) menuButtons_.buttonGacha.onPressOn += OnPressGacha;
 			if (menuButtons_.buttonShop != null) menuButtons_.buttonShop.onPressOn += OnPressShop;
+			if (menuButtons_.ButtonGuild != null) menuButtons_.ButtonGuild.onPressOn += OnPressGuild;
 			// Any tap stored earlier is dropped, so inputResult only holds taps made after this
 			// call.
 			inputResult_ = null;
@@ -89,6 +91,7 @@ namespace Simulation {
 			if (menuButtons_.buttonEquip != null) menuButtons_.buttonEquip.onPressOn -= OnPressEquip;
 			if (menuButtons_.buttonGacha != null) menuButtons_.buttonGacha.onPressOn -= OnPressGacha;
 			if (menuButtons_.buttonShop != null) menuButtons_.buttonShop.onPressOn -= OnPressShop;
+			if (menuButtons_.ButtonGuild != null) menuButtons_.ButtonGuild.onPressOn -= OnPressGuild;
 		}
 
 		//--------------------------------------------------------------------------------------------------------------
@@ -113,6 +116,7 @@ namespace Simulation {
 				if (menuButtons_.buttonEquip != null) menuButtons_.buttonEquip.isEnable = false;
 				if (menuButtons_.buttonGacha != null) menuButtons_.buttonGacha.isEnable = false;
 				if (menuButtons_.buttonShop != null) menuButtons_.buttonShop.isEnable = false;
+				if (menuButtons_.ButtonGuild != null) menuButtons_.ButtonGuild.isEnable = false;
 			}
 			updateDisplay_();
 		}
@@ -130,6 +134,7 @@ namespace Simulation {
 				if (menuButtons_.buttonEquip != null) menuButtons_.buttonEquip.isEnable = true;
 				if (menuButtons_.buttonGacha != null) menuButtons_.buttonGacha.isEnable = false;
 				if (menuButtons_.buttonShop != null) menuButtons_.buttonShop.isEnable = false;
+				if (menuButtons_.ButtonGuild != null) menuButtons_.ButtonGuild.isEnable = false;
 			}
 			updateDisplay_();
 		}
@@ -154,6 +159,7 @@ namespace Simulation {
 				menuButtons_.selectEquip = select_ == SimMenuButtonSelect.Equip && menuButtons_.buttonEquip.isEnable;
 				menuButtons_.selectGacha = select_ == SimMenuButtonSelect.Gacha && menuButtons_.buttonGacha.isEnable;
 				menuButtons_.selectShop = select_ == SimMenuButtonSelect.Shop && menuButtons_.buttonQuest.isEnable;
+				menuButtons_.SelectGuild = select_ == SimMenuButtonSelect.Guild && menuButtons_.ButtonGuild.isEnable;
 			}
 		}
 
@@ -298,6 +304,8 @@ namespace Simulation {
 			// The free mark and the numeric count are never both on at once.
 			menuButtons_.markButtonGacha = badgeData.isFree && menuButtons_.buttonGacha.isEnable;
 			menuButtons_.markButtonShop = badgeData.shop && menuButtons_.buttonShop.isEnable;
+			// The badge data holds no guild count, so the guild mark stays off.
+			menuButtons_.MarkButtonGuild = false;
 		}
 
 		// 押下Handling
@@ -320,6 +328,9 @@ namespace Simulation {
 		}
 		private void OnPressShop(int buttonNo) {
 			inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top, nextWindow = new SimShopWindow(), select = SimMenuButtonSelect.Shop};
+		}
+		private void OnPressGuild(int buttonNo) {
+			inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top, nextWindow = new SimGuildCampWindow(), select = SimMenuButtonSelect.Guild};
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace Simulation
 {
 	/// <summary>
-	/// None is -1, so NotChange is 0 and the tabs run from 1 to 6.
+	/// None is -1, so NotChange is 0 and the tabs run from 1 to 7.
 	/// </summary>
 	public enum SimMenuButtonSelect
 	{
@@ -12,6 +12,7 @@ namespace Simulation
 		Compe,
 		Equip,
 		Gacha,
-		Shop
+		Shop,
+		Guild
 	}
 }
