@@ -34,6 +34,8 @@ namespace Host
 				var sim = new GameObject("SimUIManager");
 				sim.AddComponent<Simulation.SimUIManager>();
 				sim.AddComponent<Simulation.SimDebugMenu>();
+				sim.AddComponent<Simulation.SimDebugMenuLobiRec>();
+				sim.AddComponent<Simulation.SimDebugMenuSocialPlatform>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
@@ -44,6 +46,7 @@ namespace Host
 			resident.AddComponent<Simulation.SimLoading>();
 			resident.AddComponent<Simulation.SimLobiSetting>();
 			resident.AddComponent<SysAudioClipManager>();
+			resident.AddComponent<SysAudioPlayer>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
 			resident.AddComponent<Simulation.SimTouch>();
@@ -54,6 +57,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimRecoveryTimeManager>();
 			resident.AddComponent<Simulation.SimObjectPool>();
 			resident.AddComponent<Simulation.SimResourceManager>();
+			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
+			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
 			AddUIRoot_(resident.transform);
 		}
 

@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using DRAROTEC;
+using Simulation;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Game.Tests
+{
+	// Options, download, social, the guild and the debug menus from home, through the start's taps.
+	public class OptionTests
+	{
+		readonly ITestOutputHelper out_;
+		public OptionTests(ITestOutputHelper o) { out_ = o; }
+
+		static void Home(StartedGame game, bool first = true)
+		{
+			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
+			game.Do("tap _buttonGameStart", 30);
+			if (first)
+			{
+				game.RunUntil(() => Host.Commands.Find("mYesBtn") != null, "the terms dialog");
+				game.Do("tap mLicenceToggle");
+				game.Do("tap mPrivacyToggle");
+				game.Do("tap mYesBtn", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#0") != null, "the sign-in choice");
+				game.Do("tap _button#0");
+			}
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow) && Host.Commands.Find("_buttonMiniMenu") != null, "the home window");
+			game.Run(30);
+		}
+
+		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
+
+		// The tap name of the object: its name with #i, as tap finds it.
+		static string Name(GameObject go)
+		{
+			for (int i = 0; ; i++)
+			{
+				var found = Host.Commands.Find(go.name + "#" + i);
+				if (found == null) return null;
+				if (found == go) return go.name + "#" + i;
+			}
+		}
+
+		// From home, the options' cell of that kind.
+		static void Option(StartedGame game, SimHomeOptionCellType cell)
+		{
+			game.Do("tap _buttonMiniMenu", 30);
+			game.RunUntil(() => Shown<SimHomeOptionListWindow>() && OptionCell(cell) != null, "the option list");
+			game.Do("tap " + Name(OptionCell(cell).button.eventListener.transform.parent.gameObject), 30);
+		}
+
+		static SimUICellText OptionCell(SimHomeOptionCellType cell)
+		{
+			return UnityEngine.Object.FindObjectsOfType(typeof(SimUICellText)).Cast<SimUICellText>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.button.buttonNo == (int)cell);
+		}
+
+		[Fact]
+		public void SoundVolumeAndLanguageAreKeptForALaterStart()
+		{
+			var device = System.Globalization.CultureInfo.CurrentUICulture;
+			System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
+			try
+			{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Assert.Equal(SysLanguage.Japanese, SysLanguageSetting.language);
+				Option(game, SimHomeOptionCellType.Option);
+				game.RunUntil(() => Shown<SimOptionSoundWindow>() && Host.Commands.Find("BGMVolume") != null, "the sound window");
+				game.Do("type BGMVolume 0.25");
+				game.Do("type SEVolume 0.5");
+				game.Do("tap mLanguageEnglishBtn");
+				game.Do("tap mLanguageSetBtn", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the change-language dialog");
+				game.Do("tap _button#2");
+				game.RunUntil(() => EngineHost.CurrentScene == "Title", "the restart after the language change");
+			}
+			using (var game = new StartedGame(nextTutorialId: 0, keepSave: true))
+			{
+				Home(game, false);
+				Assert.Equal(0.25f, SysAudioPlayer.BGMMasterVolume);
+				Assert.Equal(0.5f, SysAudioPlayer.SEMasterVolume);
+				Assert.Equal(SysLanguage.English, SysLanguageSetting.language);
+			}
+			}
+			finally { System.Globalization.CultureInfo.CurrentUICulture = device; }
+		}
+	}
+}
