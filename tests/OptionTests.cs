@@ -88,5 +88,33 @@ namespace Game.Tests
 			}
 			finally { System.Globalization.CultureInfo.CurrentUICulture = device; }
 		}
+
+		[Fact]
+		public void ProfileNameAndCommentGoToUpdateProfileAndAnEmptyNameIsRestored()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && game.Sent("Profile") && Host.Commands.Find("_userNameInput") != null, "the profile window");
+				game.Do("type _userNameInput hunterB");
+				game.Do("type _txtCommentInput helloall");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimHomeOptionListWindow>() && !Shown<SimOptionProfileWindow>(), "the profile sent");
+				Assert.Equal("hunterB", game.Last("UpdateProfile").Fields["userName"]);
+				Assert.Equal("helloall", game.Last("UpdateProfile").Fields["comment"]);
+				Assert.Contains("hunterB", game.Screen());
+
+				// An emptied name is put back by the profile itself: nothing changed, nothing sent.
+				game.Do("tap _buttonBack", 30);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_userNameInput") != null, "the profile window again");
+				game.Do("type _userNameInput ");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => !Shown<SimOptionProfileWindow>(), "the profile closed");
+				Assert.Single(game.Server.Requests, r => r.Path.EndsWith("/UpdateProfile.do"));
+				Assert.Contains("hunterB", game.Screen());
+			}
+		}
 	}
 }

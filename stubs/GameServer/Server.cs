@@ -96,7 +96,12 @@ namespace GameServer
 			var set = reply["_set"];
 			reply.Remove("_set");
 			if (set != null)
-				foreach (var kv in set.AsObject()) state_[kv.Key] = Fill_(kv.Value?.DeepClone(), fields);
+				foreach (var kv in set.AsObject())
+				{
+					// A request field the request doesn't carry leaves that state key as it was.
+					var value = Fill_(kv.Value?.DeepClone(), fields);
+					if (value != null) state_[kv.Key] = value;
+				}
 			return Fill_(reply, fields).ToJsonString();
 		}
 
