@@ -47,7 +47,7 @@ namespace Game.Tests
 				game.Do("tap " + Confirm);
 				game.Do("tap _boxButton");
 				Tap(game, Yes, "the box's dialog");
-				game.RunUntil(() => game.Last("ShopBuy").Fields["id"] == "1000" && game.Shows("2/105"), "the box's result");
+				game.RunUntil(() => game.Last("ShopBuy").Fields["id"] == "1000" && game.Shows("5/105"), "the box's result");
 			}
 		}
 
