@@ -49,6 +49,8 @@ namespace Host
 			resident.AddComponent<SysAudioPlayer>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
+			resident.AddComponent<SysContentsDownloader>();
+			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
 			resident.AddComponent<Simulation.SocialPlatformManager>();
 			resident.AddComponent<Simulation.FacebookManager>();

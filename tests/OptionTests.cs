@@ -14,7 +14,7 @@ namespace Game.Tests
 		readonly ITestOutputHelper out_;
 		public OptionTests(ITestOutputHelper o) { out_ = o; }
 
-		static void Home(StartedGame game, bool first = true)
+		internal static void Home(StartedGame game, bool first = true)
 		{
 			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
 			game.Do("tap _buttonGameStart", 30);
@@ -34,7 +34,7 @@ namespace Game.Tests
 		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
 
 		// The tap name of the object: its name with #i, as tap finds it.
-		static string Name(GameObject go)
+		internal static string Name(GameObject go)
 		{
 			for (int i = 0; ; i++)
 			{
@@ -45,7 +45,7 @@ namespace Game.Tests
 		}
 
 		// From home, the options' cell of that kind.
-		static void Option(StartedGame game, SimHomeOptionCellType cell)
+		internal static void Option(StartedGame game, SimHomeOptionCellType cell)
 		{
 			game.Do("tap _buttonMiniMenu", 30);
 			game.RunUntil(() => Shown<SimHomeOptionListWindow>() && OptionCell(cell) != null, "the option list");

@@ -89,6 +89,8 @@ namespace GameServer
 			var file = System.IO.Path.Combine(replies_, path.TrimStart('/') + ".json");
 			if (!File.Exists(file))
 			{
+				// The download server's files under /content that no reply file holds: each is made of its own name.
+				if (path.StartsWith("/content/")) return System.IO.Path.GetFileName(path);
 				Log("GameServer: no reply file for " + path);
 				return "{\"res\":0,\"stat\":0}";
 			}
