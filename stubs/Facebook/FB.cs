@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK's entry point, a sign-in service. It initialises, but never signs
-// anyone in: a login answers with no user, and a request dialog answers that nobody is signed in.
+// anyone in: a login and a request dialog answer that nobody is signed in.
 using System;
 using System.Collections.Generic;
 
@@ -30,7 +30,7 @@ public static class FB
 	{
 		if (callback != null)
 		{
-			callback(new FBResult(string.Empty, null));
+			callback(new FBResult(string.Empty, "not signed in"));
 		}
 	}
 
