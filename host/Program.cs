@@ -52,7 +52,7 @@ namespace Host
 			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
-			resident.AddComponent<Simulation.SocialPlatformManager>();
+			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();
 			resident.AddComponent<Simulation.FacebookManager>();
 			resident.AddComponent<Simulation.AtomManager>();
 			resident.AddComponent<Simulation.SimQuestMapMemorize>();
