@@ -116,5 +116,25 @@ namespace Game.Tests
 				Assert.Contains("hunterB", game.Screen());
 			}
 		}
+
+		[Fact]
+		public void FaceFromOptionFaceListGoesToOptionFaceSet()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_changeFace") != null, "the profile window");
+				game.Do("tap _changeFace", 30);
+				game.RunUntil(() => Shown<SimFaceSelectWindow>() && game.Sent("OptionFaceList") && Host.Commands.Find("_decideButton") != null, "the face window");
+				game.Do("tap _decideButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the face confirm dialog");
+				game.Do("tap _button#2");
+				game.RunUntil(() => game.Sent("OptionFaceSet") && Shown<SimOptionProfileWindow>() && !Shown<SimFaceSelectWindow>(), "the face set");
+				// The player's face 1 is the first of the list, face 3.
+				Assert.Equal("3", game.Last("OptionFaceSet").Fields["face"]);
+				Assert.Equal(3, SimParamManager.jsonPlayerData.hunter.face);
+			}
+		}
 	}
 }
