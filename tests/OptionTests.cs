@@ -52,6 +52,13 @@ namespace Game.Tests
 			game.Do("tap " + Name(OptionCell(cell).button.eventListener.transform.parent.gameObject), 30);
 		}
 
+		// The title cell that shows the condition.
+		static SimOptionHunterDegree Title(string condition)
+		{
+			var text = typeof(SimOptionHunterDegree).GetField("msgText_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			return UnityEngine.Object.FindObjectsOfType(typeof(SimOptionHunterDegree)).Cast<SimOptionHunterDegree>().FirstOrDefault(c => c.gameObject.activeInHierarchy && ((UILabel)text.GetValue(c)).text == condition);
+		}
+
 		static SimUICellText OptionCell(SimHomeOptionCellType cell)
 		{
 			return UnityEngine.Object.FindObjectsOfType(typeof(SimUICellText)).Cast<SimUICellText>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.button.buttonNo == (int)cell);
@@ -134,6 +141,26 @@ namespace Game.Tests
 				// The player's face 1 is the first of the list, face 3.
 				Assert.Equal("3", game.Last("OptionFaceSet").Fields["face"]);
 				Assert.Equal(3, SimParamManager.jsonPlayerData.hunter.face);
+			}
+		}
+
+		[Fact]
+		public void TitleIsReadThenSetThroughUpdateProfile()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_changeDegree") != null, "the profile window");
+				game.Do("tap _changeDegree", 30);
+				game.RunUntil(() => Shown<SimOptionProfileDegreeWindow>() && Title("condition2") != null, "the titles window", 600);
+				game.Do("tap " + Name(Title("condition2").Button.gameObject), 30);
+				game.RunUntil(() => Shown<SimOptionProfileDegreeDialogWindow>() && game.Sent("DegreeRead"), "the title's dialog", 600);
+				Assert.Equal("2", game.Last("DegreeRead").Fields["degreeId"]);
+				out_.WriteLine(game.Screen());
+				game.Do("tap buttonChange_", 30);
+				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimOptionProfileWindow>() && !Shown<SimOptionProfileDegreeDialogWindow>(), "the title set", 600);
+				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
 			}
 		}
 	}
