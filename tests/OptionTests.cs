@@ -163,5 +163,22 @@ namespace Game.Tests
 				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
 			}
 		}
+
+		[Fact]
+		public void NoticesFromOptionGetAreToggledAndSentWithOptionSet()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Notice);
+				game.RunUntil(() => Shown<SimNoticeSetupWindow>() && game.Sent("OptionGet") && Host.Commands.Find("_friendButton[0]") != null, "the notices window", 600);
+				out_.WriteLine(game.Screen());
+				game.Do("tap _friendButton[0]");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => game.Sent("OptionSet") && !Shown<SimNoticeSetupWindow>(), "the notices sent", 600);
+				// stamina and compe as OptionGet answered them, friend turned on.
+				Assert.Equal("stamina,1:compe,1:friend,1", game.Last("OptionSet").Fields["p"]);
+			}
+		}
 	}
 }
