@@ -180,5 +180,23 @@ namespace Game.Tests
 				Assert.Equal("stamina,1:compe,1:friend,1", game.Last("OptionSet").Fields["p"]);
 			}
 		}
+
+		[Fact]
+		public void DeviceChangeSendsThePasswordAndShowsTheId()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.ChangePlatform);
+				game.RunUntil(() => Shown<SimOptionKisyuhenWindow>() && Host.Commands.Find("_password02") != null, "the device change window", 600);
+				Assert.Contains("100001", game.Screen());
+				game.Do("type _password01 abcd1234");
+				game.Do("type _password02 abcd1234");
+				game.Do("tap _setupButton", 30);
+				game.RunUntil(() => game.Sent("Password") && Shown<SimOptionKisyuhenCautionWindow>(), "the password sent", 600);
+				out_.WriteLine(game.Screen());
+				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
+			}
+		}
 	}
 }
