@@ -198,5 +198,33 @@ namespace Game.Tests
 				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
 			}
 		}
+
+		[Fact]
+		public void LicenseAndSupportShowTheirPagesAndPolicyAndPrivacyOpenTheBrowser()
+		{
+			var console = Console.Out;
+			var log = new System.IO.StringWriter();
+			try
+			{
+				using (var game = new StartedGame(nextTutorialId: 0))
+				{
+					Home(game);
+					Console.SetOut(log);
+					Option(game, SimHomeOptionCellType.Policy);
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.Privacy).button.eventListener.transform.parent.gameObject), 30);
+					Console.SetOut(console);
+					Assert.Matches("OpenURL: http://[^ ]*/terms\\s+OpenURL: http://[^ ]*/mprivacy", log.ToString());
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.License).button.eventListener.transform.parent.gameObject), 30);
+					game.RunUntil(() => game.Shows("license_android"), "the license page", 600);
+					game.Do("tap _button#0", 30);
+					game.RunUntil(() => !game.Shows("license_android") && OptionCell(SimHomeOptionCellType.Support) != null, "the license closed", 600);
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.Support).button.eventListener.transform.parent.gameObject), 30);
+					game.RunUntil(() => Shown<SimOptionSupportWindow>() && Host.Commands.Find("_buttonSupport") != null, "the support window", 600);
+					game.Do("tap _buttonSupport", 30);
+					game.RunUntil(() => Shown<SimWebViewWindow>() && game.Shows("url5"), "the support page", 600);
+				}
+			}
+			finally { Console.SetOut(console); }
+		}
 	}
 }
