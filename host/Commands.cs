@@ -63,7 +63,7 @@ namespace Host
 		public static string Type(string name, string text)
 		{
 			var go = Find(name);
-			var input = go == null ? null : go.GetComponentsInChildren<UIInput>().FirstOrDefault();
+			var input = go == null ? null : go.GetComponentInChildren<UIInput>();
 			// A slider takes the number typed as the place the finger drags it to (0..1).
 			var slider = go == null || input != null ? null : go.GetComponentsInChildren<UIProgressBar>().FirstOrDefault();
 			float to;

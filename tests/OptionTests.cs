@@ -226,5 +226,31 @@ namespace Game.Tests
 			}
 			finally { Console.SetOut(console); }
 		}
+
+		// From home, the footer's guild button to the camp.
+		static void Camp(StartedGame game)
+		{
+			game.Do("tap mButtonGuild", 30);
+			game.RunUntil(() => Shown<SimGuildCampWindow>() && game.Sent("GuildChatGet") && Host.Commands.Find("mCloseButton") != null, "the guild camp", 600);
+		}
+
+		[Fact]
+		public void GuildCampShowsTheGuildAndItsChat()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				Assert.Equal("100001", game.Last("GetGuildData").Fields["userId"]);
+				game.RunUntil(() => game.Shows("guild1") && game.Shows("message1"), "the guild's name and chat", 600);
+				game.Do("tap mCloseButton");
+				game.Do("type SimGuildChatPlate.prefab(Clone) hellochat");
+				game.Do("tap mSendButton", 30);
+				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
+				Assert.Equal("hellochat", game.Last("GuildChatPut").Fields["message"]);
+				game.Run(10);
+				out_.WriteLine(game.Screen());
+			}
+		}
 	}
 }

@@ -448,10 +448,11 @@ namespace Simulation
         /// <summary>
         /// ギルドマネージャ
         ///     マスターとビューを繋ぐ役割
+        ///     Made on first use after each clear, since nothing else creates it.
         /// </summary>
         public static SimGuildManager guildManager
         {
-            get{ return instance.mGuildManager; }
+            get{ return instance.mGuildManager ?? (instance.mGuildManager = new SimGuildManager()); }
             set{ instance.mGuildManager = value; }
         }
 
