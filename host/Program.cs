@@ -47,6 +47,7 @@ namespace Host
 			resident.AddComponent<Simulation.SimLobiSetting>();
 			resident.AddComponent<SysAudioClipManager>();
 			resident.AddComponent<SysAudioPlayer>();
+			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
 			resident.AddComponent<Simulation.SimTouch>();

@@ -252,5 +252,35 @@ namespace Game.Tests
 				out_.WriteLine(game.Screen());
 			}
 		}
+
+		[Fact]
+		public void GuildOfficeCreatesAndSearchesGuilds()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>(), "the office", 600);
+				game.Run(30);
+				out_.WriteLine(game.Screen());
+			}
+		}
+
+		[Fact]
+		public void DownloadFinishesWithNothingToFetchWhileAssetBundlesAreOff()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Download);
+				game.RunUntil(() => Shown<SimOptionDownloadWindow>() && Host.Commands.Find("_button") != null && Host.Commands.Find("_slider") != null, "the download window", 600);
+				Assert.False(SimOptionDownloadUtil.IsComplete());
+				game.Do("tap " + Name(UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().button.gameObject), 30);
+				game.RunUntil(() => SimOptionDownloadUtil.IsComplete() && Host.Commands.Find("_button#0") != null, "the download finished", 600);
+				Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().slider.value);
+				Assert.DoesNotContain(game.Server.Requests, r => r.Path.StartsWith("/content"));
+			}
+		}
 	}
 }
