@@ -31,6 +31,8 @@ namespace Game.Tests
 			game.Run(30);
 		}
 
+		static SimUIMessageDialog Dialog() { return UnityEngine.Object.FindObjectsOfType(typeof(SimUIMessageDialog)).Cast<SimUIMessageDialog>().FirstOrDefault(d => d.gameObject.activeInHierarchy); }
+
 		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
 
 		// The tap name of the object: its name with #i, as tap finds it.
@@ -280,6 +282,23 @@ namespace Game.Tests
 				game.RunUntil(() => SimOptionDownloadUtil.IsComplete() && Host.Commands.Find("_button#0") != null, "the download finished", 600);
 				Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().slider.value);
 				Assert.DoesNotContain(game.Server.Requests, r => r.Path.StartsWith("/content"));
+			}
+		}
+
+		[Fact]
+		public void InviteAsksToSignInAndShowsTheSignInError()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Invite);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the sign-in question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => Dialog() != null && SysSingletonBase<FacebookManager>.instance.lastResponse.StartsWith("Error"), "the sign-in error", 600);
+				Assert.False(SysSingletonBase<FacebookManager>.instance.IsLoggedIn);
+				Assert.False(game.Sent("CheckFbUserIdInGame"));
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the error closed", 600);
 			}
 		}
 	}

@@ -26,11 +26,12 @@ public static class FB
 		}
 	}
 
+	// No sign-in service answers here: the sign-in fails as an error, as AppRequest does.
 	public static void Login(string scope, Action<FBResult> callback)
 	{
 		if (callback != null)
 		{
-			callback(new FBResult(string.Empty, null));
+			callback(new FBResult(string.Empty, "not signed in"));
 		}
 	}
 
