@@ -301,5 +301,20 @@ namespace Game.Tests
 				game.RunUntil(() => Dialog() == null, "the error closed", 600);
 			}
 		}
+
+		[Fact]
+		public void DebugMenusRegisterTheirPages()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				var infos = typeof(SysDebugMenuWindow).GetField("infos_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				Func<SysDebugMenuWindow, string[]> titles = w => ((System.Collections.Generic.List<SysDebugMenuInfo>)infos.GetValue(w)).Select(i => i.title).ToArray();
+				// RPG with its log button, the system flags, then SimRoot's page with its five.
+				Assert.Equal(new[] { "RPG", "System", "Simulation" }, titles(SysDebugMenu.rootWindow).Where(t => !t.Contains("（")).ToArray());
+				Assert.Equal(new[] { "Debug Flag" }, titles(Rpg.RpgDebugMenu.rootWindow));
+				Assert.Equal(5, titles(SimDebugMenu.rootWindow).Length);
+			}
+		}
 	}
 }
