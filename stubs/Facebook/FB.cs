@@ -26,6 +26,7 @@ public static class FB
 		}
 	}
 
+	// No sign-in service answers here: the sign-in fails as an error, as AppRequest does.
 	public static void Login(string scope, Action<FBResult> callback)
 	{
 		if (callback != null)
