@@ -50,7 +50,6 @@ namespace Host
 			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
-			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
 			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();

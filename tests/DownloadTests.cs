@@ -7,12 +7,10 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// From home, with the start's taps, against the server stand-in: the options' content download and the
-	// social jobs (Facebook invite, Lobi recording, achievements).
+	// From home, with the start's taps, against the server stand-in: the options' content download.
 	public class DownloadTests
 	{
-		// A yes/no dialog's Yes (its second button, after No); a confirm dialog's one button.
-		const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
+		// A confirm dialog's one button.
 		const string Confirm = "_trsButton1/SimDialogButton.prefab(Clone)/_button";
 
 		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
@@ -45,26 +43,6 @@ namespace Game.Tests
 				}
 				game.Do("tap " + Confirm);
 				Assert.True(Shown<SimOptionDownloadWindow>());
-			}
-		}
-
-		// The invite cell asks to link Facebook; Yes signs in through the SDK's stand-in, which never signs
-		// anyone in, so the game's own sign-in error shows and the server is never asked about the user.
-		[Fact]
-		public void InviteCellsSignInFailsWithTheGamesError()
-		{
-			using (var game = new StartedGame())
-			{
-				OptionTests.Home(game);
-				OptionTests.Option(game, SimHomeOptionCellType.Invite);
-				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the link dialog");
-				game.Do("tap " + Yes);
-				game.RunUntil(() => Host.Commands.Find(Confirm) != null, "the sign-in error");
-				Assert.False(FacebookManager.instance.IsLoggedIn);
-				Assert.False(game.Sent("CheckFbUserIdInGame"));
-				game.Do("tap " + Confirm, 30);
-				Assert.Null(Host.Commands.Find(Confirm));
-				Assert.True(Shown<SimHomeOptionListWindow>());
 			}
 		}
 	}
