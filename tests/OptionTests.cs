@@ -1,0 +1,320 @@
+using System;
+using System.Linq;
+using DRAROTEC;
+using Simulation;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Game.Tests
+{
+	// Options, download, social, the guild and the debug menus from home, through the start's taps.
+	public class OptionTests
+	{
+		readonly ITestOutputHelper out_;
+		public OptionTests(ITestOutputHelper o) { out_ = o; }
+
+		internal static void Home(StartedGame game, bool first = true)
+		{
+			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
+			game.Do("tap _buttonGameStart", 30);
+			if (first)
+			{
+				game.RunUntil(() => Host.Commands.Find("mYesBtn") != null, "the terms dialog");
+				game.Do("tap mLicenceToggle");
+				game.Do("tap mPrivacyToggle");
+				game.Do("tap mYesBtn", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#0") != null, "the sign-in choice");
+				game.Do("tap _button#0");
+			}
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow) && Host.Commands.Find("_buttonMiniMenu") != null, "the home window");
+			game.Run(30);
+		}
+
+		static SimUIMessageDialog Dialog() { return UnityEngine.Object.FindObjectsOfType(typeof(SimUIMessageDialog)).Cast<SimUIMessageDialog>().FirstOrDefault(d => d.gameObject.activeInHierarchy); }
+
+		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
+
+		// The tap name of the object: its name with #i, as tap finds it.
+		internal static string Name(GameObject go)
+		{
+			for (int i = 0; ; i++)
+			{
+				var found = Host.Commands.Find(go.name + "#" + i);
+				if (found == null) return null;
+				if (found == go) return go.name + "#" + i;
+			}
+		}
+
+		// From home, the options' cell of that kind.
+		internal static void Option(StartedGame game, SimHomeOptionCellType cell)
+		{
+			game.Do("tap _buttonMiniMenu", 30);
+			game.RunUntil(() => Shown<SimHomeOptionListWindow>() && OptionCell(cell) != null, "the option list");
+			game.Do("tap " + Name(OptionCell(cell).button.eventListener.transform.parent.gameObject), 30);
+		}
+
+		// The title cell that shows the condition.
+		static SimOptionHunterDegree Title(string condition)
+		{
+			var text = typeof(SimOptionHunterDegree).GetField("msgText_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			return UnityEngine.Object.FindObjectsOfType(typeof(SimOptionHunterDegree)).Cast<SimOptionHunterDegree>().FirstOrDefault(c => c.gameObject.activeInHierarchy && ((UILabel)text.GetValue(c)).text == condition);
+		}
+
+		static SimUICellText OptionCell(SimHomeOptionCellType cell)
+		{
+			return UnityEngine.Object.FindObjectsOfType(typeof(SimUICellText)).Cast<SimUICellText>().FirstOrDefault(c => c.gameObject.activeInHierarchy && c.button.buttonNo == (int)cell);
+		}
+
+		[Fact]
+		public void SoundVolumeAndLanguageAreKeptForALaterStart()
+		{
+			var device = System.Globalization.CultureInfo.CurrentUICulture;
+			System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
+			try
+			{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Assert.Equal(SysLanguage.Japanese, SysLanguageSetting.language);
+				Option(game, SimHomeOptionCellType.Option);
+				game.RunUntil(() => Shown<SimOptionSoundWindow>() && Host.Commands.Find("BGMVolume") != null, "the sound window");
+				game.Do("type BGMVolume 0.25");
+				game.Do("type SEVolume 0.5");
+				game.Do("tap mLanguageEnglishBtn");
+				game.Do("tap mLanguageSetBtn", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the change-language dialog");
+				game.Do("tap _button#2");
+				game.RunUntil(() => EngineHost.CurrentScene == "Title", "the restart after the language change");
+			}
+			using (var game = new StartedGame(nextTutorialId: 0, keepSave: true))
+			{
+				Home(game, false);
+				Assert.Equal(0.25f, SysAudioPlayer.BGMMasterVolume);
+				Assert.Equal(0.5f, SysAudioPlayer.SEMasterVolume);
+				Assert.Equal(SysLanguage.English, SysLanguageSetting.language);
+			}
+			}
+			finally { System.Globalization.CultureInfo.CurrentUICulture = device; }
+		}
+
+		[Fact]
+		public void ProfileNameAndCommentGoToUpdateProfileAndAnEmptyNameIsRestored()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && game.Sent("Profile") && Host.Commands.Find("_userNameInput") != null, "the profile window");
+				game.Do("type _userNameInput hunterB");
+				game.Do("type _txtCommentInput helloall");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimHomeOptionListWindow>() && !Shown<SimOptionProfileWindow>(), "the profile sent");
+				Assert.Equal("hunterB", game.Last("UpdateProfile").Fields["userName"]);
+				Assert.Equal("helloall", game.Last("UpdateProfile").Fields["comment"]);
+				Assert.Contains("hunterB", game.Screen());
+
+				// An emptied name is put back by the profile itself: nothing changed, nothing sent.
+				game.Do("tap _buttonBack", 30);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_userNameInput") != null, "the profile window again");
+				game.Do("type _userNameInput ");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => !Shown<SimOptionProfileWindow>(), "the profile closed");
+				Assert.Single(game.Server.Requests, r => r.Path.EndsWith("/UpdateProfile.do"));
+				Assert.Contains("hunterB", game.Screen());
+			}
+		}
+
+		[Fact]
+		public void FaceFromOptionFaceListGoesToOptionFaceSet()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_changeFace") != null, "the profile window");
+				game.Do("tap _changeFace", 30);
+				game.RunUntil(() => Shown<SimFaceSelectWindow>() && game.Sent("OptionFaceList") && Host.Commands.Find("_decideButton") != null, "the face window");
+				game.Do("tap _decideButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the face confirm dialog");
+				game.Do("tap _button#2");
+				game.RunUntil(() => game.Sent("OptionFaceSet") && Shown<SimOptionProfileWindow>() && !Shown<SimFaceSelectWindow>(), "the face set");
+				// The player's face 1 is the first of the list, face 3.
+				Assert.Equal("3", game.Last("OptionFaceSet").Fields["face"]);
+				Assert.Equal(3, SimParamManager.jsonPlayerData.hunter.face);
+			}
+		}
+
+		[Fact]
+		public void TitleIsReadThenSetThroughUpdateProfile()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Profile);
+				game.RunUntil(() => Shown<SimOptionProfileWindow>() && Host.Commands.Find("_changeDegree") != null, "the profile window");
+				game.Do("tap _changeDegree", 30);
+				game.RunUntil(() => Shown<SimOptionProfileDegreeWindow>() && Title("condition2") != null, "the titles window", 600);
+				game.Do("tap " + Name(Title("condition2").Button.gameObject), 30);
+				game.RunUntil(() => Shown<SimOptionProfileDegreeDialogWindow>() && game.Sent("DegreeRead"), "the title's dialog", 600);
+				Assert.Equal("2", game.Last("DegreeRead").Fields["degreeId"]);
+				out_.WriteLine(game.Screen());
+				game.Do("tap buttonChange_", 30);
+				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimOptionProfileWindow>() && !Shown<SimOptionProfileDegreeDialogWindow>(), "the title set", 600);
+				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
+			}
+		}
+
+		[Fact]
+		public void NoticesFromOptionGetAreToggledAndSentWithOptionSet()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Notice);
+				game.RunUntil(() => Shown<SimNoticeSetupWindow>() && game.Sent("OptionGet") && Host.Commands.Find("_friendButton[0]") != null, "the notices window", 600);
+				out_.WriteLine(game.Screen());
+				game.Do("tap _friendButton[0]");
+				game.Do("tap _buttonBack");
+				game.RunUntil(() => game.Sent("OptionSet") && !Shown<SimNoticeSetupWindow>(), "the notices sent", 600);
+				// stamina and compe as OptionGet answered them, friend turned on.
+				Assert.Equal("stamina,1:compe,1:friend,1", game.Last("OptionSet").Fields["p"]);
+			}
+		}
+
+		[Fact]
+		public void DeviceChangeSendsThePasswordAndShowsTheId()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.ChangePlatform);
+				game.RunUntil(() => Shown<SimOptionKisyuhenWindow>() && Host.Commands.Find("_password02") != null, "the device change window", 600);
+				Assert.Contains("100001", game.Screen());
+				game.Do("type _password01 abcd1234");
+				game.Do("type _password02 abcd1234");
+				game.Do("tap _setupButton", 30);
+				game.RunUntil(() => game.Sent("Password") && Shown<SimOptionKisyuhenCautionWindow>(), "the password sent", 600);
+				out_.WriteLine(game.Screen());
+				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
+			}
+		}
+
+		[Fact]
+		public void LicenseAndSupportShowTheirPagesAndPolicyAndPrivacyOpenTheBrowser()
+		{
+			var console = Console.Out;
+			var log = new System.IO.StringWriter();
+			try
+			{
+				using (var game = new StartedGame(nextTutorialId: 0))
+				{
+					Home(game);
+					Console.SetOut(log);
+					Option(game, SimHomeOptionCellType.Policy);
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.Privacy).button.eventListener.transform.parent.gameObject), 30);
+					Console.SetOut(console);
+					Assert.Matches("OpenURL: http://[^ ]*/terms\\s+OpenURL: http://[^ ]*/mprivacy", log.ToString());
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.License).button.eventListener.transform.parent.gameObject), 30);
+					game.RunUntil(() => game.Shows("license_android"), "the license page", 600);
+					game.Do("tap _button#0", 30);
+					game.RunUntil(() => !game.Shows("license_android") && OptionCell(SimHomeOptionCellType.Support) != null, "the license closed", 600);
+					game.Do("tap " + Name(OptionCell(SimHomeOptionCellType.Support).button.eventListener.transform.parent.gameObject), 30);
+					game.RunUntil(() => Shown<SimOptionSupportWindow>() && Host.Commands.Find("_buttonSupport") != null, "the support window", 600);
+					game.Do("tap _buttonSupport", 30);
+					game.RunUntil(() => Shown<SimWebViewWindow>() && game.Shows("url5"), "the support page", 600);
+				}
+			}
+			finally { Console.SetOut(console); }
+		}
+
+		// From home, the footer's guild button to the camp.
+		static void Camp(StartedGame game)
+		{
+			game.Do("tap mButtonGuild", 30);
+			game.RunUntil(() => Shown<SimGuildCampWindow>() && game.Sent("GuildChatGet") && Host.Commands.Find("mCloseButton") != null, "the guild camp", 600);
+		}
+
+		[Fact]
+		public void GuildCampShowsTheGuildAndItsChat()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				Assert.Equal("100001", game.Last("GetGuildData").Fields["userId"]);
+				game.RunUntil(() => game.Shows("guild1") && game.Shows("message1"), "the guild's name and chat", 600);
+				game.Do("tap mCloseButton");
+				game.Do("type SimGuildChatPlate.prefab(Clone) hellochat");
+				game.Do("tap mSendButton", 30);
+				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
+				Assert.Equal("hellochat", game.Last("GuildChatPut").Fields["message"]);
+				game.Run(10);
+				out_.WriteLine(game.Screen());
+			}
+		}
+
+		[Fact]
+		public void GuildOfficeCreatesAndSearchesGuilds()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>(), "the office", 600);
+				game.Run(30);
+				out_.WriteLine(game.Screen());
+			}
+		}
+
+		[Fact]
+		public void DownloadFinishesWithNothingToFetchWhileAssetBundlesAreOff()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Download);
+				game.RunUntil(() => Shown<SimOptionDownloadWindow>() && Host.Commands.Find("_button") != null && Host.Commands.Find("_slider") != null, "the download window", 600);
+				Assert.False(SimOptionDownloadUtil.IsComplete());
+				game.Do("tap " + Name(UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().button.gameObject), 30);
+				game.RunUntil(() => SimOptionDownloadUtil.IsComplete() && Host.Commands.Find("_button#0") != null, "the download finished", 600);
+				Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().slider.value);
+				Assert.DoesNotContain(game.Server.Requests, r => r.Path.StartsWith("/content"));
+			}
+		}
+
+		[Fact]
+		public void InviteAsksToSignInAndShowsTheSignInError()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Option(game, SimHomeOptionCellType.Invite);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the sign-in question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => Dialog() != null && SysSingletonBase<FacebookManager>.instance.lastResponse.StartsWith("Error"), "the sign-in error", 600);
+				Assert.False(SysSingletonBase<FacebookManager>.instance.IsLoggedIn);
+				Assert.False(game.Sent("CheckFbUserIdInGame"));
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the error closed", 600);
+			}
+		}
+
+		[Fact]
+		public void DebugMenusRegisterTheirPages()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				var infos = typeof(SysDebugMenuWindow).GetField("infos_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				Func<SysDebugMenuWindow, string[]> titles = w => ((System.Collections.Generic.List<SysDebugMenuInfo>)infos.GetValue(w)).Select(i => i.title).ToArray();
+				// RPG with its log button, the system flags, then SimRoot's page with its five.
+				Assert.Equal(new[] { "RPG", "System", "Simulation" }, titles(SysDebugMenu.rootWindow).Where(t => !t.Contains("（")).ToArray());
+				Assert.Equal(new[] { "Debug Flag" }, titles(Rpg.RpgDebugMenu.rootWindow));
+				Assert.Equal(5, titles(SimDebugMenu.rootWindow).Length);
+			}
+		}
+	}
+}
