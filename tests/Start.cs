@@ -11,6 +11,19 @@ using Xunit;
 
 namespace Game.Tests
 {
+	// Each test run keeps its save data in a folder of its own, so runs side by side don't share it.
+	static class SaveFolder
+	{
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void Choose()
+		{
+			if (Environment.GetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH") != null) return;
+			var folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+			Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", folder);
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (Directory.Exists(folder)) Directory.Delete(folder, true); };
+		}
+	}
+
 	public sealed class StartedGame : IDisposable
 	{
 		public readonly GameServer.Server Server;
