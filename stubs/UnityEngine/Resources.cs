@@ -10,6 +10,10 @@ namespace UnityEngine
 		static GameObject Asset_(string name, string path)
 		{
 			var data = System.IO.Path.Combine(Application.dataPath, "Resources", path + ".json");
+			// The engine's asset paths ignore case ("_launch" and "_Launch" name one prefab).
+			var folder = System.IO.Path.GetDirectoryName(data);
+			if (!System.IO.File.Exists(data) && System.IO.Directory.Exists(folder))
+				data = System.Array.Find(System.IO.Directory.GetFiles(folder), f => string.Equals(f, data, System.StringComparison.OrdinalIgnoreCase)) ?? data;
 			var go = new GameObject(name) { asset_ = true, placeholder_ = true };
 			if (System.IO.File.Exists(data)) go.prefabData_ = System.Text.Json.Nodes.JsonNode.Parse(System.IO.File.ReadAllText(data)).AsObject();
 			EngineHost.gameObjects_.Remove(go);
