@@ -9,7 +9,7 @@ namespace Game.Tests
 	// The player holds two weapons (101 worn, 102) and three helmets (201 worn, 202, 203).
 	public class EquipTests
 	{
-		static StartedGame Home()
+		internal static StartedGame Home()
 		{
 			var game = new StartedGame(nextTutorialId: 0);
 			StartTests.FirstStart(game);
@@ -18,7 +18,7 @@ namespace Game.Tests
 		}
 
 		// Taps NAME, again while nothing answers (as a player would while the screen still loads), until done holds.
-		static void TapUntil(StartedGame game, string name, Func<bool> done, string what)
+		internal static void TapUntil(StartedGame game, string name, Func<bool> done, string what)
 		{
 			for (int i = 0; i < 60 && !done(); i++)
 			{
@@ -28,20 +28,20 @@ namespace Game.Tests
 			Assert.True(done(), "not reached: " + what + "\n" + game.Screen());
 		}
 
-		static void TapTo<T>(StartedGame game, string name)
+		internal static void TapTo<T>(StartedGame game, string name)
 		{
 			TapUntil(game, name, () => Host.Commands.Windows().Any(w => w is T), typeof(T).Name);
 			game.Run(30);
 		}
 
 		// The equip screen's cell of that kind.
-		static void Cell<T>(StartedGame game, Simulation.SimEquipCellType cell)
+		internal static void Cell<T>(StartedGame game, Simulation.SimEquipCellType cell)
 		{
 			TapTo<Simulation.SimEquipWindow>(game, "_buttonEquip");
 			TapTo<T>(game, "SimCellText.prefab(Clone)/_button#" + (int)cell);
 		}
 
-		static string[] Labels(StartedGame game)
+		internal static string[] Labels(StartedGame game)
 		{
 			var line = game.Screen().Split('\n').First(l => l.StartsWith("labels: "));
 			return line.Substring("labels: ".Length).TrimEnd('\r').Split(" | ");
