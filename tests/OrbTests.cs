@@ -63,8 +63,9 @@ namespace Game.Tests
 				Assert.Equal("orb1", Host.Commands.Find("_orbPlates/_orbPlates/_labelName").GetComponent<UILabel>().text);
 
 				// Removing an orb the server holds asks first; Yes sends it.
-				Host.Commands.Execute("tap _orbPlates/_orbPlates/_buttonRemove");
-				TapUntil(game, "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button", () => game.Sent("OrbRemove"), "OrbRemove");
+				const string yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
+				TapUntil(game, "_orbPlates/_orbPlates/_buttonRemove", () => Host.Commands.Find(yes) != null, "the removal's question");
+				TapUntil(game, yes, () => game.Sent("OrbRemove"), "OrbRemove");
 				Assert.Equal("5001", game.Last("OrbRemove").Fields["uniqueId"]);
 				game.RunUntil(() => Host.Commands.Find("_orbPlates/_orbPlates/_buttonEquip") != null, "the empty slot");
 				Assert.Equal("101,0,0,0,0,", game.Last("OrbTryEquip").Fields["equip"]);
