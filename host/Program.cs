@@ -36,6 +36,8 @@ namespace Host
 				sim.AddComponent<Simulation.SimUIManager>();
 				sim.AddComponent<Simulation.SimDebugMenu>();
 				sim.AddComponent<Simulation.SimResourceLoadManager>();
+				sim.AddComponent<Simulation.SimDebugMenuLobiRec>();
+				sim.AddComponent<Simulation.SimDebugMenuSocialPlatform>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
@@ -46,10 +48,13 @@ namespace Host
 			resident.AddComponent<Simulation.SimLoading>();
 			resident.AddComponent<Simulation.SimLobiSetting>();
 			resident.AddComponent<SysAudioClipManager>();
+			resident.AddComponent<SysAudioPlayer>();
+			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
+			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
-			resident.AddComponent<Simulation.SocialPlatformManager>();
+			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();
 			resident.AddComponent<Simulation.FacebookManager>();
 			resident.AddComponent<Simulation.AtomManager>();
 			resident.AddComponent<Simulation.SimQuestMapMemorize>();
@@ -58,6 +63,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimResourceManager>();
 			resident.AddComponent<Simulation.InAppPurchaseControlPotato>();
 			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
+			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
+			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
 			AddUIRoot_(resident.transform);
 		}
 

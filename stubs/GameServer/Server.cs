@@ -89,6 +89,8 @@ namespace GameServer
 			var file = System.IO.Path.Combine(replies_, path.TrimStart('/') + ".json");
 			if (!File.Exists(file))
 			{
+				// The download server's files under /content that no reply file holds: each is made of its own name.
+				if (path.StartsWith("/content/")) return System.IO.Path.GetFileName(path);
 				Log("GameServer: no reply file for " + path);
 				return "{\"res\":0,\"stat\":0}";
 			}
@@ -96,7 +98,12 @@ namespace GameServer
 			var set = reply["_set"];
 			reply.Remove("_set");
 			if (set != null)
-				foreach (var kv in set.AsObject()) state_[kv.Key] = Fill_(kv.Value?.DeepClone(), fields);
+				foreach (var kv in set.AsObject())
+				{
+					// A request field the request doesn't carry leaves that state key as it was.
+					var value = Fill_(kv.Value?.DeepClone(), fields);
+					if (value != null) state_[kv.Key] = value;
+				}
 			return Fill_(reply, fields).ToJsonString();
 		}
 
