@@ -26,7 +26,7 @@ namespace Host
 		// The Title scene also holds the resident object that lives on across loads: the command
 		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it), the
 		// managers the game reaches through their instance, and under it the UI root. The SimRoot
-		// scene holds the menus' UI manager and debug menu.
+		// scene holds the menus' UI manager, debug menu and the loader of their textures and models.
 		static void AddResidents_(string scene)
 		{
 			if (scene == "SimRoot")
@@ -34,6 +34,7 @@ namespace Host
 				var sim = new GameObject("SimUIManager");
 				sim.AddComponent<Simulation.SimUIManager>();
 				sim.AddComponent<Simulation.SimDebugMenu>();
+				sim.AddComponent<Simulation.SimResourceLoadManager>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
