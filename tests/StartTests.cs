@@ -8,7 +8,7 @@ namespace Game.Tests
 	public class StartTests
 	{
 		// A first start: the title's start button, the terms (both toggles, Yes), the guest choice.
-		static void FirstStart(StartedGame game)
+		internal static void FirstStart(StartedGame game)
 		{
 			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
 			game.Do("tap _buttonGameStart", 30);

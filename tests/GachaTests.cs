@@ -1,0 +1,119 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The gacha, its lineup and the medal exchange from home, against the server stand-in, with the start's taps.
+	public class GachaTests
+	{
+		const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
+
+		static StartedGame AtGachaTop()
+		{
+			var game = new StartedGame(nextTutorialId: 0);
+			StartTests.FirstStart(game);
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is Simulation.SimHomeWindow) && Host.Commands.Find("_buttonGacha") != null, "the home window");
+			game.Run(30);
+			game.Do("tap _buttonGacha");
+			game.RunUntil(() => game.Sent("GachaLineup") && Host.Commands.Find("_buttonSingleGacha#0") != null, "the gacha top");
+			game.Run(30);
+			return game;
+		}
+
+		// The draw window's OK button, enabled once the window takes input.
+		static bool OkEnabled()
+		{
+			var ok = Host.Commands.Find("SimGachaButtonOK.prefab(Clone)");
+			return ok != null && ok.GetComponent<Simulation.SimUIButton>().isEnable;
+		}
+
+		static bool Showing<T>() { return Host.Commands.Windows().LastOrDefault() is T; }
+
+		[Fact]
+		public void SingleAndMultiDrawsBuyAndTheDrawWindowShowsTheDrawnGear()
+		{
+			using (var game = AtGachaTop())
+			{
+				game.Do("tap _buttonSingleGacha#0");
+				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the draw's confirmation");
+				game.Do("tap " + Yes);
+				game.RunUntil(() => game.Sent("GachaPurchase") && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the draw");
+				Assert.Equal("1001", game.Last("GachaPurchase").Fields["gachaId"]);
+				Assert.Equal("0", game.Last("GachaPurchase").Fields["multi"]);
+				// The capsules drop, then the new rare gear is revealed by name.
+				for (int i = 0; i < 20 && !game.Shows("gear5"); i++)
+				{
+					var screen = Host.Commands.Find("SimGachaMain2.prefab(Clone)") ?? Host.Commands.Find("SimGachaMain.prefab(Clone)");
+					if (screen != null) game.Do("tap " + screen.name, 30);
+					else game.Run(30);
+				}
+				Assert.Contains("gear5", game.Screen());
+				Assert.Contains("monster1", game.Screen());
+				game.RunUntil(() => { if (!Showing<Simulation.SimGachaDrawWindow>() || !OkEnabled()) { var s = Host.Commands.Find("SimGachaMain2.prefab(Clone)"); if (s != null) Host.Commands.Tap(s.name); return false; } return true; }, "the draw window");
+				game.Run(30);
+				// The window's icons, under its gear list.
+				var gear = Object.FindObjectsOfType(typeof(Simulation.SimUIGearIcon)).Cast<Simulation.SimUIGearIcon>()
+					.Where(g => g.gameObject.activeInHierarchy && g.GetComponentsInParent<Simulation.SimUIGachaGearList>(true).Length > 0)
+					.Select(g => g.gearData.id).OrderBy(id => id).ToArray();
+				Assert.Equal(new[] { 1010450000, 1011010000 }, gear);
+
+				game.Do("tap SimGachaButtonOK.prefab(Clone)");
+				game.RunUntil(() => Showing<Simulation.SimGachaTopWindow>() && Host.Commands.Find("_buttonMultiGacha#0") != null, "the gacha top again");
+				game.Run(30);
+				game.Do("tap _buttonMultiGacha#0");
+				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the multi draw's confirmation");
+				game.Do("tap " + Yes);
+				game.RunUntil(() => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
+				game.Do("tap SimGachaButtonSkip.prefab(Clone)");
+				game.RunUntil(OkEnabled, "the multi draw's window");
+				// Two draws at 5 and 50 CP from Home's 100.
+				Assert.Contains("| 45 |", game.Screen());
+			}
+		}
+
+		[Fact]
+		public void ADrawTheCpCannotPayForSendsNoPurchase()
+		{
+			using (var game = AtGachaTop())
+			{
+				game.Do("tap _buttonSingleGacha#1");
+				game.RunUntil(() => Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the lack of CP dialog");
+				game.Do("tap _trsButton1/SimDialogButton.prefab(Clone)/_button", 60);
+				Assert.False(game.Sent("GachaPurchase"));
+				Assert.True(Showing<Simulation.SimGachaTopWindow>());
+			}
+		}
+
+		[Fact]
+		public void TheLineupShowsTheGachasRates()
+		{
+			using (var game = AtGachaTop())
+			{
+				game.Do("tap _buttonLineup#0");
+				game.RunUntil(() => Showing<Simulation.SimGachaLineupWindow>() && game.Shows("87.50%"), "the lineup's rates");
+			}
+		}
+
+		[Fact]
+		public void AMedalExchangeTradesAndShowsTheMedalsHomeThenHolds()
+		{
+			using (var game = AtGachaTop())
+			{
+				game.Do("tap SimGachaMedalExchangeScroll.prefab(Clone)/_button");
+				game.RunUntil(() => Showing<Simulation.SimGachaMedalExchangeWindow>() && game.Shows("detail1"), "the medal exchange");
+				game.Run(30);
+				game.Do("tap _buttons[1]");
+				game.RunUntil(() => game.Shows("detail2"), "the second tab");
+				game.Do("tap SimGachaMedalExchangeCell.prefab(Clone)/_button");
+				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the trade's confirmation");
+				game.Do("tap " + Yes);
+				game.RunUntil(() => game.Sent("TradePurchase") && Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the trade's result");
+				Assert.Equal("21", game.Last("TradePurchase").Fields["tradeId"]);
+				var paths = game.Server.Requests.Select(r => r.Path).ToList();
+				Assert.True(paths.FindLastIndex(p => p.EndsWith("/Home.do")) > paths.FindLastIndex(p => p.EndsWith("/TradePurchase.do")));
+				Assert.Contains("| 80 | 80 |", game.Screen());
+			}
+		}
+	}
+}
