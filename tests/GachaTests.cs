@@ -67,8 +67,8 @@ namespace Game.Tests
 				game.RunUntil(() => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
 				game.Do("tap SimGachaButtonSkip.prefab(Clone)");
 				game.RunUntil(OkEnabled, "the multi draw's window");
-				// Two draws at 5 and 50 CP from Home's 100.
-				Assert.Contains("| 45 |", game.Screen());
+				// Two draws at 5 and 20 CP from Home's 30 (after the gold).
+				Assert.Contains("5000 | 5 |", game.Screen());
 			}
 		}
 
