@@ -49,7 +49,7 @@ namespace Game.Tests
 					else game.Run(30);
 				}
 				Assert.Contains("gear5", game.Screen());
-				Assert.Contains("monster1", game.Screen());
+				Assert.Contains("monster2", game.Screen());
 				game.RunUntil(() => { if (!Showing<Simulation.SimGachaDrawWindow>() || !OkEnabled()) { var s = Host.Commands.Find("SimGachaMain2.prefab(Clone)"); if (s != null) Host.Commands.Tap(s.name); return false; } return true; }, "the draw window");
 				game.Run(30);
 				// The window's icons, under its gear list.
