@@ -9,12 +9,18 @@ namespace Game.Tests
 	{
 		const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
 
-		static StartedGame AtGachaTop()
+		static StartedGame AtHome()
 		{
 			var game = new StartedGame(nextTutorialId: 0);
 			StartTests.FirstStart(game);
 			game.RunUntil(() => Host.Commands.Windows().Any(w => w is Simulation.SimHomeWindow) && Host.Commands.Find("_buttonGacha") != null, "the home window");
 			game.Run(30);
+			return game;
+		}
+
+		static StartedGame AtGachaTop()
+		{
+			var game = AtHome();
 			game.Do("tap _buttonGacha");
 			game.RunUntil(() => game.Sent("GachaLineup") && Host.Commands.Find("_buttonSingleGacha#0") != null, "the gacha top");
 			game.Run(30);
@@ -113,6 +119,30 @@ namespace Game.Tests
 				var paths = game.Server.Requests.Select(r => r.Path).ToList();
 				Assert.True(paths.FindLastIndex(p => p.EndsWith("/Home.do")) > paths.FindLastIndex(p => p.EndsWith("/TradePurchase.do")));
 				Assert.Contains("| 80 | 80 |", game.Screen());
+			}
+		}
+
+		[Fact]
+		public void AGachaQuestFromTheQuestMapOpensItsDifficultyThenTheQuest()
+		{
+			using (var game = AtHome())
+			{
+				game.Do("tap _buttonQuest");
+				game.RunUntil(() => Showing<Simulation.SimQuestMapWindow>() && Host.Commands.Find("_buttonGear") != null, "the quest map");
+				game.Run(30);
+				game.Do("tap _buttonGear");
+				game.RunUntil(() => Showing<Simulation.SimGachaQuestTopWindow>() && Host.Commands.Find("SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button") != null, "the gacha quests");
+				Assert.True(game.Sent("GachaLineup") && game.Sent("GachaQuestList") && game.Sent("QuestList"));
+				game.Run(30);
+				game.Do("tap SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button");
+				// The quest's title from GachaQuestList's quest and the game's base data, its stamina from the reply.
+				game.RunUntil(() => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
+				game.Run(30);
+				game.Do("tap SimQuestDifficulty.prefab(Clone)/_button");
+				game.RunUntil(() => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
+				game.Run(30);
+				game.Do("tap _buttonSolo");
+				game.RunUntil(() => Showing<Simulation.SimQuestHelperListWindow>() && game.Sent("QuestHelper"), "the quest's helpers");
 			}
 		}
 	}
