@@ -21,10 +21,22 @@ namespace Game.Tests
 		static StartedGame AtGachaTop()
 		{
 			var game = AtHome();
-			game.Do("tap _buttonGacha");
-			game.RunUntil(() => game.Sent("GachaLineup") && Host.Commands.Find("_buttonSingleGacha#0") != null, "the gacha top");
+			TapUntil<Simulation.SimHomeWindow>(game, "_buttonGacha", () => game.Sent("GachaLineup") && Host.Commands.Find("_buttonSingleGacha#0") != null, "the gacha top");
 			game.Run(30);
 			return game;
+		}
+
+		// A button tapped until the window takes it (a window's input starts once its animations and
+		// requests are through), while the window that offers it is showing.
+		static void TapUntil<TWindow>(StartedGame game, string name, System.Func<bool> done, string what)
+		{
+			int frame = 0;
+			game.RunUntil(() =>
+			{
+				if (done()) return true;
+				if (frame++ % 30 == 0 && Showing<TWindow>() && Host.Commands.Find(name) != null) Host.Commands.Tap(name);
+				return false;
+			}, what);
 		}
 
 		// The draw window's OK button, enabled once the window takes input.
@@ -41,10 +53,8 @@ namespace Game.Tests
 		{
 			using (var game = AtGachaTop())
 			{
-				game.Do("tap _buttonSingleGacha#0");
-				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the draw's confirmation");
-				game.Do("tap " + Yes);
-				game.RunUntil(() => game.Sent("GachaPurchase") && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the draw");
+				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonSingleGacha#0", () => Host.Commands.Find(Yes) != null, "the draw's confirmation");
+				TapUntil<object>(game, Yes, () => game.Sent("GachaPurchase") && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the draw");
 				Assert.Equal("1001", game.Last("GachaPurchase").Fields["gachaId"]);
 				Assert.Equal("0", game.Last("GachaPurchase").Fields["multi"]);
 				// The capsules drop, then the new rare gear is revealed by name.
@@ -64,15 +74,10 @@ namespace Game.Tests
 					.Select(g => g.gearData.id).OrderBy(id => id).ToArray();
 				Assert.Equal(new[] { 1010450000, 1011010000 }, gear);
 
-				game.Do("tap SimGachaButtonOK.prefab(Clone)");
-				game.RunUntil(() => Showing<Simulation.SimGachaTopWindow>() && Host.Commands.Find("_buttonMultiGacha#0") != null, "the gacha top again");
-				game.Run(30);
-				game.Do("tap _buttonMultiGacha#0");
-				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the multi draw's confirmation");
-				game.Do("tap " + Yes);
-				game.RunUntil(() => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
-				game.Do("tap SimGachaButtonSkip.prefab(Clone)");
-				game.RunUntil(OkEnabled, "the multi draw's window");
+				TapUntil<Simulation.SimGachaDrawWindow>(game, "SimGachaButtonOK.prefab(Clone)", () => Showing<Simulation.SimGachaTopWindow>() && Host.Commands.Find("_buttonMultiGacha#0") != null, "the gacha top again");
+				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonMultiGacha#0", () => Host.Commands.Find(Yes) != null, "the multi draw's confirmation");
+				TapUntil<object>(game, Yes, () => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
+				TapUntil<Simulation.SimGachaDrawWindow>(game, "SimGachaButtonSkip.prefab(Clone)", OkEnabled, "the multi draw's window");
 				// Two draws at 5 and 20 CP from Home's 30 (after the gold).
 				Assert.Contains("5000 | 5 |", game.Screen());
 			}
@@ -83,9 +88,9 @@ namespace Game.Tests
 		{
 			using (var game = AtGachaTop())
 			{
-				game.Do("tap _buttonSingleGacha#1");
-				game.RunUntil(() => Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the lack of CP dialog");
-				game.Do("tap _trsButton1/SimDialogButton.prefab(Clone)/_button", 60);
+				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonSingleGacha#1", () => Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the lack of CP dialog");
+				TapUntil<object>(game, "_trsButton1/SimDialogButton.prefab(Clone)/_button", () => Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") == null, "the dialog closed");
+				game.Run(30);
 				Assert.False(game.Sent("GachaPurchase"));
 				Assert.True(Showing<Simulation.SimGachaTopWindow>());
 			}
@@ -96,8 +101,7 @@ namespace Game.Tests
 		{
 			using (var game = AtGachaTop())
 			{
-				game.Do("tap _buttonLineup#0");
-				game.RunUntil(() => Showing<Simulation.SimGachaLineupWindow>() && game.Shows("87.50%"), "the lineup's rates");
+				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonLineup#0", () => Showing<Simulation.SimGachaLineupWindow>() && game.Shows("87.50%"), "the lineup's rates");
 			}
 		}
 
@@ -106,19 +110,15 @@ namespace Game.Tests
 		{
 			using (var game = AtGachaTop())
 			{
-				game.Do("tap SimGachaMedalExchangeScroll.prefab(Clone)/_button");
-				game.RunUntil(() => Showing<Simulation.SimGachaMedalExchangeWindow>() && game.Shows("detail1"), "the medal exchange");
-				game.Run(30);
-				game.Do("tap _buttons[1]");
-				game.RunUntil(() => game.Shows("detail2"), "the second tab");
-				game.Do("tap SimGachaMedalExchangeCell.prefab(Clone)/_button");
-				game.RunUntil(() => Host.Commands.Find(Yes) != null, "the trade's confirmation");
-				game.Do("tap " + Yes);
-				game.RunUntil(() => game.Sent("TradePurchase") && Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the trade's result");
+				TapUntil<Simulation.SimGachaTopWindow>(game, "SimGachaMedalExchangeScroll.prefab(Clone)/_button", () => Showing<Simulation.SimGachaMedalExchangeWindow>() && game.Shows("detail1"), "the medal exchange");
+				TapUntil<Simulation.SimGachaMedalExchangeWindow>(game, "_buttons[1]", () => game.Shows("detail2"), "the second tab");
+				TapUntil<Simulation.SimGachaMedalExchangeWindow>(game, "SimGachaMedalExchangeCell.prefab(Clone)/_button", () => Host.Commands.Find(Yes) != null, "the trade's confirmation");
+				TapUntil<object>(game, Yes, () => game.Sent("TradePurchase") && Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") != null, "the trade's result");
 				Assert.Equal("21", game.Last("TradePurchase").Fields["tradeId"]);
 				var paths = game.Server.Requests.Select(r => r.Path).ToList();
 				Assert.True(paths.FindLastIndex(p => p.EndsWith("/Home.do")) > paths.FindLastIndex(p => p.EndsWith("/TradePurchase.do")));
 				Assert.Contains("| 80 | 80 |", game.Screen());
+				TapUntil<object>(game, "_trsButton1/SimDialogButton.prefab(Clone)/_button", () => Host.Commands.Find("_trsButton1/SimDialogButton.prefab(Clone)/_button") == null, "the trade's result closed");
 			}
 		}
 
@@ -127,22 +127,13 @@ namespace Game.Tests
 		{
 			using (var game = AtHome())
 			{
-				game.Do("tap _buttonQuest");
-				game.RunUntil(() => Showing<Simulation.SimQuestMapWindow>() && Host.Commands.Find("_buttonGear") != null, "the quest map");
-				game.Run(30);
-				game.Do("tap _buttonGear");
-				game.RunUntil(() => Showing<Simulation.SimGachaQuestTopWindow>() && Host.Commands.Find("SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button") != null, "the gacha quests");
+				TapUntil<Simulation.SimHomeWindow>(game, "_buttonQuest", () => Showing<Simulation.SimQuestMapWindow>() && Host.Commands.Find("_buttonGear") != null, "the quest map");
+				TapUntil<Simulation.SimQuestMapWindow>(game, "_buttonGear", () => Showing<Simulation.SimGachaQuestTopWindow>() && Host.Commands.Find("SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button") != null, "the gacha quests");
 				Assert.True(game.Sent("GachaLineup") && game.Sent("GachaQuestList") && game.Sent("QuestList"));
-				game.Run(30);
-				game.Do("tap SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button");
 				// The quest's title from GachaQuestList's quest and the game's base data, its stamina from the reply.
-				game.RunUntil(() => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
-				game.Run(30);
-				game.Do("tap SimQuestDifficulty.prefab(Clone)/_button");
-				game.RunUntil(() => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
-				game.Run(30);
-				game.Do("tap _buttonSolo");
-				game.RunUntil(() => Showing<Simulation.SimQuestHelperListWindow>() && game.Sent("QuestHelper"), "the quest's helpers");
+				TapUntil<Simulation.SimGachaQuestTopWindow>(game, "SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
+				TapUntil<Simulation.SimQuestDifficultyWindow>(game, "SimQuestDifficulty.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
+				TapUntil<Simulation.SimQuestDetailWindow>(game, "_buttonSolo", () => Showing<Simulation.SimQuestHelperListWindow>() && game.Sent("QuestHelper"), "the quest's helpers");
 			}
 		}
 	}
