@@ -58,14 +58,14 @@ namespace Game.Tests
 				Assert.Equal("1001", game.Last("GachaPurchase").Fields["gachaId"]);
 				Assert.Equal("0", game.Last("GachaPurchase").Fields["multi"]);
 				// The capsules drop, then the new rare gear is revealed by name.
-				for (int i = 0; i < 20 && !game.Shows("gear5"); i++)
+				for (int i = 0; i < 20 && !game.Shows("gear7"); i++)
 				{
 					var screen = Host.Commands.Find("SimGachaMain2.prefab(Clone)") ?? Host.Commands.Find("SimGachaMain.prefab(Clone)");
 					if (screen != null) game.Do("tap " + screen.name, 30);
 					else game.Run(30);
 				}
-				Assert.Contains("gear5", game.Screen());
-				Assert.Contains("monster2", game.Screen());
+				Assert.Contains("gear7", game.Screen());
+				Assert.Contains("monster3", game.Screen());
 				game.RunUntil(() => { if (!Showing<Simulation.SimGachaDrawWindow>() || !OkEnabled()) { var s = Host.Commands.Find("SimGachaMain2.prefab(Clone)"); if (s != null) Host.Commands.Tap(s.name); return false; } return true; }, "the draw window");
 				game.Run(30);
 				// The window's icons, under its gear list.
