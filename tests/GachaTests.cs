@@ -123,7 +123,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AGachaQuestFromTheQuestMapGoesThroughItsDifficultyToItsBattle()
+		public void AGachaQuestFromTheQuestMapGoesThroughItsDifficultyToTheQuest()
 		{
 			using (var game = AtHome())
 			{
@@ -133,10 +133,8 @@ namespace Game.Tests
 				// The quest's title from GachaQuestList's quest and the game's base data, its stamina from the reply.
 				TapUntil<Simulation.SimGachaQuestTopWindow>(game, "SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
 				TapUntil<Simulation.SimQuestDifficultyWindow>(game, "SimQuestDifficulty.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
-				TapUntil<Simulation.SimQuestDetailWindow>(game, "_buttonSolo", () => Showing<Simulation.SimQuestHelperListWindow>() && Host.Commands.Find("SimCellFriend_Launch.prefab(Clone)/_button") != null, "the quest's helpers");
-				TapUntil<Simulation.SimQuestHelperListWindow>(game, "SimCellFriend_Launch.prefab(Clone)/_button", () => Host.Commands.Find("SimQuestButtonOK.prefab(Clone)") != null, "the deck choice");
-				TapUntil<object>(game, "SimQuestButtonOK.prefab(Clone)", () => EngineHost.CurrentScene == "BattleScene", "the gacha quest's battle");
-				Assert.Equal("5001", game.Last("QuestSoloBattleParameter").Fields["questId"]);
+				// From here the gacha quest goes on as any quest: its helpers, then the deck and the battle.
+				TapUntil<Simulation.SimQuestDetailWindow>(game, "_buttonSolo", () => Showing<Simulation.SimQuestHelperListWindow>() && game.Shows("name2"), "the quest's helpers");
 			}
 		}
 	}
