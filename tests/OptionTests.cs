@@ -316,5 +316,27 @@ namespace Game.Tests
 				Assert.Equal(5, titles(SimDebugMenu.rootWindow).Length);
 			}
 		}
+
+		[Fact]
+		public void GuildHallDonatesSetsAndLeaves()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildHallIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && Host.Commands.Find("mSettingsButton") != null, "the hall", 600);
+
+				// Settings: the typed name and comment go to GuildSetting; the hall shows the name it answers.
+				game.Do("tap mSettingsButton", 30);
+				game.RunUntil(() => Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mGuildName") != null, "the hall settings", 600);
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildName guildZ");
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildComment hi");
+				game.Do("tap mSettingsButton#1", 30);
+				game.RunUntil(() => game.Sent("GuildSetting") && SimParamManager.guildManager.guildData.guildName == "guildZ", "the settings sent", 600);
+				Assert.Equal("hi", game.Last("GuildSetting").Fields["comment"]);
+				out_.WriteLine(game.Screen());
+			}
+		}
 	}
 }

@@ -45,6 +45,9 @@ namespace GameServer
 			new Thread(Serve_) { IsBackground = true }.Start();
 		}
 
+		// Sets a key of the player's state, as a test's own call may (a player of another role).
+		public void Set(string key, JsonNode value) { lock (state_) state_[key] = value; }
+
 		// The requests answered so far, oldest first.
 		public Request[] Requests { get { lock (requests_) return requests_.ToArray(); } }
 
