@@ -63,11 +63,11 @@ namespace Host
 		public static string Type(string name, string text)
 		{
 			var go = Find(name);
-			var input = go == null ? null : go.GetComponentInChildren<UIInput>();
 			// A slider takes the number typed as the place the finger drags it to (0..1).
-			var slider = go == null || input != null ? null : go.GetComponentsInChildren<UIProgressBar>().FirstOrDefault();
+			var slider = go == null ? null : go.GetComponentsInChildren<UIProgressBar>().FirstOrDefault();
 			float to;
 			if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out to)) { slider.value = to; return string.Empty; }
+			var input = go == null ? null : go.GetComponentInChildren<UIInput>();
 			if (input == null) return "type: no active input " + name;
 			input.value = text;
 			input.Submit();

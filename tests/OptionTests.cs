@@ -234,6 +234,7 @@ namespace Game.Tests
 		{
 			game.Do("tap mButtonGuild", 30);
 			game.RunUntil(() => Shown<SimGuildCampWindow>() && game.Sent("GuildChatGet") && Host.Commands.Find("mCloseButton") != null, "the guild camp", 600);
+			game.Run(30);
 		}
 
 		[Fact]
@@ -322,6 +323,7 @@ namespace Game.Tests
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
+				game.Server.Set("guildRole", 0);
 				Home(game);
 				Camp(game);
 				game.Do("tap SimGuildHallIcon.prefab(Clone)", 30);
@@ -335,7 +337,35 @@ namespace Game.Tests
 				game.Do("tap mSettingsButton#1", 30);
 				game.RunUntil(() => game.Sent("GuildSetting") && SimParamManager.guildManager.guildData.guildName == "guildZ", "the settings sent", 600);
 				Assert.Equal("hi", game.Last("GuildSetting").Fields["comment"]);
-				out_.WriteLine(game.Screen());
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the settings' dialog closed", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mTabButton#1") != null, "back in the hall", 600);
+
+				// Donation: the gold slider sets the amount, GuildDonation gets it.
+				game.Do("tap mTabButton#1", 30);
+				game.Do("tap mDonationButton", 30);
+				game.RunUntil(() => Shown<SimGuildDonationWindow>() && Host.Commands.Find("mSliderGold") != null, "the donation window", 600);
+				game.Do("type mSliderGold 0.1");
+				game.Do("tap mGoldDonationButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the donation question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildDonation") && Dialog() != null, "the donation sent", 600);
+				Assert.Equal("500", game.Last("GuildDonation").Fields["donation"]);
+				Assert.Equal(4500, SimParamManager.jsonHome.userParam.gold);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the donation's dialog closed", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildDonationWindow>() && Host.Commands.Find("mTabButton#0") != null, "back in the hall again", 600);
+
+				// Leaving, as a member (not the master): asked, then GuildRemove, then home.
+				game.Do("tap mTabButton#0", 30);
+				game.Do("tap mRemoveButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the leave question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildRemove") && Dialog() != null, "the leave sent", 600);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Shown<SimHomeWindow>() && !Shown<SimGuildHallWindow>(), "home after leaving", 600);
 			}
 		}
 	}

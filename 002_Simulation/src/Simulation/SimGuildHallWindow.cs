@@ -166,8 +166,8 @@ public class SimGuildHallWindow : SimWindowBase
                 break;
             case 101:
                 phase = 101;
-                // Only Button1 continues; any other answer skips to phase 1000.
-                if((int)lastRequest.result == SimDialogResult.Button1) {
+                // Only Yes (Button2: CreateYesNo puts No first) continues; any other answer skips to phase 1000.
+                if((int)lastRequest.result == SimDialogResult.Button2) {
                     ++phase;
                 } else {
                     goto case 1000;
@@ -213,7 +213,7 @@ public class SimGuildHallWindow : SimWindowBase
                 if(SimParamManager.guildManager.playerGuildData.role == (int)GuildRank.MASTER) {
                     Done();
                 } else {
-                    if((int)lastRequest.result == SimDialogResult.Button1) {
+                    if((int)lastRequest.result == SimDialogResult.Button2) {
                         goto case 102;
                     } else {
                         Done();
@@ -261,7 +261,7 @@ public class SimGuildHallWindow : SimWindowBase
             break;
         case 101:
             phase = 101;
-            if((int)lastRequest.result == SimDialogResult.Button1) {
+            if((int)lastRequest.result == SimDialogResult.Button2) {
                 goto case 102;
             } else {
                 Done();
