@@ -368,5 +368,26 @@ namespace Game.Tests
 				game.RunUntil(() => Shown<SimHomeWindow>() && !Shown<SimGuildHallWindow>(), "home after leaving", 600);
 			}
 		}
+
+		[Fact]
+		public void GuildLodgeListsMembersAndExpelsOne()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildLodgeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildLodgeWindow>() && game.Sent("GuildMemberList") && game.Shows("member2") && Host.Commands.Find("mButton#1") != null, "the lodge's members", 600);
+				game.Do("tap mButton#0", 30);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
+				Assert.Equal("2", game.Last("GetGuildMemberData").Fields["userId"]);
+				game.Do("tap mExpulsionButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the expulsion question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildExpulsion") && Dialog() != null, "the expulsion sent", 600);
+				Assert.Equal("2", game.Last("GuildExpulsion").Fields["expulsionUserId"]);
+				Assert.DoesNotContain(SimParamManager.guildManager.guildMemberList, m => m.userId == 2);
+			}
+		}
 	}
 }
