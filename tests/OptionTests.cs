@@ -389,5 +389,20 @@ namespace Game.Tests
 				Assert.DoesNotContain(SimParamManager.guildManager.guildMemberList, m => m.userId == 2);
 			}
 		}
+
+		[Fact]
+		public void GuildShopListsItsGoods()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildShopIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildShopWindow>() && game.Sent("GuildShopList") && game.Shows("goods1") && Host.Commands.Find("mBuyButton") != null, "the guild shop's goods", 600);
+				// Buying shows the first commit's placeholder dialog.
+				game.Do("tap mBuyButton", 30);
+				game.RunUntil(() => Dialog() != null, "the buy dialog", 600);
+			}
+		}
 	}
 }
