@@ -264,7 +264,18 @@ namespace Game.Tests
 				Home(game);
 				Camp(game);
 				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
-				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>(), "the office", 600);
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>() && Host.Commands.Find("mCreateButton") != null, "the office", 600);
+				game.Run(10);
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mGuildNameInputInfo/mInput guildN");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mGuildCommentInputInfo/mInput hello");
+				game.Do("tap mCreateButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the create question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildCreate") && Dialog() != null, "the guild created", 600);
+				Assert.Equal("guildN", game.Last("GuildCreate").Fields["name"]);
+				Assert.Equal("hello", game.Last("GuildCreate").Fields["comment"]);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the created dialog closed", 600);
 				game.Run(30);
 				out_.WriteLine(game.Screen());
 			}
