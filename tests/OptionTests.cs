@@ -257,7 +257,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GuildOfficeCreatesAndSearchesGuilds()
+		public void GuildOfficeCreatesAGuild()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
@@ -276,7 +276,23 @@ namespace Game.Tests
 				Assert.Equal("hello", game.Last("GuildCreate").Fields["comment"]);
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null, "the created dialog closed", 600);
-				game.Run(30);
+			}
+		}
+
+		[Fact]
+		public void GuildOfficeSearchListsGuildSearchsGuilds()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>() && Host.Commands.Find("mCreateButton") != null, "the office", 600);
+				game.Run(10);
+				game.Do("tap mButtonObject#1", 30);
+				game.RunUntil(() => Host.Commands.Find("mSearchButton") != null, "the search tab", 600);
+				game.Do("tap mSearchButton", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Sent("GuildSearch") && game.Shows("guild2"), "the guilds found", 600);
 				out_.WriteLine(game.Screen());
 			}
 		}
