@@ -292,8 +292,19 @@ namespace Game.Tests
 				game.Do("tap mButtonObject#1", 30);
 				game.RunUntil(() => Host.Commands.Find("mSearchButton") != null, "the search tab", 600);
 				game.Do("tap mSearchButton", 30);
-				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Sent("GuildSearch") && game.Shows("guild2"), "the guilds found", 600);
-				out_.WriteLine(game.Screen());
+				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Sent("GuildSearch") && game.Shows("guild2") && Host.Commands.Find("mJoinButton") != null, "the guilds found", 600);
+				game.Do("tap mGuildDetailButton", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeGuildDetailWindow>(), "guild2's detail", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimGuildOfficeGuildDetailWindow>() && Host.Commands.Find("mJoinButton") != null, "back to the guilds found", 600);
+
+				// Joining asks, then tells the request is made (the first commit sends nothing for it).
+				game.Do("tap mJoinButton", 30);
+				game.RunUntil(() => Dialog() != null && Host.Commands.Find("_button#2") != null, "the join question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => Dialog() != null && Host.Commands.Find("_button#2")?.GetComponentInParent<SimUIMessageDialog>() == null, "the join told", 600);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null && !Shown<SimGuildOfficeSearchResultWindow>(), "the join done", 600);
 			}
 		}
 
