@@ -51,7 +51,7 @@ namespace Host
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
 			resident.AddComponent<Simulation.SimTouch>();
-			resident.AddComponent<Simulation.SocialPlatformManager>();
+			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();
 			resident.AddComponent<Simulation.FacebookManager>();
 			resident.AddComponent<Simulation.AtomManager>();
 			resident.AddComponent<Simulation.SimQuestMapMemorize>();
