@@ -50,6 +50,7 @@ namespace Host
 			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
+			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
 			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();
 			resident.AddComponent<Simulation.FacebookManager>();
@@ -58,6 +59,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimRecoveryTimeManager>();
 			resident.AddComponent<Simulation.SimObjectPool>();
 			resident.AddComponent<Simulation.SimResourceManager>();
+			resident.AddComponent<Simulation.InAppPurchaseControlPotato>();
+			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
 			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
 			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
 			AddUIRoot_(resident.transform);

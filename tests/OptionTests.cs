@@ -14,7 +14,7 @@ namespace Game.Tests
 		readonly ITestOutputHelper out_;
 		public OptionTests(ITestOutputHelper o) { out_ = o; }
 
-		static void Home(StartedGame game, bool first = true)
+		internal static void Home(StartedGame game, bool first = true)
 		{
 			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
 			game.Do("tap _buttonGameStart", 30);
@@ -36,7 +36,7 @@ namespace Game.Tests
 		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
 
 		// The tap name of the object: its name with #i, as tap finds it.
-		static string Name(GameObject go)
+		internal static string Name(GameObject go)
 		{
 			for (int i = 0; ; i++)
 			{
@@ -47,7 +47,7 @@ namespace Game.Tests
 		}
 
 		// From home, the options' cell of that kind.
-		static void Option(StartedGame game, SimHomeOptionCellType cell)
+		internal static void Option(StartedGame game, SimHomeOptionCellType cell)
 		{
 			game.Do("tap _buttonMiniMenu", 30);
 			game.RunUntil(() => Shown<SimHomeOptionListWindow>() && OptionCell(cell) != null, "the option list");
@@ -266,8 +266,8 @@ namespace Game.Tests
 				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
 				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>() && Host.Commands.Find("mCreateButton") != null, "the office", 600);
 				game.Run(10);
-				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mGuildNameInputInfo/mInput guildN");
-				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mGuildCommentInputInfo/mInput hello");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#0 guildN");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#1 hello");
 				game.Do("tap mCreateButton", 30);
 				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the create question", 600);
 				game.Do("tap _button#2", 30);
@@ -305,22 +305,6 @@ namespace Game.Tests
 				game.RunUntil(() => Dialog() != null && Host.Commands.Find("_button#2")?.GetComponentInParent<SimUIMessageDialog>() == null, "the join told", 600);
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null && !Shown<SimGuildOfficeSearchResultWindow>(), "the join done", 600);
-			}
-		}
-
-		[Fact]
-		public void DownloadFinishesWithNothingToFetchWhileAssetBundlesAreOff()
-		{
-			using (var game = new StartedGame(nextTutorialId: 0))
-			{
-				Home(game);
-				Option(game, SimHomeOptionCellType.Download);
-				game.RunUntil(() => Shown<SimOptionDownloadWindow>() && Host.Commands.Find("_button") != null && Host.Commands.Find("_slider") != null, "the download window", 600);
-				Assert.False(SimOptionDownloadUtil.IsComplete());
-				game.Do("tap " + Name(UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().button.gameObject), 30);
-				game.RunUntil(() => SimOptionDownloadUtil.IsComplete() && Host.Commands.Find("_button#0") != null, "the download finished", 600);
-				Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().slider.value);
-				Assert.DoesNotContain(game.Server.Requests, r => r.Path.StartsWith("/content"));
 			}
 		}
 

@@ -11,6 +11,19 @@ using Xunit;
 
 namespace Game.Tests
 {
+	// Each test run keeps its save data in a folder of its own, so runs side by side don't share it.
+	static class SaveFolder
+	{
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void Choose()
+		{
+			if (Environment.GetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH") != null) return;
+			var folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+			Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", folder);
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (Directory.Exists(folder)) Directory.Delete(folder, true); };
+		}
+	}
+
 	public sealed class StartedGame : IDisposable
 	{
 		public readonly GameServer.Server Server;
@@ -57,8 +70,7 @@ namespace Game.Tests
 					Run(15);
 					return;
 				}
-				EngineHost.RunFrame();
-				if (i % 30 == 29) System.Threading.Thread.Sleep(1);
+				Frame_();
 			}
 			Assert.Fail("not reached: " + what + "\n" + Screen());
 		}
@@ -73,7 +85,17 @@ namespace Game.Tests
 
 		public void Run(int frames)
 		{
-			for (int i = 0; i < frames; i++) EngineHost.RunFrame();
+			for (int i = 0; i < frames; i++) Frame_();
+		}
+
+		// One unpaced frame; while the game waits for the server, a frame also lets real time pass, as the
+		// game's request timeout counts frame time (20 s: 600 frames).
+		static readonly System.Reflection.FieldInfo requests_ = typeof(Simulation.SimSeqHttpRequestManager).GetField("requests_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		static void Frame_()
+		{
+			EngineHost.RunFrame();
+			var manager = DRAROTEC.SysSingletonBase<Simulation.SimSeqHttpRequestManager>.instance;
+			if (manager != null && ((System.Collections.ICollection)requests_.GetValue(manager)).Count > 0) System.Threading.Thread.Sleep(10);
 		}
 
 		public string Screen() { return Host.Commands.Screen(); }

@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK's entry point, a sign-in service. It initialises, but never signs
-// anyone in: a login answers with no user, and a request dialog answers that nobody is signed in.
+// anyone in: a login and a request dialog answer that nobody is signed in.
 using System;
 using System.Collections.Generic;
 
