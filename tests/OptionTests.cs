@@ -4,16 +4,12 @@ using DRAROTEC;
 using Simulation;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
 	// Options, download, social, the guild and the debug menus from home, through the start's taps.
 	public class OptionTests
 	{
-		readonly ITestOutputHelper out_;
-		public OptionTests(ITestOutputHelper o) { out_ = o; }
-
 		internal static void Home(StartedGame game, bool first = true)
 		{
 			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
@@ -159,7 +155,6 @@ namespace Game.Tests
 				game.Do("tap " + Name(Title("condition2").Button.gameObject), 30);
 				game.RunUntil(() => Shown<SimOptionProfileDegreeDialogWindow>() && game.Sent("DegreeRead"), "the title's dialog", 600);
 				Assert.Equal("2", game.Last("DegreeRead").Fields["degreeId"]);
-				out_.WriteLine(game.Screen());
 				game.Do("tap buttonChange_", 30);
 				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimOptionProfileWindow>() && !Shown<SimOptionProfileDegreeDialogWindow>(), "the title set", 600);
 				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
@@ -174,7 +169,6 @@ namespace Game.Tests
 				Home(game);
 				Option(game, SimHomeOptionCellType.Notice);
 				game.RunUntil(() => Shown<SimNoticeSetupWindow>() && game.Sent("OptionGet") && Host.Commands.Find("_friendButton[0]") != null, "the notices window", 600);
-				out_.WriteLine(game.Screen());
 				game.Do("tap _friendButton[0]");
 				game.Do("tap _buttonBack");
 				game.RunUntil(() => game.Sent("OptionSet") && !Shown<SimNoticeSetupWindow>(), "the notices sent", 600);
@@ -196,7 +190,6 @@ namespace Game.Tests
 				game.Do("type _password02 abcd1234");
 				game.Do("tap _setupButton", 30);
 				game.RunUntil(() => game.Sent("Password") && Shown<SimOptionKisyuhenCautionWindow>(), "the password sent", 600);
-				out_.WriteLine(game.Screen());
 				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
 			}
 		}
@@ -252,7 +245,6 @@ namespace Game.Tests
 				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
 				Assert.Equal("hellochat", game.Last("GuildChatPut").Fields["message"]);
 				game.Run(10);
-				out_.WriteLine(game.Screen());
 			}
 		}
 
