@@ -1,6 +1,7 @@
 // Stand-in for the engine's bridge to a Java object on Android. There is no Java side here: each
 // call is written to the log and answers the empty value of its type; a call answering a Java
-// object answers another bridge object, so calls on it are logged too.
+// object answers another bridge object, so calls on it are logged too. The game's location check
+// answers through its stand-in (LocationCheck).
 using System;
 
 namespace UnityEngine
@@ -23,7 +24,8 @@ namespace UnityEngine
 		public T Call<T>(string methodName, params object[] args)
 		{
 			Log(methodName, args);
-			return Answer<T>(methodName);
+			object answer = className_ == LocationCheck.ClassName ? LocationCheck.Call(methodName, args) : null;
+			return answer != null ? (T)answer : Answer<T>(methodName);
 		}
 
 		public void Dispose()
