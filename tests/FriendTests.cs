@@ -36,8 +36,7 @@ namespace Game.Tests
 		{
 			StartTests.FirstStart(game);
 			game.RunUntil(() => Window<SimHomeWindow>() && Host.Commands.Find("_buttonMiniMenu") != null, "the home window");
-			game.Run(30);
-			game.Do("tap _buttonMiniMenu");
+			for (int i = 0; i < 10 && !Window<SimHomeOptionListWindow>(); i++) game.Do("tap _buttonMiniMenu", 30);
 			Tap(game, Cell("SimHomeOptionListView", "SimCellText", (int)SimHomeOptionCellType.Friend), "the options list");
 			game.RunUntil(() => Window<SimFriendTopWindow>() && Host.Commands.Find(Cell("SimFriendTopView", "SimCellText", 3)) != null, "the friends' top");
 			game.Run(30);
@@ -63,6 +62,81 @@ namespace Game.Tests
 				Tap(game, Confirm, "the removal's confirmation");
 				Assert.False(game.Shows("friend1"));
 				Assert.True(game.Shows("friend2"));
+			}
+		}
+
+		[Fact]
+		public void SearchByIdOffersThenCancelsAndAnEmptyIdTakesTheGamesCheck()
+		{
+			using (var game = new StartedGame())
+			{
+				FriendTop(game);
+				game.Do("tap " + Cell("SimFriendTopView", "SimCellText", (int)SimFriendTopCellType.Search));
+				Tap(game, Cell("SimFriendSearchTopView", "SimCellText", (int)SimFriendSearchTopCellType.Search), "the search's top");
+				Tap(game, "SimFriendIDsearch.prefab(Clone)/_button/_button", "the search dialog");
+				Tap(game, Confirm, "the invalid id's dialog");
+				Assert.False(game.Sent("FriendSearch"));
+				game.Do("type _inputPlayerId 300001001");
+				Tap(game, "SimFriendIDsearch.prefab(Clone)/_button/_button", "the search dialog again");
+				Tap(game, FriendCell("SimFriendListView", 0), "the search's result");
+				Assert.Equal("300001001", game.Last("FriendSearch").Fields["friend_code"]);
+				Assert.True(game.Shows("player3"));
+				Tap(game, Yes, "the offer's dialog");
+				game.RunUntil(() => game.Sent("FriendOffer"), "the offer request");
+				Assert.Equal("300001", game.Last("FriendOffer").Fields["fid"]);
+				Tap(game, Confirm, "the offer's confirmation");
+				Tap(game, "_buttonBack", "the back button");
+				Tap(game, "SimFriendIDsearch.prefab(Clone)/_button/_button", "the search dialog once more");
+				Tap(game, FriendCell("SimFriendListView", 0), "the search's result with the offer");
+				Tap(game, Yes, "the cancel's dialog");
+				game.RunUntil(() => game.Sent("FriendCancel"), "the cancel request");
+				Assert.Equal("300001", game.Last("FriendCancel").Fields["fid"]);
+				Assert.Equal(2, game.Server.Requests.Count(r => r.Path.EndsWith("/FriendSearch.do")));
+			}
+		}
+
+		[Fact]
+		public void OffersReceivedAreAcceptedAndDeniedAndASentOneCancelled()
+		{
+			using (var game = new StartedGame())
+			{
+				FriendTop(game);
+				game.Do("tap " + Cell("SimFriendTopView", "SimCellText", (int)SimFriendTopCellType.Offered));
+				Tap(game, FriendCell("SimFriendOfferedListView", 0), "the offers received");
+				Assert.True(game.Shows("offer1") && game.Shows("offer2"));
+				Tap(game, Third, "the offer's dialog");
+				game.RunUntil(() => game.Sent("FriendAccept"), "the accept request");
+				Assert.Equal("400001", game.Last("FriendAccept").Fields["fid"]);
+				Tap(game, Confirm, "the accept's confirmation");
+				Tap(game, FriendCell("SimFriendOfferedListView", 0), "the offers left");
+				Tap(game, Second, "the offer's dialog");
+				game.RunUntil(() => game.Sent("FriendDeny"), "the deny request");
+				Assert.Equal("400002", game.Last("FriendDeny").Fields["fid"]);
+				Tap(game, Confirm, "the deny's confirmation");
+				Assert.False(game.Shows("offer1") || game.Shows("offer2"));
+				Tap(game, "_tabButton[1]/_button", "the sent offers' tab");
+				Tap(game, FriendCell("SimFriendOfferedListView", 0), "the sent offers");
+				Assert.True(game.Shows("sent1"));
+				Tap(game, Yes, "the cancel's dialog");
+				game.RunUntil(() => game.Sent("FriendCancel"), "the cancel request");
+				Assert.Equal("500001", game.Last("FriendCancel").Fields["fid"]);
+			}
+		}
+
+		[Fact]
+		public void BattleRecordListsThePlayersAndOffersToOne()
+		{
+			using (var game = new StartedGame())
+			{
+				FriendTop(game);
+				game.Do("tap " + Cell("SimFriendTopView", "SimCellText", (int)SimFriendTopCellType.Search));
+				Tap(game, Cell("SimFriendSearchTopView", "SimCellText", (int)SimFriendSearchTopCellType.Helper), "the search's top");
+				Tap(game, FriendCell("SimFriendListView", 0), "the battle record");
+				Assert.True(game.Sent("FriendBattleRecord"));
+				Assert.True(game.Shows("record1") && game.Shows("record2"));
+				Tap(game, Yes, "the offer's dialog");
+				game.RunUntil(() => game.Sent("FriendOffer"), "the offer request");
+				Assert.Equal("600001", game.Last("FriendOffer").Fields["fid"]);
 			}
 		}
 	}
