@@ -26,7 +26,7 @@ namespace Host
 		// The Title scene also holds the resident object that lives on across loads: the command
 		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it), the
 		// managers the game reaches through their instance, and under it the UI root. The SimRoot
-		// scene holds the menus' UI manager and debug menu.
+		// scene holds the menus' UI manager, debug menu and multiplayer negotiator.
 		static void AddResidents_(string scene)
 		{
 			if (scene == "SimRoot")
@@ -34,6 +34,7 @@ namespace Host
 				var sim = new GameObject("SimUIManager");
 				sim.AddComponent<Simulation.SimUIManager>();
 				sim.AddComponent<Simulation.SimDebugMenu>();
+				sim.AddComponent<Rpg.RpgNegotiator>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
@@ -56,6 +57,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimResourceManager>();
 			resident.AddComponent<Simulation.InAppPurchaseControlPotato>();
 			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
+			// The native plugin's object, by the name the native side sends its location to.
+			new GameObject("SysNativePlugin").AddComponent<SysNativePlugin>().transform.parent = resident.transform;
 			AddUIRoot_(resident.transform);
 		}
 

@@ -139,5 +139,31 @@ namespace Game.Tests
 				Assert.Equal("600001", game.Last("FriendOffer").Fields["fid"]);
 			}
 		}
+
+		[Fact]
+		public void NearbyPlayersRegisterTheLocationThenCancelThenFindAndOffer()
+		{
+			using (var game = new StartedGame())
+			{
+				StartTests.FirstStart(game);
+				game.RunUntil(() => Window<SimHomeWindow>() && Host.Commands.Find("_buttonSuguFriend") != null, "the home window");
+				for (int i = 0; i < 10 && !Window<SimFriendSuguWindow>(); i++) game.Do("tap _buttonSuguFriend#1", 30);
+				Tap(game, "SimFriendSuguTap.prefab(Clone)/_button", "the nearby players' button");
+				Tap(game, Confirm, "the location's confirmation");
+				game.RunUntil(() => Host.Commands.Find("SimFriendLoading.prefab(Clone)/_button") != null, "the search's cancel button");
+				game.Do("tap SimFriendLoading.prefab(Clone)/_button");
+				game.RunUntil(() => game.Sent("NearFriendRequestRemove"), "the cancelled search's removal");
+				Assert.Equal("0", game.Last("NearFriendRequestRegist").Fields["pos_x"]);
+				Assert.False(Window<SimFriendSuguListWindow>());
+				Tap(game, Confirm, "the cancel's confirmation");
+				Tap(game, "SimFriendSuguTap.prefab(Clone)/_button", "the nearby players' button again");
+				Tap(game, FriendCell("SimFriendListView", 0), "the nearby players found");
+				Assert.True(game.Sent("NearFriendRequestFind"));
+				Assert.True(game.Shows("near1"));
+				Tap(game, Yes, "the offer's dialog");
+				game.RunUntil(() => game.Sent("NearFriendRequestOffer"), "the offer request");
+				Assert.Equal("700001", game.Last("NearFriendRequestOffer").Fields["fid"]);
+			}
+		}
 	}
 }
