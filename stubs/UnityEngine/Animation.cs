@@ -10,7 +10,13 @@ namespace UnityEngine
 		readonly List<AnimationState> states_ = new List<AnimationState>();
 		readonly Queue<string> queued_ = new Queue<string>();
 
-		public AnimationClip clip { get; set; }
+		AnimationClip clip_;
+		// The default clip; as on a prefab, it is also one of the component's named states.
+		public AnimationClip clip
+		{
+			get { return clip_; }
+			set { clip_ = value; if (value != null && this[value.name] == null) states_.Add(new AnimationState(value.name, value)); }
+		}
 		public bool playAutomatically { get; set; } = true;
 		public AnimationCullingType cullingType { get; set; }
 
@@ -25,7 +31,7 @@ namespace UnityEngine
 		{
 			states_.RemoveAll(s => s.name == newName);
 			states_.Add(new AnimationState(newName, clip));
-			if (this.clip == null) this.clip = clip;
+			if (clip_ == null) clip_ = clip;
 		}
 
 		public bool isPlaying
