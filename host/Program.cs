@@ -34,6 +34,8 @@ namespace Host
 				var sim = new GameObject("SimUIManager");
 				sim.AddComponent<Simulation.SimUIManager>();
 				sim.AddComponent<Simulation.SimDebugMenu>();
+				sim.AddComponent<Simulation.SimDebugMenuLobiRec>();
+				sim.AddComponent<Simulation.SimDebugMenuSocialPlatform>();
 				sim.AddComponent<Rpg.RpgNegotiator>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
@@ -45,10 +47,13 @@ namespace Host
 			resident.AddComponent<Simulation.SimLoading>();
 			resident.AddComponent<Simulation.SimLobiSetting>();
 			resident.AddComponent<SysAudioClipManager>();
+			resident.AddComponent<SysAudioPlayer>();
+			resident.AddComponent<SysContentsDownloader>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
+			resident.AddComponent<SysDownloadManager>();
 			resident.AddComponent<Simulation.SimTouch>();
-			resident.AddComponent<Simulation.SocialPlatformManager>();
+			resident.AddComponent<Simulation.SocialPlatformManagerPotato>();
 			resident.AddComponent<Simulation.FacebookManager>();
 			resident.AddComponent<Simulation.AtomManager>();
 			resident.AddComponent<Simulation.SimQuestMapMemorize>();
@@ -57,6 +62,8 @@ namespace Host
 			resident.AddComponent<Simulation.SimResourceManager>();
 			resident.AddComponent<Simulation.InAppPurchaseControlPotato>();
 			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
+			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
+			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
 			// The native plugin's object, by the name the native side sends its location to.
 			new GameObject("SysNativePlugin").AddComponent<SysNativePlugin>().transform.parent = resident.transform;
 			AddUIRoot_(resident.transform);
