@@ -150,7 +150,10 @@ namespace Game.Tests
 				for (int i = 0; i < 10 && !Window<SimFriendSuguWindow>(); i++) game.Do("tap _buttonSuguFriend#1", 30);
 				Tap(game, "SimFriendSuguTap.prefab(Clone)/_button", "the nearby players' button");
 				Tap(game, Confirm, "the location's confirmation");
-				game.RunUntil(() => Host.Commands.Find("SimFriendLoading.prefab(Clone)/_button") != null, "the search's cancel button");
+				// The search's cancel button shows only while the search runs (its registration, then its
+				// first find): tapped a frame after it shows, once it takes taps.
+				for (int i = 0; i < 3000 && Host.Commands.Find("SimFriendLoading.prefab(Clone)/_button") == null; i++) game.Run(1);
+				game.Run(1);
 				game.Do("tap SimFriendLoading.prefab(Clone)/_button");
 				game.RunUntil(() => game.Sent("NearFriendRequestRemove"), "the cancelled search's removal");
 				Assert.Equal("0", game.Last("NearFriendRequestRegist").Fields["pos_x"]);
