@@ -27,7 +27,8 @@ namespace Host
 		// The Title scene also holds the resident object that lives on across loads: the command
 		// manager that runs every sequence (SimTitleRoot's SimSeqTitleRoot registers with it), the
 		// managers the game reaches through their instance, and under it the UI root. The SimRoot
-		// scene holds the menus' UI manager, debug menu and the loader of their textures and models.
+		// scene holds the menus' UI manager, debug menu, the loader of their textures and models, and the
+		// multiplayer negotiator.
 		static void AddResidents_(string scene)
 		{
 			if (scene == "SimRoot")
@@ -38,6 +39,7 @@ namespace Host
 				sim.AddComponent<Simulation.SimResourceLoadManager>();
 				sim.AddComponent<Simulation.SimDebugMenuLobiRec>();
 				sim.AddComponent<Simulation.SimDebugMenuSocialPlatform>();
+				sim.AddComponent<Rpg.RpgNegotiator>();
 			}
 			if (scene != "Title" || SysResidentManager.instance != null) return;
 			var resident = new GameObject("SysResidentManager");
@@ -65,6 +67,8 @@ namespace Host
 			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
 			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
 			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
+			// The native plugin's object, by the name the native side sends its location to.
+			new GameObject("SysNativePlugin").AddComponent<SysNativePlugin>().transform.parent = resident.transform;
 			AddUIRoot_(resident.transform);
 		}
 
