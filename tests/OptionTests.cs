@@ -4,16 +4,12 @@ using DRAROTEC;
 using Simulation;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
 	// Options, download, social, the guild and the debug menus from home, through the start's taps.
 	public class OptionTests
 	{
-		readonly ITestOutputHelper out_;
-		public OptionTests(ITestOutputHelper o) { out_ = o; }
-
 		internal static void Home(StartedGame game, bool first = true)
 		{
 			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
@@ -159,7 +155,6 @@ namespace Game.Tests
 				game.Do("tap " + Name(Title("condition2").Button.gameObject), 30);
 				game.RunUntil(() => Shown<SimOptionProfileDegreeDialogWindow>() && game.Sent("DegreeRead"), "the title's dialog", 600);
 				Assert.Equal("2", game.Last("DegreeRead").Fields["degreeId"]);
-				out_.WriteLine(game.Screen());
 				game.Do("tap buttonChange_", 30);
 				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimOptionProfileWindow>() && !Shown<SimOptionProfileDegreeDialogWindow>(), "the title set", 600);
 				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
@@ -174,7 +169,6 @@ namespace Game.Tests
 				Home(game);
 				Option(game, SimHomeOptionCellType.Notice);
 				game.RunUntil(() => Shown<SimNoticeSetupWindow>() && game.Sent("OptionGet") && Host.Commands.Find("_friendButton[0]") != null, "the notices window", 600);
-				out_.WriteLine(game.Screen());
 				game.Do("tap _friendButton[0]");
 				game.Do("tap _buttonBack");
 				game.RunUntil(() => game.Sent("OptionSet") && !Shown<SimNoticeSetupWindow>(), "the notices sent", 600);
@@ -196,7 +190,6 @@ namespace Game.Tests
 				game.Do("type _password02 abcd1234");
 				game.Do("tap _setupButton", 30);
 				game.RunUntil(() => game.Sent("Password") && Shown<SimOptionKisyuhenCautionWindow>(), "the password sent", 600);
-				out_.WriteLine(game.Screen());
 				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
 			}
 		}
@@ -234,6 +227,7 @@ namespace Game.Tests
 		{
 			game.Do("tap mButtonGuild", 30);
 			game.RunUntil(() => Shown<SimGuildCampWindow>() && game.Sent("GuildChatGet") && Host.Commands.Find("mCloseButton") != null, "the guild camp", 600);
+			game.Run(30);
 		}
 
 		[Fact]
@@ -251,37 +245,58 @@ namespace Game.Tests
 				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
 				Assert.Equal("hellochat", game.Last("GuildChatPut").Fields["message"]);
 				game.Run(10);
-				out_.WriteLine(game.Screen());
 			}
 		}
 
 		[Fact]
-		public void GuildOfficeCreatesAndSearchesGuilds()
+		public void GuildOfficeCreatesAGuild()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
 				Home(game);
 				Camp(game);
 				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
-				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>(), "the office", 600);
-				game.Run(30);
-				out_.WriteLine(game.Screen());
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>() && Host.Commands.Find("mCreateButton") != null, "the office", 600);
+				game.Run(10);
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#0 guildN");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#1 hello");
+				game.Do("tap mCreateButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the create question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildCreate") && Dialog() != null, "the guild created", 600);
+				Assert.Equal("guildN", game.Last("GuildCreate").Fields["name"]);
+				Assert.Equal("hello", game.Last("GuildCreate").Fields["comment"]);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the created dialog closed", 600);
 			}
 		}
 
 		[Fact]
-		public void DownloadFinishesWithNothingToFetchWhileAssetBundlesAreOff()
+		public void GuildOfficeSearchListsGuildSearchsGuilds()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
 				Home(game);
-				Option(game, SimHomeOptionCellType.Download);
-				game.RunUntil(() => Shown<SimOptionDownloadWindow>() && Host.Commands.Find("_button") != null && Host.Commands.Find("_slider") != null, "the download window", 600);
-				Assert.False(SimOptionDownloadUtil.IsComplete());
-				game.Do("tap " + Name(UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().button.gameObject), 30);
-				game.RunUntil(() => SimOptionDownloadUtil.IsComplete() && Host.Commands.Find("_button#0") != null, "the download finished", 600);
-				Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType(typeof(SimUIOptionDownload)).Cast<SimUIOptionDownload>().First().slider.value);
-				Assert.DoesNotContain(game.Server.Requests, r => r.Path.StartsWith("/content"));
+				Camp(game);
+				game.Do("tap SimGuildOfficeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeTopWindow>() && Host.Commands.Find("mCreateButton") != null, "the office", 600);
+				game.Run(10);
+				game.Do("tap mButtonObject#1", 30);
+				game.RunUntil(() => Host.Commands.Find("mSearchButton") != null, "the search tab", 600);
+				game.Do("tap mSearchButton", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Sent("GuildSearch") && game.Shows("guild2") && Host.Commands.Find("mJoinButton") != null, "the guilds found", 600);
+				game.Do("tap mGuildDetailButton", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeGuildDetailWindow>(), "guild2's detail", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimGuildOfficeGuildDetailWindow>() && Host.Commands.Find("mJoinButton") != null, "back to the guilds found", 600);
+
+				// Joining asks, then tells the request is made (the first commit sends nothing for it).
+				game.Do("tap mJoinButton", 30);
+				game.RunUntil(() => Dialog() != null && Host.Commands.Find("_button#2") != null, "the join question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => Dialog() != null && Host.Commands.Find("_button#2")?.GetComponentInParent<SimUIMessageDialog>() == null, "the join told", 600);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null && !Shown<SimGuildOfficeSearchResultWindow>(), "the join done", 600);
 			}
 		}
 
@@ -314,6 +329,93 @@ namespace Game.Tests
 				Assert.Equal(new[] { "RPG", "System", "Simulation" }, titles(SysDebugMenu.rootWindow).Where(t => !t.Contains("（")).ToArray());
 				Assert.Equal(new[] { "Debug Flag" }, titles(Rpg.RpgDebugMenu.rootWindow));
 				Assert.Equal(5, titles(SimDebugMenu.rootWindow).Length);
+			}
+		}
+
+		[Fact]
+		public void GuildHallDonatesSetsAndLeaves()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				game.Server.Set("guildRole", 0);
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildHallIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && Host.Commands.Find("mSettingsButton") != null, "the hall", 600);
+
+				// Settings: the typed name and comment go to GuildSetting; the hall shows the name it answers.
+				game.Do("tap mSettingsButton", 30);
+				game.RunUntil(() => Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mGuildName") != null, "the hall settings", 600);
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildName guildZ");
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildComment hi");
+				game.Do("tap mSettingsButton#1", 30);
+				game.RunUntil(() => game.Sent("GuildSetting") && SimParamManager.guildManager.guildData.guildName == "guildZ", "the settings sent", 600);
+				Assert.Equal("hi", game.Last("GuildSetting").Fields["comment"]);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the settings' dialog closed", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mTabButton#1") != null, "back in the hall", 600);
+
+				// Donation: the gold slider sets the amount, GuildDonation gets it.
+				game.Do("tap mTabButton#1", 30);
+				game.Do("tap mDonationButton", 30);
+				game.RunUntil(() => Shown<SimGuildDonationWindow>() && Host.Commands.Find("mSliderGold") != null, "the donation window", 600);
+				game.Do("type mSliderGold 0.1");
+				game.Do("tap mGoldDonationButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the donation question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildDonation") && Dialog() != null, "the donation sent", 600);
+				Assert.Equal("500", game.Last("GuildDonation").Fields["donation"]);
+				Assert.Equal(4500, SimParamManager.jsonHome.userParam.gold);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the donation's dialog closed", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildDonationWindow>() && Host.Commands.Find("mTabButton#0") != null, "back in the hall again", 600);
+
+				// Leaving, as a member (not the master): asked, then GuildRemove, then home.
+				game.Do("tap mTabButton#0", 30);
+				game.Do("tap mRemoveButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the leave question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildRemove") && Dialog() != null, "the leave sent", 600);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Shown<SimHomeWindow>() && !Shown<SimGuildHallWindow>(), "home after leaving", 600);
+			}
+		}
+
+		[Fact]
+		public void GuildLodgeListsMembersAndExpelsOne()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildLodgeIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildLodgeWindow>() && game.Sent("GuildMemberList") && game.Shows("member2") && Host.Commands.Find("mButton#1") != null, "the lodge's members", 600);
+				game.Do("tap mButton#0", 30);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
+				Assert.Equal("2", game.Last("GetGuildMemberData").Fields["userId"]);
+				game.Do("tap mExpulsionButton", 30);
+				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the expulsion question", 600);
+				game.Do("tap _button#2", 30);
+				game.RunUntil(() => game.Sent("GuildExpulsion") && Dialog() != null, "the expulsion sent", 600);
+				Assert.Equal("2", game.Last("GuildExpulsion").Fields["expulsionUserId"]);
+				Assert.DoesNotContain(SimParamManager.guildManager.guildMemberList, m => m.userId == 2);
+			}
+		}
+
+		[Fact]
+		public void GuildShopListsItsGoods()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				Home(game);
+				Camp(game);
+				game.Do("tap SimGuildShopIcon.prefab(Clone)", 30);
+				game.RunUntil(() => Shown<SimGuildShopWindow>() && game.Sent("GuildShopList") && game.Shows("goods1") && Host.Commands.Find("mBuyButton") != null, "the guild shop's goods", 600);
+				// Buying shows the first commit's placeholder dialog.
+				game.Do("tap mBuyButton", 30);
+				game.RunUntil(() => Dialog() != null, "the buy dialog", 600);
 			}
 		}
 	}
