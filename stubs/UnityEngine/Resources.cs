@@ -20,7 +20,7 @@ namespace UnityEngine
 					GameObject.Apply_(data, null, kv.Value.AsObject());
 					return data;
 				}
-			go.DataComponents_(false);
+			go.DataComponents_();
 			return go;
 		}
 		static GameObject Asset_(string name, string path)
