@@ -1,0 +1,44 @@
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Ranking events and competitions from home, against the server stand-in, with the start's taps.
+	public class RankingTests
+	{
+		static StartedGame Home()
+		{
+			var game = new StartedGame(nextTutorialId: 0);
+			StartTests.FirstStart(game);
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is Simulation.SimHomeWindow), "the home window");
+			return game;
+		}
+
+		// Taps NAME until the window T is the top one.
+		static void TapTo<T>(StartedGame game, string name)
+		{
+			for (int i = 0; i < 60 && !(Host.Commands.Windows().LastOrDefault() is T); i++)
+			{
+				if (Host.Commands.Find(name) != null) Host.Commands.Execute("tap " + name);
+				game.Run(10);
+			}
+			Assert.True(Host.Commands.Windows().LastOrDefault() is T, "not reached: " + typeof(T).Name + "\n" + game.Screen());
+			game.Run(30);
+		}
+
+		[Fact]
+		public void RankingEventFromHomeShowsTheReplysPointsRankingAndRewards()
+		{
+			using (var game = Home())
+			{
+				TapTo<Simulation.SimRankingMainWindow>(game, "_buttonRanking");
+				Assert.True(game.Sent("RankingEventInfo"));
+				Assert.Contains("rank 12", game.Screen());
+				Assert.Contains("3400 pt, next reward 600 pt", game.Screen());
+				TapTo<Simulation.SimRankingListWindow>(game, "SimRankingMain.prefab(Clone)/_buttonRanking");
+				Assert.True(game.Sent("RankingEventRankingView"));
+				Assert.Contains("player2 | 8000", game.Screen());
+			}
+		}
+	}
+}
