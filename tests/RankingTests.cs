@@ -40,5 +40,23 @@ namespace Game.Tests
 				Assert.Contains("player2 | 8000", game.Screen());
 			}
 		}
+
+		[Fact]
+		public void CompetitionFromTheFooterShowsItsDailyAndTotalRankLists()
+		{
+			using (var game = Home())
+			{
+				TapTo<Simulation.SimCompeTopWindow>(game, "_buttonSociety");
+				Assert.True(game.Sent("CompeTop"));
+				TapTo<Simulation.SimCompeRankingWindow>(game, "_pointButton");
+				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, "_dailyRankingButton");
+				Assert.True(game.Sent("CompeDailyRankList"));
+				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 1", game.Screen());
+				TapTo<Simulation.SimCompeRankingWindow>(game, "_buttonBack");
+				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, "_totalRankingButton");
+				Assert.True(game.Sent("CompeTotalRankList"));
+				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 2", game.Screen());
+			}
+		}
 	}
 }
