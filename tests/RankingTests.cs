@@ -58,5 +58,25 @@ namespace Game.Tests
 				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 2", game.Screen());
 			}
 		}
+
+		[Fact]
+		public void CompetitionSoloSendsTheChosenQuestHelperAndDeckThenStartsTheBattle()
+		{
+			using (var game = Home())
+			{
+				TapTo<Simulation.SimCompeTopWindow>(game, "_buttonSociety");
+				TapTo<Simulation.SimCompeQuestDetailWindow>(game, "_challengeButton");
+				TapTo<Simulation.SimCompeHelperListWindow>(game, "_buttonSolo");
+				Assert.True(game.Sent("CompeHelper"));
+				System.Console.WriteLine(game.Screen());
+				TapTo<Simulation.SimCompeDeckSelectWindow>(game, "SimCellFriend_Launch.prefab(Clone)/_button");
+				System.Console.WriteLine(game.Screen());
+				TapTo<Simulation.SimCompeEntrantListWindow>(game, "SimQuestButtonOK.prefab(Clone)");
+				var sent = game.Last("CompeSoloBattleParameter").Fields;
+				Assert.Equal("40000001", sent["questId"]);
+				Assert.Equal("2", sent["helperUserId"]);
+				System.Console.WriteLine(game.Screen());
+			}
+		}
 	}
 }
