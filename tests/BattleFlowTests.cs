@@ -10,7 +10,7 @@ namespace Game.Tests
 	public class BattleFlowTests
 	{
 		// Taps attack button 1 until the battle leaves its scene or shows its result screen.
-		static void AttackUntilOver(StartedGame game)
+		internal static void AttackUntilOver(StartedGame game)
 		{
 			for (int i = 0; i < 200 && EngineHost.CurrentScene == "BattleScene" && Host.Commands.Find("screen") == null; i++)
 			{

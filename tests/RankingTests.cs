@@ -41,26 +41,30 @@ namespace Game.Tests
 			}
 		}
 
-		[Fact]
-		public void CompetitionFromTheFooterShowsItsDailyAndTotalRankLists()
+		// The competition's rank list of that kind, from the footer; fails unless its request is sent and the
+		// reply's friend shows at its place.
+		static void RankList(string button, string path, string row)
 		{
 			using (var game = Home())
 			{
 				TapTo<Simulation.SimCompeTopWindow>(game, "_buttonSociety");
 				Assert.True(game.Sent("CompeTop"));
 				TapTo<Simulation.SimCompeRankingWindow>(game, "_pointButton");
-				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, "_dailyRankingButton");
-				Assert.True(game.Sent("CompeDailyRankList"));
-				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 1", game.Screen());
-				TapTo<Simulation.SimCompeRankingWindow>(game, "_buttonBack");
-				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, "_totalRankingButton");
-				Assert.True(game.Sent("CompeTotalRankList"));
-				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 2", game.Screen());
+				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, button);
+				Assert.True(game.Sent(path));
+				Assert.Contains(row, game.Screen());
 			}
 		}
 
 		[Fact]
-		public void CompetitionSoloSendsTheChosenQuestHelperAndDeckThenStartsTheBattle()
+		public void CompetitionFromTheFooterShowsItsDailyAndTotalRankLists()
+		{
+			RankList("_dailyRankingButton", "CompeDailyRankList", "friend1 | 1000 | [未設定] | R1 | 1");
+			RankList("_totalRankingButton", "CompeTotalRankList", "friend1 | 1000 | [未設定] | R1 | 2");
+		}
+
+		[Fact]
+		public void CompetitionSoloSendsTheChosenQuestAndHelperThenShowsTheReplysResult()
 		{
 			using (var game = Home())
 			{
@@ -68,14 +72,26 @@ namespace Game.Tests
 				TapTo<Simulation.SimCompeQuestDetailWindow>(game, "_challengeButton");
 				TapTo<Simulation.SimCompeHelperListWindow>(game, "_buttonSolo");
 				Assert.True(game.Sent("CompeHelper"));
-				System.Console.WriteLine(game.Screen());
 				TapTo<Simulation.SimCompeDeckSelectWindow>(game, "SimCellFriend_Launch.prefab(Clone)/_button");
-				System.Console.WriteLine(game.Screen());
 				TapTo<Simulation.SimCompeEntrantListWindow>(game, "SimQuestButtonOK.prefab(Clone)");
 				var sent = game.Last("CompeSoloBattleParameter").Fields;
 				Assert.Equal("40000001", sent["questId"]);
 				Assert.Equal("2", sent["helperUserId"]);
-				System.Console.WriteLine(game.Screen());
+				Assert.Contains("player41", game.Screen());
+				game.Do("tap _okButton");
+				game.RunUntil(() => UnityEngine.EngineHost.CurrentScene == "BattleScene", "the competition's battle scene");
+				BattleFlowTests.AttackUntilOver(game);
+				game.Do("tap screen");
+				game.RunUntil(() => game.Sent("CompeSoloBattleResult"), "CompeSoloBattleResult");
+				for (int i = 0; i < 40 && !Host.Commands.Windows().Any(w => w is Simulation.SimCompeResultListWindow); i++)
+				{
+					if (Host.Commands.Find("_labelGold") != null) Host.Commands.Tap("_labelGold");
+					game.Run(30);
+				}
+				Assert.Equal("1", game.Last("CompeSoloBattleResult").Fields["result"]);
+				Assert.Contains("player41 | 1000 | R1 | 2", game.Screen());
+				TapTo<Simulation.SimCompeResultWindow>(game, "_okButton");
+				Assert.Contains("quest40000001 | 30 | 1 | 30", game.Screen());
 			}
 		}
 	}
