@@ -94,5 +94,36 @@ namespace Game.Tests
 				Assert.Contains("quest40000001 | 30 | 1 | 30", game.Screen());
 			}
 		}
+
+		[Fact]
+		public void RankingQuestFromTheEventListSendsItsIdsThenShowsTheReplysPoints()
+		{
+			using (var game = Home())
+			{
+				TapTo<Simulation.SimQuestMapWindow>(game, "_buttonQuest");
+				TapTo<Simulation.SimEventQuestWindow>(game, "_buttonEvent");
+				Assert.True(game.Sent("EventQuestList"));
+				TapTo<Simulation.SimRankingDifficultyWindow>(game, "SimEventQuestEvent.prefab(Clone)/_button");
+				TapTo<Simulation.SimQuestDetailWindow>(game, "0000/_button");
+				TapTo<Simulation.SimQuestHelperListWindow>(game, "_buttonSolo");
+				TapTo<Simulation.SimQuestDeckSelectWindow>(game, "SimCellFriend_Launch.prefab(Clone)/_button");
+				game.Do("tap SimQuestButtonOK.prefab(Clone)");
+				game.RunUntil(() => UnityEngine.EngineHost.CurrentScene == "BattleScene", "the ranking quest's battle scene");
+				var sent = game.Last("RankingSoloBattleParameter").Fields;
+				Assert.Equal("30000001", sent["questId"]);
+				Assert.Equal("2", sent["helperUserId"]);
+				BattleFlowTests.AttackUntilOver(game);
+				game.Do("tap screen");
+				game.RunUntil(() => game.Sent("ResultRankingSoloBattle"), "ResultRankingSoloBattle");
+				for (int i = 0; i < 40 && !Host.Commands.Windows().Any(w => w is Simulation.SimResultRankingWindow); i++)
+				{
+					if (Host.Commands.Find("_labelGold") != null) Host.Commands.Tap("_labelGold");
+					game.Run(30);
+				}
+				game.RunUntil(() => game.Shows("total 3650 pt"), "the ranking result with the reply's points");
+				Assert.Equal("1", game.Last("ResultRankingSoloBattle").Fields["result"]);
+				Assert.Contains("hunt 150 | time 70 | guard 30 | got 250 pt | total 3650 pt", game.Screen());
+			}
+		}
 	}
 }
