@@ -26,6 +26,16 @@ namespace Game.Tests
 			game.Run(30);
 		}
 
+		// Touches the screen (the result window's steps) until the window T is open.
+		static void TouchTo<T>(StartedGame game)
+		{
+			for (int i = 0; i < 40 && !Host.Commands.Windows().Any(w => w is T); i++)
+			{
+				if (Host.Commands.Find("_labelGold") != null) Host.Commands.Tap("_labelGold");
+				game.Run(30);
+			}
+		}
+
 		[Fact]
 		public void RankingEventFromHomeShowsTheReplysPointsRankingAndRewards()
 		{
@@ -83,11 +93,7 @@ namespace Game.Tests
 				BattleFlowTests.AttackUntilOver(game);
 				game.Do("tap screen");
 				game.RunUntil(() => game.Sent("CompeSoloBattleResult"), "CompeSoloBattleResult");
-				for (int i = 0; i < 40 && !Host.Commands.Windows().Any(w => w is Simulation.SimCompeResultListWindow); i++)
-				{
-					if (Host.Commands.Find("_labelGold") != null) Host.Commands.Tap("_labelGold");
-					game.Run(30);
-				}
+				TouchTo<Simulation.SimCompeResultListWindow>(game);
 				Assert.Equal("1", game.Last("CompeSoloBattleResult").Fields["result"]);
 				Assert.Contains("player41 | 1000 | R1 | 2", game.Screen());
 				TapTo<Simulation.SimCompeResultWindow>(game, "_okButton");
@@ -115,11 +121,7 @@ namespace Game.Tests
 				BattleFlowTests.AttackUntilOver(game);
 				game.Do("tap screen");
 				game.RunUntil(() => game.Sent("ResultRankingSoloBattle"), "ResultRankingSoloBattle");
-				for (int i = 0; i < 40 && !Host.Commands.Windows().Any(w => w is Simulation.SimResultRankingWindow); i++)
-				{
-					if (Host.Commands.Find("_labelGold") != null) Host.Commands.Tap("_labelGold");
-					game.Run(30);
-				}
+				TouchTo<Simulation.SimResultRankingWindow>(game);
 				game.RunUntil(() => game.Shows("total 3650 pt"), "the ranking result with the reply's points");
 				Assert.Equal("1", game.Last("ResultRankingSoloBattle").Fields["result"]);
 				Assert.Contains("hunt 150 | time 70 | guard 30 | got 250 pt | total 3650 pt", game.Screen());
