@@ -74,7 +74,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CompetitionSoloSendsTheChosenQuestAndHelperThenShowsTheReplysResult()
+		public void CompetitionSoloSendsTheChosenQuestAndHelperContinuesThenShowsTheReplysResult()
 		{
 			using (var game = Home())
 			{
@@ -90,6 +90,11 @@ namespace Game.Tests
 				Assert.Contains("player41", game.Screen());
 				game.Do("tap _okButton");
 				game.RunUntil(() => UnityEngine.EngineHost.CurrentScene == "BattleScene", "the competition's battle scene");
+				// Without attacks the hunters fall: the continue taken is the competition's.
+				game.RunUntil(() => Host.Commands.Find("okButton") != null, "the continue dialog");
+				game.Do("tap okButton");
+				game.RunUntil(() => game.Sent("CompeContinue"), "CompeContinue");
+				Assert.False(game.Sent("QuestContinue"));
 				BattleFlowTests.AttackUntilOver(game);
 				game.Do("tap screen");
 				game.RunUntil(() => game.Sent("CompeSoloBattleResult"), "CompeSoloBattleResult");
