@@ -35,8 +35,6 @@ namespace Host
 				return string.Empty;
 			case "screen":
 				return Screen();
-			case "dump":
-				return string.Join("\n", Active().Select(go => Path(go.transform) + " [" + string.Join(",", go.GetComponents<Component>().Select(c => c.GetType().Name)) + "]")) + "\n";
 			}
 			return "usage: tap NAME | type NAME TEXT | wait N | screen";
 		}
