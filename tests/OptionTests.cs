@@ -12,16 +12,11 @@ namespace Game.Tests
 	{
 		internal static void Home(StartedGame game, bool first = true)
 		{
-			game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
-			game.Do("tap _buttonGameStart", 30);
-			if (first)
+			if (first) StartTests.FirstStart(game);
+			else
 			{
-				game.RunUntil(() => Host.Commands.Find("mYesBtn") != null, "the terms dialog");
-				game.Do("tap mLicenceToggle");
-				game.Do("tap mPrivacyToggle");
-				game.Do("tap mYesBtn", 30);
-				game.RunUntil(() => Host.Commands.Find("_button#0") != null, "the sign-in choice");
-				game.Do("tap _button#0");
+				game.RunUntil(() => Host.Commands.Find("_buttonGameStart") != null && game.Sent("VersionCheck"), "the title's start button");
+				game.Do("tap _buttonGameStart", 30);
 			}
 			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow) && Host.Commands.Find("_buttonMiniMenu") != null, "the home window");
 			game.Run(30);
