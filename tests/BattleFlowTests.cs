@@ -58,7 +58,7 @@ namespace Game.Tests
 		}
 
 		// From a first start to home, then the quest map's quest icon i opened.
-		static void OpenQuest(StartedGame game, int i)
+		internal static void OpenQuest(StartedGame game, int i)
 		{
 			StartTests.FirstStart(game);
 			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow), "the home window");

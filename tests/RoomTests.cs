@@ -56,5 +56,45 @@ namespace Game.Tests
 				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow, SimQuestRoomSearchWindow>(game);
 			}
 		}
+
+		[Fact]
+		public void QuestMultiOpensTheHostsRoomWithTheChosenQuestAndMatchingEndsInTheGamesError()
+		{
+			using (var game = new StartedGame())
+			{
+				BattleFlowTests.OpenQuest(game, 0);
+				Tap(game, "_buttonMulti", () => Window<SimQuestDeckSelectMultiWindow>(), "the multiplayer deck");
+				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomWindow>(), "the room as host");
+				Assert.Equal("101", game.Last("QuestMultiBattleStart").Fields["questId"]);
+				Assert.Equal(5002, DalreNor.Context.matchPort);
+				MatchingEndsInTheGamesError<SimQuestRoomWindow, SimQuestDeckSelectMultiWindow>(game);
+			}
+		}
+
+		[Fact]
+		public void CompetitionMultiOpensTheHostsRoomWithTheChosenQuestAndMatchingsErrorLeavesItsCancel()
+		{
+			using (var game = new StartedGame())
+			{
+				StartTests.FirstStart(game);
+				game.RunUntil(() => Window<SimHomeWindow>() && Host.Commands.Find("_buttonSociety") != null, "the home window");
+				Tap(game, "_buttonSociety", () => Window<SimCompeTopWindow>(), "the competitions");
+				Tap(game, "_challengeButton", () => Window<SimCompeQuestDetailWindow>(), "the competition's quest");
+				Tap(game, "_buttonMulti", () => Window<SimCompeDeckSelectMultiWindow>(), "the multiplayer deck");
+				// The location, confirmed on a first use, goes with the competition's start request.
+				Tap(game, Confirm, () => game.Sent("CompeMultiBattleStart"), "the location's confirmation");
+				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimCompeRoomWindow>(), "the room as host");
+				Assert.Equal("40000001", game.Last("CompeMultiBattleStart").Fields["questId"]);
+				Assert.Equal(5003, DalreNor.Context.matchPort);
+				// The competition's room handles the matching's error with nothing shown (its handler is
+				// empty): the error enables its cancel, which takes the player back, disconnected.
+				game.RunUntil(() => Rpg.RpgNegotiator.instance.IsEnableCancel, "the matching's error");
+				Assert.Null(Host.Commands.Find(Confirm));
+				Tap(game, "SimQuestButtonCancel.prefab(Clone)", () => Host.Commands.Windows().Last() is SimCompeDeckSelectMultiWindow, "the deck the game goes back to");
+				Assert.False(Window<SimCompeRoomWindow>());
+				Assert.False(Rpg.RpgNegotiator.instance.IsMultiPlay);
+				Assert.False(game.Sent("CompeMultiBattleParameter"));
+			}
+		}
 	}
 }
