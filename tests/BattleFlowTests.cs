@@ -57,11 +57,12 @@ namespace Game.Tests
 			}
 		}
 
-		// From a first start to home, then the quest map's quest icon i opened.
-		static void OpenQuest(StartedGame game, int i)
+		// From a first start to home (where atHome runs), then the quest map's quest icon i opened.
+		internal static void OpenQuest(StartedGame game, int i, System.Action atHome = null)
 		{
 			StartTests.FirstStart(game);
 			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow), "the home window");
+			atHome?.Invoke();
 			game.Run(60);	// the home takes input once shown
 			game.Do("tap _buttonQuest", 60);
 			var icon = "SimUIQuestIconRoot[" + i + "]/SimQuestIcon.prefab(Clone)/_button";
