@@ -70,7 +70,7 @@ namespace Game.Tests
 		}
 
 		// The quest opened, solo with the helper and the first deck, into its battle.
-		static void PlayQuest(StartedGame game)
+		internal static void PlayQuest(StartedGame game)
 		{
 			game.Do("tap _buttonSolo", 60);
 			// The list's view can be built before QuestHelper answers (resources load at once here),

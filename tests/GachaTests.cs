@@ -123,7 +123,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AGachaQuestFromTheQuestMapGoesThroughItsDifficultyToTheQuest()
+		public void AGachaQuestFromTheQuestMapGoesThroughItsDifficultyAndBattleToItsResult()
 		{
 			using (var game = AtHome())
 			{
@@ -133,8 +133,14 @@ namespace Game.Tests
 				// The quest's title from GachaQuestList's quest and the game's base data, its stamina from the reply.
 				TapUntil<Simulation.SimGachaQuestTopWindow>(game, "SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
 				TapUntil<Simulation.SimQuestDifficultyWindow>(game, "SimQuestDifficulty.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
-				// From here the gacha quest goes on as any quest: its helpers, then the deck and the battle.
-				TapUntil<Simulation.SimQuestDetailWindow>(game, "_buttonSolo", () => Showing<Simulation.SimQuestHelperListWindow>() && game.Shows("name2"), "the quest's helpers");
+				game.Run(60);
+				// From here the gacha quest goes on as any quest: its helper, the deck, the battle and its result.
+				BattleFlowTests.PlayQuest(game);
+				Assert.Equal("5001", game.Last("QuestSoloBattleParameter").Fields["questId"]);
+				BattleFlowTests.AttackUntilOver(game);
+				game.Do("tap screen");
+				game.RunUntil(() => Showing<Simulation.SimResultWindow>() && game.Shows("1234"), "the result window with the reply's gold");
+				Assert.Equal("1", game.Last("ResultQuestSoloBattle").Fields["result"]);
 			}
 		}
 	}
