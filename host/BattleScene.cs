@@ -11,8 +11,6 @@ namespace Host
 {
 	public static class BattleScene
 	{
-		const BindingFlags AnyField = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
 		public static void Add(string scene)
 		{
 			if (scene != "BattleScene") return;

@@ -80,8 +80,8 @@ namespace Host
 			text.AppendLine("windows: " + string.Join(", ", Windows().Select(w => w.GetType().Name)));
 			// A button is an object with an event listener or a SimUIButton (whose listener is its part);
 			// a name that several share is given as NAME#i, as tap takes it.
-			var buttons = objects.Where(go => go.GetComponents<MonoBehaviour>().Any(c => c.GetType().Name == "SimUIButton")
-				|| (go.GetComponents<UIEventListener>().Length > 0 && (go.transform.parent == null || !go.transform.parent.GetComponents<MonoBehaviour>().Any(c => c.GetType().Name == "SimUIButton")))).ToList();
+			var buttons = objects.Where(go => go.GetComponents<Simulation.SimUIButton>().Length > 0
+				|| (go.GetComponents<UIEventListener>().Length > 0 && (go.transform.parent == null || go.transform.parent.GetComponents<Simulation.SimUIButton>().Length == 0))).ToList();
 			text.AppendLine("buttons: " + string.Join(", ", buttons.Select(go => Unique(go, objects))));
 			text.AppendLine("toggles: " + string.Join(", ", objects.SelectMany(go => go.GetComponents<UIToggle>()).Select(t => t.name + "=" + t.value)));
 			text.AppendLine("labels: " + string.Join(" | ", objects.SelectMany(go => go.GetComponents<UILabel>()).Where(l => !string.IsNullOrEmpty(l.text)).Select(l => l.text)));
@@ -101,8 +101,8 @@ namespace Host
 		public static List<Simulation.SimWindowBase> Windows()
 		{
 			var windows = new List<Simulation.SimWindowBase>();
-			var manager = DRAROTEC.SysCommandManager.instance;
-			if (manager != null) Commands_(Field_<List<DRAROTEC.SysCommandExecuter>>(manager, "executers_"), windows);
+			var manager = SysCommandManager.instance;
+			if (manager != null) Commands_(Field_<List<SysCommandExecuter>>(manager, "executers_"), windows);
 			return windows;
 		}
 		static void Commands_(List<SysCommandExecuter> commands, List<Simulation.SimWindowBase> windows)

@@ -22,14 +22,10 @@ namespace UnityEngine
 
 		public AnimationState this[string name]
 		{
-			get { return states_.Find(s => s.name == name) ?? DefaultState(name); }
+			get { return states_.Find(s => s.name == name); }
 		}
 
-		public IEnumerator GetEnumerator()
-		{
-			if (clip != null && this[clip.name] == null) AddClip(clip, clip.name);	// the default clip is one of the states
-			return states_.ToArray().GetEnumerator();
-		}
+		public IEnumerator GetEnumerator() { return states_.ToArray().GetEnumerator(); }
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
@@ -64,7 +60,7 @@ namespace UnityEngine
 		// Plays the named clip from where its state stands and stops the others; false for a clip it does not hold.
 		public bool Play(string animation)
 		{
-			var state = this[animation] ?? DefaultState(animation);
+			var state = this[animation];
 			if (state == null) return false;
 			foreach (var other in states_)
 				if (other != state) other.enabled = false;
@@ -98,14 +94,6 @@ namespace UnityEngine
 		public void Rewind()
 		{
 			foreach (var state in states_) state.time = 0f;
-		}
-
-		// The default clip set without AddClip gets its state on first use.
-		AnimationState DefaultState(string animation)
-		{
-			if (clip == null || clip.name != animation) return null;
-			AddClip(clip, clip.name);
-			return this[animation];
 		}
 
 		void Advance()
