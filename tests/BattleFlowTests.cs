@@ -108,9 +108,11 @@ namespace Game.Tests
 			}
 		}
 
-		// A quest with a story shows its talk first; the story read is reported once the talk is over.
+		// The second quest shows its talk first; the story read is reported once the talk is over. It costs
+		// more stamina (25) than the player has (20 of 30): Yes recovers it with CP, and the quest is played
+		// to its result, which names that quest.
 		[Fact]
-		public void QuestStoryIsToldThenReportedRead()
+		public void SecondQuestTellsItsStoryRecoversStaminaAndItsResultNamesIt()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
@@ -122,6 +124,18 @@ namespace Game.Tests
 				game.Do("tap _buttonBG", 30);
 				game.RunUntil(() => game.Sent("QuestScenarioRead"), "QuestScenarioRead");
 				Assert.Equal("102", game.Last("QuestScenarioRead").Fields["questId"]);
+				Tap(game, "_buttonSolo", "the quest's detail");
+				Assert.True(game.Shows("20/30"));
+				Tap(game, Yes, "the stamina's dialog");
+				game.RunUntil(() => game.Sent("UserRecoverAp") && game.Shows("30/30"), "the recovered stamina");
+				Tap(game, "_trsButton1/SimDialogButton.prefab(Clone)/_button", "the recovery's dialog");
+				PlayQuest(game);
+				Assert.Equal("102", game.Last("QuestSoloBattleParameter").Fields["questId"]);
+				AttackUntilOver(game);
+				game.Do("tap screen");
+				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimResultWindow) && game.Shows("1234"), "the result window");
+				Assert.True(game.Shows("quest2"));
+				Assert.False(game.Shows("quest1"));
 			}
 		}
 
