@@ -1,4 +1,4 @@
-// Stand-in for the game's server (not rebuilt): the start's command, `dotnet run --project stubs/GameServer [nextTutorialId]`.
+// Stand-in for the game's server (not rebuilt): the start's command, `dotnet run --project stubs/GameServer [nextTutorialId] [stateFile]`.
 using System;
 using System.Threading;
 
@@ -13,10 +13,10 @@ namespace GameServer
 			int nextTutorialId = 1;
 			if (args.Length > 0 && !int.TryParse(args[0], out nextTutorialId))
 			{
-				Console.Error.WriteLine("usage: GameServer [nextTutorialId]");
+				Console.Error.WriteLine("usage: GameServer [nextTutorialId] [stateFile]");
 				return 2;
 			}
-			using (var server = new Server(Port, nextTutorialId))
+			using (var server = new Server(Port, nextTutorialId, args.Length > 1 ? args[1] : null))
 			{
 				server.Log = Console.WriteLine;
 				Console.WriteLine("GameServer: listening on " + server.Url);

@@ -32,12 +32,13 @@ namespace GameServer
 		public string Url { get; private set; }
 		public Action<string> Log = s => { };
 
-		// Listens on 127.0.0.1 at the given port; the player's state starts from replies/state.json, with
-		// the tutorial step a new account starts at.
-		public Server(int port, int nextTutorialId)
+		// Listens on 127.0.0.1 at the given port; the player's state starts from replies/state.json, then the
+		// keys of the given state file (under replies/), with the tutorial step a new account starts at.
+		public Server(int port, int nextTutorialId, string stateFile = null)
 		{
-			foreach (var kv in JsonNode.Parse(File.ReadAllText(System.IO.Path.Combine(replies_, "state.json"))).AsObject())
-				state_[kv.Key] = kv.Value?.DeepClone();
+			foreach (var file in new[] { "state.json", stateFile }.Where(f => f != null))
+				foreach (var kv in JsonNode.Parse(File.ReadAllText(System.IO.Path.Combine(replies_, file))).AsObject())
+					state_[kv.Key] = kv.Value?.DeepClone();
 			state_["nextTutorialId"] = nextTutorialId;
 			Url = "http://127.0.0.1:" + port;
 			listener_.Prefixes.Add(Url + "/");
@@ -110,7 +111,8 @@ namespace GameServer
 			return Fill_(reply, fields).ToJsonString();
 		}
 
-		// Replaces each string "{{key}}" in the tree: now (Unix seconds), req.NAME (a request field) or a state key.
+		// Replaces each string "{{key}}" in the tree: now (Unix seconds), req.NAME (a request field) or a state
+		// key (key.name: that key's member).
 		JsonNode Fill_(JsonNode node, Dictionary<string, string> fields)
 		{
 			if (node is JsonObject o)
@@ -139,8 +141,11 @@ namespace GameServer
 					if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)) return d;
 					return value;
 				}
+				var names = key.Split('.');
 				JsonNode state;
-				return state_.TryGetValue(key, out state) ? state?.DeepClone() : null;
+				if (!state_.TryGetValue(names[0], out state)) return null;
+				foreach (var name in names.Skip(1)) state = state?[name];
+				return state?.DeepClone();
 			}
 			return node;
 		}
