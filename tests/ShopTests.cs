@@ -16,13 +16,13 @@ namespace Game.Tests
 			game.Run(30);
 		}
 
-		static bool Window<T>() { return Host.Commands.Windows().Any(w => w is T); }
+		internal static bool Window<T>() { return Host.Commands.Windows().Any(w => w is T); }
 
 		// A yes/no dialog's Yes (its second button, after No); a confirm dialog's one button.
-		const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
-		const string Confirm = "_trsButton1/SimDialogButton.prefab(Clone)/_button";
+		internal const string Yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
+		internal const string Confirm = "_trsButton1/SimDialogButton.prefab(Clone)/_button";
 
-		static void Tap(StartedGame game, string button, string what)
+		internal static void Tap(StartedGame game, string button, string what)
 		{
 			game.RunUntil(() => Host.Commands.Find(button) != null, what);
 			game.Do("tap " + button);

@@ -29,9 +29,10 @@ namespace Game.Tests
 		public readonly GameServer.Server Server;
 		static int port_;
 
-		// A first start (no save data) unless keepSave; the stand-in's new accounts start at nextTutorialId.
-		// A later start keeps the port of the one before (the saved account is the server's).
-		public StartedGame(int nextTutorialId = 0, bool keepSave = false)
+		// A first start (no save data) unless keepSave; the stand-in's new accounts start at nextTutorialId,
+		// its state from replies/state.json and the given state file. A later start keeps the port of the
+		// one before (the saved account is the server's).
+		public StartedGame(int nextTutorialId = 0, bool keepSave = false, string stateFile = null)
 		{
 			if (!keepSave)
 			{
@@ -40,7 +41,7 @@ namespace Game.Tests
 				port_ = ((IPEndPoint)probe.LocalEndpoint).Port;
 				probe.Stop();
 			}
-			Server = new GameServer.Server(port_, nextTutorialId);
+			Server = new GameServer.Server(port_, nextTutorialId, stateFile);
 			EngineHost.Reset();
 			if (!keepSave)
 			{

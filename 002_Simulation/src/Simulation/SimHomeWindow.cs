@@ -233,7 +233,7 @@ namespace Simulation
 				// Web base data entry 1 supplies the info page URL.
 				SimJsonWebBaseData baseData = SimBaseDataUtil.GetWebBaseData(1);
 				WaitSequence(new SimSeqWebViewDialog(
-					SysTextData.GetText("webview_info", null),
+					SysTextData.GetText("webview_info"),
 					baseData.url,
 					WebViewSize.Dialog,
 					null));
