@@ -49,7 +49,7 @@ namespace Game.Tests
 		static bool Showing<T>() { return Host.Commands.Windows().LastOrDefault() is T; }
 
 		[Fact]
-		public void SingleAndMultiDrawsBuyAndTheDrawWindowShowsTheDrawnGear()
+		public void SingleAndMultiDrawsBuyAndShowAsManyDrawnGearAsTheyAskFor()
 		{
 			using (var game = AtGachaTop())
 			{
@@ -57,7 +57,7 @@ namespace Game.Tests
 				TapUntil<object>(game, Yes, () => game.Sent("GachaPurchase") && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the draw");
 				Assert.Equal("1001", game.Last("GachaPurchase").Fields["gachaId"]);
 				Assert.Equal("0", game.Last("GachaPurchase").Fields["multi"]);
-				// The capsules drop, then the new rare gear is revealed by name.
+				// The single capsule drops, then its new rare gear is revealed by name on the gacha's own screen.
 				for (int i = 0; i < 20 && !game.Shows("gear7"); i++)
 				{
 					var screen = Host.Commands.Find("SimGachaMain2.prefab(Clone)") ?? Host.Commands.Find("SimGachaMain.prefab(Clone)");
@@ -66,18 +66,19 @@ namespace Game.Tests
 				}
 				Assert.Contains("gear7", game.Screen());
 				Assert.Contains("monster3", game.Screen());
-				game.RunUntil(() => { if (!Showing<Simulation.SimGachaDrawWindow>() || !OkEnabled()) { var s = Host.Commands.Find("SimGachaMain2.prefab(Clone)"); if (s != null) Host.Commands.Tap(s.name); return false; } return true; }, "the draw window");
+				// Then the lineup is read again and the gacha top comes back, with no draw window between.
+				TapUntil<object>(game, "SimGachaMain2.prefab(Clone)", () => game.Server.Requests.Reverse().TakeWhile(r => !r.Path.EndsWith("/GachaPurchase.do")).Any(r => r.Path.EndsWith("/GachaLineup.do")) && Showing<Simulation.SimGachaTopWindow>() && Host.Commands.Find("_buttonMultiGacha#0") != null, "the gacha top again");
+				Assert.DoesNotContain(Host.Commands.Windows(), w => w is Simulation.SimGachaDrawWindow);
+
+				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonMultiGacha#0", () => Host.Commands.Find(Yes) != null, "the multi draw's confirmation");
+				TapUntil<object>(game, Yes, () => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
+				TapUntil<Simulation.SimGachaDrawWindow>(game, "SimGachaButtonSkip.prefab(Clone)", OkEnabled, "the multi draw's window");
 				game.Run(30);
-				// The window's icons, under its gear list.
+				// The window's icons, under its gear list: the multi's two.
 				var gear = Object.FindObjectsOfType(typeof(Simulation.SimUIGearIcon)).Cast<Simulation.SimUIGearIcon>()
 					.Where(g => g.gameObject.activeInHierarchy && g.GetComponentsInParent<Simulation.SimUIGachaGearList>(true).Length > 0)
 					.Select(g => g.gearData.id).OrderBy(id => id).ToArray();
 				Assert.Equal(new[] { 1010450000, 1011010000 }, gear);
-
-				TapUntil<Simulation.SimGachaDrawWindow>(game, "SimGachaButtonOK.prefab(Clone)", () => Showing<Simulation.SimGachaTopWindow>() && Host.Commands.Find("_buttonMultiGacha#0") != null, "the gacha top again");
-				TapUntil<Simulation.SimGachaTopWindow>(game, "_buttonMultiGacha#0", () => Host.Commands.Find(Yes) != null, "the multi draw's confirmation");
-				TapUntil<object>(game, Yes, () => game.Last("GachaPurchase").Fields["multi"] == "1" && Host.Commands.Find("SimGachaMain.prefab(Clone)") != null, "the multi draw");
-				TapUntil<Simulation.SimGachaDrawWindow>(game, "SimGachaButtonSkip.prefab(Clone)", OkEnabled, "the multi draw's window");
 				// Two draws at 5 and 20 CP from Home's 30 (after the gold).
 				Assert.Contains("5000 | 5 |", game.Screen());
 			}

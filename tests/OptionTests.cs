@@ -153,6 +153,9 @@ namespace Game.Tests
 				game.Do("tap buttonChange_", 30);
 				game.RunUntil(() => game.Sent("UpdateProfile") && Shown<SimOptionProfileWindow>() && !Shown<SimOptionProfileDegreeDialogWindow>(), "the title set", 600);
 				Assert.Equal("2", game.Last("UpdateProfile").Fields["degreeId"]);
+				// The profile, read again, answers the chosen title back on its plate.
+				game.RunUntil(() => UnityEngine.Object.FindObjectsOfType(typeof(SimOptionProfileFront)).Cast<SimOptionProfileFront>()
+					.Any(f => f.gameObject.activeInHierarchy && f.GetComponentInChildren<SimUIHunterDegree>().GetComponentInChildren<UILabel>().text == "degree2"), "the chosen title in the profile", 600);
 			}
 		}
 
@@ -186,6 +189,8 @@ namespace Game.Tests
 				game.Do("tap _setupButton", 30);
 				game.RunUntil(() => game.Sent("Password") && Shown<SimOptionKisyuhenCautionWindow>(), "the password sent", 600);
 				Assert.Equal("abcd1234", game.Last("Password").Fields["password"]);
+				game.Run(30);
+				Assert.Single(game.Server.Requests, r => r.Path.EndsWith("/Password.do"));
 			}
 		}
 

@@ -110,9 +110,13 @@ namespace GameServer
 			return Fill_(reply, fields).ToJsonString();
 		}
 
-		// Replaces each string "{{key}}" in the tree: now (Unix seconds), req.NAME (a request field) or a state key.
+		// Replaces each string "{{key}}" in the tree: now (Unix seconds), req.NAME (a request field) or a state key;
+		// an object {"_by": "NAME", VALUE: ...} by its member named after the request field NAME's value.
 		JsonNode Fill_(JsonNode node, Dictionary<string, string> fields)
 		{
+			string by, chosen;
+			if (node is JsonObject choice && choice["_by"] is JsonValue name && name.TryGetValue(out by))
+				return fields.TryGetValue(by, out chosen) && choice[chosen] != null ? Fill_(choice[chosen].DeepClone(), fields) : null;
 			if (node is JsonObject o)
 				foreach (var key in o.Select(kv => kv.Key).ToArray())
 				{

@@ -206,9 +206,10 @@ namespace Simulation
 				result.changeType = SimWindowChangeType.Next;
 				result.nextWindow = new SimOptionKisyuhenCautionWindow();
 				Done( result );
-				// After Done the phase is set back to 0 through the jump, leaving the command
-				// ready to be started again.
-				goto case 0;
+				// After Done the phase is set back to 0, leaving the command ready to be started
+				// again without sending the request a second time.
+				phase = 0;
+				break;
 			}
 		}
 		
