@@ -117,7 +117,7 @@ namespace GameServer
 		JsonNode Fill_(JsonNode node, Dictionary<string, string> fields)
 		{
 			string by, chosen;
-			if (node is JsonObject choice && choice["_by"] is JsonValue name && name.TryGetValue(out by))
+			if (node is JsonObject choice && choice["_by"] is JsonValue byField && byField.TryGetValue(out by))
 				return fields.TryGetValue(by, out chosen) && choice[chosen] != null ? Fill_(choice[chosen].DeepClone(), fields) : null;
 			if (node is JsonObject o)
 				foreach (var key in o.Select(kv => kv.Key).ToArray())
