@@ -89,23 +89,32 @@ namespace Game.Tests
 		[Fact]
 		public void QuestFromHomeEndsInTheResultWindowWithTheReward()
 		{
-			using (var game = new StartedGame(nextTutorialId: 0))
+			var console = System.Console.Error;
+			var errors = new System.IO.StringWriter();
+			System.Console.SetError(errors);
+			try
 			{
-				OpenQuest(game, 0);
-				PlayQuest(game);
-				Assert.Equal("101", game.Last("QuestSoloBattleParameter").Fields["questId"]);
-				AttackUntilOver(game);
-				game.Do("tap screen");
-				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimResultWindow) && game.Shows("1234"), "the result window with the reply's gold");
-				Assert.Equal("1", game.Last("ResultQuestSoloBattle").Fields["result"]);
-				// Touches take the result window through its steps back to the quest map.
-				for (int i = 0; i < 20 && Host.Commands.Windows().Any(w => w is SimResultWindow); i++)
+				using (var game = new StartedGame(nextTutorialId: 0))
 				{
-					Host.Commands.Tap("_labelGold");
-					game.Run(30);
+					OpenQuest(game, 0);
+					PlayQuest(game);
+					Assert.Equal("101", game.Last("QuestSoloBattleParameter").Fields["questId"]);
+					AttackUntilOver(game);
+					game.Do("tap screen");
+					game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimResultWindow) && game.Shows("1234"), "the result window with the reply's gold");
+					Assert.Equal("1", game.Last("ResultQuestSoloBattle").Fields["result"]);
+					// Touches take the result window through its steps back to the quest map.
+					for (int i = 0; i < 20 && Host.Commands.Windows().Any(w => w is SimResultWindow); i++)
+					{
+						Host.Commands.Tap("_labelGold");
+						game.Run(30);
+					}
+					game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimQuestMapWindow) && !Host.Commands.Windows().Any(w => w is SimResultWindow), "the quest map after the result");
+					// Neither scene change, there or back, logs an exception.
+					Assert.False(errors.ToString().Contains("Exception:"), errors.ToString());
 				}
-				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimQuestMapWindow) && !Host.Commands.Windows().Any(w => w is SimResultWindow), "the quest map after the result");
 			}
+			finally { System.Console.SetError(console); }
 		}
 
 		// A quest with a story shows its talk first; the story read is reported once the talk is over.

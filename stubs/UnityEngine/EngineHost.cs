@@ -87,12 +87,7 @@ namespace UnityEngine
 			Message_("Update");
 			StepCoroutines_();
 			Message_("LateUpdate");
-			foreach (var d in destroys_.ToArray())
-			{
-				if (d.Value > Time.time) continue;
-				destroys_.Remove(d);
-				DestroyNow_(d.Key);
-			}
+			DestroyDue_();
 			if (pendingScene_ >= 0) LoadScene_(pendingScene_);
 			if (quitRequested_ && !quitDone_)
 			{
@@ -130,12 +125,25 @@ namespace UnityEngine
 			pendingScene_ = -1;
 			foreach (var go in gameObjects_.ToArray())
 				if (go.transform.parent == null && !go.dontDestroyOnLoad_) DestroyNow_(go);
+			// As in the engine, what the old scene's OnDestroy asked to destroy goes with it, before the next frame.
+			DestroyDue_();
 			var scene = scenes_[index];
 			CurrentScene = scene.Key;
 			Console.WriteLine("LoadLevel: " + scene.Key);
 			var root = new GameObject(scene.Key);
 			foreach (var type in scene.Value) root.AddComponent(type);
 			SceneLoaded?.Invoke(scene.Key);
+		}
+
+		// Does each Destroy whose time has come.
+		static void DestroyDue_()
+		{
+			foreach (var d in destroys_.ToArray())
+			{
+				if (d.Value > Time.time) continue;
+				destroys_.Remove(d);
+				DestroyNow_(d.Key);
+			}
 		}
 
 		static void Message_(string message)

@@ -230,6 +230,8 @@ namespace Simulation
 
 		public void		Update()
 		{
+			// Released with the menus' controls before a battle; destroyed at the frame's end.
+			if ( !SimUIManager.isReady ) { return; }
 			int	early_limit	= SimParamManager.jsonHome.earlyLimit;
 			// The early limit button is hidden every frame, whatever value earlyLimit holds.
 			_btnEarlyLimit.gameObject.SetActive( false );
