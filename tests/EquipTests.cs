@@ -103,7 +103,8 @@ namespace Game.Tests
 				TapUntil(game, "_okButton#0", () => game.Sent("GearSell"), "GearSell");
 				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimDeliverySelectWindow && Labels(game).Contains("3/100"), "the gear left after selling");
 				Assert.Equal("202,203,", game.Last("GearSell").Fields["target"]);
-				// The reply's gold (two helmets at 50), and the gear the next GetEquipData holds.
+				// The game's own sum of the gear's prices (two helmets at 50) on the home's gold, and the gear the
+				// next GetEquipData holds.
 				Assert.Contains("5100", Labels(game));
 			}
 		}

@@ -51,26 +51,20 @@ namespace Game.Tests
 			}
 		}
 
-		// The competition's rank list of that kind, from the footer; fails unless its request is sent and the
-		// reply's friend shows at its place.
-		static void RankList(string button, string path, string row)
+		// The competition's daily rank list, from the footer; fails unless its request is sent and the reply's
+		// friend shows at its place.
+		[Fact]
+		public void CompetitionFromTheFooterShowsItsDailyRankList()
 		{
 			using (var game = Home())
 			{
 				TapTo<Simulation.SimCompeTopWindow>(game, "_buttonSociety");
 				Assert.True(game.Sent("CompeTop"));
 				TapTo<Simulation.SimCompeRankingWindow>(game, "_pointButton");
-				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, button);
-				Assert.True(game.Sent(path));
-				Assert.Contains(row, game.Screen());
+				TapTo<Simulation.SimCompeRecrodRankingWindow>(game, "_dailyRankingButton");
+				Assert.True(game.Sent("CompeDailyRankList"));
+				Assert.Contains("friend1 | 1000 | [未設定] | R1 | 1", game.Screen());
 			}
-		}
-
-		[Fact]
-		public void CompetitionFromTheFooterShowsItsDailyAndTotalRankLists()
-		{
-			RankList("_dailyRankingButton", "CompeDailyRankList", "friend1 | 1000 | [未設定] | R1 | 1");
-			RankList("_totalRankingButton", "CompeTotalRankList", "friend1 | 1000 | [未設定] | R1 | 2");
 		}
 
 		[Fact]

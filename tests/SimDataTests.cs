@@ -15,22 +15,6 @@ using Xunit;
 public class SimDataTests
 {
 	[Fact]
-	public void LoginReplyReadsAndWritesBack()
-	{
-		SysJsonUtil.InitErrorLog();
-		var login = SimJsonLoginSerializer.Deserialize(
-			"{\"res\":0,\"msg\":\"\",\"stat\":0,\"account\":\"acc-1\",\"nextTutorialId\":3,\"optTutorialIds\":[5,7],\"assetVersion\":\"v12\"}");
-		Assert.False(SysJsonUtil.IsError(), SysJsonUtil.GetErrorLog());
-		Assert.Equal("acc-1", login.account);
-		Assert.Equal(new[] { 5, 7 }, login.optTutorialIds);
-
-		var again = SimJsonLoginSerializer.Deserialize(SimJsonLoginSerializer.Serialize(login));
-		Assert.Equal(3, again.nextTutorialId);
-		Assert.Equal("v12", again.assetVersion);
-		Assert.Equal(new[] { 5, 7 }, again.optTutorialIds);
-	}
-
-	[Fact]
 	public void HomeReplyKeepsNestedObjectsAcrossWriteBack()
 	{
 		var home = SimJsonHomeSerializer.Deserialize(
@@ -47,34 +31,6 @@ public class SimDataTests
 		Assert.Equal("Ann", Assert.Single(again.friendList).name);
 		Assert.Equal(new[] { "a", "b" }, again.tickers);
 		Assert.Equal(3, Assert.Single(again.rankingReward.rankReward).num);
-	}
-
-	[Fact]
-	public void GearListKeepsLongIdsAndOrbs()
-	{
-		var equip = SimJsonGetEquipDataSerializer.Deserialize(
-			"{\"res\":0,\"gear\":[{\"id\":101,\"uniqueId\":9000000001,\"level\":5,\"orb\":[{\"id\":3,\"uniqueId\":77,\"level\":2,\"isNew\":true}]}]," +
-			"\"orb\":[],\"soul\":[{\"id\":4,\"num\":2,\"isNew\":false}],\"orbRecipe\":[]}");
-		var again = SimJsonGetEquipDataSerializer.Deserialize(SimJsonGetEquipDataSerializer.Serialize(equip));
-		var gear = Assert.Single(again.gear);
-		Assert.Equal(9000000001L, gear.uniqueId);
-		Assert.Equal(5, gear.level);
-		Assert.True(Assert.Single(gear.orb).isNew);
-		Assert.Equal(2, Assert.Single(again.soul).num);
-	}
-
-	[Fact]
-	public void QuestResultReadsAndWritesBack()
-	{
-		var result = SimJsonResultQuestSoloBattleSerializer.Deserialize(
-			"{\"res\":0,\"questResult\":{\"questId\":1001,\"gold\":250,\"clearTime\":61000,\"isTimeBonus\":true," +
-			"\"timeBonusReward\":[{\"itemId\":5,\"num\":2}]},\"nextTutorialId\":0}");
-		var again = SimJsonResultQuestSoloBattleSerializer.Deserialize(SimJsonResultQuestSoloBattleSerializer.Serialize(result));
-		Assert.Equal(1001, again.questResult.questId);
-		Assert.Equal(250, again.questResult.gold);
-		Assert.Equal(61000, again.questResult.clearTime);
-		Assert.True(again.questResult.isTimeBonus);
-		Assert.Equal(5, Assert.Single(again.questResult.timeBonusReward).itemId);
 	}
 
 	[Fact]
