@@ -312,7 +312,7 @@ public static class GAUtil
     #endregion
 
     /// <summary>
-    /// GoogleAnalyticsEventログ送信(種類のみ)。The value is 1, as the other login event calls send.
+    /// GoogleAnalyticsEventログ送信(種類のみ、値は1)
     /// </summary>
     public static void LogEvent(EventType type)
     {

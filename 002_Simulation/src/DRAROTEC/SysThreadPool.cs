@@ -64,9 +64,7 @@ namespace DRAROTEC
 
 		protected override void OnSingletonDestroy ()
 		{
-			// The worker never leaves its loop by itself. This runtime has no thread abort: the
-			// interrupt only wakes its wait (the loop's catch waits again), and as a background
-			// thread it never keeps the process alive.
+			// The worker never leaves its loop by itself, so it is interrupted here.
 			if (thread_ != null) {
 				thread_.Interrupt();
 				thread_ = null;

@@ -166,7 +166,7 @@ public class SimGuildHallWindow : SimWindowBase
                 break;
             case 101:
                 phase = 101;
-                // Only Yes (Button2: CreateYesNo puts No first) continues; any other answer skips to phase 1000.
+                // Only Button2 continues; any other answer skips to phase 1000.
                 if((int)lastRequest.result == SimDialogResult.Button2) {
                     ++phase;
                 } else {

@@ -12,7 +12,6 @@ namespace Simulation
 	/// </summary>
 	public class SimGuildManager
 	{
-		// Nothing fills the hall's equipment list, so it starts empty.
 		public GuildData mGuildData = new GuildData { mGuildShopEquipmentItemList = new GuildEquipmentItem[0] };
 		
 		private SimJsonGuildData _mGuildData;

@@ -88,8 +88,7 @@ namespace Simulation
                     }
 
                     // The view gets guildList even when it is empty, so a search with no hits
-                    // still shows the screen; it takes a List as one argument (an array would be
-                    // spread over the arguments).
+                    // still shows the screen.
                     this.WaitCommand(this.mView, this.mView.cmdCreate, new System.Collections.Generic.List<SimJsonGuildData>(this.mRequestGuildSearch.jsonResult.guildList));
 
                     phase = (int)CommandCreatePhase.DONE;

@@ -16,7 +16,7 @@ namespace Simulation
 
         /// <summary>
         /// The entries are indexed by cell position; each cell's restriction lookup uses menuId[i].
-        /// Ids are GameDef.RELEASE_MENU_*; the last three have none there (RELEASE_MENU_NONE).
+        /// RELEASE_MENU_NONE appears three times, so three cells share one limit.
         /// </summary>
         int[] menuId = new int[5]
         {

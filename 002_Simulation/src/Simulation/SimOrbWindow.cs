@@ -20,8 +20,7 @@ namespace Simulation
 
 		/// <summary>
 		/// Indexed by cell position, which is the SimOrbCelltype order. It needs at least as many
-		/// entries as view_.cells, or phase 2 throws. Ids are GameDef.RELEASE_MENU_*; the last three
-		/// cells (strengthening's id, given twice, then the box's) have none there (RELEASE_MENU_NONE).
+		/// entries as view_.cells, or phase 2 throws.
 		/// </summary>
 		int[] menuId = new int[]{GameDef.RELEASE_MENU_ORB_CREATE,GameDef.RELEASE_MENU_ORB_EQUIP,GameDef.RELEASE_MENU_NONE,GameDef.RELEASE_MENU_NONE,GameDef.RELEASE_MENU_NONE};
 

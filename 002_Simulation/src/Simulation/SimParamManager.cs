@@ -448,7 +448,6 @@ namespace Simulation
         /// <summary>
         /// ギルドマネージャ
         ///     マスターとビューを繋ぐ役割
-        ///     Made on first use after each clear, since nothing else creates it.
         /// </summary>
         public static SimGuildManager guildManager
         {

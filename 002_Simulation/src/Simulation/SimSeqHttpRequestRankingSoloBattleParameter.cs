@@ -95,8 +95,8 @@ namespace Simulation
 			{
 				SimSeqHttpRequestManager.client_wait = wait_.intValue;
 			}
-			// The whole response object is handed to the serializer; Find leaves client_wait in it,
-			// and VerifyEmptyObject passes over it as a key on SysJsonUtil's ignore list.
+			// The whole response object is handed to the serializer, so client_wait must have been
+			// removed by Find for VerifyEmptyObject to pass; this depends on Find's behaviour.
 			__jsonResult = SimJsonRankingSoloBattleParameterSerializer.DeserializeJsonData(__json);
 			return __jsonResult;
 		}

@@ -8,7 +8,7 @@ namespace Simulation {
 	/// left, waits, then repeats while the text is set.
 	/// </summary>
 	public class SimUITicker : MonoBehaviour {
-		// ティッカーID (SimCtrlTicker.Setup), from TickerDef; it has no download screen, so that one takes the option screen's.
+		// ティッカーID (SimCtrlTicker.Setup), from TickerDef.
 		public static class UITickerEnum {
 			public const int TITLE_DEQUIP		= TickerDef.OPTION_NOTICE;
 			public const int OPTION_DOWNLOAD	= TickerDef.OPTION_OPTION;
