@@ -1,5 +1,4 @@
 using System.Linq;
-using DRAROTEC;
 using Simulation;
 using UnityEngine;
 using Xunit;
@@ -29,21 +28,26 @@ namespace Game.Tests
 			}
 		}
 
-		// At level 20 the quest map's achievements step has one to report (20001): it goes through the
-		// start's SocialPlatformManager, which never signs in, and the quest map goes on.
+		// At level 30 the quest map's achievements step has two to report (20001, 20002): the game looks up each
+		// one's platform id in the base data the server sent and hands those on to the start's
+		// SocialPlatformManager, which never signs in and logs what it was given; the quest map goes on.
 		[Fact]
-		public void QuestMapReportsAchievementsToTheUnsignedPlatform()
+		public void QuestMapReportsTheLevelsAchievementsByTheirPlatformIds()
 		{
-			using (var game = new StartedGame(nextTutorialId: 0))
+			var console = System.Console.Out;
+			var log = new System.IO.StringWriter();
+			try
 			{
-				game.Server.Set("level", 20);
-				BattleFlowTests.OpenQuest(game, 0);
-				game.RunUntil(() => Host.Commands.Windows().LastOrDefault() is SimQuestDetailWindow, "the quest detail, from the quest map");
-				Assert.Equal(20, SimParamManager.jsonHome.userParam.level);
-				var platform = SysSingletonBase<SocialPlatformManager>.instance;
-				Assert.IsType<SocialPlatformManagerPotato>(platform);
-				Assert.False(platform.IsAuthenticated);
+				using (var game = new StartedGame(nextTutorialId: 0))
+				{
+					game.Server.Set("level", 30);
+					BattleFlowTests.OpenQuest(game, 0, () => System.Console.SetOut(log));
+					game.RunUntil(() => Host.Commands.Windows().LastOrDefault() is SimQuestDetailWindow, "the quest detail, from the quest map");
+					System.Console.SetOut(console);
+					Assert.Matches("achievements not reported: gp20001,gp20002\\s", log.ToString());
+				}
 			}
+			finally { System.Console.SetOut(console); }
 		}
 	}
 }

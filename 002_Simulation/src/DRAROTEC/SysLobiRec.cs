@@ -1,11 +1,11 @@
+// Stand-in for the game's bridge to the Lobi video-recording SDK (a recorder): no recorder is present,
+// so isSupported is false, nothing is captured or posted, and no event is ever raised.
 using System;
 
 namespace DRAROTEC
 {
 	/// <summary>
-	/// The game's bridge to the Lobi video-recording SDK. No recorder is present here:
-	/// isSupported is false, nothing is captured or posted, and no event is ever raised. The settings
-	/// handed to it are kept.
+	/// The game's bridge to the Lobi video-recording SDK. The settings handed to it are kept.
 	/// </summary>
 	public static class SysLobiRec
 	{

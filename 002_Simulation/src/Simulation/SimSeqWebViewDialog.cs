@@ -1,11 +1,11 @@
+// Stand-in for the native web view dialog: no page is shown; the title and the page's address show in a
+// message dialog, which ends with the number (from 1) of the button pressed.
 using DRAROTEC;
 
 namespace Simulation
 {
 	/// <summary>
 	/// WebView ダイアログ
-	/// ページを表示するネイティブの WebView はこの環境にないので、タイトルとページのアドレスを
-	/// メッセージダイアログで出し、押されたボタンの番号(1から)で終わる
 	/// </summary>
 	public class SimSeqWebViewDialog : SimSeqMessageDialog
 	{

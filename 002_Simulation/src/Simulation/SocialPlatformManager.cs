@@ -1,10 +1,11 @@
+// Stand-in for the platform's sign-in and achievements service (Google Play Games): it never signs in,
+// and an achievements report names the ids in the log and sends nothing.
 using DRAROTEC;
 
 namespace Simulation
 {
 	/// <summary>
 	/// ソーシャルプラットフォーム(サインイン・実績)の窓口
-	/// この環境にはプラットフォームのサインインサービスがないので、サインインはしない
 	/// </summary>
 	public class SocialPlatformManager : SysSingletonBase<SocialPlatformManager>
 	{
@@ -42,6 +43,7 @@ namespace Simulation
 		// 実績報告 (サインインしていなければ報告しない)
 		public bool ReportAchievements(string[] achievementIds)
 		{
+			UnityEngine.Debug.Log("SocialPlatformManager: not signed in, achievements not reported: " + string.Join(",", achievementIds));
 			return isAuthenticated_;
 		}
 	}
