@@ -309,6 +309,9 @@ namespace Game.Tests
 				Assert.False(game.Sent("CheckFbUserIdInGame"));
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null, "the error closed", 600);
+				// The sign-in answers on a later frame, so the sequence ends and Back leaves the options.
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimHomeOptionListWindow>() && Shown<SimHomeWindow>(), "home after the options", 600);
 			}
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Facebook SDK's entry point, a sign-in service. It initialises, but never signs
-// anyone in: a login and a request dialog answer that nobody is signed in.
+// anyone in: a login and a request dialog answer, on a later frame, that nobody is signed in.
 using System;
 using System.Collections.Generic;
 
@@ -26,13 +26,10 @@ public static class FB
 		}
 	}
 
-	// No sign-in service answers here: the sign-in fails as an error, as AppRequest does.
+	// No sign-in service answers here: the sign-in fails as an error, as AppRequest does, a frame later.
 	public static void Login(string scope, Action<FBResult> callback)
 	{
-		if (callback != null)
-		{
-			callback(new FBResult(string.Empty, "not signed in"));
-		}
+		FBAnswer.Later(callback, new FBResult(string.Empty, "not signed in"));
 	}
 
 	public static void Logout()
@@ -41,9 +38,6 @@ public static class FB
 
 	public static void AppRequest(string message, string[] to, List<object> filters, string[] excludeIds, int? maxRecipients, string data, string title, Action<FBResult> callback)
 	{
-		if (callback != null)
-		{
-			callback(new FBResult(string.Empty, "not signed in"));
-		}
+		FBAnswer.Later(callback, new FBResult(string.Empty, "not signed in"));
 	}
 }
