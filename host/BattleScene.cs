@@ -22,7 +22,6 @@ namespace Host
 			go.AddComponent<Rpg.RpgNegotiator>();
 			go.AddComponent<Rpg.RpgOperationRecognize>();
 			go.AddComponent<Rpg.Battle.TutorialFlag>();
-			go.AddComponent<SysCameraClip>();
 			go.AddComponent<Rpg.RpgUIManager>();
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 			// RpgResourceManager and its holders are internal to the game: set through reflection.

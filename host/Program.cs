@@ -69,6 +69,8 @@ namespace Host
 			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
 			// The native plugin's object, by the name the native side sends its location to.
 			new GameObject("SysNativePlugin").AddComponent<SysNativePlugin>().transform.parent = resident.transform;
+			// The screen's clip, which the UI root registers with on its Start and every scene's touches read.
+			resident.AddComponent<SysCameraClip>();
 			AddUIRoot_(resident.transform);
 		}
 

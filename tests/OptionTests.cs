@@ -234,7 +234,13 @@ namespace Game.Tests
 				Camp(game);
 				Assert.Equal("100001", game.Last("GetGuildData").Fields["userId"]);
 				game.RunUntil(() => game.Shows("guild1") && game.Shows("message1"), "the guild's name and chat", 600);
-				game.Do("tap mCloseButton");
+				// A touch reaches the camp's pinch view, which reads the screen's clip: nothing is thrown.
+				var console = Console.Error;
+				var log = new System.IO.StringWriter();
+				Console.SetError(log);
+				try { game.Do("tap mCloseButton"); }
+				finally { Console.SetError(console); }
+				Assert.DoesNotContain("Exception", log.ToString());
 				game.Do("type SimGuildChatPlate.prefab(Clone) hellochat");
 				game.Do("tap mSendButton", 30);
 				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
