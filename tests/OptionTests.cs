@@ -396,8 +396,16 @@ namespace Game.Tests
 				Camp(game);
 				game.Do("tap SimGuildLodgeIcon.prefab(Clone)", 30);
 				game.RunUntil(() => Shown<SimGuildLodgeWindow>() && game.Sent("GuildMemberList") && game.Shows("member2") && Host.Commands.Find("mButton#1") != null, "the lodge's members", 600);
+				// One's own row: the reply names oneself, so the game's own check leaves nothing to expel.
+				game.Do("tap mButton#1", 30);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "one's own detail", 600);
+				Assert.Equal("100001", game.Last("GetGuildMemberData").Fields["userId"]);
+				game.Do("tap mExpulsionButton", 60);
+				Assert.Null(Dialog());
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimGuildPlayerDetailWindow>() && Host.Commands.Find("mButton#0") != null, "back in the lodge", 600);
 				game.Do("tap mButton#0", 30);
-				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Server.Requests.Count(r => r.Path.EndsWith("/GetGuildMemberData.do")) == 2 && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
 				Assert.Equal("2", game.Last("GetGuildMemberData").Fields["userId"]);
 				game.Do("tap mExpulsionButton", 30);
 				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the expulsion question", 600);
