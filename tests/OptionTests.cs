@@ -239,7 +239,13 @@ namespace Game.Tests
 				Camp(game);
 				Assert.Equal("100001", game.Last("GetGuildData").Fields["userId"]);
 				game.RunUntil(() => game.Shows("guild1") && game.Shows("message1"), "the guild's name and chat", 600);
-				game.Do("tap mCloseButton");
+				// A touch reaches the camp's pinch view, which reads the screen's clip: nothing is thrown.
+				var console = Console.Error;
+				var log = new System.IO.StringWriter();
+				Console.SetError(log);
+				try { game.Do("tap mCloseButton"); }
+				finally { Console.SetError(console); }
+				Assert.DoesNotContain("Exception", log.ToString());
 				game.Do("type SimGuildChatPlate.prefab(Clone) hellochat");
 				game.Do("tap mSendButton", 30);
 				game.RunUntil(() => game.Sent("GuildChatPut") && game.Server.Requests.Count(r => r.Path.EndsWith("/GuildChatGet.do")) == 2, "the chat sent", 600);
@@ -314,6 +320,9 @@ namespace Game.Tests
 				Assert.False(game.Sent("CheckFbUserIdInGame"));
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null, "the error closed", 600);
+				// The sign-in answers on a later frame, so the sequence ends and Back leaves the options.
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimHomeOptionListWindow>() && Shown<SimHomeWindow>(), "home after the options", 600);
 			}
 		}
 
@@ -392,8 +401,16 @@ namespace Game.Tests
 				Camp(game);
 				game.Do("tap SimGuildLodgeIcon.prefab(Clone)", 30);
 				game.RunUntil(() => Shown<SimGuildLodgeWindow>() && game.Sent("GuildMemberList") && game.Shows("member2") && Host.Commands.Find("mButton#1") != null, "the lodge's members", 600);
+				// One's own row: the reply names oneself, so the game's own check leaves nothing to expel.
+				game.Do("tap mButton#1", 30);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "one's own detail", 600);
+				Assert.Equal("100001", game.Last("GetGuildMemberData").Fields["userId"]);
+				game.Do("tap mExpulsionButton", 60);
+				Assert.Null(Dialog());
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimGuildPlayerDetailWindow>() && Host.Commands.Find("mButton#0") != null, "back in the lodge", 600);
 				game.Do("tap mButton#0", 30);
-				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
+				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Server.Requests.Count(r => r.Path.EndsWith("/GetGuildMemberData.do")) == 2 && Host.Commands.Find("mExpulsionButton") != null, "member2's detail", 600);
 				Assert.Equal("2", game.Last("GetGuildMemberData").Fields["userId"]);
 				game.Do("tap mExpulsionButton", 30);
 				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the expulsion question", 600);
