@@ -125,18 +125,60 @@ namespace Game.Tests
 			}
 		}
 
-		// With no attack the monster's strike fells both hunters: continue is offered and, taken, sent.
+		// From the continue dialog: cancel, then the confirmation's OK retires; the tips come, and once
+		// they are closed the battle is reported lost and the quest map comes back.
+		static void Retire(StartedGame game)
+		{
+			Tap(game, "cancelButton", "the continue dialog");
+			Tap(game, "okButton", "the retire confirmation");
+			game.RunUntil(() => game.Shows("tips1"), "the tips");
+			Assert.False(game.Sent("ResultQuestSoloBattle"));
+			game.Do("tap okButton");
+			game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimQuestMapWindow), "the quest map after the loss");
+			Assert.Equal("2", game.Last("ResultQuestSoloBattle").Fields["result"]);
+		}
+
+		// With no attack the monster's strike fells both hunters and the continue dialog comes; retired,
+		// the battle ends as lost.
 		[Fact]
-		public void LostBattleOffersContinue()
+		public void LostBattleRetiredIsReportedLost()
 		{
 			using (var game = new StartedGame(nextTutorialId: 0))
 			{
 				OpenQuest(game, 0);
 				PlayQuest(game);
-				game.RunUntil(() => Host.Commands.Find("okButton") != null, "the continue dialog");
+				Retire(game);
 				Assert.False(game.Sent("QuestContinue"));
-				game.Do("tap okButton");
+			}
+		}
+
+		// The battle's CP pays one continue (QuestContinue); felled again, the continue dialog's buy button
+		// opens the CP products at the store's price, and a product's price button starts a purchase with the
+		// server that the billing answers unpaid: the game's failure dialog, no CP, the continue dialog again.
+		[Fact]
+		public void LostBattleContinuesOnceThenBuyingCpEndsUnpaid()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 0);
+				PlayQuest(game);
+				Tap(game, "okButton", "the continue dialog");
 				game.RunUntil(() => game.Sent("QuestContinue"), "QuestContinue");
+				Tap(game, "retireButton", "the continue dialog with no continue left");
+				game.RunUntil(() => Host.Commands.Find("_buttonPrice") != null && game.Shows("price1"), "the CP products at the store's price");
+				Assert.True(game.Sent("ShopList"));
+				Assert.Contains("name1", game.Screen());
+				game.Do("tap _buttonPrice");
+				const string confirm = "_trsButton1/SimDialogButton.prefab(Clone)/_button";
+				game.RunUntil(() => Host.Commands.Find(confirm) != null, "the game's answer to the unpaid purchase");
+				Assert.Equal("product1", game.Last("StartIapPurchaseGoogle").Fields["product_id"]);
+				Assert.False(game.Sent("CompleteIapPurchaseGoogle"));
+				Assert.Equal(0u, InAppPurchase.GetTransactionNum());
+				Assert.Equal(22, SimParamManager.jsonHome.userParam.cp);
+				game.Do("tap " + confirm);
+				Tap(game, "cancelButton", "the CP products");
+				game.RunUntil(() => Host.Commands.Find("retireButton") != null, "the continue dialog again");
+				Retire(game);
 			}
 		}
 	}

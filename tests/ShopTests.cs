@@ -1,12 +1,10 @@
 using System.Linq;
-using DRAROTEC;
 using Simulation;
 using Xunit;
 
 namespace Game.Tests
 {
-	// From home, against the server stand-in, with the start's taps: the shop, in-app purchase, presents
-	// and missions.
+	// From home, against the server stand-in, with the start's taps: the shop, presents and missions.
 	public class ShopTests
 	{
 		static void Home(StartedGame game)
@@ -48,34 +46,6 @@ namespace Game.Tests
 				game.Do("tap _boxButton");
 				Tap(game, Yes, "the box's dialog");
 				game.RunUntil(() => game.Last("ShopBuy").Fields["id"] == "1000" && game.Shows("5/105"), "the box's result");
-			}
-		}
-
-		[Fact]
-		public void InAppPurchaseListsTheServersProductsOnlyWhenTheTestPaysAndCompletesNone()
-		{
-			foreach (bool paid in new[] { false, true })
-			{
-				InAppPurchase.paymentsAllowed = paid;
-				try
-				{
-					using (var game = new StartedGame())
-					{
-						Home(game);
-						game.RunUntil(() => game.Sent("CpProductList") && InAppPurchaseControl.instance.IsPrepared(), "the product list");
-						Assert.Equal("2", game.Last("CpProductList").Fields["store"]);
-						game.Do("tap _buttonShop");
-						game.RunUntil(() => Window<SimShopWindow>() && Host.Commands.Find("_staminaButton") != null, "the shop");
-						Assert.Equal(paid ? new[] { "name1" } : new string[0], SimParamManager.jsonProductList.Select(p => p.name).ToArray());
-						Assert.False(game.Sent("StartIapPurchaseGoogle") || game.Sent("CompleteIapPurchaseGoogle"));
-						Assert.Equal(0u, InAppPurchase.GetTransactionNum());
-						Assert.Equal(30, SimParamManager.jsonHome.userParam.cp);
-					}
-				}
-				finally
-				{
-					InAppPurchase.paymentsAllowed = false;
-				}
 			}
 		}
 

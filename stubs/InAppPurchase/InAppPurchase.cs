@@ -1,9 +1,13 @@
-// Stand-in for the in-app billing plugin, a billing service. It answers unpaid: payments cannot be
-// made, the store offers no valid product and no purchase starts. Only a test may set
-// paymentsAllowed; then requested products are offered and a purchase leaves a pending
-// transaction whose receipt is the payload it was started with, for the game's own checks.
+// Stand-in for the in-app billing plugin, a billing service. It answers unpaid: the store offers each
+// product the game asks about (valid, at a price of its own), and a purchase starts but, a frame later,
+// is reported to the game's object as failed (not paid), as the native store's message does. Only a
+// test may set paymentsAllowed; then a purchase is reported as paid, its transaction's receipt the
+// payload it was started with, for the game's own checks.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
 public static partial class InAppPurchase
 {
@@ -56,8 +60,8 @@ public static partial class InAppPurchase
 		info = new ProductInfo();
 		info.productID = productID;
 		info.name = productID;
-		info.price = string.Empty;
-		info.valid = paymentsAllowed && productIDs_.Contains(productID);
+		info.valid = productIDs_.Contains(productID);
+		info.price = info.valid ? "price" + (productIDs_.IndexOf(productID) + 1) : string.Empty;
 	}
 
 	public static bool CanMakePayments()
@@ -67,7 +71,8 @@ public static partial class InAppPurchase
 
 	public static bool SelectProduct(string productID, string payload)
 	{
-		if (!paymentsAllowed || !productIDs_.Contains(productID))
+		var receiver = initInfo_ == null ? null : UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().FirstOrDefault(mb => mb.gameObject.name == initInfo_.gameObjectName);
+		if (receiver == null || !productIDs_.Contains(productID))
 		{
 			return false;
 		}
@@ -76,7 +81,14 @@ public static partial class InAppPurchase
 		info.productID = productID;
 		info.receipt = payload ?? string.Empty;
 		transactions_.Add(info);
+		receiver.StartCoroutine(Report_(receiver.gameObject, paymentsAllowed ? initInfo_.cbPurchaseSuccess : initInfo_.cbPurchaseFailure, info.transactionID));
 		return true;
+	}
+
+	static IEnumerator Report_(GameObject receiver, string methodName, string transactionID)
+	{
+		yield return null;
+		receiver.SendMessage(methodName, transactionID, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static uint GetTransactionNum()
