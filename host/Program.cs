@@ -52,6 +52,7 @@ namespace Host
 			resident.AddComponent<SysAudioClipManager>();
 			resident.AddComponent<SysAudioPlayer>();
 			resident.AddComponent<SysContentsDownloader>();
+			resident.AddComponent<Simulation.SimErrorHandler>();
 			resident.AddComponent<Simulation.SimSeqHttpRequestManager>();
 			resident.AddComponent<SysThreadPool>();
 			resident.AddComponent<SysDownloadManager>();

@@ -18,7 +18,9 @@ namespace Game.Tests
 		public static BattleMaster Start(int monsterLife, int monsterDefence, int hunterPower)
 		{
 			EngineHost.Reset();
-			SysBuildSetting.isAssetBundleDisable = true;	// assets load from Resources: there are no bundles
+			// Assets load from Resources, not from the build setting's bundles: this scene reads no download list.
+			SysBuildSetting.isBuildSettingFileDisable = true;
+			SysBuildSetting.isAssetBundleDisable = true;
 			Host.Program.RegisterScenes();
 			typeof(Host.Program).GetMethod("AddResidents_", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "Title" });
 			SimParamManager.jsonLoginData = new SimJsonLogin();

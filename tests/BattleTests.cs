@@ -12,6 +12,7 @@ namespace Game.Tests
 	{
 		public void Dispose()
 		{
+			SysBuildSetting.isBuildSettingFileDisable = false;
 			SysBuildSetting.isAssetBundleDisable = false;
 		}
 

@@ -48,6 +48,9 @@ namespace Game.Tests
 				// The game keeps its save data in memory once read: drop it, as a new install would.
 				SysGlobalSaveData.DeleteAll();
 			}
+			// A new start holds nothing of the last one: no unfinished copy of its downloader, no asset request.
+			typeof(SysDownloader).GetField("numRequest_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, 0);
+			((System.Collections.IDictionary)typeof(SysResourceRequestPool).GetField("requests_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
 			SysBuildSetting.OverrideSimServer(true, Server.Url);
 			SysBuildSetting.OverrideDLServer(true, Server.Url + "/content");
 			Host.Program.RegisterScenes();
@@ -89,13 +92,14 @@ namespace Game.Tests
 		}
 
 		// One unpaced frame; while the game waits for the server, a frame also lets real time pass, as the
-		// game's request timeout counts frame time (20 s: 600 frames).
+		// game's request timeout counts frame time (20 s: 600 frames), and while it downloads, a little.
 		static readonly System.Reflection.FieldInfo requests_ = typeof(Simulation.SimSeqHttpRequestManager).GetField("requests_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 		static void Frame_()
 		{
 			EngineHost.RunFrame();
 			var manager = DRAROTEC.SysSingletonBase<Simulation.SimSeqHttpRequestManager>.instance;
 			if (manager != null && ((System.Collections.ICollection)requests_.GetValue(manager)).Count > 0) System.Threading.Thread.Sleep(10);
+			else if (SysDownloadManager.instance != null && SysDownloadManager.GetRequests().Length > 0) System.Threading.Thread.Sleep(1);
 		}
 
 		public string Screen() { return Host.Commands.Screen(); }

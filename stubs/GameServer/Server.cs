@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
@@ -81,6 +82,8 @@ namespace GameServer
 			string reply;
 			lock (state_) reply = Reply_(path, fields);
 			var bytes = Encoding.UTF8.GetBytes(reply);
+			// A download file of a bundle (.unity3dx) comes deflated: the game's downloader inflates it.
+			if (path.StartsWith("/content/") && path.EndsWith(".unity3dx")) bytes = Deflate_(bytes);
 			context.Response.ContentType = "application/json; charset=utf-8";
 			context.Response.ContentLength64 = bytes.Length;
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -143,6 +146,13 @@ namespace GameServer
 				return state_.TryGetValue(key, out state) ? state?.DeepClone() : null;
 			}
 			return node;
+		}
+
+		static byte[] Deflate_(byte[] bytes)
+		{
+			var deflated = new MemoryStream();
+			using (var deflate = new DeflateStream(deflated, CompressionMode.Compress)) deflate.Write(bytes, 0, bytes.Length);
+			return deflated.ToArray();
 		}
 
 		static Dictionary<string, string> Fields_(string form)
