@@ -4,6 +4,7 @@ using DRAROTEC;
 using Simulation;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.ShopTests;
 
 namespace Game.Tests
 {
@@ -11,11 +12,8 @@ namespace Game.Tests
 	// the title's built-in list, the loading's downloads, then the options' download window.
 	public class DownloadTests
 	{
-		// A confirm dialog's one button.
-		const string Confirm = "_trsButton1/SimDialogButton.prefab(Clone)/_button";
 		const string ListPath = "/content/DownloadFiles/Android/1.0.0/1/DownloadList/1.txt";
 
-		static bool Shown<T>() { return Host.Commands.Windows().Any(w => w is T); }
 		static T Found<T>() where T : Component { return Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(c => c.gameObject.activeInHierarchy); }
 
 		// The download server's files requested so far (the list aside), by the name they are served under.
@@ -42,7 +40,7 @@ namespace Game.Tests
 				Assert.Equal(new[] { "battle.unity3d", "file1.txt", "file2.txt" }, rest.Select(i => i.fileInfo.filename).OrderBy(n => n).ToArray());
 
 				OptionTests.Option(game, SimHomeOptionCellType.Download);
-				game.RunUntil(() => Shown<SimOptionDownloadWindow>() && Found<SimUIOptionDownload>() != null, "the download window");
+				game.RunUntil(() => Window<SimOptionDownloadWindow>() && Found<SimUIOptionDownload>() != null, "the download window");
 				var download = Found<SimUIOptionDownload>();
 				Assert.Equal(0f, download.slider.value);
 				game.Do("tap " + OptionTests.Name(download.button.gameObject));
@@ -57,7 +55,7 @@ namespace Game.Tests
 				}
 				Assert.Equal("file1.txt", File.ReadAllText(Path.Combine(SysBuildSettingUtil.installTargetPath, "file1.txt")));
 				game.Do("tap " + Confirm);
-				Assert.True(Shown<SimOptionDownloadWindow>());
+				Assert.True(Window<SimOptionDownloadWindow>());
 			}
 			using (var game = new StartedGame(keepSave: true))
 			{
