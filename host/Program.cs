@@ -140,7 +140,9 @@ namespace Host
 				while (Commands.waitFrames == 0 && lines.TryTake(out line))
 				{
 					any = true;
-					Console.Write(Commands.Execute(line));
+					// Every message ends its line (screen's already does); a command that says nothing prints nothing.
+					string said = Commands.Execute(line);
+					if (said.Length > 0) Console.Write(said.EndsWith("\n") ? said : said + Environment.NewLine);
 				}
 				return any;
 			};
