@@ -25,15 +25,14 @@ namespace Game.Tests
 		}
 
 		// No one answers the matching: the game's own error dialog (the system panel's, over the room's
-		// window) shows; its button takes the player back to the window the game names, disconnected.
-		static void MatchingEndsInTheGamesError<TRoom, TBack>(StartedGame game)
+		// window) shows; its button closes the room, disconnected.
+		static void MatchingEndsInTheGamesError<TRoom>(StartedGame game)
 		{
 			game.RunUntil(() => Host.Commands.Find(Confirm) != null, "the matching-error dialog");
 			Assert.Contains("UIPanel(System)/", Path(Host.Commands.Find(Confirm).transform));
 			Assert.True(Host.Commands.Windows().Last() is TRoom);
 			game.Do("tap " + Confirm, 60);
-			game.RunUntil(() => Host.Commands.Windows().Last() is TBack && Host.Commands.Find(Confirm) == null, "the window the game goes back to");
-			Assert.False(Window<TRoom>());
+			game.RunUntil(() => !Window<TRoom>() && Host.Commands.Find(Confirm) == null, "the room closed");
 			Assert.False(Rpg.RpgNegotiator.instance.IsMultiPlay);
 			Assert.False(game.Sent("QuestMultiBattleParameter"));
 		}
@@ -53,7 +52,8 @@ namespace Game.Tests
 				Tap(game, "UIPanel(SimQuestRoomSearchView)/Center/SimUIScrollView.prefab(Clone)/_trsCellRoot/SimCellFriend_Launch.prefab(Clone)/_button", () => Window<SimQuestRoomGuestWindow>(), "the room as guest");
 				Assert.True(game.Shows("host1"));
 				Assert.Equal(5001, DalreNor.Context.matchPort);
-				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow, SimQuestRoomSearchWindow>(game);
+				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow>(game);
+				Assert.True(Host.Commands.Windows().Last() is SimQuestRoomSearchWindow);
 			}
 		}
 
@@ -67,7 +67,11 @@ namespace Game.Tests
 				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomWindow>(), "the room as host");
 				Assert.Equal("101", game.Last("QuestMultiBattleStart").Fields["questId"]);
 				Assert.Equal(5002, DalreNor.Context.matchPort);
-				MatchingEndsInTheGamesError<SimQuestRoomWindow, SimQuestDeckSelectMultiWindow>(game);
+				MatchingEndsInTheGamesError<SimQuestRoomWindow>(game);
+				// Back at the quest detail (the deck passed over is released, not closed): its multiplayer button opens a deck anew.
+				System.Func<int> decks = () => Host.Commands.Windows().Count(w => w is SimQuestDeckSelectMultiWindow);
+				int before = decks();
+				Tap(game, "_buttonMulti", () => decks() > before, "the quest detail's deck again");
 			}
 		}
 
