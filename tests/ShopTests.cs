@@ -58,17 +58,24 @@ namespace Game.Tests
 				game.Do("tap _buttonPresent");
 				game.RunUntil(() => game.Shows("text101") && game.Shows("text102") && Host.Commands.Find("button_#1") != null, "the present list");
 				Assert.Equal("100001", game.Last("PresentList").Fields["potato"]);
-				game.Do("tap button_#0");
+				// The second row, 101, leaves 102.
+				game.Do("tap button_#1");
 				game.RunUntil(() => Window<SimItemGetDialogWindow>(), "the received present");
-				Assert.Equal("102", game.Last("PresentRecv").Fields["id"]);
+				Assert.Equal("101", game.Last("PresentRecv").Fields["id"]);
 				Assert.True(game.Sent("Home") && game.Sent("BadgeInfo"));
-				Assert.DoesNotContain("text102", game.Screen());
+				Assert.DoesNotContain("text101", game.Screen());
+				Assert.Contains("text102", game.Screen());
 				Assert.Contains("1/200", game.Screen());
+				// The box again (the stand-in lists both again): all of them, one id field each.
 				game.Do("tap _okButtonSingle");
 				game.RunUntil(() => !Window<SimItemGetDialogWindow>(), "the present list again");
+				game.Do("tap _buttonBack", 30);
+				game.Do("tap _buttonPresent");
+				game.RunUntil(() => game.Server.Requests.Count(r => r.Path.EndsWith("/PresentList.do")) == 2 && game.Shows("text101") && Host.Commands.Find("button_#1") != null, "the present list reopened");
 				game.Do("tap SimPresentGetAll.prefab(Clone)");
-				game.RunUntil(() => game.Last("PresentRecv").Fields["id"] == "101" && game.Shows("0/200"), "all presents received");
+				game.RunUntil(() => game.Last("PresentRecv").Fields["id"] == "102,101" && game.Shows("0/200"), "all presents received");
 				Assert.DoesNotContain("text101", game.Screen());
+				Assert.DoesNotContain("text102", game.Screen());
 			}
 		}
 

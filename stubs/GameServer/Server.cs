@@ -170,7 +170,10 @@ namespace GameServer
 			foreach (var pair in form.Split('&', StringSplitOptions.RemoveEmptyEntries))
 			{
 				int eq = pair.IndexOf('=');
-				fields[WebUtility.UrlDecode(eq < 0 ? pair : pair.Substring(0, eq))] = eq < 0 ? string.Empty : WebUtility.UrlDecode(pair.Substring(eq + 1));
+				var name = WebUtility.UrlDecode(eq < 0 ? pair : pair.Substring(0, eq));
+				var value = eq < 0 ? string.Empty : WebUtility.UrlDecode(pair.Substring(eq + 1));
+				// A field given several times keeps all its values, joined with commas.
+				fields[name] = fields.TryGetValue(name, out var before) ? before + "," + value : value;
 			}
 			return fields;
 		}
