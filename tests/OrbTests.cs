@@ -44,7 +44,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EquipOnAGearThenRemoveSendsTheGearsOrbsAndTheSlotShowsTheServersGear()
+		public void EquipOnAGearThenRemoveSendsTheGearsOrbsAndTheSlotShowsTheChosenOrb()
 		{
 			using (var game = Home())
 			{
@@ -53,37 +53,38 @@ namespace Game.Tests
 				TapUntil(game, "SimUIGearIcon.prefab(Clone)/_button#0", () => game.Sent("OrbTryEquip"), "OrbTryEquip");
 				Assert.Equal("101,0,0,0,0,", game.Last("OrbTryEquip").Fields["equip"]);
 				TapTo<SimOrbChangeWindow>(game, "_orbPlates/_orbPlates/_buttonEquip");
-				// The new orb 5001 is tried in the slot; leaving the list marks the orbs seen.
-				TapUntil(game, "SimUIOrbIcon.prefab(Clone)/_button#0", () => game.Sent("OrbIsNewOff"), "OrbIsNewOff");
-				game.RunUntil(() => game.Last("OrbTryEquip").Fields["equip"] == "101,5001,0,0,0,", "the tried orb");
+				// Orb2 (5003), the second icon, is tried in the slot; leaving the list marks the orbs seen.
+				TapUntil(game, "SimUIOrbIcon.prefab(Clone)/_button#1", () => game.Sent("OrbIsNewOff"), "OrbIsNewOff");
+				game.RunUntil(() => game.Last("OrbTryEquip").Fields["equip"] == "101,5003,0,0,0,", "the tried orb");
 				TapTo<SimOrbChangeDialogWindow>(game, "_buttonOrbOk");
 				TapUntil(game, "_buttonOk", () => game.Sent("OrbEquip"), "OrbEquip");
-				Assert.Equal("101,5001,0,0,0,", game.Last("OrbEquip").Fields["equip"]);
+				Assert.Equal("101,5003,0,0,0,", game.Last("OrbEquip").Fields["equip"]);
 				game.RunUntil(() => Host.Commands.Find("_orbPlates/_orbPlates/_buttonRemove") != null, "the slot's remove button");
-				Assert.Equal("orb1", Host.Commands.Find("_orbPlates/_orbPlates/_labelName").GetComponent<UILabel>().text);
+				Assert.Equal("orb2", Host.Commands.Find("_orbPlates/_orbPlates/_labelName").GetComponent<UILabel>().text);
 
 				// Removing an orb the server holds asks first; Yes sends it.
 				const string yes = "_trsButton2[1]/SimDialogButton.prefab(Clone)/_button";
 				TapUntil(game, "_orbPlates/_orbPlates/_buttonRemove", () => Host.Commands.Find(yes) != null, "the removal's question");
 				TapUntil(game, yes, () => game.Sent("OrbRemove"), "OrbRemove");
-				Assert.Equal("5001", game.Last("OrbRemove").Fields["uniqueId"]);
+				Assert.Equal("5003", game.Last("OrbRemove").Fields["uniqueId"]);
 				game.RunUntil(() => Host.Commands.Find("_orbPlates/_orbPlates/_buttonEquip") != null, "the empty slot");
 				Assert.Equal("101,0,0,0,0,", game.Last("OrbTryEquip").Fields["equip"]);
 			}
 		}
 
 		[Fact]
-		public void GrowSendsTheFreeOrbAndShowsItAtTheLevelTheServerGave()
+		public void GrowSendsTheChosenOrbAndShowsItAtTheLevelTheServerGave()
 		{
 			using (var game = Home())
 			{
 				Cell<SimOrbWindow>(game, SimEquipCellType.Orb_Menu);
 				TapTo<SimOrbStrengthMenuWindow>(game, MenuCell("SimOrbView", (int)SimOrbCelltype.Orb_Strength));
 				TapTo<SimOrbStrengthSelectWindow>(game, MenuCell("SimOrbStrengthMenuView", 1));
-				TapTo<SimOrbStrengthWindow>(game, "SimUIOrbIcon.prefab(Clone)/_button#0");
+				// Orb2 (5003), the second icon.
+				TapTo<SimOrbStrengthWindow>(game, "SimUIOrbIcon.prefab(Clone)/_button#1");
 				TapUntil(game, "_strStartButton", () => game.Sent("OrbGrow"), "OrbGrow");
-				Assert.Equal("5001", game.Last("OrbGrow").Fields["uniqueId"]);
-				Assert.Equal(30000001, GotOrb(game).orbBaseData.id);
+				Assert.Equal("5003", game.Last("OrbGrow").Fields["uniqueId"]);
+				Assert.Equal(30000002, GotOrb(game).orbBaseData.id);
 				Assert.Equal("Lv2", Host.Commands.Find("_iconRoot/SimUICommonIcon.prefab(Clone)/SimUIOrbIcon.prefab(Clone)/_labelLevel").GetComponent<UILabel>().text);
 			}
 		}
@@ -95,15 +96,16 @@ namespace Game.Tests
 			{
 				Cell<SimOrbWindow>(game, SimEquipCellType.Orb_Menu);
 				TapTo<SimOrbSellWindow>(game, MenuCell("SimOrbView", (int)SimOrbCelltype.Orb_Delivery));
-				// orb1 (two), then orb2 (one).
-				TapTo<SimOrbDeliveryDialogWindow>(game, "SimUIOrbIcon.prefab(Clone)/_button#1");
+				// orb1 (two), then orb2 (one): both orb1, the slider at its end.
+				TapTo<SimOrbDeliveryDialogWindow>(game, "SimUIOrbIcon.prefab(Clone)/_button#0");
+				game.Do("type _deliverySlider 1");
 				TapUntil(game, "_deliveryButton", () => game.Sent("OrbSell"), "OrbSell");
 				var sell = game.Last("OrbSell").Fields;
-				Assert.Equal(new[] { "30000002", "1", "1" }, new[] { sell["orbId"], sell["level"], sell["num"] });
-				// The reply's 50 gold on the 5000 held; its medal is shown as got.
-				game.RunUntil(() => Labels(game).Contains("5050"), "the gold after selling");
+				Assert.Equal(new[] { "30000001", "1", "2" }, new[] { sell["orbId"], sell["level"], sell["num"] });
+				// The reply's 100 gold (50 each) on the 5000 held; its medal is shown as got; orb2 is left.
+				game.RunUntil(() => Labels(game).Contains("5100"), "the gold after selling");
 				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimItemGetDialogWindow), "the medal got");
-				Assert.Equal(2, SimParamManager.jsonEquipDatas.orb.Length);
+				Assert.Equal(new long[] { 5003 }, SimParamManager.jsonEquipDatas.orb.Select(o => o.uniqueId));
 			}
 		}
 
@@ -116,13 +118,15 @@ namespace Game.Tests
 				TapTo<SimSoulSelectWindow>(game, MenuCell("SimSoulView", 1));
 				TapUntil(game, "_buttonBack", () => game.Sent("SoulIsNewOff"), "SoulIsNewOff");
 				TapTo<SimSoulSellSelectWindow>(game, MenuCell("SimSoulView", 0));
-				TapTo<SimSoulDeliveryDialogWindow>(game, "SimUISoulIcon.prefab(Clone)/_button#0");
+				// Soul2, the second icon.
+				TapTo<SimSoulDeliveryDialogWindow>(game, "SimUISoulIcon.prefab(Clone)/_button#1");
 				TapUntil(game, "_deliveryButton", () => game.Sent("SoulSell"), "SoulSell");
 				var sell = game.Last("SoulSell").Fields;
-				Assert.Equal(new[] { "40000001", "1" }, new[] { sell["soulId"], sell["num"] });
-				// One soul at its price of 10; the equip data asked again holds the four left.
-				game.RunUntil(() => Labels(game).Contains("5010"), "the gold after selling");
-				game.RunUntil(() => SimParamManager.jsonEquipDatas.soul[0].num == 4, "the souls left");
+				Assert.Equal(new[] { "40000002", "1" }, new[] { sell["soulId"], sell["num"] });
+				// One soul at its price of 20; the equip data asked again holds soul2's two left, soul1's five.
+				game.RunUntil(() => Labels(game).Contains("5020"), "the gold after selling");
+				game.RunUntil(() => SimParamManager.jsonEquipDatas.soul[1].num == 2, "the souls left");
+				Assert.Equal(5, SimParamManager.jsonEquipDatas.soul[0].num);
 			}
 		}
 
