@@ -405,6 +405,7 @@ namespace Game.Tests
 				game.Do("tap mButton#1", 30);
 				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "one's own detail", 600);
 				Assert.Equal("100001", game.Last("GetGuildMemberData").Fields["userId"]);
+				Assert.Equal("player1", Host.Commands.Find("SimDetailHunterTitle.prefab(Clone)/_labelName").GetComponent<UILabel>().text);
 				game.Do("tap mExpulsionButton", 60);
 				Assert.Null(Dialog());
 				game.Do("tap _buttonBack", 30);
