@@ -47,22 +47,34 @@ namespace Game.Tests
 			return line.Substring("labels: ".Length).TrimEnd('\r').Split(" | ");
 		}
 
+		// Equips the slot's gear at that place in the list and waits for the reply's deck.
+		static Simulation.SimJsonHunterData Equip(StartedGame game, int slot, int gear)
+		{
+			var sent = game.Server.Requests.Length;
+			TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[" + slot + "]/_buttonEquip");
+			TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#" + gear);
+			TapUntil(game, "_buttonOk", () => game.Server.Requests.Skip(sent).Any(r => r.Path.EndsWith("/ChangeEquip.do")), "ChangeEquip");
+			game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
+			return Simulation.SimParamManager.jsonDeckDatas[0].hunterData[0];
+		}
+
 		[Fact]
-		public void EquipChangesTheFirstMembersWeaponAndTheDeckShowsTheReply()
+		public void EquipChangesTheFirstMembersGearAndTheDeckShowsTheReply()
 		{
 			using (var game = Home())
 			{
 				Cell<Simulation.SimEquipGearWindow>(game, Simulation.SimEquipCellType.Gear_Equip);
 				TapTo<Simulation.SimEquipDetailWindow>(game, "_buttonChange");
-				TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[0]/_buttonEquip");
-				// The weapons tab: the worn weapon 101, then 102.
-				TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
+				// The helmets tab: the worn helmet 201, then 202 and 203.
+				Assert.Equal(203, Equip(game, 1, 2).helmet.uniqueId);
+				Assert.StartsWith("1,1,101,203,0,0,", game.Last("ChangeEquip").Fields["equip"]);
 				Assert.DoesNotContain("120", Labels(game));
-				TapUntil(game, "_buttonOk", () => game.Sent("ChangeEquip"), "ChangeEquip");
-				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
+				// The weapons tab: the worn weapon 101, then 102; the reply's deck keeps the helmet chosen before.
+				var member = Equip(game, 0, 1);
 				var request = game.Last("ChangeEquip");
-				Assert.StartsWith("1,1,102,201,0,0,", request.Fields["equip"]);
+				Assert.StartsWith("1,1,102,203,0,0,", request.Fields["equip"]);
 				Assert.Equal("1", request.Fields["deckNo"]);
+				Assert.Equal(new long[] { 102, 203 }, new[] { member.weapon.uniqueId, member.helmet.uniqueId });
 				// The reply's deck: the member's total power with the new weapon.
 				Assert.Contains("120", Labels(game));
 			}
