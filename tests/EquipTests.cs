@@ -127,14 +127,19 @@ namespace Game.Tests
 			using (var game = Home())
 			{
 				Cell<Simulation.SimStrengthGearSelectWindow>(game, Simulation.SimEquipCellType.Gear_Strengs);
-				TapTo<Simulation.SimStrengthGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
-				// Random picks the rarity-2 gear no one wears: the helmets 202 and 203.
+				// The helmet 202 (the weapons 101 and 102, then the helmets 201, 202, 203).
+				TapTo<Simulation.SimStrengthGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#3");
+				// Random picks the rarity-2 gear no one wears, the base aside: the helmet 203.
 				game.Do("tap SimEquipRandomButton.prefab(Clone)");
 				Assert.DoesNotContain("5", Labels(game));
 				TapTo<Simulation.SimStrengthAnimWindow>(game, "_strStartButton");
-				Assert.Equal("102", game.Last("GearMerge").Fields["target"]);
-				Assert.Equal("202,203,", game.Last("GearMerge").Fields["sacrifice"]);
+				Assert.Equal("202", game.Last("GearMerge").Fields["target"]);
+				Assert.Equal("203,", game.Last("GearMerge").Fields["sacrifice"]);
 				game.RunUntil(() => Labels(game).Contains("5"), "the strengthened gear's level from the reply");
+				// Its OK: the reply's gear is the new base.
+				TapUntil(game, "_okButton", () => Host.Commands.Windows().Last() is Simulation.SimStrengthGearWindow, "back to strengthening");
+				Assert.Equal(202, Simulation.SimParamManager.strengthParameter.strengthGear.uniqueId);
+				Assert.Contains("Lv 5", Labels(game));
 			}
 		}
 
