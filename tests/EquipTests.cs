@@ -99,7 +99,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SellTwoHelmetsSendsTheirIdsAndAddsTheirPrice()
+		public void SellTwoGearsSendsTheirIdsAddsTheirPriceAndLeavesTheRest()
 		{
 			using (var game = Home())
 			{
@@ -108,16 +108,17 @@ namespace Game.Tests
 				game.Do("tap _okButton", 30);
 				Assert.DoesNotContain(Host.Commands.Windows(), w => w is Simulation.SimDeliveryDialogWindow);
 				// Rarity first: the weapons 101 and 102, then the helmets 201, 202, 203.
-				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#3");
+				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#1");
 				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#4");
 				TapTo<Simulation.SimDeliveryDialogWindow>(game, "_okButton");
 				Assert.Contains("5000", Labels(game));
 				TapUntil(game, "_okButton#0", () => game.Sent("GearSell"), "GearSell");
 				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimDeliverySelectWindow && Labels(game).Contains("3/100"), "the gear left after selling");
-				Assert.Equal("202,203,", game.Last("GearSell").Fields["target"]);
-				// The game's own sum of the gear's prices (two helmets at 50) on the home's gold, and the gear the
-				// next GetEquipData holds.
-				Assert.Contains("5100", Labels(game));
+				Assert.Equal("102,203,", game.Last("GearSell").Fields["target"]);
+				// The game's own sum of the gear's prices (a weapon at 100, a helmet at 50) on the home's gold, and
+				// the gear the next GetEquipData holds: the rest.
+				Assert.Contains("5150", Labels(game));
+				Assert.Equal(new long[] { 101, 201, 202 }, Simulation.SimParamManager.jsonEquipDatas.gear.Select(g => g.uniqueId).OrderBy(id => id));
 			}
 		}
 
