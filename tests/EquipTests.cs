@@ -47,22 +47,34 @@ namespace Game.Tests
 			return line.Substring("labels: ".Length).TrimEnd('\r').Split(" | ");
 		}
 
+		// Equips the slot's gear at that place in the list and waits for the reply's deck.
+		static Simulation.SimJsonHunterData Equip(StartedGame game, int slot, int gear)
+		{
+			var sent = game.Server.Requests.Length;
+			TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[" + slot + "]/_buttonEquip");
+			TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#" + gear);
+			TapUntil(game, "_buttonOk", () => game.Server.Requests.Skip(sent).Any(r => r.Path.EndsWith("/ChangeEquip.do")), "ChangeEquip");
+			game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
+			return Simulation.SimParamManager.jsonDeckDatas[0].hunterData[0];
+		}
+
 		[Fact]
-		public void EquipChangesTheFirstMembersWeaponAndTheDeckShowsTheReply()
+		public void EquipChangesTheFirstMembersGearAndTheDeckShowsTheReply()
 		{
 			using (var game = Home())
 			{
 				Cell<Simulation.SimEquipGearWindow>(game, Simulation.SimEquipCellType.Gear_Equip);
 				TapTo<Simulation.SimEquipDetailWindow>(game, "_buttonChange");
-				TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[0]/_buttonEquip");
-				// The weapons tab: the worn weapon 101, then 102.
-				TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
+				// The helmets tab: the worn helmet 201, then 202 and 203.
+				Assert.Equal(203, Equip(game, 1, 2).helmet.uniqueId);
+				Assert.StartsWith("1,1,101,203,0,0,", game.Last("ChangeEquip").Fields["equip"]);
 				Assert.DoesNotContain("120", Labels(game));
-				TapUntil(game, "_buttonOk", () => game.Sent("ChangeEquip"), "ChangeEquip");
-				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
+				// The weapons tab: the worn weapon 101, then 102; the reply's deck keeps the helmet chosen before.
+				var member = Equip(game, 0, 1);
 				var request = game.Last("ChangeEquip");
-				Assert.StartsWith("1,1,102,201,0,0,", request.Fields["equip"]);
+				Assert.StartsWith("1,1,102,203,0,0,", request.Fields["equip"]);
 				Assert.Equal("1", request.Fields["deckNo"]);
+				Assert.Equal(new long[] { 102, 203 }, new[] { member.weapon.uniqueId, member.helmet.uniqueId });
 				// The reply's deck: the member's total power with the new weapon.
 				Assert.Contains("120", Labels(game));
 			}
@@ -87,7 +99,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SellTwoHelmetsSendsTheirIdsAndAddsTheirPrice()
+		public void SellTwoGearsSendsTheirIdsAddsTheirPriceAndLeavesTheRest()
 		{
 			using (var game = Home())
 			{
@@ -96,16 +108,17 @@ namespace Game.Tests
 				game.Do("tap _okButton", 30);
 				Assert.DoesNotContain(Host.Commands.Windows(), w => w is Simulation.SimDeliveryDialogWindow);
 				// Rarity first: the weapons 101 and 102, then the helmets 201, 202, 203.
-				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#3");
+				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#1");
 				game.Do("tap SimUIGearIcon.prefab(Clone)/_button#4");
 				TapTo<Simulation.SimDeliveryDialogWindow>(game, "_okButton");
 				Assert.Contains("5000", Labels(game));
 				TapUntil(game, "_okButton#0", () => game.Sent("GearSell"), "GearSell");
 				game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimDeliverySelectWindow && Labels(game).Contains("3/100"), "the gear left after selling");
-				Assert.Equal("202,203,", game.Last("GearSell").Fields["target"]);
-				// The game's own sum of the gear's prices (two helmets at 50) on the home's gold, and the gear the
-				// next GetEquipData holds.
-				Assert.Contains("5100", Labels(game));
+				Assert.Equal("102,203,", game.Last("GearSell").Fields["target"]);
+				// The game's own sum of the gear's prices (a weapon at 100, a helmet at 50) on the home's gold, and
+				// the gear the next GetEquipData holds: the rest.
+				Assert.Contains("5150", Labels(game));
+				Assert.Equal(new long[] { 101, 201, 202 }, Simulation.SimParamManager.jsonEquipDatas.gear.Select(g => g.uniqueId).OrderBy(id => id));
 			}
 		}
 
@@ -115,14 +128,19 @@ namespace Game.Tests
 			using (var game = Home())
 			{
 				Cell<Simulation.SimStrengthGearSelectWindow>(game, Simulation.SimEquipCellType.Gear_Strengs);
-				TapTo<Simulation.SimStrengthGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#1");
-				// Random picks the rarity-2 gear no one wears: the helmets 202 and 203.
+				// The helmet 202 (the weapons 101 and 102, then the helmets 201, 202, 203).
+				TapTo<Simulation.SimStrengthGearWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#3");
+				// Random picks the rarity-2 gear no one wears, the base aside: the helmet 203.
 				game.Do("tap SimEquipRandomButton.prefab(Clone)");
 				Assert.DoesNotContain("5", Labels(game));
 				TapTo<Simulation.SimStrengthAnimWindow>(game, "_strStartButton");
-				Assert.Equal("102", game.Last("GearMerge").Fields["target"]);
-				Assert.Equal("202,203,", game.Last("GearMerge").Fields["sacrifice"]);
+				Assert.Equal("202", game.Last("GearMerge").Fields["target"]);
+				Assert.Equal("203,", game.Last("GearMerge").Fields["sacrifice"]);
 				game.RunUntil(() => Labels(game).Contains("5"), "the strengthened gear's level from the reply");
+				// Its OK: the reply's gear is the new base.
+				TapUntil(game, "_okButton", () => Host.Commands.Windows().Last() is Simulation.SimStrengthGearWindow, "back to strengthening");
+				Assert.Equal(202, Simulation.SimParamManager.strengthParameter.strengthGear.uniqueId);
+				Assert.Contains("Lv 5", Labels(game));
 			}
 		}
 
