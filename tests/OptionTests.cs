@@ -291,6 +291,14 @@ namespace Game.Tests
 				game.RunUntil(() => Host.Commands.Find("mSearchButton") != null, "the search tab", 600);
 				game.Do("tap mSearchButton", 30);
 				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Sent("GuildSearch") && game.Shows("guild2") && Host.Commands.Find("mJoinButton") != null, "the guilds found", 600);
+				// The result's own search dialog: its name shows, its filter goes back to the search tab.
+				game.Do("type SimGuildOfficeSearchResultDialog.prefab(Clone)/mInput guildQ");
+				Assert.True(game.Shows("guildQ"));
+				game.Do("tap SimGuildOfficeSearchResultDialog.prefab(Clone)/mSearchButton");
+				game.Do("tap mFilterButton", 30);
+				game.RunUntil(() => !Shown<SimGuildOfficeSearchResultWindow>() && Host.Commands.Find("mSearchButton") != null, "back to the search tab", 600);
+				game.Do("tap mSearchButton", 30);
+				game.RunUntil(() => Shown<SimGuildOfficeSearchResultWindow>() && game.Shows("guild2") && Host.Commands.Find("mJoinButton") != null, "the guilds found again", 600);
 				game.Do("tap mGuildDetailButton", 30);
 				game.RunUntil(() => Shown<SimGuildOfficeGuildDetailWindow>(), "guild2's detail", 600);
 				game.Do("tap _buttonBack", 30);
