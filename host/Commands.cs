@@ -65,6 +65,9 @@ namespace Host
 			var slider = go == null ? null : go.GetComponentsInChildren<UIProgressBar>().FirstOrDefault();
 			float to;
 			if (slider != null && float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out to)) { slider.value = to; return string.Empty; }
+			// A pull-down takes the item named.
+			var popup = go == null ? null : go.GetComponentInChildren<UIPopupList>();
+			if (popup != null && popup.items.Contains(text)) { popup.value = text; return string.Empty; }
 			var input = go == null ? null : go.GetComponentInChildren<UIInput>();
 			if (input == null) return "type: no active input " + name;
 			input.value = text;

@@ -266,12 +266,16 @@ namespace Game.Tests
 				game.Run(10);
 				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#0 guildN");
 				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mInput#1 hello");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mPopupList#0 policy2");
+				game.Do("type SimGuildOfficeCreateDialog.prefab(Clone)/mPopupList#1 join2");
 				game.Do("tap mCreateButton", 30);
 				game.RunUntil(() => Host.Commands.Find("_button#2") != null, "the create question", 600);
 				game.Do("tap _button#2", 30);
 				game.RunUntil(() => game.Sent("GuildCreate") && Dialog() != null, "the guild created", 600);
 				Assert.Equal("guildN", game.Last("GuildCreate").Fields["name"]);
 				Assert.Equal("hello", game.Last("GuildCreate").Fields["comment"]);
+				Assert.Equal("2", game.Last("GuildCreate").Fields["guildType"]);
+				Assert.Equal("1", game.Last("GuildCreate").Fields["guildOfferType"]);
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null, "the created dialog closed", 600);
 			}
@@ -365,13 +369,17 @@ namespace Game.Tests
 				game.RunUntil(() => Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mGuildName") != null, "the hall settings", 600);
 				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildName guildZ");
 				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildComment hi");
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildPolicy policy3");
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildJoin join2");
 				game.Do("tap mSettingsButton#1", 30);
 				game.RunUntil(() => game.Sent("GuildSetting") && SimParamManager.guildManager.guildData.guildName == "guildZ", "the settings sent", 600);
 				Assert.Equal("hi", game.Last("GuildSetting").Fields["comment"]);
+				Assert.Equal("3", game.Last("GuildSetting").Fields["guildType"]);
+				Assert.Equal("1", game.Last("GuildSetting").Fields["guildOfferType"]);
 				game.Do("tap _button#0", 30);
 				game.RunUntil(() => Dialog() == null, "the settings' dialog closed", 600);
 				game.Do("tap _buttonBack", 30);
-				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mTabButton#1") != null, "back in the hall", 600);
+				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildHallSettingsWindow>() && game.Shows("policy3") && game.Shows("join2") && Host.Commands.Find("mTabButton#1") != null, "back in the hall", 600);
 
 				// Donation: the gold slider sets the amount, GuildDonation gets it.
 				game.Do("tap mTabButton#1", 30);

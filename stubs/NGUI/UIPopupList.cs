@@ -24,6 +24,12 @@ public class UIPopupList : MonoBehaviour
 		}
 	}
 
+	// The first item is chosen at the start when none is set.
+	void Start()
+	{
+		if (string.IsNullOrEmpty(mSelectedItem) && items.Count > 0) value = items[0];
+	}
+
 	// Position of the chosen value within the items; -1 when it is none of them.
 	public int Index
 	{

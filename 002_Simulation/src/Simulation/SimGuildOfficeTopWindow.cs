@@ -171,7 +171,7 @@ namespace Simulation
                     // HTTP初期化で作成リクエスト送信
                     this.mRequestGuildCreate = new SimSeqHttpRequestGuildCreate();
                     this.mRequestGuildCreate.name = mView.CreateDialog.GuildNameValue;
-                    this.mRequestGuildCreate.guildType = mView.CreateDialog.GuildPolicyPulldownIndex;
+                    this.mRequestGuildCreate.guildType = mView.CreateDialog.GuildPolicyPulldownIndex + 1;
                     this.mRequestGuildCreate.comment = mView.CreateDialog.GuildCommentValue;
                     this.mRequestGuildCreate.guildOfferType = mView.CreateDialog.GuildJoinIndex;
 
