@@ -1,5 +1,6 @@
 // The start's commands, typed one a line between frames: what a player's touches and keyboard would
-// deliver, as the UI camera would (tap, type), a pause (wait) and a look at the screen (screen).
+// deliver, as the UI camera would (tap, type) or to the engine's immediate GUI, fingers on the screen
+// (touch), a pause (wait) and a look at the screen (screen).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,10 +25,19 @@ namespace Host
 			{
 			case "tap":
 				if (words.Length < 2) break;
+				// The engine's immediate GUI (the debug menus) draws over the screen: its button or toggle of that text
+				// (spaces and all) takes the tap, else the object of that name.
+				if (EngineHost.TapGUI(line.Trim().Substring(3).Trim())) return string.Empty;
 				return Tap(words[1]);
 			case "type":
 				if (words.Length < 2) break;
+				if (EngineHost.TypeGUI(words[1], words.Length > 2 ? words[2] : string.Empty)) return string.Empty;
 				return Type(words[1], words.Length > 2 ? words[2] : string.Empty);
+			case "touch":
+				int fingers;
+				if (words.Length < 2 || !int.TryParse(words[1], out fingers)) break;
+				EngineHost.Touch(fingers);
+				return string.Empty;
 			case "wait":
 				int frames;
 				if (words.Length < 2 || !int.TryParse(words[1], out frames)) break;
@@ -36,7 +46,7 @@ namespace Host
 			case "screen":
 				return Screen();
 			}
-			return "usage: tap NAME | type NAME TEXT | wait N | screen";
+			return "usage: tap NAME | type NAME TEXT | touch FINGERS | wait N | screen";
 		}
 
 		// The touch the UI camera delivers: press, release and click to the object and to the event
@@ -85,6 +95,7 @@ namespace Host
 			text.AppendLine("buttons: " + string.Join(", ", buttons.Select(go => Unique(go, objects))));
 			text.AppendLine("toggles: " + string.Join(", ", objects.SelectMany(go => go.GetComponents<UIToggle>()).Select(t => t.name + "=" + t.value)));
 			text.AppendLine("labels: " + string.Join(" | ", objects.SelectMany(go => go.GetComponents<UILabel>()).Where(l => !string.IsNullOrEmpty(l.text)).Select(l => l.text)));
+			if (EngineHost.GUITexts.Count > 0) text.AppendLine("gui: " + string.Join(" | ", EngineHost.GUITexts));
 			return text.ToString();
 		}
 

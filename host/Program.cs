@@ -68,6 +68,8 @@ namespace Host
 			resident.AddComponent<Simulation.InAppPurchaseInitMain>();
 			// The debug menus: RpgDebugMenu's Start registers the system and RPG pages, SimRoot's SimDebugMenu the simulation's.
 			foreach (var debug in new[] { typeof(SysDebugDisplayManager), typeof(SysDebugMenu), typeof(SysDebugFlag), typeof(SysDebugLog), typeof(Rpg.RpgDebugFlag), typeof(Rpg.RpgDebugMenu) }) resident.AddComponent(debug);
+			// The menu shows once opened (three fingers on the screen).
+			resident.GetComponent<SysDebugDisplayManager>().enabled = false;
 			// The native plugin's object, by the name the native side sends its location to.
 			new GameObject("SysNativePlugin").AddComponent<SysNativePlugin>().transform.parent = resident.transform;
 			// The screen's clip, which the UI root registers with on its Start and every scene's touches read.

@@ -175,6 +175,29 @@ namespace Game.Tests
 			}
 		}
 
+		// Three fingers open the debug menu; its No Damage (RPG, Debug Flag) keeps both hunters standing through
+		// the monster's strikes: no continue dialog.
+		[Fact]
+		public void DebugMenusNoDamageKeepsTheHuntersStanding()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 0, () =>
+				{
+					game.Do("touch 3", 2);
+					Assert.Contains("gui: Debug Menu | Debug Log [Error] | Debug Log [Log] | Back | Top | Top /  | RPG", game.Screen());
+					foreach (var text in new[] { "RPG", "Debug Flag", "No Damage" }) game.Do("tap " + text, 2);
+					Assert.Contains("No Damage=True", game.Screen());
+					game.Do("touch 3", 2);
+					Assert.DoesNotContain("gui:", game.Screen());
+				});
+				PlayQuest(game);
+				game.Run(700);
+				Assert.Equal("BattleScene", EngineHost.CurrentScene);
+				Assert.Null(Host.Commands.Find("cancelButton"));
+			}
+		}
+
 		// The battle's CP pays one continue (QuestContinue); felled again, the continue dialog's buy button
 		// opens the CP products at the store's price, and a product's price button starts a purchase with the
 		// server that the billing answers unpaid: the game's failure dialog, no CP, the continue dialog again.

@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-		internal static LogCallback logCallback_;
+		internal static LogCallback logCallback_, logCallbackThreaded_;
 		static string persistentDataPath_;
 
 		public static void LoadLevel(string name)
@@ -56,5 +56,6 @@ namespace UnityEngine
 		public static void Quit() { EngineHost.quitRequested_ = true; }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 		public static void RegisterLogCallback(LogCallback handler) { logCallback_ = handler; }
+		public static void RegisterLogCallbackThreaded(LogCallback handler) { logCallbackThreaded_ = handler; }
 	}
 }

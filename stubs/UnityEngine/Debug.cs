@@ -1,5 +1,5 @@
 // Stand-in for the engine's UnityEngine.Debug: log messages to standard output (errors to standard
-// error), passed on to the callback Application.RegisterLogCallback set.
+// error), passed on to the callbacks Application.RegisterLogCallback and RegisterLogCallbackThreaded set.
 using System;
 
 namespace UnityEngine
@@ -15,10 +15,12 @@ namespace UnityEngine
 			string text = message == null ? "Null" : message.ToString();
 			if (type == LogType.Log) Console.Out.WriteLine(text);
 			else Console.Error.WriteLine(type + ": " + text + (stackTrace == null ? "" : Environment.NewLine + stackTrace));
-			var callback = Application.logCallback_;
-			if (callback == null) return;
-			try { callback(text, stackTrace ?? "", type); }
-			catch (Exception e) { Console.Error.WriteLine("Log callback failed: " + e); }
+			foreach (var callback in new[] { Application.logCallback_, Application.logCallbackThreaded_ })
+			{
+				if (callback == null) continue;
+				try { callback(text, stackTrace ?? "", type); }
+				catch (Exception e) { Console.Error.WriteLine("Log callback failed: " + e); }
+			}
 		}
 	}
 }

@@ -50,6 +50,29 @@ namespace UnityEngine
 
 		// A touch: the mouse button is down in the next frame and up in the one after.
 		public static void PressMouse() { Input.downFrame_ = Time.frameCount + 1; }
+		// Fingers on the screen for the next frame.
+		public static void Touch(int fingers)
+		{
+			Input.touchFrame_ = Time.frameCount + 1;
+			Input.fingers_ = fingers;
+		}
+
+		// The GUI pass's texts, and the start's GUI commands: a tap on the button or toggle of that text, or
+		// text typed into the field drawn after that label, in the next GUI pass; false when the last drew none.
+		public static IList<string> GUITexts { get { return GUI.texts_; } }
+		public static bool TapGUI(string text)
+		{
+			if (!GUI.taps_.Contains(text)) return false;
+			GUI.tap_ = text;
+			return true;
+		}
+		public static bool TypeGUI(string label, string text)
+		{
+			if (!GUI.fields_.Contains(label)) return false;
+			GUI.typeLabel_ = label;
+			GUI.typed_ = text;
+			return true;
+		}
 
 		// Runs the given number of frames, or until Application.Quit (at most FrameCap) when frames <= 0.
 		// As the engine does, a frame that ends early waits out the rest of its 1/Application.targetFrameRate
@@ -87,6 +110,7 @@ namespace UnityEngine
 			Message_("Update");
 			StepCoroutines_();
 			Message_("LateUpdate");
+			GUI.Pass_(() => Message_("OnGUI"));
 			DestroyDue_();
 			if (pendingScene_ >= 0) LoadScene_(pendingScene_);
 			if (quitRequested_ && !quitDone_)
@@ -114,8 +138,9 @@ namespace UnityEngine
 			quitDone_ = false;
 			SceneLoaded = null;
 			BetweenFrames = null;
-			Input.downFrame_ = -1;
-			Application.logCallback_ = null;
+			Input.downFrame_ = Input.touchFrame_ = -1;
+			GUI.Pass_(() => { });
+			Application.logCallback_ = Application.logCallbackThreaded_ = null;
 			Time.Reset_();
 			PlayerPrefs.Reset_();
 		}
@@ -133,6 +158,8 @@ namespace UnityEngine
 			var root = new GameObject(scene.Key);
 			foreach (var type in scene.Value) root.AddComponent(type);
 			SceneLoaded?.Invoke(scene.Key);
+			// The load ends its frame: what the new scene's Awake destroyed (a singleton's second copy) is gone before any Start.
+			DestroyDue_();
 		}
 
 		// Does each Destroy whose time has come.

@@ -1,5 +1,6 @@
-// Stand-in for the engine's UnityEngine.Input: a headless device with no keys or touches; its mouse
-// button is down for the frame the start's tap command gives (EngineHost.PressMouse).
+// Stand-in for the engine's UnityEngine.Input: a headless device with no keys; its mouse button is down
+// for the frame the start's tap command gives (EngineHost.PressMouse), and fingers are on the screen for
+// the frame its touch command gives (EngineHost.Touch).
 namespace UnityEngine
 {
 	public sealed class Input
@@ -12,7 +13,8 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == downFrame_; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == downFrame_ + 1; }
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
+		internal static int touchFrame_ = -1, fingers_;
+		public static int touchCount { get { return Time.frameCount == touchFrame_ ? fingers_ : 0; } }
+		public static Touch[] touches { get { return new Touch[touchCount]; } }
 	}
 }

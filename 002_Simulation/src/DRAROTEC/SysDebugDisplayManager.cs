@@ -86,6 +86,22 @@ namespace DRAROTEC
       }
     }
     
+    // The background, a button per display's title that selects it, and the selected display.
+    void OnGUI()
+    {
+      GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height), _backGround);
+      GUILayout.BeginHorizontal();
+      for(int i = 0; i < infos_.Count; ++i)
+      {
+        if(GUILayout.Button(infos_[i].title, GUILayout.Height(itemHeight)))
+          currentIdx_ = i;
+      }
+      GUILayout.EndHorizontal();
+      if(currentIdx_ < infos_.Count)
+        infos_[currentIdx_].onGui();
+      GUILayout.EndArea();
+    }
+
     public static float itemHeight {
       // Each item is 8% of the screen height. On a 1080-pixel screen that is 86.4 pixels.
       get { return Screen.height * 0.08f; }

@@ -39,6 +39,7 @@ namespace DRAROTEC
 		protected override void OnSingletonDestroy () {
 			// Unregister so the engine stops calling into a destroyed singleton.
 			Application.RegisterLogCallback (null);
+			Application.RegisterLogCallbackThreaded (null);
 		}
 
 		// ----- private method -----
@@ -52,6 +53,8 @@ namespace DRAROTEC
 			SysDebugDisplayManager.AddDebugDisplay ("Debug Log [Log]", () => {
 				instance.onGui_ ( DebugLogType.Log );
 			});
+			// The displays list what is logged, from whichever thread logs it.
+			Application.RegisterLogCallbackThreaded (cbLog_);
 		}
 
 		/// <summary>

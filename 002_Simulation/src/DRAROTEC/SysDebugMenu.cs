@@ -367,7 +367,8 @@ namespace DRAROTEC
 			// タイトル描画
 			GUILayout.Label ( SysDebugMenu.GetTitle(), GUILayout.Width( screenWidth ), GUILayout.Height( screenHeight*0.75f ) );
 
-			foreach ( SysDebugMenuInfo info in infos_ ) {
+			// A button's callback may change the items (the achievement list), so the loop walks a copy.
+			foreach ( SysDebugMenuInfo info in infos_.ToArray () ) {
 				switch ( info.type ) {
 				case SysDebugMenuItemType.ToggleValue:
 					{
