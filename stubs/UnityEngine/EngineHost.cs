@@ -59,16 +59,16 @@ namespace UnityEngine
 
 		// The GUI pass's texts, and the start's GUI commands: a tap on the button or toggle of that text, or
 		// text typed into the field drawn after that label, in the next GUI pass; false when the last drew none.
-		public static IList<string> GUITexts { get { return GUI.texts_; } }
+		public static IList<string> GUITexts { get { return GUI.drawn_.Where(d => !string.IsNullOrEmpty(d.shown)).Select(d => d.shown).ToList(); } }
 		public static bool TapGUI(string text)
 		{
-			if (!GUI.taps_.Contains(text)) return false;
+			if (!GUI.drawn_.Any(d => d.kind == "tap" && d.text == text)) return false;
 			GUI.tap_ = text;
 			return true;
 		}
 		public static bool TypeGUI(string label, string text)
 		{
-			if (!GUI.fields_.Contains(label)) return false;
+			if (!GUI.drawn_.Any(d => d.kind == "type" && d.text == label)) return false;
 			GUI.typeLabel_ = label;
 			GUI.typed_ = text;
 			return true;

@@ -18,48 +18,44 @@ namespace UnityEngine
 		}
 		public static bool Toggle(Rect position, bool value, string text) { return Pressed_(text, text + "=" + value) ? !value : value; }
 
-		// The texts of the last pass (a toggle's with its value), its buttons' and toggles' texts and its
-		// fields' labels; then those of the pass drawing.
-		internal static List<string> texts_ = new List<string>(), drawing_;
-		internal static HashSet<string> taps_ = new HashSet<string>(), fields_ = new HashSet<string>(), drawingTaps_, drawingFields_;
+		// Each thing the last pass drew, and the pass drawing: what it is (a label, a button or toggle to "tap", a
+		// field to "type" into, by its label), its text and what the screen shows of it (a toggle's with its value).
+		internal static List<(string kind, string text, string shown)> drawn_ = new List<(string, string, string)>(), drawing_;
 		// What the next pass delivers: a tap on a text, a text typed after a label.
 		internal static string tap_, typeLabel_, typed_;
 		static string label_;
 
 		internal static void Pass_(Action draw)
 		{
-			drawing_ = new List<string>();
-			drawingTaps_ = new HashSet<string>();
-			drawingFields_ = new HashSet<string>();
+			drawing_ = new List<(string, string, string)>();
 			draw();
-			texts_ = drawing_;
-			taps_ = drawingTaps_;
-			fields_ = drawingFields_;
+			drawn_ = drawing_;
+			drawing_ = null;
 			tap_ = typeLabel_ = typed_ = null;
 		}
-		internal static void Drawn_(string text, string shown = null)
+		internal static void Drawn_(string text, string kind = "label", string shown = null)
 		{
 			label_ = text;
-			if (!string.IsNullOrEmpty(text) && drawing_ != null) drawing_.Add(shown ?? text);
+			drawing_?.Add((kind, text, shown ?? text));
 		}
 		internal static bool Pressed_(string text, string shown = null)
 		{
-			Drawn_(text, shown);
-			if (text == null || drawing_ == null) return false;
-			drawingTaps_.Add(text);
-			if (text != tap_) return false;
+			Drawn_(text, "tap", shown);
+			if (drawing_ == null || text == null || text != tap_) return false;
 			tap_ = null;
 			return true;
 		}
 		internal static string Typed_(string text)
 		{
 			var label = label_;
-			Drawn_(text);
-			if (label == null || drawing_ == null) return text;
-			drawingFields_.Add(label);
-			if (label != typeLabel_) return text;
-			typeLabel_ = null;
-			return typed_;
+			if (drawing_ != null && label != null && label == typeLabel_)
+			{
+				text = typed_;
+				typeLabel_ = null;
+			}
+			Drawn_(label, "type", text);
+			label_ = null;
+			return text;
 		}
 	}
 }
