@@ -66,14 +66,15 @@ namespace Game.Tests
 				Assert.DoesNotContain("text101", game.Screen());
 				Assert.Contains("text102", game.Screen());
 				Assert.Contains("1/200", game.Screen());
-				// The box again (the stand-in lists both again): all of them, one id field each.
+				// The box again lists 102 alone; all of it leaves none.
 				game.Do("tap _okButtonSingle");
 				game.RunUntil(() => !Window<SimItemGetDialogWindow>(), "the present list again");
 				game.Do("tap _buttonBack", 30);
 				game.Do("tap _buttonPresent");
-				game.RunUntil(() => game.Server.Requests.Count(r => r.Path.EndsWith("/PresentList.do")) == 2 && game.Shows("text101") && Host.Commands.Find("button_#1") != null, "the present list reopened");
+				game.RunUntil(() => game.Server.Requests.Count(r => r.Path.EndsWith("/PresentList.do")) == 2 && game.Shows("text102") && Host.Commands.Find("button_#0") != null, "the present list reopened");
+				Assert.DoesNotContain("text101", game.Screen());
 				game.Do("tap SimPresentGetAll.prefab(Clone)");
-				game.RunUntil(() => game.Last("PresentRecv").Fields["id"] == "102,101" && game.Shows("0/200"), "all presents received");
+				game.RunUntil(() => game.Last("PresentRecv").Fields["id"] == "102" && game.Shows("0/200"), "all presents received");
 				Assert.DoesNotContain("text101", game.Screen());
 				Assert.DoesNotContain("text102", game.Screen());
 			}
