@@ -26,12 +26,13 @@ namespace Host
 			case "tap":
 				if (words.Length < 2) break;
 				// The engine's immediate GUI (the debug menus) draws over the screen: its button or toggle of that text
-				// (spaces and all) takes the tap, else the object of that name.
+				// (spaces and all, TEXT#i the i-th) takes the tap, else the object of that name.
 				if (EngineHost.TapGUI(line.Trim().Substring(3).Trim())) return string.Empty;
-				return Tap(words[1]);
+				return Tap(line.Trim().Substring(3).Trim());
 			case "type":
 				if (words.Length < 2) break;
-				if (EngineHost.TypeGUI(words[1], words.Length > 2 ? words[2] : string.Empty)) return string.Empty;
+				// Its text field after the longest drawn label that the line begins with.
+				if (EngineHost.TypeGUI(line.Trim().Substring(4).Trim())) return string.Empty;
 				return Type(words[1], words.Length > 2 ? words[2] : string.Empty);
 			case "touch":
 				int fingers;

@@ -188,6 +188,11 @@ namespace Game.Tests
 					Assert.Contains("gui: Debug Menu | Debug Log [Error] | Debug Log [Log] | Back | Top | Top /  | RPG", game.Screen());
 					foreach (var text in new[] { "RPG", "Debug Flag", "No Damage" }) game.Do("tap " + text, 2);
 					Assert.Contains("No Damage=True", game.Screen());
+					// The toggle whose display's title repeats its text, turned off through #1; a spaced label's field.
+					foreach (var line in new[] { "tap Top", "tap System", "tap デバッグ表示", "tap コマンド実行状態", "tap コマンド実行状態#1" }) game.Do(line, 2);
+					Assert.Contains("コマンド実行状態=False", game.Screen());
+					foreach (var line in new[] { "tap Top", "tap Simulation", "tap URLマルチ", "type mid 設定 98765" }) game.Do(line, 2);
+					Assert.Contains("mid 設定 | 98765", game.Screen());
 					game.Do("touch 3", 2);
 					Assert.DoesNotContain("gui:", game.Screen());
 				});

@@ -57,20 +57,36 @@ namespace UnityEngine
 			Input.fingers_ = fingers;
 		}
 
-		// The GUI pass's texts, and the start's GUI commands: a tap on the button or toggle of that text, or
-		// text typed into the field drawn after that label, in the next GUI pass; false when the last drew none.
-		public static IList<string> GUITexts { get { return GUI.drawn_.Where(d => !string.IsNullOrEmpty(d.shown)).Select(d => d.shown).ToList(); } }
+		// The GUI pass's texts (a button's or toggle's text that repeats with #i), and the start's GUI commands: a
+		// tap on the button or toggle of that text ("TEXT#i": the i-th), or text typed into the field drawn after
+		// the longest label that the line begins with, in the next GUI pass; false when the last drew none.
+		public static IList<string> GUITexts
+		{
+			get
+			{
+				var d = GUI.drawn_;
+				Func<string, int, int> taps = (text, n) => d.Take(n).Count(e => e.kind == "tap" && e.text == text);
+				return d.Select((e, i) => e.kind != "tap" || e.text == null || taps(e.text, d.Count) < 2 ? e.shown
+					: e.text + "#" + taps(e.text, i) + e.shown.Substring(e.text.Length)).Where(s => !string.IsNullOrEmpty(s)).ToList();
+			}
+		}
 		public static bool TapGUI(string text)
 		{
-			if (!GUI.drawn_.Any(d => d.kind == "tap" && d.text == text)) return false;
+			int index = 0;
+			int hash = text.LastIndexOf('#');
+			if (hash > 0 && int.TryParse(text.Substring(hash + 1), out index)) text = text.Substring(0, hash);
+			if (GUI.drawn_.Count(d => d.kind == "tap" && d.text == text) <= index) return false;
 			GUI.tap_ = text;
+			GUI.tapIndex_ = index;
 			return true;
 		}
-		public static bool TypeGUI(string label, string text)
+		public static bool TypeGUI(string line)
 		{
-			if (!GUI.drawn_.Any(d => d.kind == "type" && d.text == label)) return false;
+			var label = GUI.drawn_.Where(d => d.kind == "type" && d.text != null && (line + " ").StartsWith(d.text + " ", StringComparison.Ordinal))
+				.Select(d => d.text).OrderByDescending(t => t.Length).FirstOrDefault();
+			if (label == null) return false;
 			GUI.typeLabel_ = label;
-			GUI.typed_ = text;
+			GUI.typed_ = line.Substring(label.Length).TrimStart();
 			return true;
 		}
 
