@@ -32,7 +32,9 @@ namespace Host
 			case "type":
 				if (words.Length < 2) break;
 				if (EngineHost.TypeGUI(words[1], words.Length > 2 ? words[2] : string.Empty)) return string.Empty;
-				return Type(words[1], words.Length > 2 ? words[2] : string.Empty);
+				// The value runs the game's handlers: as from the engine's input, an exception they throw is logged and the start goes on.
+				try { return Type(words[1], words.Length > 2 ? words[2] : string.Empty); }
+				catch (Exception e) { Debug.LogException(e); return string.Empty; }
 			case "touch":
 				int fingers;
 				if (words.Length < 2 || !int.TryParse(words[1], out fingers)) break;
