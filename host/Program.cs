@@ -61,6 +61,7 @@ namespace Host
 			resident.AddComponent<Simulation.FacebookManager>();
 			resident.AddComponent<Simulation.AtomManager>();
 			resident.AddComponent<Simulation.SimQuestMapMemorize>();
+			resident.AddComponent<Simulation.SimSNSHandler>();
 			resident.AddComponent<Simulation.SimRecoveryTimeManager>();
 			resident.AddComponent<Simulation.SimObjectPool>();
 			resident.AddComponent<Simulation.SimResourceManager>();

@@ -57,6 +57,50 @@ namespace Game.Tests
 			}
 		}
 
+		// The debug menu's invitation link (Simulation, URLマルチ): the mid typed, its button restarts the game
+		// (LoadLevel 0), and the title logs in again for the invitation's room.
+		static void OpenInvitation(StartedGame game, string mid)
+		{
+			StartTests.FirstStart(game);
+			game.RunUntil(() => Window<SimHomeWindow>() && Host.Commands.Find("_buttonSearch") != null, "the home window");
+			game.Do("touch 3", 2);
+			foreach (var line in new[] { "tap Simulation", "tap URLマルチ", "type mid 設定 " + mid, "tap URLマルチ起動" }) game.Do(line, 2);
+			game.RunUntil(() => game.Server.Requests.Count(r => r.Path.EndsWith("/Login.do")) == 2, "the title's login again");
+		}
+
+		[Fact]
+		public void InvitationLinkListsTheLinksRoomsAndMatchingEndsInTheGamesError()
+		{
+			using (var game = new StartedGame())
+			{
+				OpenInvitation(game, "mid777");
+				game.RunUntil(() => Window<SimURLMultiRoomSearchWindow>() && game.Shows("host2"), "the link's rooms");
+				Assert.Equal("mid777", game.Last("URLMultiRoom").Fields["mid"]);
+				Tap(game, "UIPanel(SimQuestRoomSearchView)/Center/SimUIScrollView.prefab(Clone)/_trsCellRoot/SimCellFriend_Launch.prefab(Clone)/_button", () => Window<SimQuestDeckSelectGuestWindow>(), "the room's deck");
+				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomGuestWindow>(), "the room as guest");
+				Assert.Equal(5004, DalreNor.Context.matchPort);
+				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow>(game);
+			}
+		}
+
+		// One's own mid (none saved: "(NONE)") is the host's: the battle starts for it and its room opens.
+		[Fact]
+		public void InvitationLinkOfOnesOwnMidOpensTheHostsRoomAndMatchingEndsInTheGamesError()
+		{
+			using (var game = new StartedGame())
+			{
+				OpenInvitation(game, "(NONE)");
+				game.RunUntil(() => Window<SimQuestRoomWindow>() && game.Shows("quest1"), "the room as host");
+				Assert.Equal("(NONE)", game.Last("URLMultiBattleStart").Fields["mid"]);
+				Assert.Equal(5005, DalreNor.Context.matchPort);
+				// The room's cancel goes home: the game's error dialog closes it onto the home window.
+				game.RunUntil(() => Host.Commands.Find(Confirm) != null, "the matching-error dialog");
+				game.Do("tap " + Confirm, 60);
+				game.RunUntil(() => !Window<SimQuestRoomWindow>() && Host.Commands.Find("_buttonSearch") != null, "the home window again");
+				Assert.False(Rpg.RpgNegotiator.instance.IsMultiPlay);
+			}
+		}
+
 		[Fact]
 		public void QuestMultiOpensTheHostsRoomWithTheChosenQuestAndMatchingEndsInTheGamesError()
 		{

@@ -69,7 +69,7 @@ namespace Simulation
 				else
 				{
 					if (view_ != null)
-						WaitCommand(view_, view_.cmdCreateCell, jsonMultiRoom_.room);
+						WaitCommand(view_, view_.cmdCreateCell, new object[] { jsonMultiRoom_.room });
 					if (jsonMultiRoom_.room.Length == 0)
 					{
 						WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("url_multi_room_empty"), SysUIPanelId.Dialog));
@@ -133,7 +133,7 @@ namespace Simulation
 					Done(new SimWindowInputResult() {changeType = SimWindowChangeType.Top, nextWindow = new SimHomeWindow(true)});
 					break;
 				}
-				WaitCommand(view_, view_.cmdCreateCell, jsonMultiRoom_.room);
+				WaitCommand(view_, view_.cmdCreateCell, new object[] { jsonMultiRoom_.room });
 				if (jsonMultiRoom_.room.Length == 0)
 				{
 					WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("url_multi_room_empty"), SysUIPanelId.Dialog));
