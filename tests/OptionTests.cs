@@ -380,6 +380,19 @@ namespace Game.Tests
 				game.RunUntil(() => Dialog() == null, "the settings' dialog closed", 600);
 				game.Do("tap _buttonBack", 30);
 				game.RunUntil(() => Shown<SimGuildHallWindow>() && !Shown<SimGuildHallSettingsWindow>() && game.Shows("policy3") && game.Shows("join2") && Host.Commands.Find("mTabButton#1") != null, "back in the hall", 600);
+				// Opened again (a new copy of the prefab, with pull-downs of its own), the settings save other choices.
+				game.Do("tap mSettingsButton", 30);
+				game.RunUntil(() => Shown<SimGuildHallSettingsWindow>() && Host.Commands.Find("mGuildPolicy") != null, "the hall settings again", 600);
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildPolicy policy2");
+				game.Do("type SimGuildHallSettings.prefab(Clone)/mGuildJoin join1");
+				game.Do("tap mSettingsButton#1", 30);
+				game.RunUntil(() => game.Server.Requests.Count(r => r.Path.EndsWith("/GuildSetting.do")) == 2 && Dialog() != null, "the settings sent again", 600);
+				Assert.Equal("2", game.Last("GuildSetting").Fields["guildType"]);
+				Assert.Equal("0", game.Last("GuildSetting").Fields["guildOfferType"]);
+				game.Do("tap _button#0", 30);
+				game.RunUntil(() => Dialog() == null, "the settings' dialog closed again", 600);
+				game.Do("tap _buttonBack", 30);
+				game.RunUntil(() => !Shown<SimGuildHallSettingsWindow>() && game.Shows("policy2") && Host.Commands.Find("mTabButton#1") != null, "back in the hall after the settings", 600);
 
 				// Donation: the gold slider sets the amount, GuildDonation gets it.
 				game.Do("tap mTabButton#1", 30);

@@ -1,6 +1,10 @@
 // Stand-in for the UI library's EventDelegate: a callback kept in a list and executed when the list fires.
 using System.Collections.Generic;
 
+// Serialized data, as NGUI's: a copy of a prefab (Instantiate) has its own, whose callback calls the same
+// method on the copy of its target behaviour (NGUI keeps the target and the method's name; a callback on no
+// behaviour it does not keep).
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
