@@ -21,18 +21,20 @@ namespace Host
 		{
 			var words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return string.Empty;
+			// All that follows the command, spaces and all.
+			var rest = line.Trim().Substring(words[0].Length).Trim();
 			switch (words[0])
 			{
 			case "tap":
 				if (words.Length < 2) break;
 				// The engine's immediate GUI (the debug menus) draws over the screen: its button or toggle of that text
 				// (spaces and all, TEXT#i the i-th) takes the tap, else the object of that name.
-				if (EngineHost.TapGUI(line.Trim().Substring(3).Trim())) return string.Empty;
-				return Tap(line.Trim().Substring(3).Trim());
+				if (EngineHost.TapGUI(rest)) return string.Empty;
+				return Tap(rest);
 			case "type":
 				if (words.Length < 2) break;
 				// Its text field after the longest drawn label that the line begins with.
-				if (EngineHost.TypeGUI(line.Trim().Substring(4).Trim())) return string.Empty;
+				if (EngineHost.TypeGUI(rest)) return string.Empty;
 				// The value runs the game's handlers: as from the engine's input, an exception they throw is logged and the start goes on.
 				try { return Type(words[1], words.Length > 2 ? words[2] : string.Empty); }
 				catch (Exception e) { Debug.LogException(e); return string.Empty; }
