@@ -47,12 +47,12 @@ namespace Game.Tests
 			return line.Substring("labels: ".Length).TrimEnd('\r').Split(" | ");
 		}
 
-		// Equips the slot's gear at that place in the list and waits for the reply's deck.
+		// Equips the slot's gear at that place in the list (an icon under the list's window) and waits for the reply's deck.
 		static Simulation.SimJsonHunterData Equip(StartedGame game, int slot, int gear)
 		{
 			var sent = game.Server.Requests.Length;
 			TapTo<Simulation.SimEquipGearSelectWindow>(game, "_equipPlates[" + slot + "]/_buttonEquip");
-			TapTo<Simulation.SimEquipGearChangeWindow>(game, "SimUIGearIcon.prefab(Clone)/_button#" + gear);
+			TapTo<Simulation.SimEquipGearChangeWindow>(game, "UIPanel(SimEquipGearSelectView)/Center/SimIconGallery.prefab(Clone)/SimUIScrollView.prefab(Clone)/_scrollView/SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button#" + gear);
 			TapUntil(game, "_buttonOk", () => game.Server.Requests.Skip(sent).Any(r => r.Path.EndsWith("/ChangeEquip.do")), "ChangeEquip");
 			game.RunUntil(() => Host.Commands.Windows().Last() is Simulation.SimEquipDetailWindow, "back to the member's equipment");
 			return Simulation.SimParamManager.jsonDeckDatas[0].hunterData[0];
@@ -69,7 +69,8 @@ namespace Game.Tests
 				Assert.Equal(203, Equip(game, 1, 2).helmet.uniqueId);
 				Assert.StartsWith("1,1,101,203,0,0,", game.Last("ChangeEquip").Fields["equip"]);
 				Assert.DoesNotContain("120", Labels(game));
-				// The weapons tab: the worn weapon 101, then 102; the reply's deck keeps the helmet chosen before.
+				// The weapons tab, in the same detail window (its icons back from the pool): the worn weapon 101, then 102;
+				// the reply's deck keeps the helmet chosen before.
 				var member = Equip(game, 0, 1);
 				var request = game.Last("ChangeEquip");
 				Assert.StartsWith("1,1,102,203,0,0,", request.Fields["equip"]);

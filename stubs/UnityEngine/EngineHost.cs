@@ -310,10 +310,12 @@ namespace UnityEngine
 			}
 			else obj.destroyed_ = true;
 		}
+		// An object's own components go first, then the children still under it: a child that their
+		// OnDestroy moved elsewhere (an icon handed back to its pool) lives on.
 		static void DestroyTree_(GameObject go)
 		{
-			foreach (var child in go.transform.children_.ToArray()) DestroyTree_(child.gameObject);
 			foreach (var c in go.components_.ToArray()) DestroyComponent_(c);
+			foreach (var child in go.transform.children_.ToArray()) DestroyTree_(child.gameObject);
 			go.destroyed_ = true;
 			gameObjects_.Remove(go);
 		}
