@@ -48,12 +48,18 @@ namespace Game.Tests
 				Tap(game, "_buttonSearch", () => Window<SimQuestDeckSelectMultiWindow>(), "the multiplayer deck");
 				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomFilterHomeWindow>(), "the room filter");
 				Assert.True(game.Sent("FilterQuestList"));
+				foreach (var line in new[] { "type mPopupList#0 style1", "type mPopupList#1 1", "type mPopupList#2 10", "tap mOKButton" }) game.Do(line);
 				Tap(game, "mSearchRoomButton", () => Window<SimQuestRoomSearchWindow>(), "the rooms");
 				Tap(game, "UIPanel(SimQuestRoomSearchView)/Center/SimUIScrollView.prefab(Clone)/_trsCellRoot/SimCellFriend_Launch.prefab(Clone)/_button", () => Window<SimQuestRoomGuestWindow>(), "the room as guest");
 				Assert.True(game.Shows("host1"));
 				Assert.Equal(5001, DalreNor.Context.matchPort);
 				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow>(game);
 				Assert.True(Host.Commands.Windows().Last() is SimQuestRoomSearchWindow);
+				// The filter opened again from home shows the saved choices.
+				Tap(game, "_buttonHome", () => Host.Commands.Windows().Count == 1, "the home window again");
+				Tap(game, "_buttonSearch", () => Window<SimQuestDeckSelectMultiWindow>(), "the multiplayer deck again");
+				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomFilterHomeWindow>(), "the room filter again");
+				Assert.True(game.Shows("style1 | 1 | 10"));
 			}
 		}
 

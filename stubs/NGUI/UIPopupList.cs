@@ -24,10 +24,12 @@ public class UIPopupList : MonoBehaviour
 		}
 	}
 
-	// The first item is chosen at the start when none is set.
+	// The first item is chosen at the start when none is set; a value set before the start is chosen anew, so that
+	// the change handlers hooked since then run for it.
 	void Start()
 	{
 		if (string.IsNullOrEmpty(mSelectedItem) && items.Count > 0) value = items[0];
+		else if (!string.IsNullOrEmpty(mSelectedItem)) { string set = mSelectedItem; mSelectedItem = null; value = set; }
 	}
 
 	// Position of the chosen value within the items; -1 when it is none of them.
