@@ -127,6 +127,17 @@ namespace Game.Tests
 				game.RunUntil(() => Labels(game).Contains("5020"), "the gold after selling");
 				game.RunUntil(() => SimParamManager.jsonEquipDatas.soul[1].num == 2, "the souls left");
 				Assert.Equal(5, SimParamManager.jsonEquipDatas.soul[0].num);
+
+				// The sell list opened again: all five of soul1 sold; the list shows soul2's two alone.
+				TapUntil(game, "_buttonBack", () => !Host.Commands.Windows().Any(w => w is SimSoulSellSelectWindow), "the soul menu");
+				TapTo<SimSoulSellSelectWindow>(game, MenuCell("SimSoulView", 0));
+				TapTo<SimSoulDeliveryDialogWindow>(game, "SimUISoulIcon.prefab(Clone)/_button#0");
+				game.Do("type _deliverySlider 1");
+				TapUntil(game, "_deliveryButton", () => game.Server.Requests.Count(r => r.Path.EndsWith("/SoulSell.do")) == 2, "the second SoulSell");
+				sell = game.Last("SoulSell").Fields;
+				Assert.Equal(new[] { "40000001", "5" }, new[] { sell["soulId"], sell["num"] });
+				game.RunUntil(() => Labels(game).Contains("5070"), "the gold after the second sale");
+				Assert.Equal(new[] { "×2" }, Labels(game).Where(l => l.StartsWith("×")));
 			}
 		}
 
