@@ -133,6 +133,10 @@ namespace Game.Tests
 				Assert.True(game.Sent("GachaLineup") && game.Sent("GachaQuestList") && game.Sent("QuestList"));
 				// The quest's title from GachaQuestList's quest and the game's base data, its stamina from the reply.
 				TapUntil<Simulation.SimGachaQuestTopWindow>(game, "SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3") && game.Shows("| 5 |"), "the quest's difficulty");
+				// Back on the quest map, the gacha quests opened again list their quest under their own window.
+				TapUntil<Simulation.SimQuestDifficultyWindow>(game, "_buttonBack", () => Showing<Simulation.SimQuestMapWindow>(), "the quest map again");
+				TapUntil<Simulation.SimQuestMapWindow>(game, "_buttonGear", () => Showing<Simulation.SimGachaQuestTopWindow>(), "the gacha quests again");
+				TapUntil<Simulation.SimGachaQuestTopWindow>(game, "UIPanel(SimGachaQuestTopView)/Center/SimIconGallery.prefab(Clone)/SimUIScrollView.prefab(Clone)/_scrollView/SimUICommonIcon.prefab(Clone)/SimUIGearIcon.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDifficultyWindow>() && game.Shows("quest3"), "the quest's difficulty again");
 				TapUntil<Simulation.SimQuestDifficultyWindow>(game, "SimQuestDifficulty.prefab(Clone)/_button", () => Showing<Simulation.SimQuestDetailWindow>() && Host.Commands.Find("_buttonSolo") != null, "the quest");
 				game.Run(60);
 				// From here the gacha quest goes on as any quest: its helper, the deck, the battle and its result.

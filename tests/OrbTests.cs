@@ -69,6 +69,9 @@ namespace Game.Tests
 				Assert.Equal("5003", game.Last("OrbRemove").Fields["uniqueId"]);
 				game.RunUntil(() => Host.Commands.Find("_orbPlates/_orbPlates/_buttonEquip") != null, "the empty slot");
 				Assert.Equal("101,0,0,0,0,", game.Last("OrbTryEquip").Fields["equip"]);
+				// The orb list opened again holds its icons under its own window: orb1 (5001) first.
+				TapTo<SimOrbChangeWindow>(game, "_orbPlates/_orbPlates/_buttonEquip");
+				TapUntil(game, "UIPanel(SimOrbSelectView)/Center/SimIconGallery.prefab(Clone)/SimUIScrollView.prefab(Clone)/_scrollView/SimUICommonIcon.prefab(Clone)/SimUIOrbIcon.prefab(Clone)/_button#0", () => game.Last("OrbTryEquip").Fields["equip"] == "101,5001,0,0,0,", "the orb chosen from the list opened again");
 			}
 		}
 
