@@ -325,6 +325,7 @@ public class SysAudioPlayer : SysSingletonBase<SysAudioPlayer> {
 		// Clearing the name stops Update's auto-restart; the actual stop happens in
 		// updateBgmFadeOut_ once the fade level reaches zero.
 		bgmCueName_ = string.Empty;
+		reserveBgmCueName_ = string.Empty;
 	}
 
 
@@ -459,12 +460,13 @@ public class SysAudioPlayer : SysSingletonBase<SysAudioPlayer> {
 	//--------------------------------------------------------------
 	public void stopAllSEWithoutReleaseTime_()
 	{
-		// Holders are destroyed here but stay in holders_ until Update's RemoveAll drops them.
+		// Holders are destroyed here and dropped from holders_ at once.
 		holders_.ForEach((a)=>
 		{
 			a.StopWithoutReleaseTime();
 			Destroy(a.gameObject);
 		});
+		holders_.Clear();
 	}
 
 
@@ -571,6 +573,7 @@ public class SysAudioPlayer : SysSingletonBase<SysAudioPlayer> {
 				a.StopWithoutReleaseTime();
 				Destroy(a.gameObject);
 			});
+		holders_.Clear();
 	}
 
 
