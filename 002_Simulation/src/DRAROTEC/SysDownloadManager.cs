@@ -114,7 +114,7 @@ namespace DRAROTEC
 			foreach( DownloadInfo info in downloaders_ )
 			{
 				info.downloader.HaltRequest();
-				// Marked only; the entries are dropped on the next manager Update, and GetRequests
+				// Marked only; the entries are dropped by a manager Update once their downloader is disposed, and GetRequests
 				// hides them until then.
 				info.isDispose = true;
 			}
@@ -129,7 +129,7 @@ namespace DRAROTEC
 			// Removal happens after the loop because the foreach cannot remove from the list it is
 			// iterating.
 			downloaders_.RemoveAll( delegate(DRAROTEC.SysDownloadManager.DownloadInfo dl) {
-				return dl.isDispose || dl.downloader.isDisposed;
+				return dl.downloader.isDisposed;
 			} );
 		}
 		
