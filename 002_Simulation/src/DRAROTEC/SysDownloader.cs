@@ -254,6 +254,13 @@ namespace DRAROTEC
 				{
 					break;
 				}
+				if(!string.IsNullOrEmpty(www_.error))
+				{
+					this.error_msg_ = "[DL] "+filename_+" Download Error. Retry. "+www_.error;
+					SysDebug.Log(this.error_msg_);
+					fail_();
+					break;
+				}
 				using(var fs = System.IO.File.Create(downloadFilename_))
 				{
 					fs.Write(www_.bytes, 0, www_.bytes.Length);
