@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 
 namespace DRAROTEC
 {
@@ -97,9 +98,9 @@ namespace DRAROTEC
         {
             SysDebug.Log("[Location]msg={0}", message);
             // Expects exactly "lon,lat" as text; fewer than two parts throws on indexing, and
-            // double.Parse uses the current culture, so a comma-decimal locale can misread the
+            // double.Parse uses the invariant culture, so the device locale does not affect the
             // values.
-            double[] lonLat = message.Split(',').Select(p => double.Parse(p)).ToArray();
+            double[] lonLat = message.Split(',').Select(p => double.Parse(p, CultureInfo.InvariantCulture)).ToArray();
             SysDebug.Log("[Location]lon={0},lat={1}", lonLat[0], lonLat[1]);
             // The null check keeps a notification with no subscribers from throwing.
             if (locationChanged != null)
