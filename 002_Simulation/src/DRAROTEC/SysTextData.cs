@@ -168,6 +168,7 @@ namespace DRAROTEC
                         isHitTag = true;
 					pos = text.IndexOf(']', idx);
 					text = text.Replace(text.Substring(idx, pos - idx + 1), replace);
+					ptr = idx + replace.Length;
 				}
 			}
 
