@@ -101,9 +101,13 @@ namespace DRAROTEC
 					}
 
 					// Execute runs outside the lock, so tasks can be queued meanwhile. isDone is
-					// set only after it returns.
+					// set once it returns or throws.
 					if( task != null ) {
-						task.Execute();
+						try{
+							task.Execute();
+						}
+						catch{
+						}
 						task.isDone = true;
 					}
 				}
