@@ -65,7 +65,7 @@ namespace DRAROTEC
 				}  
 				
 				// 左に寄せるとき、負号を数値より左に持ってくる  
-				if (minus || plus) loopStart++;  
+				if ((minus || plus) && loopStart < digit - 1) loopStart++;  
 			}  
 
 			for (int i = loopStart;i >= 0;i--)  
