@@ -42,8 +42,8 @@ namespace DalreNor
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
 		private Dorbetor.BranetoDef.SPS_RECV_LOGIN_DIST_RES[] distInfos = new Dorbetor.BranetoDef.SPS_RECV_LOGIN_DIST_RES[64];
 		/// <summary>
-		/// Native login handle. It is set by spcsLogin and cleared to zero when an abort event
-		/// arrives. The polling methods do nothing while it is zero.
+		/// Native login handle. It is set by spcsLogin and cleared to zero once the response is
+		/// freed or an abort event arrives. The polling methods do nothing while it is zero.
 		/// </summary>
 		private IntPtr handle = IntPtr.Zero;
 		private Dorbetor.BranetoDef.SPS_RECV_LOGIN_RES response = new Dorbetor.BranetoDef.SPS_RECV_LOGIN_RES();
@@ -243,7 +243,10 @@ namespace DalreNor
 		public void Dispose()
 		{
 			// ログイン解放
-			Dorbetor.Braneto.spcsFreeLoginResponse(handle);
+			if (handle != IntPtr.Zero) {
+				Dorbetor.Braneto.spcsFreeLoginResponse(handle);
+				handle = IntPtr.Zero;
+			}
 
 			// ワークバッファ解放
 			if (workPtr != IntPtr.Zero) {
@@ -296,6 +299,7 @@ namespace DalreNor
 			if (response.result != 0) {
                 Utils.Log("Login Failure !");
 				Dorbetor.Braneto.spcsFreeLoginResponse(handle);
+				handle = IntPtr.Zero;
 				return Phase.Error;
 			}
 
@@ -313,6 +317,7 @@ namespace DalreNor
 
 			// レスポンス解放
 			Dorbetor.Braneto.spcsFreeLoginResponse(handle);
+			handle = IntPtr.Zero;
 
 			// Success is returned only after every distributor entry has been copied and the
 			// response freed.
