@@ -42,6 +42,8 @@ namespace DalreNor
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
         private Dorbetor.BranetoDef.SPS_RECV_LOGIN_DIST_RES[] distInfos = new Dorbetor.BranetoDef.SPS_RECV_LOGIN_DIST_RES[64];
         private IntPtr handle = IntPtr.Zero;
+        // Set once PollingLoginResponse has freed the login response, so Dispose does not free it again.
+        private bool loginRspFreed = false;
         private Dorbetor.BranetoDef.SPS_RECV_LOGIN_RES response = new Dorbetor.BranetoDef.SPS_RECV_LOGIN_RES();
         private Dorbetor.BranetoDef.SPS_INIT_CONNECTION param = new Dorbetor.BranetoDef.SPS_INIT_CONNECTION();
         /// <summary>
@@ -160,6 +162,7 @@ namespace DalreNor
             // The switch runs on the phase returned by PollingEvent. While the handle is zero that
             // is simply the current phase.
             Matching.Phase newPhase = PollingEvent();
+            phase = newPhase;
             switch (newPhase) {
                 #region Start
                 case Phase.Start:        // 開始
@@ -231,7 +234,11 @@ namespace DalreNor
         public void Dispose()
         {
             // マッチング解放
-            Dorbetor.Braneto.spcsMcFreeLoginRsp(handle);
+            if (handle != IntPtr.Zero && !loginRspFreed) {
+                Dorbetor.Braneto.spcsMcFreeLoginRsp(handle);
+            }
+            handle = IntPtr.Zero;
+            loginRspFreed = false;
 
             // ワークバッファ解放
             if (workPtr != IntPtr.Zero) {
@@ -281,6 +288,7 @@ namespace DalreNor
             if (response.result != 0) {
                 Utils.Log("Login Failure !");
                 Dorbetor.Braneto.spcsMcFreeLoginRsp(handle);
+                loginRspFreed = true;
                 return Phase.Error;
             }
 
@@ -298,6 +306,7 @@ namespace DalreNor
 
             // レスポンス解放
             Dorbetor.Braneto.spcsMcFreeLoginRsp(handle);
+            loginRspFreed = true;
 
             // Returns Leave instead of Success: the exchange completes only after the server
             // confirms the leave.
