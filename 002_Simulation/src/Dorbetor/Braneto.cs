@@ -645,6 +645,10 @@ namespace Dorbetor
 		public static extern void spGetLastErrHist ( ref System.Int32[] pout  
 			,System.Int32 histnum );
 
+		[DllImport ( BRANETO_DLL_NAME, EntryPoint = "spGetLastErrHist")]  
+		private static extern void spGetLastErrHistArray ( [Out] System.Int32[] pout  
+			,System.Int32 histnum );
+
 		/// <summary>
 		/// Init the specified work, worksize, LBufNum, Heapsize and fundamental.
 		/// </summary>
@@ -1896,7 +1900,7 @@ namespace Dorbetor
 		public static void spcsGetLastErrHist ( ref System.Int32[] pout  
 			,System.Int32 histnum )
 		{
-			Braneto.spGetLastErrHist( ref pout  
+			Braneto.spGetLastErrHistArray( pout  
 				,histnum );
 		}
 
