@@ -548,10 +548,10 @@ namespace Dorbetor.BranetoDef
         public IntPtr initptr;
     };
 
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, Size = 64)]
     public struct SPS_MALC_ALIGN
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        [MarshalAs(UnmanagedType.I1)]
         public sbyte dummy;
     };
 
