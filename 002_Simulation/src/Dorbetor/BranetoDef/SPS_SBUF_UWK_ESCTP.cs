@@ -21,7 +21,7 @@ namespace Dorbetor.BranetoDef
         public ushort chsn;
         public System.IntPtr psack;
         public byte flag;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
+        [MarshalAs(UnmanagedType.U1)]
         public byte pad;
     }
 }
