@@ -74,9 +74,9 @@ public class EffectParam : MonoBehaviour {
 	public void SetScale(Vector3 scale)
 	{
 		gameObject.transform.localScale = scale;
-		// The ratio is the vector length, not the per-axis value: a uniform scale of 1 gives about
-		// 1.732, so particles grow even at scale 1.
-		float scale_ratio = scale.magnitude;
+		// The ratio is the vector length divided by the square root of three, so a uniform scale
+		// of s gives a ratio of s.
+		float scale_ratio = scale.magnitude / Mathf.Sqrt(3f);
 		foreach (ParticleSystem particle in m_ps)
 		{
 			// These multiply the current values, so calling SetScale again compounds: two calls
