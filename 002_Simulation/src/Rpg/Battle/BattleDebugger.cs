@@ -4,8 +4,8 @@ using Rpg.Battle.Command;
 
 namespace Rpg.Battle{
     /// <summary>
-    /// Developer overlay for battles. OnGUI sets the button flags each GUI event and Update acts on
-    /// them the next frame, so a click fires its command about once.
+    /// Developer overlay for battles. OnGUI latches the button flags and Update acts on them the
+    /// next frame and clears them, so a click fires its command once.
     /// </summary>
     public class BattleDebugger : MonoBehaviour{
 		private bool monsterKill;
@@ -124,6 +124,7 @@ namespace Rpg.Battle{
 					hunter.Status.Life = hunter.Status.MaxLife;
 				}
 			}
+			monsterKill = hunterKill00 = hunterKill01 = hunterKill02 = hunterKill03 = monsterRecovery = hunterReconeryAll = false;
 
 			// Space plus a key is held, so each step runs once per frame while the keys stay down.
 			// For example, Space+M drains 10 life per frame, about 600 per second at 60 fps.
@@ -290,17 +291,17 @@ namespace Rpg.Battle{
 			var displayHeight = Screen.height;
 	        GUILayout.BeginArea(new Rect(displayWidth - 150, 60, 150, 500));
 			
-			// GUILayout.Button is true only on the event of the click, so these flags are
-			// momentary, not toggles.
-			monsterKill = GUILayout.Button("monsterKill", GUILayout.Height(50));
-			hunterKill00 = GUILayout.Button("hunterKill00", GUILayout.Height(50));
-			hunterKill01 = GUILayout.Button("hunterKill01", GUILayout.Height(50));
-			hunterKill02 = GUILayout.Button("hunterKill02", GUILayout.Height(50));
-			hunterKill03 = GUILayout.Button("hunterKill03", GUILayout.Height(50));
+			// GUILayout.Button is true only on the event of the click, so the flags are latched
+			// until Update runs the command.
+			monsterKill |= GUILayout.Button("monsterKill", GUILayout.Height(50));
+			hunterKill00 |= GUILayout.Button("hunterKill00", GUILayout.Height(50));
+			hunterKill01 |= GUILayout.Button("hunterKill01", GUILayout.Height(50));
+			hunterKill02 |= GUILayout.Button("hunterKill02", GUILayout.Height(50));
+			hunterKill03 |= GUILayout.Button("hunterKill03", GUILayout.Height(50));
 			GUILayout.Space(20);
 			
-			monsterRecovery = GUILayout.Button("monsterRecovery", GUILayout.Height(60));
-			hunterReconeryAll = GUILayout.Button("hunterRecoveryAll", GUILayout.Height(60));
+			monsterRecovery |= GUILayout.Button("monsterRecovery", GUILayout.Height(60));
+			hunterReconeryAll |= GUILayout.Button("hunterRecoveryAll", GUILayout.Height(60));
 			
 			GUILayout.EndArea();
 			
