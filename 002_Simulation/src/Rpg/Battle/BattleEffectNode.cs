@@ -49,6 +49,9 @@ namespace Rpg.Battle {
 			this.PurgeTime = 0f;
 			this.FadeTime = 0f;
 			this.AutoPurge = true;
+			this.OffsetPosition = Vector3.zero;
+			this.OffsetRotation = Vector3.zero;
+			this.IsOnlyOnce = false;
 		}
 
 		private void OnDisable() {
