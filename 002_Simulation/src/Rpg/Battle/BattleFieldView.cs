@@ -162,8 +162,8 @@ namespace Rpg.Battle
 			float decay		= shakeParam.Value1;
 			float endTime	= Time.time + shakeParam.Value2;
 			float passTime	= 0;
-			// decay is the fade time after the shake ends. A decay of zero makes recp infinite and
-			// rate NaN.
+			// decay is the fade time after the shake ends. A decay of zero makes recp infinite, so
+			// rate is held at 1 then.
 			float recp		= 1 / decay;
 			bool isShakeCam = true;
 			// The loop runs for the full duration and then keeps fading while decay counts down to
@@ -173,7 +173,7 @@ namespace Rpg.Battle
 				if (passTime > shakeDelta) {
 					// rate falls from 1 to 0 as decay runs out after endTime, which scales the
 					// shake down.
-					float rate  = decay * recp;
+					float rate  = (decay > 0) ? decay * recp : 1.0f;
 					float wofs  = (Random.value * 2 - 1) * attenWidth;
 					float hofs  = (Random.value * 2 - 1) * attenHeight;
 					CamTrans.position = CamOrg + (CamTrans.right * (shakeRange * wofs) + CamTrans.up * (shakeRange * hofs)) * rate;
