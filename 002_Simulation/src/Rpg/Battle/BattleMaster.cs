@@ -1513,6 +1513,8 @@ namespace Rpg.Battle
 				indicator = null;
 			}
 
+			ReleaseNegotiatorHandler();
+
 			HideTips();
 		}
 
