@@ -325,10 +325,13 @@ namespace Rpg.Battle
 			if (CurrentState != null && motionEventList.Count > 0) {
 				int frame = (int)(CurrentState.time * CurrentState.clip.frameRate);
 				for (int i = motionEventList.Count - 1; i >= 0; --i) {
+					if (i >= motionEventList.Count) {
+						continue;
+					}
 					var item = motionEventList[i];
 					if (item.Value1 <= frame) {
-						item.Value2();
 						motionEventList.RemoveAt(i);
+						item.Value2();
 					}
 				}
 			}
