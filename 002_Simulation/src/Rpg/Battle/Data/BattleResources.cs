@@ -69,7 +69,7 @@ namespace Rpg.Battle.Data
 			if (string.IsNullOrEmpty(path)) {
 				return null;
 			}
-			var request = DRAROTEC.SysResourceLoader.Load(path, DRAROTEC.SysResourceLoadType.Async);
+			var request = DRAROTEC.SysResourceLoader.Load(path, false);
 			return request.prefab;
 		}
 
