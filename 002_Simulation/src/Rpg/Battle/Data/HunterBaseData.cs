@@ -226,6 +226,7 @@ public class HunterBaseData : LocalDatabase.Table {
 											   SEActionTrigger[] commonActionTriggers) {
 		SETrigger[] structTriggers = null;
 		SEActionTrigger[] structActionTriggers = null;
+		GetSETriggersFromJson(path, ref structTriggers, ref structActionTriggers);
 		//jsonの読み込み
 		StreamReader sr = new System.IO.StreamReader(path);
 		string text = sr.ReadToEnd();
@@ -252,13 +253,13 @@ public class HunterBaseData : LocalDatabase.Table {
 			// removed from the name, so a motion named prefix plus "attack1" is stored as
 			// "attack1".
 			if (v.motionName.StartsWith(animPrefix)) {
-				map.Add(new SETrigger(v.motionName.Replace(animPrefix, string.Empty), v.seInfos));
+				map.Add(new SETrigger(v.motionName.Substring(animPrefix.Length), v.seInfos));
 			}
 		}
 
 		//start.csvから上書きしたい情報を取得する
 		foreach (SETrigger trigger in structTriggers) {
-			if (trigger.seInfos.Length == 0) {
+			if (trigger.seInfos.Length > 0) {
 				count = map.FindIndex((SETrigger p) => { return p.motionName.Equals(trigger.motionName); } );
 				if (count >= 0) {
 					map[count].seInfos = trigger.seInfos;
@@ -280,13 +281,17 @@ public class HunterBaseData : LocalDatabase.Table {
 		int index = Array.FindIndex<EffectTrigger>(db.effectTriggers,
 			(EffectTrigger p) => { return p.id == weaponId; } );
 
-		// An existing entry for this weapon id is left unchanged.
+		// An existing entry for this weapon id has the SE triggers merged into it.
 		if (index < 0) {
 			EffectTrigger effectTrigger = new EffectTrigger { id = weaponId };
+			MergeTriggerData(effectTrigger, structTriggers, structActionTriggers);
 			//出力先への登録
 			List<EffectTrigger> list = new List<EffectTrigger>(db.effectTriggers);
 			list.Add(effectTrigger);
 			db.effectTriggers = list.ToArray();
+		}
+		else {
+			MergeTriggerData(db.effectTriggers[index], structTriggers, structActionTriggers);
 		}
 	}
 

@@ -245,13 +245,11 @@ namespace Rpg.Battle.Data
             // prefix が無ければ、共通モーションのみ利用する
             foreach( var trigger in commonTriggers )
             {
-                // An empty animPrefix matches every common trigger and Replace with an empty
-                // search string throws, so a sheet without metaData or animPrefix fails here; with
-                // a prefix such as "X_", "X_attack" becomes "attack", and Replace also strips any
-                // later occurrence of the prefix inside the name.
+                // An empty animPrefix matches every common trigger; with a prefix such as "X_",
+                // only the leading prefix is cut, so "X_attack" becomes "attack".
                 if( trigger.motionName.StartsWith(animPrefix) )
                 {
-                    tmpList.Add( new SETrigger( trigger.motionName.Replace(animPrefix, string.Empty), trigger.seInfos ) );
+                    tmpList.Add( new SETrigger( trigger.motionName.Substring(animPrefix.Length), trigger.seInfos ) );
                 }
             }
 
@@ -259,10 +257,9 @@ namespace Rpg.Battle.Data
             // empty when the seTrigger table is absent.
             foreach( var trigger in triggers )
             {
-                // Only sheet triggers with no SE entries are merged or appended, so a sheet
-                // trigger that lists cues leaves the common entry unchanged; when merged, the
-                // common entry's seInfos are replaced by that empty array.
-                if( trigger.seInfos.Length == 0 )
+                // Sheet triggers that list SE entries are merged over the common entry or
+                // appended.
+                if( trigger.seInfos.Length > 0 )
                 {
                     index = tmpList.FindIndex((p)=>{
                         return p.motionName.Equals( trigger.motionName);
