@@ -107,9 +107,9 @@ namespace Rpg.Battle.Data
 		public int GetShakeCamSpecIndex(string id)
 		{
 			int result = -1;
-			// TryGetValue sets result to 0 on a miss, so an unknown non-empty id returns index 0,
-			// not -1; only a null or empty id returns -1.
-			if (!String.IsNullOrEmpty(id)) indexDict.TryGetValue(id, out result);
+			// TryGetValue sets result to 0 on a miss, so a miss is set back to -1;
+			// a null or empty id also returns -1.
+			if (!String.IsNullOrEmpty(id) && !indexDict.TryGetValue(id, out result)) result = -1;
 			return result;
 		}
 
