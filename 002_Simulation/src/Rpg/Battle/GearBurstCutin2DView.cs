@@ -246,9 +246,13 @@ namespace Rpg.Battle
 			do
 			{
 				// The load is repeated until it succeeds, with no retry limit, waiting each frame
-				// while busy.
+				// while busy and one frame after each failure.
 				req = DRAROTEC.SysResourceLoader.Load(path, true);
 				while (req.isBusy)
+				{
+					yield return null;
+				}
+				if (req.isError)
 				{
 					yield return null;
 				}
