@@ -56,9 +56,9 @@ namespace Rpg.Battle.MicroThread
                     break;
                 yield return null;
             }
-            // Build does not clear shopDialog after closing it, so Dispose sees it as still set
-            // and calls Close again.
+            // Build clears shopDialog after closing it, so Dispose does not close it again.
             shopDialog.Close(shopDialog.Dispose);
+            shopDialog = null;
             yield return null;
         }
     }
