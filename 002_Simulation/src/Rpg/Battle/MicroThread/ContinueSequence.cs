@@ -79,7 +79,7 @@ namespace Rpg.Battle.MicroThread {
 				continueDialog.Close(continueDialog.Dispose);	continueDialog = null;
 
 				if (isConfirmOk) {
-					if (context.RemainContinueNum > 0) {
+					if (context.RemainContinueNum > 0 && Simulation.SimParamManager.jsonHome.userParam.cp >= 8) {
 						negotiator.SendContinue();
 						while (!negotiator.IsInvokeContinue && !negotiator.IsAbortContinue) {
 							yield return null;
