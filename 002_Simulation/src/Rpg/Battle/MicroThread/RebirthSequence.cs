@@ -53,6 +53,7 @@ namespace Rpg.Battle.MicroThread {
 			// Ends when a continue is invoked or the hunter is alive again.
 			while (!negotiator.IsInvokeContinue && !battleMaster.MyOwnHunter.Status.IsAlive ) {
 				Dispose();
+				RpgUIManager.resourceBar.IsEnableMenu = false;
 				dialog = RebirthDialog.Open();
 				dialog.RemainContinueNum = SimParamManager.jsonHome.userParam.cp;
 				if (context.RemainContinueNum == 0) {
@@ -66,7 +67,7 @@ namespace Rpg.Battle.MicroThread {
 				dialog.Close(dialog.Dispose);	dialog = null;
 
 				if (isConfirmOk) {
-					if (context.RemainContinueNum > 0) {
+					if (context.RemainContinueNum > 0 && SimParamManager.jsonHome.userParam.cp >= 8) {
 						// （リ）コンティニューしますか？
 						negotiator.SendContinue();
 						while (!negotiator.IsInvokeContinue && !negotiator.IsAbortContinue) {
