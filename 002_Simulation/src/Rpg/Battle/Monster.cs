@@ -46,9 +46,8 @@ namespace Rpg.Battle
             this.BuffStatus = new BuffStatusSet<BuffStatusFactor>(this.GetBuffStatuses());
             this.Condition = new ConditionSet<ConditionFactor>(this.GetConditions());
             this.ConditionFlag = new ConditionFlagSet<ConditionFlagFactor>(null);
-            // Stay-time reports in Update stay off while KeepStayTime is set. Something else must
-            // clear it before any are sent.
-            this.Status.NowActionPolicy |= MonsterStatus.ActionPolicy.KeepStayTime;
+            // Damage stays off until StartBattle clears NoDamage.
+            this.Status.NowActionPolicy |= MonsterStatus.ActionPolicy.NoDamage;
         }
 
         /// <summary>
