@@ -125,12 +125,12 @@ namespace Rpg.Battle
                         phase++;
                         break;
                     case 4:
-                        // On failure the flow returns to phase 2, which plays the battle again
-                        // before retrying the report.
+                        // On failure the flow returns to phase 3, which sends the report
+                        // again.
                         if (SimHttpUtil.IsFail(lastRequest))
                         {
                             // アプリペースで続行希望
-                            phase = 2;
+                            phase = 3;
                         }
                         else
                         {
