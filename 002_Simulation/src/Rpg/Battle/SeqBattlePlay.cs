@@ -57,7 +57,7 @@ namespace Rpg.Battle
             {
                 if(this.exitDialog == null)
                 {
-                    if(Input.GetKey(KeyCode.Home) || Input.GetKey(KeyCode.Escape))
+                    if(Input.GetKeyDown(KeyCode.Home) || Input.GetKeyDown(KeyCode.Escape))
                     {
                         if(IsOpenedDialog)
                         {
@@ -326,6 +326,7 @@ namespace Rpg.Battle
                         //クエスト出撃でやめた場合はチュートリアルのスキップも行う
                         if(this.battleMaster.Result == BattleMaster.BattleResult.Skip && Simulation.SimParamManager.jsonLoginData.nextTutorialId == 1)
                         {
+                            BattleEnd(this.battleMaster.Result);
                             WaitSequence(new Simulation.SimSeqHttpRequestSkipTutorial());
                             phase = 100;
                             break;
