@@ -179,6 +179,7 @@ namespace Rpg.Battle.State
 							if (hitInfo.frame >= 0)
 							{
 								JudgeAttack(battleMaster, hunter, nowCombo, nowParam, hitInfo);
+								hitCount++;
 							}
 
 							phase++;
