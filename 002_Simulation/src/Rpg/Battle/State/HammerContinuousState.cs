@@ -193,7 +193,7 @@ namespace Rpg.Battle.State
 				// maxAttackCount, the end action is forced even if input continues.
 				attackCount++;
 
-				if (hunter.NextAction == Hunter.Action.Continuous)
+				if (hunter.NextAction == Hunter.Action.Continuous && attackCount < maxAttackCount)
 				{
 					hunter.IssueAction(battleMaster, true);
 				}
