@@ -169,9 +169,9 @@ namespace Rpg
                         }
                         retObj = array;
                     }
-                    else if (type.IsSubclassOf(typeof(System.Collections.IList)))
+                    else if (type.IsGenericType && typeof(System.Collections.IList).IsAssignableFrom(type))
                     {
-                        var eType = type.GetElementType();
+                        var eType = type.GetGenericArguments()[0];
                         var list = Activator.CreateInstance(type) as System.Collections.IList;
                         for (int i = 0; i < json.Length; i++)
                         {
