@@ -67,6 +67,7 @@ namespace Rpg
 							this.invokeCombine.anim.Rewind();
 							this.invokeCombine.anim.Play();
 							this.invokeCombine.sealedIcon.enabled = false;
+							this.joinCombine.sealedIcon.enabled = false;
 							break;
 						case CombineType.Join:
 							this.invokeCombine.root.SetActive(false);
@@ -74,6 +75,7 @@ namespace Rpg
 							this.joinCombine.anim.Rewind();
 							this.joinCombine.anim.Play();
 							this.joinCombine.sealedIcon.enabled = false;
+							this.invokeCombine.sealedIcon.enabled = false;
 							break;
 						// Sealed states hide both roots and show only the sealed icon, so the icon
 						// has to live outside the root object to stay visible.
