@@ -312,8 +312,8 @@ namespace Rpg
 				onPress(isPressed, buttonType, buttonNo);
 			}
 
-			// Every press or release clears the long-tap flag, even one that was not forwarded.
-			isLongTapOccured_ = false;
+			// Every press clears the long-tap flag, even one that was not forwarded.
+			if (isPressed) isLongTapOccured_ = false;
 		}
 
 		private void OnCannotUseButton()
