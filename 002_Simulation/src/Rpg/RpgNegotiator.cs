@@ -407,7 +407,7 @@ namespace Rpg
 
         private void OnApplicationPause(bool pause)
         {
-            this.OnApplicationFocus(pause);
+            this.OnApplicationFocus(!pause);
         }
 
         private void OnChangeHostResponse(int dataSize, ref IntPtr dataPtr)
