@@ -81,7 +81,10 @@ namespace Rpg
         {
           foreach (string name in Simulation.SimAssetBudleUtil.BattleAssetFiles)
           {
-            SysContentsDownloader.instance.GetDownloadInfo(name).requestCreate = true;
+            if (SysContentsDownloader.instance.GetDownloadInfo(name).state != SysContentsDownloadStatus.State.Created)
+            {
+              return;
+            }
           }
         }
         goto case 100;
