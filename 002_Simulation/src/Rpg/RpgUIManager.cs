@@ -386,9 +386,9 @@ namespace Rpg
 			}
 
 			if( tutorialArrowCtrl_ != null) {
-				// Destroying this component's gameObject destroys the object the manager sits on,
-				// since the controller was added to it with AddComponent.
-				Destroy(tutorialArrowCtrl_.gameObject);
+				// Only the component is destroyed, since the controller was added to the object
+				// the manager sits on with AddComponent.
+				Destroy(tutorialArrowCtrl_);
 				tutorialArrowCtrl_ = null;
 			}
 
