@@ -86,8 +86,9 @@ namespace Simulation
 			data_["hash"] = new SysJsonData(__data.hash);
 			// Iterating a null questData would throw here, so the array must be non-null before
 			// serializing.
+			data_["questData"] = SysJsonData.CreateList();
 			foreach(SimJsonGachaQuestData value in __data.questData) {
-				data_["questData"].Add(SimJsonGachaQuestDataSerializer.Serialize(value));
+				data_["questData"].Add(SimJsonGachaQuestDataSerializer.SerializeJsonData(value));
 			}
 			return data_;
 		}
