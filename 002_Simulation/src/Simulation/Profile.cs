@@ -157,12 +157,13 @@ namespace Simulation
 			__jsonData["msg"] = __data.msg;
 			__jsonData["stat"] = (long)__data.stat;
 			__jsonData["userName"] = __data.userName;
-			__jsonData["degree"] = SimJsonDegreeDataSerializer.Serialize(__data.degree);
+			__jsonData["degree"] = SimJsonDegreeDataSerializer.SerializeJsonData(__data.degree);
 			// The list is built by adding one entry per element. The loop reads degrees directly,
 			// so that array must be set before serializing.
+			__jsonData["degrees"] = SysJsonData.CreateList();
 			foreach(SimJsonDegreeData e in __data.degrees)
 			{
-				__jsonData["degrees"].Add(SimJsonDegreeDataSerializer.Serialize(e));
+				__jsonData["degrees"].Add(SimJsonDegreeDataSerializer.SerializeJsonData(e));
 			}
 			__jsonData["comment"] = __data.comment;
 			__jsonData["battleComment"] = __data.battleComment;
