@@ -176,7 +176,7 @@ namespace Simulation
 			__jsonData["license"] = (long)__data.license;
 			__jsonData["rule"] = __data.rule;
 			__jsonData["scenario"] = __data.scenario;
-			__jsonData["QuestQualifyData"] = SimJsonQuestQualifyDataSerializer.Serialize(__data.QuestQualifyData);
+			__jsonData["QuestQualifyData"] = SimJsonQuestQualifyDataSerializer.SerializeJsonData(__data.QuestQualifyData);
 			return __jsonData;
 		}
 	}
