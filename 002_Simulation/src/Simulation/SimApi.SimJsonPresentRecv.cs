@@ -118,9 +118,10 @@ __jsonClass.cp = (int) cp.GetLong();
             __jsonData["res"] = (DRAROTEC.SysJsonData)__data.res;
             __jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
             __jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
+            __jsonData["list"] = DRAROTEC.SysJsonData.CreateList();
             // An empty list adds no entries.
             foreach(SimJsonPresentData listInstance in __data.list) {
-            __jsonData["list"].Add((DRAROTEC.SysJsonData)SimJsonPresentDataSerializer.Serialize(listInstance));
+            __jsonData["list"].Add(SimJsonPresentDataSerializer.SerializeJsonData(listInstance));
             }
             // cp is written after the list entries.
             __jsonData["cp"] = (DRAROTEC.SysJsonData)__data.cp;
