@@ -66,10 +66,10 @@ namespace Simulation
 			__jsonData["hunterRankId"] = (DRAROTEC.SysJsonData)(long)__data.hunterRankId;
 			__jsonData["hunterPoint"] = (DRAROTEC.SysJsonData)(long)__data.hunterPoint;
 			__jsonData["rankUpPoint"] = (DRAROTEC.SysJsonData)(long)__data.rankUpPoint;
-			// An empty friend array adds nothing, so no "friend" entry is written unless the
-			// indexer creates one.
+			// An empty friend array adds nothing, so the "friend" entry stays an empty list.
+			__jsonData["friend"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(SimJsonCompeFriendInfo __value in __data.friend) {
-				__jsonData["friend"].Add((DRAROTEC.SysJsonData)SimJsonCompeFriendInfoSerializer.Serialize(__value));
+				__jsonData["friend"].Add(SimJsonCompeFriendInfoSerializer.SerializeJsonData(__value));
 			}
 			return __jsonData;
 		}
