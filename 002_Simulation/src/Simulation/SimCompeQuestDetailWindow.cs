@@ -86,6 +86,7 @@ namespace Simulation
 						phase = 0;
 						return;
 					}
+					battleStart_ = false;
 					Done(inputResult_);
 					break;
 			}

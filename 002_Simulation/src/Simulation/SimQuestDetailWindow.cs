@@ -203,6 +203,7 @@ namespace Simulation
                             phase = 1;
                             return;
                         }
+                        battleStart_ = false;
                         this.Done(inputResult_);
                     }
                     break;
