@@ -134,7 +134,7 @@ namespace Simulation
           compePage_ = SysUIPanelManager.Instantiate2d(
             panelId, SysUIAnchorType.Bottom,
             requests_[(int)ResourceType.Page].prefab).GetComponent<SimUICompePage>();
-          // Only the first scroll view's GameObject is kept for destruction in release_.
+          // The first scroll view's GameObject is kept for destruction in release_.
           goScrollView_ = SysUIPanelManager.Instantiate2d(
             panelId, SysUIAnchorType.Center,
             requests_[(int)ResourceType.ScrollView].prefab);
@@ -269,12 +269,18 @@ namespace Simulation
       fCells_.Clear();
       aCells_.Clear();
 
-      // Only the first scroll view is destroyed here.
+      // Both scroll views are destroyed here.
       if (goScrollView_ != null)
       {
         UnityEngine.Object.Destroy(goScrollView_);
         goScrollView_ = null;
         fScrollView_ = null;
+      }
+
+      if (aScrollView_ != null)
+      {
+        UnityEngine.Object.Destroy(aScrollView_.gameObject);
+        aScrollView_ = null;
       }
 
       if (requests_ != null)
