@@ -197,12 +197,18 @@ namespace Simulation
       rCells_.Clear();
       tCells_.Clear();
 
-      // Only the first scroll view is destroyed here.
+      // Both scroll views are destroyed here.
       if (goScrollView_ != null)
       {
         UnityEngine.Object.Destroy(goScrollView_);
         goScrollView_ = null;
         rScrollView_ = null;
+      }
+
+      if (tScrollView_ != null)
+      {
+        UnityEngine.Object.Destroy(tScrollView_.gameObject);
+        tScrollView_ = null;
       }
 
       if (requests_ != null)
