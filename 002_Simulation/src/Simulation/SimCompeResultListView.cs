@@ -137,8 +137,8 @@ public class SimCompeResultListView : SimPanelView
         }
         if( hunterList_ != null )
         {
-            // This passes the component, not its gameObject as the other fields do.
-            Destroy( hunterList_ );
+            // This passes the component's gameObject, as the other fields do.
+            Destroy( hunterList_.gameObject );
             hunterList_ = null;
         }
         if( goBg_ != null )
