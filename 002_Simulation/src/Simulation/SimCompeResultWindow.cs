@@ -145,7 +145,7 @@ public class SimCompeResultWindow : SimWindowBase
                 phase = 30;
                 // Points still to animate after a rank-up, taken from the points already shown at
                 // the old rank.
-                getPoint = SimParamManager.jsonCompeResultData.afterHunterPoint - SimParamManager.jsonCompeResultData.beforeHunterPoint - currentPoint;
+                getPoint = getPoint - currentPoint;
                 currentPoint = 0;
                 currentRank++;
                 // Points needed for the next rank, from cumulative rankUpPoint values; needs
