@@ -140,8 +140,8 @@ namespace Game.Tests
 				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimCompeRoomWindow>(), "the room as host");
 				Assert.Equal("40000001", game.Last("CompeMultiBattleStart").Fields["questId"]);
 				Assert.Equal(5003, DalreNor.Context.matchPort);
-				// The competition's room handles the matching's error with nothing shown (its handler is
-				// empty): the error enables its cancel, which takes the player back, disconnected.
+				// The competition's room handles a failed connect with nothing shown (its handler acts only
+				// after start): the error enables its cancel, which takes the player back, disconnected.
 				game.RunUntil(() => Rpg.RpgNegotiator.instance.IsEnableCancel, "the matching's error");
 				Assert.Null(Host.Commands.Find(Confirm));
 				Tap(game, "SimQuestButtonCancel.prefab(Clone)", () => Host.Commands.Windows().Last() is SimCompeDeckSelectMultiWindow, "the deck the game goes back to");

@@ -144,8 +144,8 @@ namespace Simulation
 			RpgNegotiator.instance.Close(
 				() =>
 				{
-					// The result is set only in the Close success callback. Until then phase 1
-					// keeps waiting.
+					// The result is set in the Close success callback, or by OnBattleError on a
+					// failure. Until then phase 1 keeps waiting.
 					SimUIManager.compositionType = SimWindowCompositionType.FadeBlack;
 					inputResult_ = new SimWindowInputResult()
 					{
@@ -169,6 +169,10 @@ namespace Simulation
 		
 		void OnBattleError(int errCode, int resCode, uint gsResCode)
 		{
+			// A failed connect leaves the buttons wired and the negotiator enables cancel; a failed
+			// close after start has taken them off, so the room is left as a cancel leaves it.
+			if(setCallback_){ return; }
+			OnPressCancel(0);
 		}
 
 		void OnUpdateQuestRoom(RpgNegotiator.PacketUserProperty[] userPropList)
