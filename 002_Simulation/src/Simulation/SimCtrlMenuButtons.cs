@@ -202,7 +202,7 @@ namespace Simulation {
 			switch (phase) {
 			case 0:
 				// 破棄中あるいは生成できていたら終了
-				if (menuButtons_ != null) return;
+				if (menuButtons_ != null) { Done(); return; }
 				// 対象リソースの読み込み開始
 				resRequest_ = SysResourceLoader.Load("Assets/Sim Assets/Interfaces/Prefabs/Top/SimMenuButtons_launch.prefab", SysResourceLoadType.Async);
 				phase++;
@@ -294,7 +294,7 @@ namespace Simulation {
 
 		// JsonデータイベントHandling
 		private void OnBadgeData(SimJsonBadgeData badgeData) {
-			if (badgeData == null) return;
+			if (badgeData == null || menuButtons_ == null) return;
 			menuButtons_.markButtonHome = badgeData.missionReward > 0 && menuButtons_.buttonHome.isEnable;
 			menuButtons_.markButtonQuest = badgeData.eventQuest && menuButtons_.buttonQuest.isEnable;
 			menuButtons_.numberButtonEquip = 0;
