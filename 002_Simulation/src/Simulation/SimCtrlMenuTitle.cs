@@ -120,9 +120,10 @@ namespace Simulation {
                         {
                         	case	0:
                         		{
-						// Already created: phase stays 0 and Done is never called here.
+						// Already created: the command completes at once.
 						if	( menuTitle_ != null )
 						{
+							Done();
 							return;
 						}
 
