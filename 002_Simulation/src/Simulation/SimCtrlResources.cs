@@ -304,6 +304,7 @@ namespace Simulation {
                         		{
 						if	( resources_ != null )
 						{
+							Done();
 							return;
 						}
 
@@ -321,7 +322,7 @@ namespace Simulation {
 						goResources_	= SysUIPanelManager.Instantiate2d( SysUIPanelId.Main, SysUIAnchorType.Top, resRequest_.prefab );
 						resources_	= goResources_.GetComponent<SimUIResources>();
 						// Re-runs every setter to push the cached values into the new prefab.
-						// staminaTime is not reapplied here.
+						// staminaTime is reapplied here as well.
 						isDisplay	= isDisplay_;
 						level		= level_;
 						name		= name_;
@@ -331,6 +332,7 @@ namespace Simulation {
 						stamina		= stamina_;
 						staminaMax	= staminaMax_;
 						staminaBar	= staminaBar_;
+						staminaTime	= staminaTime_;
 						gold		= gold_;
 						gear		= gear_;
 						// Called directly because the license setters were not replayed above.

@@ -105,6 +105,7 @@ namespace Simulation {
                         		{
 						if	( ticker_ != null )
 						{
+							Done();
 							return;
 						}
 
