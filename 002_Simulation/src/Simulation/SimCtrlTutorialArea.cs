@@ -56,6 +56,7 @@ namespace Simulation
 
 				// すでに出した場合は何もしない
 				if( goResources_ != null ) {
+					Done();
 					return;
 				}
 
@@ -105,9 +106,12 @@ namespace Simulation
 				return;
 			}
 
-			// Resets the list so the new area becomes element 0; earlier instances are dropped
-			// from the list but not destroyed.
+			// Resets the list so the new area becomes element 0; earlier instances are destroyed
+			// and dropped from the list.
 			if( areaObject_ != null ){
+				foreach( var obj in areaObject_ ) {
+					GameObject.Destroy( obj );
+				}
 				areaObject_.Clear();
 				areaObject_ = new List<GameObject>();
 			}

@@ -49,6 +49,7 @@ namespace Simulation
 
 				// すでに出した場合は何もしない
 				if( goResources_ != null ) {
+					Done();
 					return;
 				}
 
@@ -105,6 +106,7 @@ namespace Simulation
 			switch( phase ) {
 			case 0:
 				if( goResources_ != null ) {
+					Done();
 					return;
 				}
 
