@@ -142,10 +142,11 @@ namespace Simulation {
 				if (!requestMission_.request.isDone) {
 					break;
 				}
-				// On failure a fresh request object is created, but its result is read straight
-				// away on the next line, before that new request has had a chance to finish.
+				// On failure a fresh request object is created, and phase 0 waits for that new
+				// request to finish before its result is read.
 				if (requestMission_.isFail) {
 					requestMission_ = new SimSeqHttpRequestMission();
+					break;
 				}
 				SimParamManager.jsonMission = requestMission_.jsonResult;
 				// 表示用の値更新.
@@ -892,6 +893,7 @@ namespace Simulation {
 				if (!requestMission_.request.isDone) { break; }
 				if (requestMission_.isFail) {
 					requestMission_ = new SimSeqHttpRequestMission();
+					break;
 				}
 				SimParamManager.jsonMission = requestMission_.jsonResult;
 				// 表示用の値更新.
@@ -1288,6 +1290,7 @@ namespace Simulation {
 				if (!requestMission_.request.isDone) { break; }
 				if (requestMission_.isFail) {
 					requestMission_ = new SimSeqHttpRequestMission();
+					break;
 				}
 				SimParamManager.jsonMission = requestMission_.jsonResult;
 				requestMission_ = null;
