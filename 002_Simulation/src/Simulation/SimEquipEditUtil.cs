@@ -954,7 +954,7 @@ namespace Simulation
 			if (enableGears.Count() > 0)
 			{
 				// 生命力に対して有効性のあるアビリティを持つものを探す
-				IEnumerable<SimJsonGearData> effectiveGears = enableGears.Where(n=>CheckEffectiveHA_HP(head, true, type));
+				IEnumerable<SimJsonGearData> effectiveGears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == 101 ? head : n, true, type));
 				if (effectiveGears.Count() > 0)
 				{
 					gear = GetHighValueGear(effectiveGears.ToArray(), type);
@@ -963,7 +963,7 @@ namespace Simulation
 				{
 					// 生命力に対して有効ではないが、アビリティは発動可能。
 					// 防御力が+される可能性がある
-					IEnumerable<SimJsonGearData> gears = enableGears.Where(n=>CheckEffectiveHA_HP(head, false, type));
+					IEnumerable<SimJsonGearData> gears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == 101 ? head : n, false, type));
 					if (gears.Count() > 0)
 					{
 						gear = GetHighValueGear(gears.ToArray(), type);
@@ -1366,10 +1366,10 @@ namespace Simulation
 				int minValue = gears.Min(n=>n.getSortValue(element_type));
 				// Only gear strictly above the midpoint of the value range is kept; e.g. values
 				// 100 to 300 give 200, so 200 itself is dropped, and if all values are equal
-				// nothing remains.
+				// every gear is kept.
 				double halfValue = (maxValue-minValue)*0.5 + minValue;
 				
-				gears = gears.Where(n=> n.getSortValue(element_type) > (int)halfValue);
+				gears = gears.Where(n=> maxValue == minValue || n.getSortValue(element_type) > (int)halfValue);
 			}
 			
 			return gears;
