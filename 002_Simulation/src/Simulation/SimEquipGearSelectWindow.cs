@@ -278,12 +278,14 @@ namespace Simulation
 					view_.iconGallery.icons[view_.iconGallery.icons.Count - 1].gameObject.SetActive(false);
 				}
 				
-				// Every usable icon is hooked again here, so icons hooked on an earlier frame
-				// receive a second handler.
+				// Every usable icon is hooked here, and any handler from an earlier frame is
+				// taken off first so each icon keeps a single handler.
 				foreach (SimUICommonIcon icon in view_.iconGallery.icons)
 				{
 					if(icon.button.isEnable && icon.button.isDisplay)
 					{
+						icon.button.onClick -= OnPressIcon;
+						icon.button.onLongTap -= OnLongPressIcon;
 						icon.button.onClick += OnPressIcon;
 						icon.button.onLongTap += OnLongPressIcon;
 					}
@@ -320,6 +322,8 @@ namespace Simulation
 			{
 				if(icon.button.isEnable && icon.button.isDisplay)
 				{
+					icon.button.onClick -= OnPressIcon;
+					icon.button.onLongTap -= OnLongPressIcon;
 					icon.button.onClick += OnPressIcon;
 					icon.button.onLongTap += OnLongPressIcon;
 				}
