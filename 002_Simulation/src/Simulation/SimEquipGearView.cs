@@ -171,6 +171,12 @@ namespace Simulation
                 equipGearEdit_ = null;
             }
 
+            if (buttonCopy_ != null)
+            {
+                Destroy(buttonCopy_.gameObject);
+                buttonCopy_ = null;
+            }
+
 			if (requests_ != null)
 			{
 				for (int i = 0; i < (int)ResourceType.Num; ++i)
