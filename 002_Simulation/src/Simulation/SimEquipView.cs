@@ -150,6 +150,7 @@ namespace Simulation
 				}
 				requests_ = null;
 			}
+			cells_.Clear();
 			isCreated_ = false;
 		}
 
