@@ -180,6 +180,16 @@ namespace Simulation
 				GameObject.Destroy( buttonRegion_.gameObject );
 				buttonRegion_ = null;
 			}
+			if ( buttonRanking_ != null ) {
+				GameObject.Destroy( buttonRanking_.gameObject );
+				buttonRanking_ = null;
+			}
+
+			// キー
+			if ( key_ != null ) {
+				GameObject.Destroy( key_.gameObject );
+				key_ = null;
+			}
 
 			// ทรัพยากร
 			if ( requests_ != null ) {
