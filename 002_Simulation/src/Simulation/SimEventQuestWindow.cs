@@ -297,6 +297,14 @@ namespace Simulation
 					data.limit = DRAROTEC.SysTextData.GetText( "quest_invasion_time", data.unlockHour.ToString() );
 
 				// A successful unlock opens the difficulty window straight away.
+				SimParamManager.isRankingQuest = data.eventType == 11;
+				if ( SimParamManager.isRankingQuest ) {
+					Done( new SimWindowInputResult() {
+						nextWindow = new SimRankingDifficultyWindow( data ),
+						changeType = SimWindowChangeType.Open,
+					} );
+					break;
+				}
 				Done( new SimWindowInputResult() {
 					nextWindow = new SimQuestDifficultyWindow( SimParamManager.jsonEventQuestList.questData[ buttonNo ] ),
 					changeType = SimWindowChangeType.Open,
