@@ -298,6 +298,12 @@ namespace Simulation
 				UnityEngine.Object.Destroy(goInventory_);
 				goInventory_ = null;
 			}
+
+			if(selectMaterial_ != null)
+			{
+				UnityEngine.Object.Destroy(selectMaterial_.gameObject);
+				selectMaterial_ = null;
+			}
 			
 			buttonSort_ = null;
 		}
