@@ -99,12 +99,12 @@ namespace Simulation
 			// make a second call do nothing.
 			if (dialog_ != null)
 			{
-				GameObject.Destroy(dialog_);
+				GameObject.Destroy(dialog_.gameObject);
 				dialog_ = null;
 			}
 			if (title_ != null)
 			{
-				GameObject.Destroy(title_);
+				GameObject.Destroy(title_.gameObject);
 				title_ = null;
 			}
 		}
