@@ -139,7 +139,7 @@ namespace Simulation
 			switch (phase)
 			{
 			case 0:
-				updateCurrentLineup_( lineupId_ );
+				updateCurrentLineup_( view_.selectedTab );
 				WaitCommand(view_, view_.cmdTabChange, view_.selectedTab);
 
 				++phase;
@@ -332,6 +332,7 @@ namespace Simulation
 			switch (phase)
 			{
 			case 0:
+				updateCurrentLineup_((int)args[0]);
 				WaitCommand(view_, view_.cmdTabChange, args[0]);
 
 				++phase;
