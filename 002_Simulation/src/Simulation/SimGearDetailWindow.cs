@@ -344,6 +344,9 @@ namespace Simulation {
 		/// buttonNo is the orb slot index set in addCallback_.
 		/// </summary>
 		private void OnLongPressDetail(int buttonNo) {
+			if (view_.gearProfile.orbPlates.orbPlates[buttonNo].orbIcon == null) {
+				return;
+			}
 			inputResult_ = new SimWindowInputResult() {
 				changeType = SimWindowChangeType.Open,
 				nextWindow = new SimOrbProfileDialogWindow(view_.gearProfile.orbPlates.orbPlates[buttonNo].orbIcon.orbData)
