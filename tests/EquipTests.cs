@@ -134,6 +134,8 @@ namespace Game.Tests
 				// Random picks the rarity-2 gear no one wears, the base aside: the helmet 203.
 				game.Do("tap SimEquipRandomButton.prefab(Clone)");
 				Assert.DoesNotContain("5", Labels(game));
+				// Its 10 exp are just what Lv 2 needs: the preview shows Lv 2's values (55 for Lv 1's 50).
+				Assert.Contains("55", Labels(game));
 				TapTo<Simulation.SimStrengthAnimWindow>(game, "_strStartButton");
 				Assert.Equal("202", game.Last("GearMerge").Fields["target"]);
 				Assert.Equal("203,", game.Last("GearMerge").Fields["sacrifice"]);

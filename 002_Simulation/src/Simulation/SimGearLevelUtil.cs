@@ -162,6 +162,7 @@ namespace Simulation {
                 exp += needNextLevelUpExp;
                 // 次のレベルで再計算するためにlevelを上昇
                 level++;
+                maxLevel = level;
             }
             return maxLevel;
         }
