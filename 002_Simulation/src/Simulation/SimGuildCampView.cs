@@ -172,12 +172,12 @@ namespace Simulation
 		}
 
 		/// <summary>
-		/// With update set, this needs mLogCellList to hold at least num cells from an earlier
-		/// build, or indexing fails.
+		/// With update set, the existing cells are reused when mLogCellList holds at least num
+		/// cells from an earlier build; otherwise the cells are rebuilt.
 		/// </summary>
 		public void CreateScrollCell( int num, bool update )
 		{
-			if( update )
+			if( update && mLogCellList.Count >= num )
 			{
 				for( int i = 0; i < num; ++i )
 				{
