@@ -273,9 +273,9 @@ namespace Simulation {
             bool isBuy = true;
             int index = 0;
             foreach(GuildEquipmentItem item in SimParamManager.guildManager.mGuildData.mGuildShopEquipmentItemList) {
-                // The cell is parented to the assets scroll view's transform while it is
+                // The cell is parented to the equipment scroll view's transform while it is
                 // registered with the equipment scroll view.
-                mEquipmentCellList.Add(requests_[(int)ResourceType.HallCellText].prefab.InstantiateAsChild(mAssetsScrollView.transform).GetComponent<SimUIGuildHallCellText>());
+                mEquipmentCellList.Add(requests_[(int)ResourceType.HallCellText].prefab.InstantiateAsChild(mEquipmentScrollView.transform).GetComponent<SimUIGuildHallCellText>());
                 // For example, effect type Atk with 5 is shown as "Atk : 5%".
                 string effect = item.mEffectType.ToString() + " : " + item.mEffectNum + "%";
                 string price = "Gold : " + item.mPrice;
