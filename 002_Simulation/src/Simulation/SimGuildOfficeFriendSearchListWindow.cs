@@ -223,6 +223,8 @@ public class SimGuildOfficeFriendSearchListWindow : SimWindowBase {
 						changeType = SimWindowChangeType.Bookmark
 					};
 				}
+				RemoveCallback();
+				SimUIManager.EndAcceptButtonPress();
 				phase = (int)CommandInputPhase.DONE;
 			}
 			break;
