@@ -275,9 +275,9 @@ namespace Simulation
 				}
 				else
 				{
-					// Declining the skip leaves the phase at 1001 and the dialog is not opened
-					// again.
-					break;
+					// Declining the skip goes on to wait for a button press; the dialog is not
+					// opened again.
+					goto case 2;
 				}
 				phase ++;
 				break;
