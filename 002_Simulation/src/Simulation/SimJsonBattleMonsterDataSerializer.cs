@@ -309,7 +309,7 @@ namespace Simulation
             jsonData["defence"] = (long) __data.defence;
             foreach ( SimJsonBattleMonsterPartsData data in __data.parts )
             {
-                jsonData["parts"].Add( SimJsonBattleMonsterPartsDataSerializer.Serialize( data ) );
+                jsonData["parts"].Add( SimJsonBattleMonsterPartsDataSerializer.SerializeJsonData( data ) );
             }
             jsonData["defencePoison"] = (long) __data.defencePoison;
             jsonData["defenceDarkness"] = (long) __data.defenceDarkness;
@@ -332,23 +332,23 @@ namespace Simulation
             jsonData["weightText"] = __data.weightText;
             foreach ( SimJsonDropItemData data in __data.dropItems )
             {
-                jsonData["dropItems"].Add( SimJsonDropItemDataSerializer.Serialize( data ) );
+                jsonData["dropItems"].Add( SimJsonDropItemDataSerializer.SerializeJsonData( data ) );
             }
             foreach ( SimJsonMonsterActionParamData data in __data.actionParams )
             {
-                jsonData["actionParams"].Add( SimJsonMonsterActionParamDataSerializer.Serialize( data ) );
+                jsonData["actionParams"].Add( SimJsonMonsterActionParamDataSerializer.SerializeJsonData( data ) );
             }
             foreach ( SimJsonMonsterActionOrderData data in __data.actionOrders )
             {
-                jsonData["actionOrders"].Add( SimJsonMonsterActionOrderDataSerializer.Serialize( data ) );
+                jsonData["actionOrders"].Add( SimJsonMonsterActionOrderDataSerializer.SerializeJsonData( data ) );
             }
             foreach ( SimJsonMonsterActionJudgeData data in __data.actionJudges )
             {
-                jsonData["actionJudges"].Add( SimJsonMonsterActionJudgeDataSerializer.Serialize( data ) );
+                jsonData["actionJudges"].Add( SimJsonMonsterActionJudgeDataSerializer.SerializeJsonData( data ) );
             }
             // option is passed on as it is; what happens with a null option depends on
             // SimJsonMonsterOptionDataSerializer.
-            jsonData["option"] = SimJsonMonsterOptionDataSerializer.Serialize( __data.option );
+            jsonData["option"] = SimJsonMonsterOptionDataSerializer.SerializeJsonData( __data.option );
             jsonData["aiBlockId"] = (long) __data.aiBlockId;
             jsonData["stayTime"] = (double) __data.stayTime;
             return jsonData;
