@@ -56,7 +56,7 @@ namespace Simulation
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateDictionary();
             foreach ( SimJsonBattleMonsterData data in __data.monster )
             {
-                jsonData["monster"].Add( SimJsonBattleMonsterDataSerializer.Serialize( data ) );
+                jsonData["monster"].Add( SimJsonBattleMonsterDataSerializer.SerializeJsonData( data ) );
             }
             jsonData["isBoss"] = __data.isBoss;
             return jsonData;
