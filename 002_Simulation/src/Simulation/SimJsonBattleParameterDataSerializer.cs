@@ -115,22 +115,22 @@ namespace Simulation
             jsonData["questId"] = (long) __data.questId;
             foreach ( SimJsonBattlePlayerData data in __data.battlePlayer )
             {
-                jsonData["battlePlayer"].Add( SimJsonBattlePlayerDataSerializer.Serialize( data ) );
+                jsonData["battlePlayer"].Add( SimJsonBattlePlayerDataSerializer.SerializeJsonData( data ) );
             }
             foreach ( SimJsonBattleMonsterSet data in __data.battleMonsterSet )
             {
-                jsonData["battleMonsterSet"].Add( SimJsonBattleMonsterSetSerializer.Serialize( data ) );
+                jsonData["battleMonsterSet"].Add( SimJsonBattleMonsterSetSerializer.SerializeJsonData( data ) );
             }
             jsonData["bgTexture"] = __data.bgTexture;
             jsonData["bgmNormal"] = __data.bgmNormal;
             jsonData["bgmBoss"] = __data.bgmBoss;
             foreach ( SimJsonContinueAdjustData data in __data.continueAdjust )
             {
-                jsonData["continueAdjust"].Add( SimJsonContinueAdjustDataSerializer.Serialize( data ) );
+                jsonData["continueAdjust"].Add( SimJsonContinueAdjustDataSerializer.SerializeJsonData( data ) );
             }
             foreach ( SimJsonTimeBonusData data in __data.timeBonus )
             {
-                jsonData["timeBonus"].Add( SimJsonTimeBonusDataSerializer.Serialize( data ) );
+                jsonData["timeBonus"].Add( SimJsonTimeBonusDataSerializer.SerializeJsonData( data ) );
             }
             return jsonData;
         }

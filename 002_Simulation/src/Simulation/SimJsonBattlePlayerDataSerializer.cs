@@ -98,12 +98,11 @@ namespace Simulation
 			jsonData["isNpc"] = __data.isNpc;   
 			jsonData["userId"] = (long)__data.userId;   
 			jsonData["name"] = __data.name;   
-			// The nested serializers' Serialize output is stored here. Its exact form is set by
-			// those classes.
-			jsonData["degreeData"] = SimJsonDegreeDataSerializer.Serialize( __data.degreeData );	
+			// The nested records are stored as the objects their serializers build.
+			jsonData["degreeData"] = SimJsonDegreeDataSerializer.SerializeJsonData( __data.degreeData );	
 			jsonData["degree"] = __data.degree;   
 			jsonData["battleComment"] = __data.battleComment;   
-			jsonData["hunter"] = SimJsonHunterDataSerializer.Serialize( __data.hunter );	
+			jsonData["hunter"] = SimJsonHunterDataSerializer.SerializeJsonData( __data.hunter );	
 			jsonData["isNpcGearBurst"] = __data.isNpcGearBurst;   
  
 			return jsonData;
