@@ -77,7 +77,7 @@ namespace Simulation
 			// Each deck entry is appended to jsonData["deckData"] through its indexer. When
 			// deckData is empty, no Add runs for this key.
 			foreach(SimJsonDeckData __child in __data.deckData){
-				jsonData["deckData"].Add( SimJsonDeckDataSerializer.Serialize( __child ) );	
+				jsonData["deckData"].Add( SimJsonDeckDataSerializer.SerializeJsonData( __child ) );	
 			}
 			jsonData["nextTutorialId"] = (long)__data.nextTutorialId;   
  
