@@ -103,12 +103,12 @@ namespace Simulation
 			// always written.
 			foreach(SimJsonCompeRankPlayerData friendRankList in __data.friendRankList)
 			{
-				__jsonData["friendRankList"].Add (SimJsonCompeRankPlayerDataSerializer.Serialize (friendRankList));
+				__jsonData["friendRankList"].Add (SimJsonCompeRankPlayerDataSerializer.SerializeJsonData (friendRankList));
 			}
 			__jsonData["totalRank"] = ((long)__data.totalRank);
 			foreach(SimJsonCompeRankPlayerData totalRankList in __data.totalRankList)
 			{
-				__jsonData["totalRankList"].Add (SimJsonCompeRankPlayerDataSerializer.Serialize (totalRankList));
+				__jsonData["totalRankList"].Add (SimJsonCompeRankPlayerDataSerializer.SerializeJsonData (totalRankList));
 			}
 			return __jsonData;
 		}

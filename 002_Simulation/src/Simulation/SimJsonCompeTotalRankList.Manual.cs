@@ -123,11 +123,11 @@ namespace Simulation
 			jresult["friendNum"] = __data.friendNum;
 			// Empty lists write nothing here, so these keys are created only when elements exist.
 			foreach(SimJsonCompeRankPlayerData it in __data.friendRankList) {
-				jresult["friendRankList"].Add(SimJsonCompeRankPlayerDataSerializer.Serialize(it));
+				jresult["friendRankList"].Add(SimJsonCompeRankPlayerDataSerializer.SerializeJsonData(it));
 			}
 			jresult["totalRank"] = __data.totalRank;
 			foreach(SimJsonCompeRankPlayerData it in __data.totalRankList) {
-				jresult["totalRankList"].Add(SimJsonCompeRankPlayerDataSerializer.Serialize(it));
+				jresult["totalRankList"].Add(SimJsonCompeRankPlayerDataSerializer.SerializeJsonData(it));
 			}
 			return jresult;
 		}
