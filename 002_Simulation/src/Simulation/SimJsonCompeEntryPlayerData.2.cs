@@ -104,8 +104,8 @@ namespace Simulation
 				__data.face = (int)__node.GetLong();
 			}
 			__node = __jsonData.Pickout("degreeData");
-			// degreeData must be a dictionary. If it is absent the field stays null, and Serialize
-			// later receives that null.
+			// degreeData must be a dictionary. If it is absent the field stays null, and
+			// SerializeJsonData later leaves the key out.
 			if (DRAROTEC.SysJsonUtil.Verify("SimJsonCompeEntryPlayerData.degreeData", ref __node, DRAROTEC.SysJsonType.Dictionary, true)) {
 				__data.degreeData = SimJsonDegreeDataSerializer.DeserializeJsonData(__node);
 			}
@@ -150,7 +150,9 @@ namespace Simulation
 			__jsonData["bodyGearId"] = (DRAROTEC.SysJsonData)(long)__data.bodyGearId;
 			__jsonData["armGearId"] = (DRAROTEC.SysJsonData)(long)__data.armGearId;
 			__jsonData["face"] = (DRAROTEC.SysJsonData)(long)__data.face;
-			__jsonData["degreeData"] = (DRAROTEC.SysJsonData)SimJsonDegreeDataSerializer.Serialize(__data.degreeData);
+			if (__data.degreeData != null) {
+				__jsonData["degreeData"] = SimJsonDegreeDataSerializer.SerializeJsonData(__data.degreeData);
+			}
 			__jsonData["friend"] = (DRAROTEC.SysJsonData)(long)__data.friend;
 			__jsonData["favorite"] = (DRAROTEC.SysJsonData)__data.favorite;
 			__jsonData["order"] = (DRAROTEC.SysJsonData)(long)__data.order;
