@@ -60,11 +60,11 @@ namespace Simulation
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateDictionary ();
 			foreach(SimJsonCompeBattleRecord battleHistory in __data.battleHistory)
 			{
-				__jsonData["battleHistory"].Add (SimJsonCompeBattleRecordSerializer.Serialize (battleHistory));
+				__jsonData["battleHistory"].Add (SimJsonCompeBattleRecordSerializer.SerializeJsonData (battleHistory));
 			}
 			foreach(SimJsonCompeRankingRecord rankingHistory in __data.rankingHistory)
 			{
-				__jsonData["rankingHistory"].Add (SimJsonCompeRankingRecordSerializer.Serialize (rankingHistory));
+				__jsonData["rankingHistory"].Add (SimJsonCompeRankingRecordSerializer.SerializeJsonData (rankingHistory));
 			}
 			return __jsonData;
 		}

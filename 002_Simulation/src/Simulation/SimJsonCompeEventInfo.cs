@@ -107,18 +107,18 @@ namespace Simulation
 		public static DRAROTEC.SysJsonData SerializeJsonData(SimJsonCompeEventInfo __data)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
-			__jsonData["banner"] = (DRAROTEC.SysJsonData)SimJsonBannerDataSerializer.Serialize(__data.banner);
+			__jsonData["banner"] = SimJsonBannerDataSerializer.SerializeJsonData(__data.banner);
 			__jsonData["limit"] = (DRAROTEC.SysJsonData)__data.limit;
 			// Nothing is assigned to the "friend" key first, so the indexer has to supply a list
 			// node that Add appends to. An empty array writes no element.
 			foreach(SimJsonCompeFriendInfo __value in __data.friend) {
-				__jsonData["friend"].Add((DRAROTEC.SysJsonData)SimJsonCompeFriendInfoSerializer.Serialize(__value));
+				__jsonData["friend"].Add(SimJsonCompeFriendInfoSerializer.SerializeJsonData(__value));
 			}
 			foreach(SimJsonCompePointReward __value in __data.totalPointReward) {
-				__jsonData["totalPointReward"].Add((DRAROTEC.SysJsonData)SimJsonCompePointRewardSerializer.Serialize(__value));
+				__jsonData["totalPointReward"].Add(SimJsonCompePointRewardSerializer.SerializeJsonData(__value));
 			}
 			foreach(SimJsonCompePointReward __value in __data.gainedTotalPointReward) {
-				__jsonData["gainedTotalPointReward"].Add((DRAROTEC.SysJsonData)SimJsonCompePointRewardSerializer.Serialize(__value));
+				__jsonData["gainedTotalPointReward"].Add(SimJsonCompePointRewardSerializer.SerializeJsonData(__value));
 			}
 			__jsonData["dailyRemainingTime"] = (DRAROTEC.SysJsonData)__data.dailyRemainingTime;
 			__jsonData["dailyRank"] = (DRAROTEC.SysJsonData)(long)__data.dailyRank;

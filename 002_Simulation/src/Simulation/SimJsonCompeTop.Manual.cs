@@ -118,14 +118,14 @@ namespace Simulation
 			// An empty rankingReport array writes nothing here, so the key is created only by the
 			// Add calls.
 			foreach(SimJsonCompeRankingReport it in __data.rankingReport) {
-				jresult["rankingReport"].Add(SimJsonCompeRankingReportSerializer.Serialize(it));
+				jresult["rankingReport"].Add(SimJsonCompeRankingReportSerializer.SerializeJsonData(it));
 			}
-			jresult["eventBegin"] = SimJsonCompeEventBeginSerializer.Serialize(__data.eventBegin);
-			jresult["battleHistory"] = SimJsonCompeBattleHistorySerializer.Serialize(__data.battleHistory);
-			jresult["eventInfo"] = SimJsonCompeEventInfoSerializer.Serialize(__data.eventInfo);
-			jresult["hunterRankInfo"] = SimJsonCompeHunterRankInfoSerializer.Serialize(__data.hunterRankInfo);
-			jresult["questData"] = SimJsonQuestDataSerializer.Serialize(__data.questData);
-			jresult["compeRuleData"] = SimJsonCompeRuleDataSerializer.Serialize(__data.compeRuleData);
+			jresult["eventBegin"] = SimJsonCompeEventBeginSerializer.SerializeJsonData(__data.eventBegin);
+			jresult["battleHistory"] = SimJsonCompeBattleHistorySerializer.SerializeJsonData(__data.battleHistory);
+			jresult["eventInfo"] = SimJsonCompeEventInfoSerializer.SerializeJsonData(__data.eventInfo);
+			jresult["hunterRankInfo"] = SimJsonCompeHunterRankInfoSerializer.SerializeJsonData(__data.hunterRankInfo);
+			jresult["questData"] = SimJsonQuestDataSerializer.SerializeJsonData(__data.questData);
+			jresult["compeRuleData"] = SimJsonCompeRuleDataSerializer.SerializeJsonData(__data.compeRuleData);
 			return jresult;
 		}
 	}	// class SimJsonCompeTopSerializer
