@@ -105,17 +105,17 @@ namespace Simulation
 			// loop; a null array throws.
 			foreach(SimJsonBattlePlayerData battlePlayer in __data.battlePlayer)
 			{
-				__jsonData["battlePlayer"].Add (SimJsonBattlePlayerDataSerializer.Serialize (battlePlayer));
+				__jsonData["battlePlayer"].Add (SimJsonBattlePlayerDataSerializer.SerializeJsonData (battlePlayer));
 			}
 			foreach(SimJsonBattleMonsterSet battleMonsterSet in __data.battleMonsterSet)
 			{
-				__jsonData["battleMonsterSet"].Add (SimJsonBattleMonsterSetSerializer.Serialize (battleMonsterSet));
+				__jsonData["battleMonsterSet"].Add (SimJsonBattleMonsterSetSerializer.SerializeJsonData (battleMonsterSet));
 			}
 			__jsonData["bgTexture"] = (__data.bgTexture);
 			__jsonData["cp"] = ((long)__data.cp);
 			foreach(SimJsonCompeEntryPlayerData entryPlayer in __data.entryPlayer)
 			{
-				__jsonData["entryPlayer"].Add (SimJsonCompeEntryPlayerDataSerializer.Serialize (entryPlayer));
+				__jsonData["entryPlayer"].Add (SimJsonCompeEntryPlayerDataSerializer.SerializeJsonData (entryPlayer));
 			}
 			return __jsonData;
 		}

@@ -134,24 +134,24 @@ namespace Simulation
 			retVal_[ "res" ] = ( long )__data.res;
 			retVal_[ "msg" ] = __data.msg;
 			retVal_[ "stat" ] = ( long )__data.stat;
-			retVal_[ "battleParameter" ] = SimJsonBattleParameterDataSerializer.Serialize( __data.battleParameter );
+			retVal_[ "battleParameter" ] = SimJsonBattleParameterDataSerializer.SerializeJsonData( __data.battleParameter );
 			// List keys are filled by Add on retVal_["battlePlayer"]; with an empty array the loop
 			// body never runs.
 			foreach( SimJsonBattlePlayerData serjsonData_ in __data.battlePlayer )
 			{
-				retVal_["battlePlayer"].Add( SimJsonBattlePlayerDataSerializer.Serialize( serjsonData_ ) );
+				retVal_["battlePlayer"].Add( SimJsonBattlePlayerDataSerializer.SerializeJsonData( serjsonData_ ) );
 			}
 			// Same pattern as battlePlayer, one entry added per monster set.
 			foreach( SimJsonBattleMonsterSet serjsonData_ in __data.battleMonsterSet )
 			{
-				retVal_["battleMonsterSet"].Add( SimJsonBattleMonsterSetSerializer.Serialize( serjsonData_ ) );
+				retVal_["battleMonsterSet"].Add( SimJsonBattleMonsterSetSerializer.SerializeJsonData( serjsonData_ ) );
 			}
 			retVal_[ "bgTexture" ] = __data.bgTexture;
 			retVal_[ "cp" ] = ( long )__data.cp;
 			// Same pattern again for entryPlayer.
 			foreach( SimJsonCompeEntryPlayerData serjsonData_ in __data.entryPlayer )
 			{
-				retVal_["entryPlayer"].Add( SimJsonCompeEntryPlayerDataSerializer.Serialize( serjsonData_ ) );
+				retVal_["entryPlayer"].Add( SimJsonCompeEntryPlayerDataSerializer.SerializeJsonData( serjsonData_ ) );
 			}
 
 			return retVal_;

@@ -106,19 +106,19 @@ namespace Simulation
 			jresult["res"] = __data.res;
 			jresult["msg"] = __data.msg;
 			jresult["stat"] = __data.stat;
-			jresult["battleParameter"] = SimJsonBattleParameterDataSerializer.Serialize(__data.battleParameter);
+			jresult["battleParameter"] = SimJsonBattleParameterDataSerializer.SerializeJsonData(__data.battleParameter);
 			// This loop writes nothing for an empty array, so the battlePlayer key is created only
 			// by the Add calls on the indexer.
 			foreach(SimJsonBattlePlayerData it in __data.battlePlayer) {
-				jresult["battlePlayer"].Add(SimJsonBattlePlayerDataSerializer.Serialize(it));
+				jresult["battlePlayer"].Add(SimJsonBattlePlayerDataSerializer.SerializeJsonData(it));
 			}
 			foreach(SimJsonBattleMonsterSet it in __data.battleMonsterSet) {
-				jresult["battleMonsterSet"].Add(SimJsonBattleMonsterSetSerializer.Serialize(it));
+				jresult["battleMonsterSet"].Add(SimJsonBattleMonsterSetSerializer.SerializeJsonData(it));
 			}
 			jresult["bgTexture"] = __data.bgTexture;
 			jresult["cp"] = __data.cp;
 			foreach(SimJsonCompeEntryPlayerData it in __data.entryPlayer) {
-				jresult["entryPlayer"].Add(SimJsonCompeEntryPlayerDataSerializer.Serialize(it));
+				jresult["entryPlayer"].Add(SimJsonCompeEntryPlayerDataSerializer.SerializeJsonData(it));
 			}
 			return jresult;
 		}
