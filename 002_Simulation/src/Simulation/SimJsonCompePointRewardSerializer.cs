@@ -63,9 +63,10 @@ namespace Simulation
 			SysJsonData retVal_ = SysJsonData.CreateDictionary( );
 
 			retVal_[ "point" ] = ( long )__data.point;
+			retVal_[ "reward" ] = SysJsonData.CreateList( );
 			foreach( SimJsonRewardData serjsonData_ in __data.reward )
 			{
-				retVal_["reward"].Add( SimJsonRewardDataSerializer.Serialize( serjsonData_ ) );
+				retVal_["reward"].Add( SimJsonRewardDataSerializer.SerializeJsonData( serjsonData_ ) );
 			}
 
 			return retVal_;
