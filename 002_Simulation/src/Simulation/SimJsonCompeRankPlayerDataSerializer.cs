@@ -177,7 +177,7 @@ namespace Simulation
 			retVal_[ "bodyGearId" ] = ( long )__data.bodyGearId;
 			retVal_[ "armGearId" ] = ( long )__data.armGearId;
 			retVal_[ "face" ] = ( long )__data.face;
-			retVal_[ "degreeData" ] = SimJsonDegreeDataSerializer.Serialize( __data.degreeData );
+			retVal_[ "degreeData" ] = SimJsonDegreeDataSerializer.SerializeJsonData( __data.degreeData );
 			retVal_[ "friend" ] = ( long )__data.friend;
 			retVal_[ "favorite" ] = __data.favorite;
 
