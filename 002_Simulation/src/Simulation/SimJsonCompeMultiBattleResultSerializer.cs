@@ -84,8 +84,8 @@ namespace Simulation
 			retVal_[ "res" ] = ( long )__data.res;
 			retVal_[ "msg" ] = __data.msg;
 			retVal_[ "stat" ] = ( long )__data.stat;
-			retVal_[ "questResult" ] = SimJsonQuestResultDataSerializer.Serialize( __data.questResult );
-			retVal_[ "compeResult" ] = SimJsonCompeResultDataSerializer.Serialize( __data.compeResult );
+			retVal_[ "questResult" ] = SimJsonQuestResultDataSerializer.SerializeJsonData( __data.questResult );
+			retVal_[ "compeResult" ] = SimJsonCompeResultDataSerializer.SerializeJsonData( __data.compeResult );
 
 			return retVal_;
 		}

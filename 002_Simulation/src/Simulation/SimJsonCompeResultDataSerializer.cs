@@ -190,9 +190,9 @@ namespace Simulation
             // nothing is added for this key.
             foreach (SimJsonCompeEntryPlayerData dataArrValue in __data.playerResult)
             {
-                // The nested Serialize returns text, so each element is stored as a string value.
-                // The decoder, by contrast, hands each element to DeserializeJsonData as a tree.
-                encodedRetval["playerResult"].Add(SimJsonCompeEntryPlayerDataSerializer.Serialize(dataArrValue));
+                // The nested SerializeJsonData returns a tree, so each element is stored as an object.
+                // The decoder likewise hands each element to DeserializeJsonData as a tree.
+                encodedRetval["playerResult"].Add(SimJsonCompeEntryPlayerDataSerializer.SerializeJsonData(dataArrValue));
             }
 
             encodedRetval["questId"] = (long)__data.questId;
@@ -209,17 +209,17 @@ namespace Simulation
             // Same pattern as playerResult. An empty rankupReward adds nothing under this key.
             foreach (SimJsonRewardData dataArrValue2 in __data.rankupReward)
             {
-                encodedRetval["rankupReward"].Add(SimJsonRewardDataSerializer.Serialize(dataArrValue2));
+                encodedRetval["rankupReward"].Add(SimJsonRewardDataSerializer.SerializeJsonData(dataArrValue2));
             }
 
             foreach (SimJsonRewardData dataArrValue3 in __data.orderReward)
             {
-                encodedRetval["orderReward"].Add(SimJsonRewardDataSerializer.Serialize(dataArrValue3));
+                encodedRetval["orderReward"].Add(SimJsonRewardDataSerializer.SerializeJsonData(dataArrValue3));
             }
 
-            // This also stores the nested record as serialized text, not as a dictionary, while
+            // This also stores the nested record as a dictionary, as
             // the decoder requires a Dictionary for eventResult.
-            encodedRetval["eventResult"] = SimJsonCompeEventResultDataSerializer.Serialize(__data.eventResult);
+            encodedRetval["eventResult"] = SimJsonCompeEventResultDataSerializer.SerializeJsonData(__data.eventResult);
             return encodedRetval;
         }
 	}

@@ -85,8 +85,8 @@ namespace Simulation
 			jresult["res"] = __data.res;
 			jresult["msg"] = __data.msg;
 			jresult["stat"] = __data.stat;
-			jresult["questResult"] = SimJsonQuestResultDataSerializer.Serialize(__data.questResult);
-			jresult["compeResult"] = SimJsonCompeResultDataSerializer.Serialize(__data.compeResult);
+			jresult["questResult"] = SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+			jresult["compeResult"] = SimJsonCompeResultDataSerializer.SerializeJsonData(__data.compeResult);
 			return jresult;
 		}
 	}	// class SimJsonCompeSoloBattleResultSerializer
