@@ -106,10 +106,10 @@ namespace Simulation
             encodedRetval["title"] = __data.title;
             encodedRetval["rule"] = __data.rule;
             // With an empty array nothing is added under this key. Each element is stored as the
-            // text from the nested Serialize.
+            // object from the nested SerializeJsonData.
             foreach (SimJsonCompeRuleRewardData dataArrValue in __data.reward)
             {
-                encodedRetval["reward"].Add(SimJsonCompeRuleRewardDataSerializer.Serialize(dataArrValue));
+                encodedRetval["reward"].Add(SimJsonCompeRuleRewardDataSerializer.SerializeJsonData(dataArrValue));
             }
 
             foreach (int dataArrValue2 in __data.rankPoint)

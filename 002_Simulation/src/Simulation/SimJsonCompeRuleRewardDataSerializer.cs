@@ -55,11 +55,11 @@ namespace Simulation
         public static SysJsonData SerializeJsonData(SimJsonCompeRuleRewardData __data)
         {
             SysJsonData encodedRetval = SysJsonData.CreateDictionary();
-            // The elements are added one at a time. Each is stored as the text returned by
-            // SimJsonRewardDataSerializer.Serialize.
+            // The elements are added one at a time. Each is stored as the object built by
+            // SimJsonRewardDataSerializer.SerializeJsonData.
             foreach (SimJsonRewardData dataArrValue in __data.reward)
             {
-                encodedRetval["reward"].Add(SimJsonRewardDataSerializer.Serialize(dataArrValue));
+                encodedRetval["reward"].Add(SimJsonRewardDataSerializer.SerializeJsonData(dataArrValue));
             }
 
             return encodedRetval;
