@@ -98,11 +98,11 @@ namespace Simulation
 			// tomorrowRewards.
 			foreach(SimJsonRewardData todayRewards in __data.todayRewards)
 			{
-				__jsonData["todayRewards"].Add (SimJsonRewardDataSerializer.Serialize (todayRewards));
+				__jsonData["todayRewards"].Add (SimJsonRewardDataSerializer.SerializeJsonData (todayRewards));
 			}
 			foreach(SimJsonRewardData tomorrowRewards in __data.tomorrowRewards)
 			{
-				__jsonData["tomorrowRewards"].Add (SimJsonRewardDataSerializer.Serialize (tomorrowRewards));
+				__jsonData["tomorrowRewards"].Add (SimJsonRewardDataSerializer.SerializeJsonData (tomorrowRewards));
 			}
 			return __jsonData;
 		}

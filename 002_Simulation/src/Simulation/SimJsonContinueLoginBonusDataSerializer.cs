@@ -66,7 +66,7 @@ namespace Simulation
 			// days
 			jsonData["days"] = (SysJsonData)(long)__data.days;
 			// reward
-            jsonData["reward"] = (SysJsonData)SimJsonRewardDataSerializer.Serialize(__data.reward);
+            jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 			return jsonData;
         }
     }

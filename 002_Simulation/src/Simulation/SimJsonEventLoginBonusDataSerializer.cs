@@ -55,7 +55,7 @@ namespace Simulation {
             // Rewards are appended one by one under the rewards key, so an empty array writes no
             // entries.
             foreach(SimJsonLoginBonusRewardData valueInstance in __data.rewards) {
-                     jsonData["rewards"].Add(SimJsonLoginBonusRewardDataSerializer.Serialize(valueInstance));
+                     jsonData["rewards"].Add(SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(valueInstance));
             }
             jsonData["banner"] = __data.banner;
             jsonData["bg"] = __data.bg;
