@@ -68,10 +68,9 @@ namespace Simulation {
 		jd["res"] = __data.res;
 		jd["msg"] = __data.msg;
 		jd["stat"] = __data.stat;
-		// Each element is serialized to text with Serialize, not SerializeJsonData, so the list
-		// holds strings rather than nested objects.
+		// Each element is serialized with SerializeJsonData, so the list holds nested objects.
 		foreach( SimJsonCpProductData v in __data.product_list ) {
-		jd["product_list"].Add( SimJsonCpProductDataSerializer.Serialize( v ) );
+		jd["product_list"].Add( SimJsonCpProductDataSerializer.SerializeJsonData( v ) );
 		}
 			return( jd );
 		}
