@@ -52,9 +52,9 @@ namespace Simulation {
 		public static SysJsonData SerializeJsonData( SimJsonDailyMissionData __data ) {
 			SysJsonData jd = SysJsonData.CreateDictionary();
 		jd["time"] = __data.time;
-		// Elements are added as serialized strings, and an empty array adds no mission key at all.
+		// Elements are added as JSON objects, and an empty array adds no mission key at all.
 		foreach( SimJsonMissionData v in __data.mission ) {
-		jd["mission"].Add( SimJsonMissionDataSerializer.Serialize( v ) );
+		jd["mission"].Add( SimJsonMissionDataSerializer.SerializeJsonData( v ) );
 		}
 			return( jd );
 		}
