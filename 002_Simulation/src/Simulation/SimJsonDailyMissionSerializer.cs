@@ -59,8 +59,8 @@ namespace Simulation {
 		jd["res"] = __data.res;
 		jd["msg"] = __data.msg;
 		jd["stat"] = __data.stat;
-		// The nested object is written as serialized text rather than as a nested dictionary.
-		jd["dailyMission"] = SimJsonDailyMissionDataSerializer.Serialize( __data.dailyMission );
+		// The nested object is written as a nested dictionary.
+		jd["dailyMission"] = SimJsonDailyMissionDataSerializer.SerializeJsonData( __data.dailyMission );
 			return( jd );
 		}
 	}
