@@ -54,7 +54,7 @@ namespace Simulation {
 			foreach (SimJsonHunterData __var in __data.hunterData) {
 				// Entries are appended to hunterData one by one; with an empty array no hunterData
 				// key is written at all.
-				__json["hunterData"].Add(SimJsonHunterDataSerializer.Serialize(__var));
+				__json["hunterData"].Add(SimJsonHunterDataSerializer.SerializeJsonData(__var));
 			}
 			return __json;
 		}
