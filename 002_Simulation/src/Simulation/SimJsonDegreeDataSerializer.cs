@@ -102,10 +102,9 @@ namespace Simulation {
 			__json["isNew"] = __data.isNew;
 			__json["progress"] = (long)__data.progress;
 			__json["progressBase"] = (long)__data.progressBase;
-			// reward is stored here as the string from Serialize, not as a nested dictionary, so
-			// this output does not round-trip through DeserializeJsonData, which expects a
-			// dictionary.
-			__json["reward"] = SimJsonRewardDataSerializer.Serialize(__data.reward);
+			// reward is stored here as a nested dictionary parsed back from the text of Serialize,
+			// which is what DeserializeJsonData expects.
+			__json["reward"] = DRAROTEC.SysJsonData.CreateFromJsonText(SimJsonRewardDataSerializer.Serialize(__data.reward));
 			__json["obtainTime"] = (long)__data.obtainTime;
 			return __json;
 		}
