@@ -63,7 +63,7 @@ namespace Simulation {
 			__json["stat"] = (long)__data.stat;
 			// With no entries, no equipSet key is written.
 			foreach (SimJsonTutorialDeckData __var in __data.equipSet) {
-				__json["equipSet"].Add(SimJsonTutorialDeckDataSerializer.Serialize(__var));
+				__json["equipSet"].Add(SimJsonTutorialDeckDataSerializer.SerializeJsonData(__var));
 			}
 			return __json;
 		}

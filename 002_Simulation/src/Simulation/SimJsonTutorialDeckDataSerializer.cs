@@ -53,10 +53,8 @@ namespace Simulation
         {
             DRAROTEC.SysJsonData __jsonData;
             __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
-            // deckData is written as the string that SimJsonDeckDataSerializer.Serialize returns,
-            // not as a nested dictionary, so a serialize/deserialize round trip does not give back
-            // the same JSON shape.
-            __jsonData["deckData"] = Simulation.SimJsonDeckDataSerializer.Serialize(__data.deckData);
+            // deckData is written as a nested dictionary, as the reader expects.
+            __jsonData["deckData"] = Simulation.SimJsonDeckDataSerializer.SerializeJsonData(__data.deckData);
             __jsonData["feature"] = __data.feature;
             __jsonData["spAttck"] = __data.spAttck;
             return __jsonData;
