@@ -183,9 +183,8 @@ namespace Simulation
 			ret["id"] = (DRAROTEC.SysJsonData)__data.id;
 			// Adds each orb to ret["orb"] one at a time. An empty array adds nothing here.
 			foreach(var _orb in __data.orb) {
-				// Each orb goes through Serialize, not SerializeJsonData, and the result is cast
-				// back to SysJsonData.
-				ret["orb"].Add((DRAROTEC.SysJsonData)SimJsonOrbDataSerializer.Serialize(_orb));
+				// Each orb goes through SerializeJsonData, so it is added as an object node.
+				ret["orb"].Add(SimJsonOrbDataSerializer.SerializeJsonData(_orb));
 			}
 			ret["name"] = (DRAROTEC.SysJsonData)__data.name;
 			ret["level"] = (DRAROTEC.SysJsonData)__data.level;
