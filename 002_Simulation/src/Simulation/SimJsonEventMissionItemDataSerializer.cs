@@ -119,8 +119,8 @@ namespace Simulation {
             jsonData["isGet"] = __data.isGet;
             jsonData["title"] = __data.title;
             jsonData["category"] = __data.category;
-            // The nested reward is stored as the text returned by Serialize, not as a JSON object.
-            jsonData["reward"] = SimJsonRewardDataSerializer.Serialize(__data.reward);
+            // The nested reward is stored as a JSON object.
+            jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
             jsonData["progress"] = __data.progress;
             jsonData["progressBase"] = __data.progressBase;
             jsonData["content"] = __data.content;
