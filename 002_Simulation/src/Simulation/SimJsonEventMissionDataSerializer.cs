@@ -39,7 +39,7 @@ namespace Simulation {
             var jsonData = SysJsonData.CreateDictionary();
             jsonData["tutorialMissionId"] = __data.tutorialMissionId;
             foreach(SimJsonEventMissionItemData valueInstance in __data.mission) {
-                     jsonData["mission"].Add(SimJsonEventMissionItemDataSerializer.Serialize(valueInstance));
+                     jsonData["mission"].Add(SimJsonEventMissionItemDataSerializer.SerializeJsonData(valueInstance));
             }
             return jsonData;
         }

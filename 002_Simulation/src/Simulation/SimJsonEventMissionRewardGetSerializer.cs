@@ -58,8 +58,8 @@ namespace Simulation {
             jsonData["res"] = __data.res;
             jsonData["msg"] = __data.msg;
             jsonData["stat"] = __data.stat;
-            // The nested mission data is stored as its serialized text.
-            jsonData["eventMission"] = SimJsonEventMissionDataSerializer.Serialize(__data.eventMission);
+            // The nested mission data is stored as a nested object.
+            jsonData["eventMission"] = SimJsonEventMissionDataSerializer.SerializeJsonData(__data.eventMission);
             jsonData["nextTutorialId"] = __data.nextTutorialId;
             return jsonData;
         }
