@@ -111,8 +111,9 @@ namespace Simulation {
             jsonData["unlockItemNum"] = __data.unlockItemNum;
             jsonData["unlockHour"] = __data.unlockHour;
             // Quests are appended one by one under questData, so an empty array writes no entries.
+            jsonData["questData"] = SysJsonData.CreateList();
             foreach(SimJsonQuestData valueInstance in __data.questData) {
-                     jsonData["questData"].Add(SimJsonQuestDataSerializer.Serialize(valueInstance));
+                     jsonData["questData"].Add(SimJsonQuestDataSerializer.SerializeJsonData(valueInstance));
             }
             jsonData["hasCompReward"] = __data.hasCompReward;
             jsonData["mark"] = __data.mark;
