@@ -77,10 +77,10 @@ namespace Simulation
 			jsonData["stat"] = (long)__data.stat;
 			// Each element is added under the same key, so the list is built one entry at a time.
 			foreach(SimJsonFilterQuestData data in __data.filterQuest) {
-				jsonData["filterQuest"].Add(SimJsonFilterQuestDataSerializer.Serialize(data));
+				jsonData["filterQuest"].Add(SimJsonFilterQuestDataSerializer.SerializeJsonData(data));
 			}
 			foreach(SimJsonQuestGenreList data in __data.questGenreList) {
-				jsonData["questGenreList"].Add(SimJsonQuestGenreListSerializer.Serialize(data));
+				jsonData["questGenreList"].Add(SimJsonQuestGenreListSerializer.SerializeJsonData(data));
 			}
 
 			return jsonData;
