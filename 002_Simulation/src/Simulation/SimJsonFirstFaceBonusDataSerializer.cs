@@ -49,7 +49,7 @@ namespace Simulation
 		public static SysJsonData SerializeJsonData(SimJsonFirstFaceBonusData __data) {
 			SysJsonData jsonData = SysJsonData.CreateDictionary();
 
-			jsonData["reward"] = SimJsonRewardDataSerializer.Serialize(__data.reward);
+			jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 			jsonData["firstFaceNum"] = (long)__data.firstFaceNum;
 
 			return jsonData;
