@@ -64,8 +64,9 @@ namespace Simulation
 			jsonData["msg"] = __data.msg;
 			jsonData["stat"] = (long)__data.stat;
 			// Each player is added under user_list one entry at a time.
+			jsonData["user_list"] = SysJsonData.CreateList();
 			foreach(SimJsonPlayerData data in __data.user_list) {
-				jsonData["user_list"].Add(SimJsonPlayerDataSerializer.Serialize(data));
+				jsonData["user_list"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(data));
 			}
 
 			return jsonData;
