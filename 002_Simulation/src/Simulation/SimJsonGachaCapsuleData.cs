@@ -81,13 +81,13 @@ namespace Simulation {
 			// isNew
 			r["isNew"] = __data.isNew;
 			// gear
-			r["gear"] = SimJsonGearDataSerializer.Serialize(__data.gear);
+			r["gear"] = SimJsonGearDataSerializer.SerializeJsonData(__data.gear);
 			// isOpen
 			r["isOpen"] = __data.isOpen;
 			// set
 			foreach ( SimJsonGachaCapsuleData __field in __data.set ) {
-				// Each child is added as its serialized string, not as a nested object.
-				r["set"].Add(Serialize(__field));
+				// Each child is added as a nested object.
+				r["set"].Add(SerializeJsonData(__field));
 			}
 			return r;
 		}
