@@ -329,8 +329,8 @@ namespace Simulation {
 			r["bannerId"] = __data.bannerId;
 			// bannerData
 			foreach ( SimJsonGachaBannerData __field in __data.bannerData ) {
-				// Each banner is added as its serialized JSON string, not as a nested dictionary.
-				r["bannerData"].Add(SimJsonGachaBannerDataSerializer.Serialize(__field));
+				// Each banner is added as a nested dictionary.
+				r["bannerData"].Add(SimJsonGachaBannerDataSerializer.SerializeJsonData(__field));
 			}
 			// isNew
 			r["isNew"] = __data.isNew;
@@ -354,7 +354,7 @@ namespace Simulation {
 			r["multiStar"] = __data.multiStar;
 			// feature
 			foreach ( SimJsonGachaFeatureData __field in __data.feature ) {
-				r["feature"].Add(SimJsonGachaFeatureDataSerializer.Serialize(__field));
+				r["feature"].Add(SimJsonGachaFeatureDataSerializer.SerializeJsonData(__field));
 			}
 			// isRateUp
 			r["isRateUp"] = __data.isRateUp;
