@@ -90,14 +90,14 @@ namespace Simulation {
 			__jsonData["title"] = __data.title;
 			__jsonData["cell"] = (long) __data.cell;
 			__jsonData["monsterId"] = (long) __data.monsterId;
-			__jsonData["weapon"] = SimJsonGearDataSerializer.Serialize(__data.weapon);
-			__jsonData["head"] = SimJsonGearDataSerializer.Serialize(__data.head);
-			__jsonData["armor"] = SimJsonGearDataSerializer.Serialize(__data.armor);
-			__jsonData["gauntlet"] = SimJsonGearDataSerializer.Serialize(__data.gauntlet);
+			__jsonData["weapon"] = SimJsonGearDataSerializer.SerializeJsonData(__data.weapon);
+			__jsonData["head"] = SimJsonGearDataSerializer.SerializeJsonData(__data.head);
+			__jsonData["armor"] = SimJsonGearDataSerializer.SerializeJsonData(__data.armor);
+			__jsonData["gauntlet"] = SimJsonGearDataSerializer.SerializeJsonData(__data.gauntlet);
 			__jsonData["hp"] = (long) __data.hp;
 			__jsonData["power"] = (long) __data.power;
 			__jsonData["totalPower"] = (long) __data.totalPower;
-			__jsonData["gear"] = SimJsonGearDataSerializer.Serialize(__data.gear);
+			__jsonData["gear"] = SimJsonGearDataSerializer.SerializeJsonData(__data.gear);
 			return __jsonData;
 		}
 	}
