@@ -111,7 +111,7 @@ namespace Simulation {
 			__jsonData["hash"] = __data.hash;
 			{
 				foreach (SimJsonGachaLineupData __cur_data in __data.gachaLineup) {
-					__jsonData["gachaLineup"].Add(SimJsonGachaLineupDataSerializer.Serialize(__cur_data));
+					__jsonData["gachaLineup"].Add(SimJsonGachaLineupDataSerializer.SerializeJsonData(__cur_data));
 				}
 			}
 			__jsonData["ticket"] = (long) __data.ticket;
@@ -119,17 +119,17 @@ namespace Simulation {
 			__jsonData["competition"] = (long) __data.competition;
 			{
 				foreach (SimJsonTradeLineupData __cur_data in __data.tradeLineup) {
-					__jsonData["tradeLineup"].Add(SimJsonTradeLineupDataSerializer.Serialize(__cur_data));
+					__jsonData["tradeLineup"].Add(SimJsonTradeLineupDataSerializer.SerializeJsonData(__cur_data));
 				}
 			}
 			{
 				foreach (SimJsonTradeBannerData __cur_data in __data.tradeBanner) {
-					__jsonData["tradeBanner"].Add(SimJsonTradeBannerDataSerializer.Serialize(__cur_data));
+					__jsonData["tradeBanner"].Add(SimJsonTradeBannerDataSerializer.SerializeJsonData(__cur_data));
 				}
 			}
 			{
 				foreach (SimJsonBannerData __cur_data in __data.banners) {
-					__jsonData["banners"].Add(SimJsonBannerDataSerializer.Serialize(__cur_data));
+					__jsonData["banners"].Add(SimJsonBannerDataSerializer.SerializeJsonData(__cur_data));
 				}
 			}
 			__jsonData["medal"] = (long) __data.medal;
