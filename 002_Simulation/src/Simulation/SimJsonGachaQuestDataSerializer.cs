@@ -67,7 +67,7 @@ namespace Simulation {
 			}
 			{
 				foreach (SimJsonQuestData __cur_data in __data.questData) {
-					__jsonData["questData"].Add(SimJsonQuestDataSerializer.Serialize(__cur_data));
+					__jsonData["questData"].Add(SimJsonQuestDataSerializer.SerializeJsonData(__cur_data));
 				}
 			}
 			return __jsonData;
