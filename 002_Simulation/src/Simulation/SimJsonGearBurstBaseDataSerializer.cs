@@ -210,9 +210,9 @@ namespace Simulation
 				result["param4"] = wk_10;
 			}
 			{
-				// The affect objects are written through the nested serializer's Serialize, to
+				// The affect objects are written through the nested serializer's SerializeJsonData, to
 				// match how they are read.
-				DRAROTEC.SysJsonData wk_11 = SimJsonAffectParamDataSerializer.Serialize(__data.affect1);
+				DRAROTEC.SysJsonData wk_11 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect1);
 				result["affect1"] = wk_11;
 			}
 			{
@@ -228,7 +228,7 @@ namespace Simulation
 				result["condFlag1"] = wk_14;
 			}
 			{
-				DRAROTEC.SysJsonData wk_15 = SimJsonAffectParamDataSerializer.Serialize(__data.affect2);
+				DRAROTEC.SysJsonData wk_15 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect2);
 				result["affect2"] = wk_15;
 			}
 			{
