@@ -200,8 +200,9 @@ namespace Simulation {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateDictionary();
 			jsonData_["id"] = (DRAROTEC.SysJsonData)__data.id;
 			jsonData_["uniqueId"] = (DRAROTEC.SysJsonData)__data.uniqueId;
-			// orb is filled by Add on the indexer result, one element at a time; with an empty
-			// array no orb entry is written, and a null array throws here.
+			// orb starts as an empty list and is filled by Add on the indexer result, one element
+			// at a time; with an empty array an empty orb list is written, and a null array throws here.
+			jsonData_["orb"] = DRAROTEC.SysJsonData.CreateFromJsonText("[]");
 			foreach(SimJsonOrbData data_ in __data.orb) {
 				jsonData_["orb"].Add(SimJsonOrbDataSerializer.SerializeJsonData(data_));
 			}
