@@ -103,7 +103,7 @@ public class SimJsonGearMergeSerializer {
 		__jsonData[ "stat" ] = __data.stat;
 		__jsonData[ "isGreate" ] = __data.isGreate;
 		__jsonData[ "message" ] = __data.message;
-		__jsonData[ "gear" ] = SimJsonGearDataSerializer.Serialize( __data.gear );
+		__jsonData[ "gear" ] = SimJsonGearDataSerializer.SerializeJsonData( __data.gear );
 		return __jsonData;
 	}
 
