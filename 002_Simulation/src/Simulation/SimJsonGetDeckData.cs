@@ -88,7 +88,7 @@ public class SimJsonGetDeckDataSerializer {
 		// Entries are appended to the deckData key one by one; with no decks the key is never
 		// touched and may be absent from the output.
 		foreach( SimJsonDeckData __node in __data.deckData ){
-			__jsonData[ "deckData" ].Add( SimJsonDeckDataSerializer.Serialize( __node ) );
+			__jsonData[ "deckData" ].Add( SimJsonDeckDataSerializer.SerializeJsonData( __node ) );
 		}
 		return __jsonData;
 	}
