@@ -144,16 +144,16 @@ public class SimJsonGetEquipDataSerializer {
 		// List keys are only written when their array has entries, so empty lists may be missing
 		// from the serialized output.
 		foreach( SimJsonGearData __node in __data.gear ){
-			__jsonData[ "gear" ].Add( SimJsonGearDataSerializer.Serialize( __node ) );
+			__jsonData[ "gear" ].Add( SimJsonGearDataSerializer.SerializeJsonData( __node ) );
 		}
 		foreach( SimJsonOrbData __node in __data.orb ){
-			__jsonData[ "orb" ].Add( SimJsonOrbDataSerializer.Serialize( __node ) );
+			__jsonData[ "orb" ].Add( SimJsonOrbDataSerializer.SerializeJsonData( __node ) );
 		}
 		foreach( SimJsonSoulData __node in __data.soul ){
-			__jsonData[ "soul" ].Add( SimJsonSoulDataSerializer.Serialize( __node ) );
+			__jsonData[ "soul" ].Add( SimJsonSoulDataSerializer.SerializeJsonData( __node ) );
 		}
 		foreach( SimJsonOrbRecipeData __node in __data.orbRecipe ){
-			__jsonData[ "orbRecipe" ].Add( SimJsonOrbRecipeDataSerializer.Serialize( __node ) );
+			__jsonData[ "orbRecipe" ].Add( SimJsonOrbRecipeDataSerializer.SerializeJsonData( __node ) );
 		}
 		// Always written, so a missing id comes back as 0 after a round trip.
 		__jsonData[ "tutorialGearUniqueId" ] = __data.tutorialGearUniqueId;
