@@ -72,7 +72,7 @@ public class SimJsonGetOtherGuildDataSerializer {
 		// 1:okのほか、0:error
 		__jsonData["stat"] = __data.stat;
 		// ギルドデータ
-		__jsonData["guildData"] = SimJsonGuildDataSerializer.Serialize( __data.guildData );
+		__jsonData["guildData"] = SimJsonGuildDataSerializer.SerializeJsonData( __data.guildData );
 		return __jsonData;
 	}
 }
