@@ -209,7 +209,7 @@ public class SimJsonGuardDataSerializer {
 		__jsonData["id"] = __data.id;
 		// OrbList
 		foreach( var __o in __data.orb ) {
-			__jsonData["orb"].Add( SimJsonOrbDataSerializer.Serialize( __o ) );
+			__jsonData["orb"].Add( SimJsonOrbDataSerializer.SerializeJsonData( __o ) );
 		}
 		// ガード名
 		__jsonData["name"] = __data.name;
