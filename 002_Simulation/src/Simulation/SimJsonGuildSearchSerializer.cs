@@ -116,10 +116,11 @@ namespace Simulation
             __jsonData["res"] = (DRAROTEC.SysJsonData)(__data.res);
             __jsonData["msg"] = (DRAROTEC.SysJsonData)(__data.msg);
             __jsonData["stat"] = (DRAROTEC.SysJsonData)(__data.stat);
-            // Each guild is appended as its serialized text.
+            // Each guild is appended as a JSON object; an empty list is still written.
+            __jsonData["guildList"] = DRAROTEC.SysJsonData.CreateFromJsonText("[]");
             foreach (var v in __data.guildList)
             {
-                __jsonData["guildList"].Add((DRAROTEC.SysJsonData)(SimJsonGuildDataSerializer.Serialize(v)));
+                __jsonData["guildList"].Add(DRAROTEC.SysJsonData.CreateFromJsonText(SimJsonGuildDataSerializer.Serialize(v)));
             }
             return __jsonData;
         }
