@@ -150,13 +150,13 @@ namespace Simulation
             __jsonData["end"] = (SysJsonData)__data.end;
             __jsonData["title"] = (SysJsonData)__data.title;
             __jsonData["text"] = (SysJsonData)__data.text;
-            // item_list is never assigned as a whole; entries are added to __jsonData["item_list"]
+            // item_list starts as an empty list; entries are added to __jsonData["item_list"]
             // one at a time.
+            __jsonData["item_list"] = SysJsonData.CreateFromJsonText("[]");
             foreach (SimJsonGuildShopItem __e in __data.item_list)
             {
-                // Each element is first turned into a JSON text string by Serialize and then cast
-                // to SysJsonData, rather than going through SerializeJsonData.
-                __jsonData["item_list"].Add((SysJsonData)SimJsonGuildShopItemSerializer.Serialize(__e));
+                // Each element is converted to a JSON object by SerializeJsonData.
+                __jsonData["item_list"].Add(SimJsonGuildShopItemSerializer.SerializeJsonData(__e));
             }
             return __jsonData;
         }
