@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 // The server's replies through the game's own serializers: read from JSON text, written back and
-// read again (nested objects are written as JSON text and must be read back as objects).
+// read again (nested objects are written back as objects).
 // The engine host is shared state: tests that run frames belong to the one collection.
 [Collection("EngineHost")]
 public class SimDataTests

@@ -235,33 +235,33 @@ namespace Simulation
             __jsonData["res"] = (SysJsonData)(Int64)__data.res;
             __jsonData["msg"] = (SysJsonData)__data.msg;
             __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            // A nested object is stored as the text that its serializer's Serialize returns, cast
-            // to SysJsonData.
-            __jsonData["systemInfo"] = (SysJsonData)SimJsonSystemInfoSerializer.Serialize(__data.systemInfo);
-            __jsonData["userParam"] = (SysJsonData)SimJsonUserParamSerializer.Serialize(__data.userParam);
+            // A nested object is stored as the data that its serializer returns.
+            __jsonData["systemInfo"] = SimJsonSystemInfoSerializer.SerializeJsonData(__data.systemInfo);
+            __jsonData["userParam"] = SimJsonUserParamSerializer.SerializeJsonData(__data.userParam);
             // Lists are built one element at a time on __jsonData["friendList"] and the other list
             // keys.
+            __jsonData["friendList"] = SysJsonData.CreateList();
             foreach (SimJsonPlayerData __e in __data.friendList)
             {
-                __jsonData["friendList"].Add((SysJsonData)SimJsonPlayerDataSerializer.Serialize(__e));
+                __jsonData["friendList"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(__e));
             }
             foreach (SimJsonFriendRankingRankData __e in __data.friendRankingRankList)
             {
-                __jsonData["friendRankingRankList"].Add((SysJsonData)SimJsonFriendRankingRankDataSerializer.Serialize(__e));
+                __jsonData["friendRankingRankList"].Add((SysJsonData)SimJsonFriendRankingRankDataSerializer.SerializeJsonData(__e));
             }
             foreach (SimJsonBannerData __e in __data.banners)
             {
-                __jsonData["banners"].Add((SysJsonData)SimJsonBannerDataSerializer.Serialize(__e));
+                __jsonData["banners"].Add((SysJsonData)SimJsonBannerDataSerializer.SerializeJsonData(__e));
             }
             foreach (string __e in __data.tickers)
             {
                 __jsonData["tickers"].Add((SysJsonData)__e);
             }
-            __jsonData["loginBonus"] = (SysJsonData)SimJsonLoginBonusDataSerializer.Serialize(__data.loginBonus);
-            __jsonData["rentalBonus"] = (SysJsonData)SimJsonRentalBonusDataSerializer.Serialize(__data.rentalBonus);
+            __jsonData["loginBonus"] = (SysJsonData)SimJsonLoginBonusDataSerializer.SerializeJsonData(__data.loginBonus);
+            __jsonData["rentalBonus"] = (SysJsonData)SimJsonRentalBonusDataSerializer.SerializeJsonData(__data.rentalBonus);
             foreach (SimJsonMenuLimitData __e in __data.menuLimit)
             {
-                __jsonData["menuLimit"].Add((SysJsonData)SimJsonMenuLimitDataSerializer.Serialize(__e));
+                __jsonData["menuLimit"].Add((SysJsonData)SimJsonMenuLimitDataSerializer.SerializeJsonData(__e));
             }
             __jsonData["eventMissionOpenScenario"] = (SysJsonData)__data.eventMissionOpenScenario;
             __jsonData["info"] = (SysJsonData)__data.info;
@@ -269,7 +269,7 @@ namespace Simulation
             __jsonData["sendDebugLog"] = (SysJsonData)__data.sendDebugLog;
             __jsonData["sendDebugNum"] = (SysJsonData)(Int64)__data.sendDebugNum;
             __jsonData["earlyLimit"] = (SysJsonData)(Int64)__data.earlyLimit;
-            __jsonData["rankingReward"] = (SysJsonData)SimJsonRankingDecidedRewardDataSerializer.Serialize(__data.rankingReward);
+            __jsonData["rankingReward"] = (SysJsonData)SimJsonRankingDecidedRewardDataSerializer.SerializeJsonData(__data.rankingReward);
             foreach (string __e in __data.invitedFbId)
             {
                 __jsonData["invitedFbId"].Add((SysJsonData)__e);
