@@ -67,15 +67,16 @@ namespace Simulation
 
         /// <summary>
         /// comboId is widened to Int64, and combos are added one entry at a time as serialized
-        /// text.
+        /// objects.
         /// </summary>
         public static SysJsonData SerializeJsonData(SimJsonHunterActionComboData __data)
         {
             SysJsonData __jsonData = SysJsonData.CreateDictionary();
             __jsonData["comboId"] = (SysJsonData)(Int64)__data.comboId;
+            __jsonData["combos"] = SysJsonData.CreateList();
             foreach (SimJsonHunterActionComboParamData __e in __data.combos)
             {
-                __jsonData["combos"].Add((SysJsonData)SimJsonHunterActionComboParamDataSerializer.Serialize(__e));
+                __jsonData["combos"].Add(SimJsonHunterActionComboParamDataSerializer.SerializeJsonData(__e));
             }
             return __jsonData;
         }
