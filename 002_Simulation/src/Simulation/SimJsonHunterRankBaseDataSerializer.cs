@@ -107,7 +107,7 @@ public class SimJsonHunterRankBaseDataSerializer
 		// at all, and a null array throws here.
 		foreach (SimJsonRewardData element in __data.reward)
 		{
-			jsonData["reward"].Add( SimJsonRewardDataSerializer.Serialize( element ) );
+			jsonData["reward"].Add( SimJsonRewardDataSerializer.SerializeJsonData( element ) );
 		}
 		jsonData[ "rankUpPoint" ] = __data.rankUpPoint;
 		return jsonData;
