@@ -1091,31 +1091,31 @@ namespace Simulation
 			{
 				foreach (SimJsonLevelCalcData listElement in __data.power)
 				{
-					jsonData["power"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.Serialize(listElement));
+					jsonData["power"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.SerializeJsonData(listElement));
 				}
 			}
 			{
 				foreach (SimJsonLevelCalcData listElement in __data.critical)
 				{
-					jsonData["critical"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.Serialize(listElement));
+					jsonData["critical"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.SerializeJsonData(listElement));
 				}
 			}
 			{
 				foreach (SimJsonLevelCalcData listElement in __data.hp)
 				{
-					jsonData["hp"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.Serialize(listElement));
+					jsonData["hp"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.SerializeJsonData(listElement));
 				}
 			}
 			{
 				foreach (SimJsonLevelCalcData listElement in __data.attack)
 				{
-					jsonData["attack"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.Serialize(listElement));
+					jsonData["attack"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.SerializeJsonData(listElement));
 				}
 			}
 			{
 				foreach (SimJsonLevelCalcData listElement in __data.defence)
 				{
-					jsonData["defence"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.Serialize(listElement));
+					jsonData["defence"].Add((DRAROTEC.SysJsonData)SimJsonLevelCalcDataSerializer.SerializeJsonData(listElement));
 				}
 			}
 			{
