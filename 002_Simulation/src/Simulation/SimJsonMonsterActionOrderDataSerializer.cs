@@ -73,10 +73,9 @@ namespace Simulation
 			// then fails the required check in DeserializeJsonData.
 			for (int loopCount = 0; loopCount < __data.orders.Length; ++loopCount)
 			{
-				// Serialize returns a formatted string, unlike SerializeJsonData, so each element
-				// is added as a string value rather than as a nested object. Deserializing that
-				// output would hand strings to DeserializeJsonData.
-				__jsonData["orders"].Add(SimJsonMonsterActionOrderParamDataSerializer.Serialize(__data.orders[loopCount]));
+				// SerializeJsonData returns a SysJsonData, so each element is added as a nested
+				// object that DeserializeJsonData can read back.
+				__jsonData["orders"].Add(SimJsonMonsterActionOrderParamDataSerializer.SerializeJsonData(__data.orders[loopCount]));
 			}
 			return __jsonData;
 		}
