@@ -603,7 +603,7 @@ namespace Simulation
 
             // ヒット単位のパラメータ（複数あり）
             foreach (var wk0 in __data.hitInfos) {
-                jsonData["hitInfos"].Add(SimJsonMonsterAttackHitInfoSerializer.Serialize(wk0));
+                jsonData["hitInfos"].Add(SimJsonMonsterAttackHitInfoSerializer.SerializeJsonData(wk0));
             }
 
             // The caller owns the returned dictionary and it is not cached, so each call builds a
