@@ -77,7 +77,7 @@ namespace Simulation
             foreach (var wk0 in __data.affects) {
                 // The affects array must be non-null, because foreach over null throws. Element
                 // order in the output follows array order.
-                jsonData["affects"].Add(SimJsonMonsterAffectParamDataSerializer.Serialize(wk0));
+                jsonData["affects"].Add(SimJsonMonsterAffectParamDataSerializer.SerializeJsonData(wk0));
             }
 
             return jsonData;

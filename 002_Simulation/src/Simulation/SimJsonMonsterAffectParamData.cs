@@ -108,7 +108,7 @@ namespace Simulation
             jsonData["condFlag"] = __data.condFlag;
 
             // アフェクトのパラメータ
-            jsonData["parameter"] = SimJsonAffectParamDataSerializer.Serialize(__data.parameter);
+            jsonData["parameter"] = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.parameter);
 
             return jsonData;
         }
