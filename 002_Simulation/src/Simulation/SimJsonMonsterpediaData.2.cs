@@ -140,11 +140,11 @@ public class SimJsonMonsterpediaDataSerializer
 		// key.
 		foreach(var d in __data.gear)
 		{
-			json["gear"].Add(SimJsonMonsterpediaGearDataSerializer.Serialize(d));
+			json["gear"].Add(SimJsonMonsterpediaGearDataSerializer.SerializeJsonData(d));
 		}
 		foreach(var d in __data.questData)
 		{
-			json["questData"].Add(SimJsonQuestDataSerializer.Serialize(d));
+			json["questData"].Add(SimJsonQuestDataSerializer.SerializeJsonData(d));
 		}
 		json["flavorText"] = __data.flavorText;
 
