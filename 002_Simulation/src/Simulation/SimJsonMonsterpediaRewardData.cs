@@ -67,7 +67,7 @@ public class SimJsonMonsterpediaRewardDataSerializer
 		SysJsonData json = SysJsonData.CreateDictionary();
 
 		// The nested object goes through the reward serializer, so its key set is defined there.
-		json["reward"] = SimJsonRewardDataSerializer.Serialize(__data.reward);
+		json["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 		json["msg"] = __data.msg;
 
 		return json;
