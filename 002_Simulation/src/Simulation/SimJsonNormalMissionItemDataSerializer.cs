@@ -175,9 +175,9 @@ namespace Simulation
 			__jsonData["isGet"] = (DRAROTEC.SysJsonData)(__data.isGet);
 			__jsonData["title"] = (DRAROTEC.SysJsonData)(__data.title);
 			__jsonData["category"] = (DRAROTEC.SysJsonData)((long)__data.category);
-			// The nested reward goes through the reward serializer's Serialize, so its shape
+			// The nested reward goes through the reward serializer's SerializeJsonData, so its shape
 			// follows that class.
-			__jsonData["reward"] = (DRAROTEC.SysJsonData)(SimJsonRewardDataSerializer.Serialize(__data.reward));
+			__jsonData["reward"] = (DRAROTEC.SysJsonData)(SimJsonRewardDataSerializer.SerializeJsonData(__data.reward));
 			__jsonData["progress"] = (DRAROTEC.SysJsonData)((long)__data.progress);
 			__jsonData["progressBase"] = (DRAROTEC.SysJsonData)((long)__data.progressBase);
 			__jsonData["content"] = (DRAROTEC.SysJsonData)(__data.content);
