@@ -83,7 +83,7 @@ namespace Simulation {
 			//!< SimJsonOptionData[] 
 			foreach(var v in __data.param_array)
 			{
-			 	data["param_array"].Add(SimJsonOptionDataSerializer.Serialize(v));
+			 	data["param_array"].Add(SimJsonOptionDataSerializer.SerializeJsonData(v));
 			}
 			return data;
 		}
