@@ -96,9 +96,10 @@ namespace Simulation {
 			//!< int 
 			data["parts"] = __data.parts;
 			//!< SimJsonOrbLevelBaseData[] 
+			data["level"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(var v in __data.level)
 			{
-			 	data["level"].Add(SimJsonOrbLevelBaseDataSerializer.Serialize(v));
+			 	data["level"].Add(SimJsonOrbLevelBaseDataSerializer.SerializeJsonData(v));
 			}
 			return data;
 		}
