@@ -105,7 +105,7 @@ namespace Simulation
             // recipe is written one element at a time, so an empty array adds no recipe entry.
             foreach (var __value in __data.recipe)
             {
-            __jsonData["recipe"].Add((DRAROTEC.SysJsonData)SimJsonRecipeDataSerializer.Serialize(__value));
+            __jsonData["recipe"].Add((DRAROTEC.SysJsonData)SimJsonRecipeDataSerializer.SerializeJsonData(__value));
             }
             __jsonData["gold"] = (long)__data.gold;
             __jsonData["price"] = (long)__data.price;
