@@ -352,18 +352,18 @@ public class SimJsonQuestListSerializer {
 		__jsonData["isNew"] = __data.isNew; // bool
 
 		foreach (var __data_world in __data.world) {
-			__jsonData["world"].Add( SimJsonWorldDataSerializer.Serialize(__data_world) );
+			__jsonData["world"].Add( SimJsonWorldDataSerializer.SerializeJsonData(__data_world) );
 		}
 
 		foreach (var __data_friend in __data.friend) {
-			__jsonData["friend"].Add( SimJsonWorldFriendDataSerializer.Serialize(__data_friend) );
+			__jsonData["friend"].Add( SimJsonWorldFriendDataSerializer.SerializeJsonData(__data_friend) );
 		}
 		__jsonData["isInvasion"] = __data.isInvasion; // bool
 		__jsonData["invasionTime"] = (long) __data.invasionTime; // int
 		__jsonData["eventMissionOpenScenario"] = __data.eventMissionOpenScenario; // string
 
 		foreach (var __data_banners in __data.banners) {
-			__jsonData["banners"].Add( SimJsonBannerDataSerializer.Serialize(__data_banners) );
+			__jsonData["banners"].Add( SimJsonBannerDataSerializer.SerializeJsonData(__data_banners) );
 		}
 		return __jsonData;
 	}
