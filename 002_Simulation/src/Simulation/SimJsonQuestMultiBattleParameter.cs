@@ -155,9 +155,9 @@ public class SimJsonQuestMultiBattleParameterSerializer {
 		__jsonData["res"] = (long) __data.res; // int
 		__jsonData["msg"] = __data.msg; // string
 		__jsonData["stat"] = (long) __data.stat; // int
-		// The nested object is stored as a serialized value through its own serializer, not as an
-		// inline tree.
-		__jsonData["battleParameter"] = SimJsonBattleParameterDataSerializer.Serialize(__data.battleParameter); // object
+		// The nested object is stored as an inline tree through its own serializer, not as a
+		// serialized value.
+		__jsonData["battleParameter"] = SimJsonBattleParameterDataSerializer.SerializeJsonData(__data.battleParameter); // object
 		__jsonData["cp"] = (long) __data.cp; // int
 		return __jsonData;
 	}
