@@ -298,7 +298,8 @@ namespace Simulation
 			ret["compReward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.compReward);
 			ret["dayReward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.dayReward);
 			// An empty array adds no entries, so the key may be left out; the reader accepts that
-			// for the optional lists, and on a required list like dropItems Verify decides.
+			// for the optional lists. dropItems is required, so its list is always written.
+			ret["dropItems"] = SysJsonData.CreateList();
 			foreach(var dropItems in __data.dropItems) {
 				ret["dropItems"].Add(SimJsonRewardDataSerializer.SerializeJsonData(dropItems));
 			}
