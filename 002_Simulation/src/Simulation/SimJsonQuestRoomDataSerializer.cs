@@ -245,8 +245,8 @@ public class SimJsonQuestRoomDataSerializer {
             __jsonData["joinNum"] = (SysJsonData)__data.joinNum;
             __jsonData["isPassword"] = (SysJsonData)__data.isPassword;
             // The nested objects are passed to the other serializers' Serialize, which returns
-            // text, and that text is then cast to SysJsonData.
-            __jsonData["degreeData"] = (SysJsonData)SimJsonDegreeDataSerializer.Serialize( __data.degreeData );
+            // text, and that text is then parsed back into SysJsonData.
+            __jsonData["degreeData"] = SysJsonData.CreateFromJsonText( SimJsonDegreeDataSerializer.Serialize( __data.degreeData ) );
             __jsonData["rank"] = (SysJsonData)__data.rank;
             __jsonData["name"] = (SysJsonData)__data.name;
             __jsonData["level"] = (SysJsonData)__data.level;
@@ -260,8 +260,8 @@ public class SimJsonQuestRoomDataSerializer {
             __jsonData["face"] = (SysJsonData)__data.face;
             __jsonData["userId"] = (SysJsonData)__data.userId;
             __jsonData["rec"] = (SysJsonData)__data.rec;
-            __jsonData["player"] = (SysJsonData)SimJsonPlayerDataSerializer.Serialize( __data.player );
-            __jsonData["QuestQualifyData"] = (SysJsonData)SimJsonQuestQualifyDataSerializer.Serialize( __data.QuestQualifyData );
+            __jsonData["player"] = SysJsonData.CreateFromJsonText( SimJsonPlayerDataSerializer.Serialize( __data.player ) );
+            __jsonData["QuestQualifyData"] = SysJsonData.CreateFromJsonText( SimJsonQuestQualifyDataSerializer.Serialize( __data.QuestQualifyData ) );
             return __jsonData;
     }
 }
