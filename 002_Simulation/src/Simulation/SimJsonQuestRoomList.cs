@@ -84,10 +84,11 @@ public class SimJsonQuestRoomListSerializer {
             __jsonData["res"] = (SysJsonData)__data.res;
             __jsonData["msg"] = (SysJsonData)__data.msg;
             __jsonData["stat"] = (SysJsonData)__data.stat;
-            // An empty room array adds no room key at all. Each element goes through the room
-            // serializer's Serialize.
+            // An empty room array still adds an empty room list. Each element goes through the room
+            // serializer's SerializeJsonData.
+            __jsonData["room"] = SysJsonData.CreateFromJsonText( "[]" );
             foreach(var __element in __data.room) {
-                __jsonData["room"].Add((SysJsonData)SimJsonQuestRoomDataSerializer.Serialize( __element ));
+                __jsonData["room"].Add((SysJsonData)SimJsonQuestRoomDataSerializer.SerializeJsonData( __element ));
             }
             return __jsonData;
     }
