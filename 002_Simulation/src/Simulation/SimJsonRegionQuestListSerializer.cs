@@ -73,10 +73,11 @@ namespace Simulation
 			result["msg"] = (DRAROTEC.SysJsonData)(__data.msg);
 			result["stat"] = (DRAROTEC.SysJsonData)((long)__data.stat);
 			{
-			// Quest entries are appended in array order; when questData is empty, no "questData"
-			// entries are written.
+			// Quest entries are appended in array order; when questData is empty, an empty
+			// "questData" list is written.
+			result["questData"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(var data in __data.questData){
-			result["questData"].Add(SimJsonEventQuestDataSerializer.Serialize(data));
+			result["questData"].Add(SimJsonEventQuestDataSerializer.SerializeJsonData(data));
 				}
 			}
 			// url and message are always written, using empty strings when they were never set.
