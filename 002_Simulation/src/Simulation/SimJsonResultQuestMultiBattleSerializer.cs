@@ -54,7 +54,7 @@ namespace Simulation {
 			data["res"] = (SysJsonData)(long)__data.res;
 			data["msg"] = (SysJsonData)__data.msg;
 			data["stat"] = (SysJsonData)(long)__data.stat;
-			data["questResult"] = (SysJsonData)Simulation.SimJsonQuestResultDataSerializer.Serialize(__data.questResult);
+			data["questResult"] = Simulation.SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
 			return data;
 		}
 	}
