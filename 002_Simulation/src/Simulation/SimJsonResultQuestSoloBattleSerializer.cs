@@ -113,7 +113,7 @@ public class SimJsonResultQuestSoloBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // questResult is serialized as a nested JSON value, not as a flat field.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.Serialize(__data.questResult);
+        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
         jsonData["nextTutorialId"] = (DRAROTEC.SysJsonData)__data.nextTutorialId;
         return jsonData;
     }
