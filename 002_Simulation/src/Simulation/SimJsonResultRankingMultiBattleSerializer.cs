@@ -110,8 +110,8 @@ public class SimJsonResultRankingMultiBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // Both nested results are written as JSON values under their own keys.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.Serialize(__data.questResult);
-        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.Serialize(__data.rankingResult);
+        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
         return jsonData;
     }
 }
