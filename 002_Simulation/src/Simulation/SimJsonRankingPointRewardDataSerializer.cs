@@ -44,7 +44,7 @@ namespace Simulation
 		{
 			DRAROTEC.SysJsonData result = DRAROTEC.SysJsonData.CreateDictionary(); 
 			result["point"] = (DRAROTEC.SysJsonData)((long)__data.point);
-			result["pointReward"] = SimJsonRewardDataSerializer.Serialize(__data.pointReward);
+			result["pointReward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.pointReward);
 			return result;
 		}
 	}

@@ -103,7 +103,7 @@ namespace Simulation
 			{
 			// Each addend point is appended under "addendPointList"; an empty array adds nothing.
 			foreach(var data in __data.addendPointList){
-			result["addendPointList"].Add(SimJsonRankingAddendPointSerializer.Serialize(data));
+			result["addendPointList"].Add(SimJsonRankingAddendPointSerializer.SerializeJsonData(data));
 				}
 			}
 			result["beforeRank"] = (DRAROTEC.SysJsonData)((long)__data.beforeRank);
@@ -111,11 +111,11 @@ namespace Simulation
 			{
 			// Point rewards are appended in array order under "pointRewards".
 			foreach(var data in __data.pointRewards){
-			result["pointRewards"].Add(SimJsonRankingPointRewardDataSerializer.Serialize(data));
+			result["pointRewards"].Add(SimJsonRankingPointRewardDataSerializer.SerializeJsonData(data));
 				}
 			}
 			result["eventPointNextReward"] = (DRAROTEC.SysJsonData)((long)__data.eventPointNextReward);
-			result["nextPointReward"] = SimJsonRankingPointRewardDataSerializer.Serialize(__data.nextPointReward);
+			result["nextPointReward"] = SimJsonRankingPointRewardDataSerializer.SerializeJsonData(__data.nextPointReward);
 			result["gearPresentNum"] = (DRAROTEC.SysJsonData)((long)__data.gearPresentNum);
 			return result;
 		}

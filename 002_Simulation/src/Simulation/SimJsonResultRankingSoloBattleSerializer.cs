@@ -109,8 +109,8 @@ public class SimJsonResultRankingSoloBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // The nested results are serialized as JSON values.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.Serialize(__data.questResult);
-        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.Serialize(__data.rankingResult);
+        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
         return jsonData;
     }
 }
