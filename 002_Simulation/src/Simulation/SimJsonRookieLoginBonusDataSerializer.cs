@@ -114,9 +114,10 @@ public class SimJsonRookieLoginBonusDataSerializer
         jsonData["remain"] = (DRAROTEC.SysJsonData)__data.remain;
         // Rewards are appended one by one under the rewards key; with an empty array the loop adds
         // nothing.
+        jsonData["rewards"] = DRAROTEC.SysJsonData.CreateList();
         foreach (var __listitem in __data.rewards)
         {
-            jsonData["rewards"].Add((DRAROTEC.SysJsonData)SimJsonLoginBonusRewardDataSerializer.Serialize(__listitem));
+            jsonData["rewards"].Add((DRAROTEC.SysJsonData)SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(__listitem));
         }        
         jsonData["banner"] = (DRAROTEC.SysJsonData)__data.banner;
         jsonData["bg"] = (DRAROTEC.SysJsonData)__data.bg;
