@@ -123,10 +123,10 @@ public class SimJsonShopCatalogSerializer {
 		jsonData["end"] = (DRAROTEC.SysJsonData)__data.end;
 		jsonData["title"] = (DRAROTEC.SysJsonData)__data.title;
 		jsonData["text"] = (DRAROTEC.SysJsonData)__data.text;
-		// Each item is serialized to JSON text and then converted back into SysJsonData before
+		// Each item is serialized to SysJsonData before
 		// being appended to "item_list". No empty list is written when item_list has no elements.
 		foreach (var i in __data.item_list) {
-			jsonData["item_list"].Add((DRAROTEC.SysJsonData)SimJsonShopItemSerializer.Serialize(i));
+			jsonData["item_list"].Add(SimJsonShopItemSerializer.SerializeJsonData(i));
 		}
 		return jsonData;
 	}
