@@ -114,8 +114,8 @@ namespace DRAROTEC
 			foreach( DownloadInfo info in downloaders_ )
 			{
 				info.downloader.HaltRequest();
-				// Marked only; the entries are dropped by a manager Update once their downloader is disposed, and GetRequests
-				// hides them until then.
+				// Marked only; the entries are dropped by a manager Update once their downloader is
+				// disposed, and GetRequests hides them until then.
 				info.isDispose = true;
 			}
 		}

@@ -85,7 +85,7 @@ namespace Simulation
 			__jsonData["res"] = (long)__data.res;
 			__jsonData["msg"] = __data.msg;
 			__jsonData["stat"] = (long)__data.stat;
-			__jsonData["helper"] = SysJsonData.CreateFromJsonText("[]");
+			__jsonData["helper"] = SysJsonData.CreateList();
 			// An empty helper array adds no elements to the helper entry.
 			foreach(SimJsonPlayerData e in __data.helper)
 			{

@@ -108,12 +108,12 @@ __jsonClass.list[i] = SimJsonPresentDataSerializer.DeserializeJsonData(list[i]);
             __jsonData["res"] = (DRAROTEC.SysJsonData)__data.res;
             __jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
             __jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
-            __jsonData["list"] = DRAROTEC.SysJsonData.CreateFromJsonText("[]");
+            __jsonData["list"] = DRAROTEC.SysJsonData.CreateList();
             // An empty list leaves the loop without running, so no list entries are added.
             foreach(SimJsonPresentData listInstance in __data.list) {
             // Entries are added through the "list" key indexer on a dictionary that was created
             // empty.
-            __jsonData["list"].Add(DRAROTEC.SysJsonData.CreateFromJsonText(SimJsonPresentDataSerializer.Serialize(listInstance)));
+            __jsonData["list"].Add(SimJsonPresentDataSerializer.SerializeJsonData(listInstance));
             }
 
             return __jsonData;

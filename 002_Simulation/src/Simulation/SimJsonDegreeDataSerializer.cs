@@ -102,9 +102,8 @@ namespace Simulation {
 			__json["isNew"] = __data.isNew;
 			__json["progress"] = (long)__data.progress;
 			__json["progressBase"] = (long)__data.progressBase;
-			// reward is stored here as a nested dictionary parsed back from the text of Serialize,
-			// which is what DeserializeJsonData expects.
-			__json["reward"] = DRAROTEC.SysJsonData.CreateFromJsonText(SimJsonRewardDataSerializer.Serialize(__data.reward));
+			// reward is stored here as a nested dictionary, which is what DeserializeJsonData expects.
+			__json["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 			__json["obtainTime"] = (long)__data.obtainTime;
 			return __json;
 		}

@@ -202,7 +202,7 @@ namespace Simulation {
 			jsonData_["uniqueId"] = (DRAROTEC.SysJsonData)__data.uniqueId;
 			// orb starts as an empty list and is filled by Add on the indexer result, one element
 			// at a time; with an empty array an empty orb list is written, and a null array throws here.
-			jsonData_["orb"] = DRAROTEC.SysJsonData.CreateFromJsonText("[]");
+			jsonData_["orb"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(SimJsonOrbData data_ in __data.orb) {
 				jsonData_["orb"].Add(SimJsonOrbDataSerializer.SerializeJsonData(data_));
 			}

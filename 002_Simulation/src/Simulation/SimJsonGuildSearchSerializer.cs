@@ -117,10 +117,10 @@ namespace Simulation
             __jsonData["msg"] = (DRAROTEC.SysJsonData)(__data.msg);
             __jsonData["stat"] = (DRAROTEC.SysJsonData)(__data.stat);
             // Each guild is appended as a JSON object; an empty list is still written.
-            __jsonData["guildList"] = DRAROTEC.SysJsonData.CreateFromJsonText("[]");
+            __jsonData["guildList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (var v in __data.guildList)
             {
-                __jsonData["guildList"].Add(DRAROTEC.SysJsonData.CreateFromJsonText(SimJsonGuildDataSerializer.Serialize(v)));
+                __jsonData["guildList"].Add(SimJsonGuildDataSerializer.SerializeJsonData(v));
             }
             return __jsonData;
         }

@@ -152,7 +152,7 @@ namespace Simulation
             __jsonData["text"] = (SysJsonData)__data.text;
             // item_list starts as an empty list; entries are added to __jsonData["item_list"]
             // one at a time.
-            __jsonData["item_list"] = SysJsonData.CreateFromJsonText("[]");
+            __jsonData["item_list"] = SysJsonData.CreateList();
             foreach (SimJsonGuildShopItem __e in __data.item_list)
             {
                 // Each element is converted to a JSON object by SerializeJsonData.

@@ -87,12 +87,11 @@ namespace Simulation
             __jsonData["res"] = (SysJsonData)(Int64)__data.res;
             __jsonData["msg"] = (SysJsonData)__data.msg;
             __jsonData["stat"] = (SysJsonData)(Int64)__data.stat;
-            // list is written one entry at a time, each as the catalog's serialized text parsed
-            // back into SysJsonData.
-            __jsonData["list"] = SysJsonData.CreateFromJsonText("[]");
+            // list is written one entry at a time, each as the catalog's JSON object.
+            __jsonData["list"] = SysJsonData.CreateList();
             foreach (SimJsonGuildShopCatalog __e in __data.list)
             {
-                __jsonData["list"].Add(SysJsonData.CreateFromJsonText(SimJsonGuildShopCatalogSerializer.Serialize(__e)));
+                __jsonData["list"].Add(SimJsonGuildShopCatalogSerializer.SerializeJsonData(__e));
             }
             return __jsonData;
         }

@@ -244,9 +244,8 @@ public class SimJsonQuestRoomDataSerializer {
             __jsonData["questId"] = (SysJsonData)__data.questId;
             __jsonData["joinNum"] = (SysJsonData)__data.joinNum;
             __jsonData["isPassword"] = (SysJsonData)__data.isPassword;
-            // The nested objects are passed to the other serializers' Serialize, which returns
-            // text, and that text is then parsed back into SysJsonData.
-            __jsonData["degreeData"] = SysJsonData.CreateFromJsonText( SimJsonDegreeDataSerializer.Serialize( __data.degreeData ) );
+            // The nested objects are built by the other serializers' SerializeJsonData.
+            __jsonData["degreeData"] = SimJsonDegreeDataSerializer.SerializeJsonData( __data.degreeData );
             __jsonData["rank"] = (SysJsonData)__data.rank;
             __jsonData["name"] = (SysJsonData)__data.name;
             __jsonData["level"] = (SysJsonData)__data.level;
@@ -260,8 +259,8 @@ public class SimJsonQuestRoomDataSerializer {
             __jsonData["face"] = (SysJsonData)__data.face;
             __jsonData["userId"] = (SysJsonData)__data.userId;
             __jsonData["rec"] = (SysJsonData)__data.rec;
-            __jsonData["player"] = SysJsonData.CreateFromJsonText( SimJsonPlayerDataSerializer.Serialize( __data.player ) );
-            __jsonData["QuestQualifyData"] = SysJsonData.CreateFromJsonText( SimJsonQuestQualifyDataSerializer.Serialize( __data.QuestQualifyData ) );
+            __jsonData["player"] = SimJsonPlayerDataSerializer.SerializeJsonData( __data.player );
+            __jsonData["QuestQualifyData"] = SimJsonQuestQualifyDataSerializer.SerializeJsonData( __data.QuestQualifyData );
             return __jsonData;
     }
 }

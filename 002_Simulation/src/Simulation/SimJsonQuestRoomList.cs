@@ -86,9 +86,9 @@ public class SimJsonQuestRoomListSerializer {
             __jsonData["stat"] = (SysJsonData)__data.stat;
             // An empty room array still adds an empty room list. Each element goes through the room
             // serializer's SerializeJsonData.
-            __jsonData["room"] = SysJsonData.CreateFromJsonText( "[]" );
+            __jsonData["room"] = SysJsonData.CreateList();
             foreach(var __element in __data.room) {
-                __jsonData["room"].Add((SysJsonData)SimJsonQuestRoomDataSerializer.SerializeJsonData( __element ));
+                __jsonData["room"].Add(SimJsonQuestRoomDataSerializer.SerializeJsonData( __element ));
             }
             return __jsonData;
     }
