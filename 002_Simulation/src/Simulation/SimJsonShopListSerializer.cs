@@ -97,16 +97,16 @@ public class SimJsonShopListSerializer {
 		jsonData["res"] = (DRAROTEC.SysJsonData)(long)__data.res;
 		jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
 		jsonData["stat"] = (DRAROTEC.SysJsonData)(long)__data.stat;
-		// Each nested element is serialized to text and converted back into SysJsonData before
+		// Each nested element is converted into SysJsonData by its own serializer before
 		// being appended. Arrays with no elements leave their key unwritten.
 		foreach (var i in __data.list) {
-			jsonData["list"].Add((DRAROTEC.SysJsonData)SimJsonShopCatalogSerializer.Serialize(i));
+			jsonData["list"].Add(SimJsonShopCatalogSerializer.SerializeJsonData(i));
 		}
 		foreach (var i in __data.cpBonusList) {
-			jsonData["cpBonusList"].Add((DRAROTEC.SysJsonData)SimJsonCpShopBonusSerializer.Serialize(i));
+			jsonData["cpBonusList"].Add(SimJsonCpShopBonusSerializer.SerializeJsonData(i));
 		}
 		foreach (var i in __data.banners) {
-			jsonData["banners"].Add((DRAROTEC.SysJsonData)SimJsonBannerDataSerializer.Serialize(i));
+			jsonData["banners"].Add(SimJsonBannerDataSerializer.SerializeJsonData(i));
 		}
 		jsonData["isItemBadge"] = (DRAROTEC.SysJsonData)__data.isItemBadge;
 		return jsonData;
