@@ -111,8 +111,8 @@ namespace Simulation
             __jsonData["deckNo"] = ((long)(__data.deckNo));
             __jsonData["msHost"] = __data.msHost;
             __jsonData["msPort"] = ((long)(__data.msPort));
-            // questData is stored as the serialized string, not as a dictionary.
-            __jsonData["questData"] = Simulation.SimJsonQuestDataSerializer.Serialize(__data.questData);
+            // questData is stored as a nested dictionary.
+            __jsonData["questData"] = Simulation.SimJsonQuestDataSerializer.SerializeJsonData(__data.questData);
             __jsonData["isPassword"] = __data.isPassword;
             __jsonData["password"] = ((long)(__data.password));
             return __jsonData;
