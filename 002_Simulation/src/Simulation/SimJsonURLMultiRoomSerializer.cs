@@ -77,8 +77,8 @@ namespace Simulation
             for (int __index7 = 0; (__index7 < __arrayCount7); __index7 = (__index7 + 1))
             {
                 Simulation.SimJsonQuestRoomData __itemRoom = __arrayTemp7[__index7];
-                // Each room is added as its serialized string rather than as a nested object.
-                __jsonData["room"].Add(Simulation.SimJsonQuestRoomDataSerializer.Serialize(__itemRoom));
+                // Each room is added as a nested object.
+                __jsonData["room"].Add(Simulation.SimJsonQuestRoomDataSerializer.SerializeJsonData(__itemRoom));
             }
             return __jsonData;
         }
