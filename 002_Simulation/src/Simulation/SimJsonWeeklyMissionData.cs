@@ -53,10 +53,10 @@ namespace Simulation
 		{
 			DRAROTEC.SysJsonData ret = DRAROTEC.SysJsonData.CreateDictionary();
 			ret["time"] = (DRAROTEC.SysJsonData)__data.time;
-			// Each mission goes through Serialize and is cast back before it is added to
+			// Each mission goes through SerializeJsonData before it is added to
 			// ret["mission"].
 			foreach(var _mission in __data.mission) {
-				ret["mission"].Add((DRAROTEC.SysJsonData)SimJsonMissionDataSerializer.Serialize(_mission));
+				ret["mission"].Add(SimJsonMissionDataSerializer.SerializeJsonData(_mission));
 			}
 			return ret;
 		}
