@@ -59,7 +59,7 @@ namespace Simulation
 			ret["title"] = (DRAROTEC.SysJsonData)__data.title;
 			// questBase entries keep their array order when written.
 			foreach(var _questBase in __data.questBase) {
-				ret["questBase"].Add((DRAROTEC.SysJsonData)SimJsonQuestBaseDataSerializer.Serialize(_questBase));
+				ret["questBase"].Add(SimJsonQuestBaseDataSerializer.SerializeJsonData(_questBase));
 			}
 			return ret;
 		}
