@@ -124,6 +124,7 @@ namespace Simulation
         {
             // The previous capture is dropped here, so a later post cannot pick up an older clip.
             SimLobiSetting.instance.isCaptured_ = false;
+            SimLobiSetting.instance.isRecordReservation_ = false;
 
             SimLobiSetting.instance.reserved_type_ = type;
             SimLobiSetting.instance.reserved_param_ = string.Empty;
@@ -153,7 +154,7 @@ namespace Simulation
         {
             if (!SimLobiSetting.instance.isRecordReservation_) return false;
 
-            SimLobiSetting.instance.isRecordReservation_ = true;
+            SimLobiSetting.instance.isRecordReservation_ = false;
             SimLobiSetting.instance.isRecording_ = true;
             SimLobiSetting.instance.type_ = SimLobiSetting.instance.reserved_type_;
             SimLobiSetting.instance.param_ = SimLobiSetting.instance.reserved_param_;
