@@ -187,6 +187,7 @@ namespace Simulation
                     SimLobiSetting.confirm = true;
                     SimLobiSetting.useRecord = true;
                     view_.lobiSetting.Setup();
+                    SimLobiSetting.Save();
 
                     Done();
                     break;
