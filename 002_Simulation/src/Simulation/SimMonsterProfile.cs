@@ -46,7 +46,7 @@ public class SimMonsterProfile : MonoBehaviour
     }
     public void Setup(SimJsonMonsterpediaData monpedia, int monsterId) 
     {
-        // A null monpedia skips the labels but then throws when gear is read below.
+        // A null monpedia skips the labels and the gear and quest setup below.
         if (monpedia != null) 
         {
             killCount_.text = monpedia.killNum.ToString();
@@ -73,6 +73,11 @@ public class SimMonsterProfile : MonoBehaviour
         WritePropertyData();
 
         WriteFGTypeData();
+
+        if (monpedia == null)
+        {
+            return;
+        }
 
         //装備の数が４個より多い
         if (monpedia.gear.Length > 4) 
