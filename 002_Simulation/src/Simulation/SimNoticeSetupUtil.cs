@@ -59,9 +59,10 @@ namespace Simulation
 			var json = GetOptionSettingBaseData(index_);
 			if(json == null) { return 0; }
 
-			// Throws if the table's name is not yet a key in the dictionary, such as when the
+			// Returns 0 if the table's name is not yet a key in the dictionary, such as when the
 			// fetch failed.
-			return dict_[json.name];
+			int val;
+			return dict_.TryGetValue(json.name, out val) ? val : 0;
 		}
 
 		/// <summary>
