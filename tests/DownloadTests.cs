@@ -47,6 +47,8 @@ namespace Game.Tests
 				game.RunUntil(() => Host.Commands.Find(Confirm) != null, "the finished download's dialog");
 				Assert.Equal(1f, download.slider.value);
 				Assert.False(download.button.isEnable);
+				// The finished download is recorded for the asset version, as when nothing was missing.
+				Assert.True(SimOptionDownloadUtil.IsComplete());
 				Assert.Equal(new[] { "battle.unity3dx", "dlc.unity3dx", "file1.txt", "file2.txt", "sim.unity3dx" }, Downloaded(game));
 				foreach (var info in rest)
 				{

@@ -247,6 +247,8 @@ namespace Simulation
 					view_.download.labelButton.text = DRAROTEC.SysTextData.GetText("option_download_finish");
 					view_.download.button.isEnable = false;
 
+					SimOptionDownloadUtil.Complete();
+
 					// メッセージダイアログ表示
 					WaitSequence(SimSeqMessageDialog.CreateConfirm(DRAROTEC.SysTextData.GetText("option_download_msg_finish")));
 
