@@ -20,6 +20,8 @@ namespace Simulation
 
 		private SysResourceRequest[] requests_;
 
+		private SysResourceRequest systemTutorialRequest_;
+
 		private GameObject goOptionSystemTutorial_;
 
 		private SimOptionSystemTutorial systemTutorial_;
@@ -102,7 +104,7 @@ namespace Simulation
 				}
 				else
 				{
-					// Phase 1 is polled each call until both async loads report done.
+					// Phase 1 is polled each call until all async loads report done.
 					this.phase = 1;
 					for (int i = 0; i < 2; i++)
 					{
@@ -111,8 +113,12 @@ namespace Simulation
 							return;
 						}
 					}
+					if (!this.systemTutorialRequest_.isDone)
+					{
+						return;
+					}
 					// This prefab is loaded outside requests_, so release_ never unloads it.
-					this.goOptionSystemTutorial_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, SysResourceLoader.Load("Assets/Sim Assets/Interfaces/Prefabs/Option/SimOptionSystemTutorial.prefab", SysResourceLoadType.Async).prefab);
+					this.goOptionSystemTutorial_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, this.systemTutorialRequest_.prefab);
 					this.systemTutorial_ = this.goOptionSystemTutorial_.GetComponentInChildren<SimOptionSystemTutorial>();
 					this.scrollObject_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, this.requests_[0].prefab);
 					this.scrollView_ = this.scrollObject_.GetComponent<SimUIScrollView>();
@@ -147,6 +153,7 @@ namespace Simulation
 				{
 					this.requests_[k] = SysResourceLoader.Load(this.ResourceNames[k], SysResourceLoadType.Async);
 				}
+				this.systemTutorialRequest_ = SysResourceLoader.Load("Assets/Sim Assets/Interfaces/Prefabs/Option/SimOptionSystemTutorial.prefab", SysResourceLoadType.Async);
 				this.phase++;
 			}
 		}
