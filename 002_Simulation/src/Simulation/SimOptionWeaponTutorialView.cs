@@ -30,7 +30,8 @@ namespace Simulation
 		private string[] ResourceNames = new string[]
 		{
 			"Assets/Sim Assets/Interfaces/Prefabs/Common/SimUIScrollView.prefab",
-			"Assets/Sim Assets/Interfaces/Prefabs/Cell/SimCellText.prefab"
+			"Assets/Sim Assets/Interfaces/Prefabs/Cell/SimCellText.prefab",
+			"Assets/Sim Assets/Interfaces/Prefabs/Option/SimOptionWeaponTutorial2.prefab"
 		};
 
 		private List<SimUICellText> cells_ = new List<SimUICellText>();
@@ -78,16 +79,16 @@ namespace Simulation
 				}
 				else
 				{
-					// Stays in phase 1 until both async resource requests finish.
+					// Stays in phase 1 until all async resource requests finish.
 					this.phase = 1;
-					for (int i = 0; i < 2; i++)
+					for (int i = 0; i < 3; i++)
 					{
 						if (!this.requests_[i].isDone)
 						{
 							return;
 						}
 					}
-					this.goOptionWeaponTutorial_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, SysResourceLoader.Load("Assets/Sim Assets/Interfaces/Prefabs/Option/SimOptionWeaponTutorial2.prefab", SysResourceLoadType.Async).prefab);
+					this.goOptionWeaponTutorial_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, this.requests_[2].prefab);
 					this.weaponTutorial_ = this.goOptionWeaponTutorial_.GetComponentInChildren<SimOptionWeaponTutorial>();
 					this.scrollObject_ = SysUIPanelManager.Instantiate2d(this.panelId, SysUIAnchorType.CenterScale, this.requests_[0].prefab);
 					this.scrollView_ = this.scrollObject_.GetComponent<SimUIScrollView>();
@@ -107,8 +108,8 @@ namespace Simulation
 			}
 			else
 			{
-				this.requests_ = new SysResourceRequest[2];
-				for (int k = 0; k < 2; k++)
+				this.requests_ = new SysResourceRequest[3];
+				for (int k = 0; k < 3; k++)
 				{
 					this.requests_[k] = SysResourceLoader.Load(this.ResourceNames[k], SysResourceLoadType.Async);
 				}
