@@ -29,6 +29,7 @@ namespace Simulation
 
         private SimSeqHttpRequestGetEquipData equipData_;
         private bool firstSort_;
+        private bool callbackAdded_;
         public SimOrbChangeSelectWindow(int type)
         {
             selectedTab_ = type;
@@ -231,11 +232,11 @@ namespace Simulation
                 }
                 view_.iconGallery.simScrollView.ResetPosition();
 
-                foreach (var icon in view_.iconGallery.icons)
+                if (callbackAdded_)
                 {
-                    // This adds the click handler again to every icon, old ones too, so each batch
-                    // gives earlier icons one more handler.
-                    icon.button.onClick += OnPressIcon;
+                    // Handlers are set again so the new icons follow the same rules as the rest.
+                    removeCallback_();
+                    addCallback_();
                 }
             }
             else
@@ -245,12 +246,18 @@ namespace Simulation
                 {
                     view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
                     firstSort_ = true;
+                    if (callbackAdded_)
+                    {
+                        removeCallback_();
+                        addCallback_();
+                    }
                 }
             }
         }
 
         private void addCallback_()
         {
+            callbackAdded_ = true;
             view_.buttonSort.button.onPressOn += OnPressSortButton;
             foreach (var icon in view_.iconGallery.icons)
             {
@@ -274,14 +281,12 @@ namespace Simulation
 
         private void removeCallback_()
         {
+            callbackAdded_ = false;
             view_.buttonSort.button.onPressOn -= OnPressSortButton;
             foreach (var icon in view_.iconGallery.icons)
             {
-                if (icon.button.isEnable && icon.button.isDisplay)
-                {
-                    icon.button.onClick -= OnPressIcon;
-                    icon.button.onLongTap -= OnLongPressIcon;
-                }
+                icon.button.onClick -= OnPressIcon;
+                icon.button.onLongTap -= OnLongPressIcon;
             }
             foreach (var tab in view_.tabGear.tabButton)
             {
