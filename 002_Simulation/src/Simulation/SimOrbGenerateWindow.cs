@@ -112,8 +112,8 @@ namespace Simulation
 					// window result can close this screen.
 					inputResult_ = cmdRequest_.result as SimWindowInputResult;
 					SysCommandRequest req = orbCreateRequest_.request;
-					// The reload is only requested on success. On failure with no result the phase
-					// stays at 101 and this check runs again on every poll.
+					// The reload is only requested on success. A finished failure with no result goes
+					// back to phase 0 so the buttons accept input again.
 					if (req.isDone && orbCreateRequest_.resCode == CommonResCode.SUCCESS) {
 						recipeId_ = recipeData_.id;
 						GAUtil.LogEvent (GAUtil.EventType.ORB_CREATE, string.Empty, string.Empty, recipeId_);
@@ -124,6 +124,9 @@ namespace Simulation
 						{
 							Done(inputResult_);
 							return;
+						}
+						if (req.isDone) {
+							goto case 0;
 						}
 						return;
 					}
