@@ -219,9 +219,9 @@ namespace Simulation {
 				break;
 				
 			case 2:
-				// Only the first three resources are awaited here, so the sort button prefab may
-				// not have finished loading when it is instantiated.
-				for(int i = 0; i < 3; i++)
+				// Every resource, including the sort button prefab, is awaited before
+				// instantiation.
+				for(int i = 0; i < (int)ResourceType.Num; i++)
 				{
 					if(!requests_[i].isDone)
 						return;
@@ -240,7 +240,7 @@ namespace Simulation {
 				break;
 				
 			case 3:
-				for(int i = 0; i < 3; i++)
+				for(int i = 0; i < (int)ResourceType.Num; i++)
 				{
 					if(!requests_[i].isDone)
 						return;
@@ -260,7 +260,7 @@ namespace Simulation {
 				break;
 
 			case 4:
-				for(int i = 0; i < 3; i++)
+				for(int i = 0; i < (int)ResourceType.Num; i++)
 				{
 					if(!requests_[i].isDone)
 						return;
