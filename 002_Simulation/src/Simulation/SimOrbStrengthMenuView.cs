@@ -159,6 +159,7 @@ namespace Simulation
                 requests_ = null;
             }
 
+            cells_.Clear();
             isCreated_ = false;
         }
     }
