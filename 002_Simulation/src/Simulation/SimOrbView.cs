@@ -125,7 +125,7 @@ namespace Simulation
 		
 		/// <summary>
 		/// Cells are instantiated on the panel separately from goScrollView_. Only the scroll view
-		/// object is destroyed here, and cells_ is left as it is.
+		/// object is destroyed here, and cells_ is emptied.
 		/// </summary>
 		protected void release_()
 		{
@@ -134,6 +134,7 @@ namespace Simulation
 				goScrollView_ = null;
 			}
 
+			cells_.Clear ();
 			
 			if (requests_ != null) {
 				for (int i = 0; i < (int)ResourceType.Num; i++) {
