@@ -105,6 +105,7 @@ namespace Simulation
 					_soulIcon.gameObject.SetActive(false);
 				}
 				
+				sprPresent_.gameObject.SetActive(false);
 				SimJsonGearData jsonGearData = SimGearLevelUtil.CreateGearData(presentData.data.id, presentData.data.param1);
 				if(jsonGearData != null){
 					SimJsonGearBaseData gearBaseData = SimBaseDataUtil.GetBaseData(jsonGearData);
@@ -170,6 +171,7 @@ namespace Simulation
 					_gearIcon.gameObject.SetActive(false);
 				}
 				
+				sprPresent_.gameObject.SetActive(false);
 				//ソウルの場合soulIdに変換する
 				SimJsonSoulBaseData jsonSoulBaseData = SimBaseDataUtil.GetSoulBaseData(presentData.data.id);
 				presentName_.text = jsonSoulBaseData.name.ToString();
