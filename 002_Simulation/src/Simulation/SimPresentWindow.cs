@@ -492,6 +492,13 @@ namespace Simulation
 				
 				case 2:
 				{
+					if (presentRecv_.isFail)
+					{
+						recvPresentData_ = null;
+						Done();
+						break;
+					}
+
 					//送られてきた結果のリストにする
 					jsonPresentRecv_ = presentRecv_.jsonResult;
 					
