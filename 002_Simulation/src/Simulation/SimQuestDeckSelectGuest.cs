@@ -120,7 +120,7 @@ namespace Simulation
         }
 
         /// <summary>
-        /// Only the deck selector is destroyed here, and null checks make repeated calls harmless.
+        /// The deck selector, OK button and room key are destroyed here, and null checks make repeated calls harmless.
         /// </summary>
         protected void release_()
         {
@@ -128,6 +128,16 @@ namespace Simulation
             {
                 UnityEngine.GameObject.Destroy(this.questDeckSelect_.gameObject);
                 this.questDeckSelect_ = null;
+            }
+            if (this.buttonOK_ != null)
+            {
+                UnityEngine.GameObject.Destroy(this.buttonOK_.gameObject);
+                this.buttonOK_ = null;
+            }
+            if (this.roomKey_ != null)
+            {
+                UnityEngine.GameObject.Destroy(this.roomKey_.gameObject);
+                this.roomKey_ = null;
             }
         }
     }
