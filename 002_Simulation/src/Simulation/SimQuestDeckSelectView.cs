@@ -132,6 +132,16 @@ namespace Simulation
 				GameObject.Destroy(questDeckSelect_.gameObject);
 				questDeckSelect_ = null;
 			}
+			if (questButtonOK_ != null)
+			{
+				GameObject.Destroy(questButtonOK_.gameObject);
+				questButtonOK_ = null;
+			}
+			if (questButtonChangeEquip_ != null)
+			{
+				GameObject.Destroy(questButtonChangeEquip_.gameObject);
+				questButtonChangeEquip_ = null;
+			}
 		}
 	}
 }
