@@ -203,6 +203,27 @@ namespace Game.Tests
 			}
 		}
 
+		// With the equip change's tutorial still to do (the login's optional tutorials), the deck choice's equip
+		// button asks first; Skip ends that tutorial (EndTutorial 101) and opens the equipment.
+		[Fact]
+		public void DeckChoicesEquipButtonSkipsItsTutorialAndOpensTheEquipment()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 0, () => SimParamManager.jsonLoginData.optTutorialIds = new[] { TutorialDef.OPTION_EQUIP_CHANGE });
+				game.Do("tap _buttonSolo", 60);
+				var helper = "SimCellFriend_Launch.prefab(Clone)/_button";
+				game.RunUntil(() => Host.Commands.Find(helper) != null || Host.Commands.Find("SimMenuSubReload.prefab(Clone)") != null, "the helper list");
+				if (Host.Commands.Find(helper) == null) game.Do("tap SimMenuSubReload.prefab(Clone)", 60);
+				Tap(game, helper, "the helper list's helper");
+				Tap(game, "SimQuestButtonEquipChange.prefab(Clone)", "the deck choice");
+				Tap(game, "_trsButton2[0]/SimDialogButton.prefab(Clone)/_button", "the tutorial's skip-or-start dialog");
+				game.RunUntil(() => game.Sent("EndTutorial"), "EndTutorial");
+				Assert.Equal("101", game.Last("EndTutorial").Fields["tutorialId"]);
+				game.RunUntil(() => Host.Commands.Windows().LastOrDefault() is SimEquipGearWindow, "the equipment");
+			}
+		}
+
 		// The battle's CP pays one continue (QuestContinue); felled again, the continue dialog's buy button
 		// opens the CP products at the store's price, and a product's price button starts a purchase with the
 		// server that the billing answers unpaid: the game's failure dialog, no CP, the continue dialog again.

@@ -123,6 +123,8 @@ namespace Simulation
 				phase++; break;
 
 			case 2:
+				if (cmdRequest_ != null)
+				{	phase = 100; break;	}
 				if (inputResult_ == null)
 				{	inputResult_ = SimUIManager.inputResult;
 					if (inputResult_ == null) return;
