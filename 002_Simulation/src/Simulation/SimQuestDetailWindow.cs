@@ -117,8 +117,7 @@ namespace Simulation
             switch (phase)
             {
                 case 0:
-                    // With tutorial id 8, a preset result opens the tutorial window; phase 1 then
-                    // clears it and normal input starts.
+                    // With tutorial id 8, a preset result opens the tutorial window at once.
                     if (SimParamManager.jsonLoginData.nextTutorialId == 8)
                     {
                         inputResult_ = new SimWindowInputResult
@@ -126,6 +125,8 @@ namespace Simulation
                             changeType = SimWindowChangeType.Open,
                             nextWindow = new SimQuestDetailTutorialWindow(this.view_, this.questData_)
                         };
+                        this.Done(inputResult_);
+                        return;
                     }
 
                     phase++;
