@@ -92,10 +92,12 @@ namespace Simulation
 		{
 			// potatoAnimation_ is null when the map has no potatoIcon or the prefab has no
 			// Animation.
+			if (potatoAnimation_ == null) return;
 			potatoAnimation_.Play("navi_idle");
 		}
 		public void WalkPotato()
 		{
+			if (potatoAnimation_ == null) return;
 			potatoAnimation_.Play("navi_walk_01");
 		}
 		public void ShowSelfPotato()
