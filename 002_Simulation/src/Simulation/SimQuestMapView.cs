@@ -149,6 +149,14 @@ namespace Simulation {
             UnityEngine.Object.Destroy( scrollBanner_.gameObject );
             scrollBanner_ = null;
          }
+         if( requests_ != null ) {
+            for( int i = 0; i < requests_.Length; ++i ) {
+               if( requests_[ i ] != null ) {
+                  requests_[ i ].UnloadAsset();
+               }
+            }
+            requests_ = null;
+         }
       }
       private void OnBadgeData( SimJsonBadgeData badgeData ) {
          if( badgeData == null ) {
