@@ -605,6 +605,7 @@ namespace Simulation
 				
 				case 404:
 					counter_ = 0;
+					inputResult_ = null;
 					
 					phase++;
 					break;
