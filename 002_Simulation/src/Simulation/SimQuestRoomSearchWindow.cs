@@ -107,6 +107,9 @@ namespace Simulation
 					//　backが押されたらSelectWindowへ戻る
 					if(result == (int)SimQuestRoomNotFoundDialog.NotFoundDialogResults.Exit)
 					{
+						removeCallback_();
+						SimUIManager.EndAcceptButtonPress();
+						SimQuestRoomNotFoundDialog.DestroyDialog();
 						Done(SimWindowInputResult.Back);
 						return;
 					}
