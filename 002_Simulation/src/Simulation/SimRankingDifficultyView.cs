@@ -81,8 +81,8 @@ namespace Simulation
             };
             Action setup = () =>
             {
-                // Buttons are taken in creation order, so buttonNo later equals the row's position
-                // among the created rows.
+                // Buttons are taken in creation order; the window gives each one the list position
+                // its row shows as buttonNo.
                 _buttons = _listItems.Select(n => n.button).ToArray();
 
                 _isCompleteInitList = true;

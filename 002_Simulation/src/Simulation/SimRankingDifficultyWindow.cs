@@ -107,6 +107,8 @@ namespace Simulation
                 // Rows past the end of the data are hidden rather than left showing an old quest.
                 if (questData != null && realIndex < questData.Length)
                 {
+                    // The row's button takes the list position the row now shows.
+                    comp.button.buttonNo = realIndex;
                     comp.UpdateDisp(questData[realIndex], hasCompReward);
                     comp.gameObject.SetActive(true);
                 }
@@ -185,8 +187,7 @@ namespace Simulation
             view_.rankingDifficulty.buttonRanking.onPressOn += OnPressRanking;
             for (int i = 0; i < view_.buttons.Length; i++)
             {
-                // buttonNo is the row index, used by OnPressButton to pick the quest.
-                view_.buttons[i].buttonNo = i;
+                // buttonNo is set by OnUpdateList to the list position the row shows.
                 view_.buttons[i].onPressOn += OnPressButton;
             }
         }
@@ -225,8 +226,7 @@ namespace Simulation
         }
 
         /// <summary>
-        /// buttonNo indexes questData directly, which holds only while each button's row matches
-        /// the same quest index.
+        /// buttonNo is the list position of the row pressed, so it indexes questData directly.
         /// </summary>
         private void OnPressButton(int buttonNo)
         {
