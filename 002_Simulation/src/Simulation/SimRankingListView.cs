@@ -134,8 +134,12 @@ namespace Simulation
         //---------------------------------------------------------
         protected void release_()
         {
-            // _cell is not destroyed here; it is a child of no other object destroyed here, so it
-            // remains until the panel goes.
+            // _cell is a child of no other object destroyed here, so it is destroyed on its own.
+            if (_cell != null)
+            {
+                GameObject.Destroy(_cell.gameObject);
+                _cell = null;
+            }
             if (goScrollView_ != null)
             {
                 GameObject.Destroy(goScrollView_);
