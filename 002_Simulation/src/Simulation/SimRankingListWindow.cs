@@ -444,17 +444,15 @@ namespace Simulation
                     int prevPoint = 0;
                     foreach (var data in _rankingEventRanking.topRanking.rankingList)
                     {
-                        _topListData.Add(new SimUIRankingListCell.CellData(rank, data));
                         if (prevPoint != data.eventPoint)
                         {
-                            // rankAdd is never reset, so after one tie every later step also adds
-                            // the skipped count.
-                            rank += 1 + rankAdd;
+                            // rankAdd counts the entries since the last rank change and is reset
+                            // when the rank advances.
+                            rank += rankAdd;
+                            rankAdd = 0;
                         }
-                        else
-                        {
-                            rankAdd++;
-                        }
+                        _topListData.Add(new SimUIRankingListCell.CellData(rank, data));
+                        rankAdd++;
                         prevPoint = data.eventPoint;
                     }
                     // 自分のリストデータをセット
@@ -469,15 +467,13 @@ namespace Simulation
                     prevPoint = 0;
                     foreach (var data in _rankingEventRanking.nearRanking.rankingList)
                     {
-                        _aroundListData.Add(new SimUIRankingListCell.CellData(rank, data));
                         if (prevPoint != data.eventPoint)
                         {
-                            rank += 1 + rankAdd;
+                            rank += rankAdd;
+                            rankAdd = 0;
                         }
-                        else
-                        {
-                            rankAdd++;
-                        }
+                        _aroundListData.Add(new SimUIRankingListCell.CellData(rank, data));
+                        rankAdd++;
                         prevPoint = data.eventPoint;
                     }
                     // 自分のリストデータをセット
