@@ -83,7 +83,8 @@ namespace Simulation
                     //ランク報酬
                     _rankRewardDatas = new List<SimUIRankingRewardListCell_Rank.CellData>();
                     // Phase 1 runs only after that fetch completes; if the fetch left the info
-                    // null, this line would throw.
+                    // null, both lists stay empty.
+                    if (SimParamManager.jsonRankingEventInfo != null)
                     foreach (SimJsonRankingRankRewardData rankRewardData in SimParamManager.jsonRankingEventInfo.rankRewards)
                     {
                         _rankRewardDatas.Add(new SimUIRankingRewardListCell_Rank.CellData(rankRewardData));
@@ -92,6 +93,7 @@ namespace Simulation
                     //ポイント報酬
 					int pointIndex = 0;
                     _pointRewardDatas = new List<SimUIRankingRewardListCell_Point.CellData>();
+                    if (SimParamManager.jsonRankingEventInfo != null)
                     foreach (SimJsonRankingPointRewardData pointRewardData in SimParamManager.jsonRankingEventInfo.pointRewards)
 					{
 						// A point reward counts as reached when the event points equal or exceed
@@ -274,8 +276,11 @@ namespace Simulation
 				{
 					if(!_requestRankingEventInfo.request.isDone) return;
 
-					// Unlike the main window, the result is stored without checking isSuccess.
-					SimParamManager.jsonRankingEventInfo = _requestRankingEventInfo.jsonResult;
+					// As in the main window, the result is stored only when the request succeeded.
+					if(_requestRankingEventInfo.isSuccess)
+					{
+						SimParamManager.jsonRankingEventInfo = _requestRankingEventInfo.jsonResult;
+					}
 					_requestRankingEventInfo = null;
 				}
 				phase += 1;
