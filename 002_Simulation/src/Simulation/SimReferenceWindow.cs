@@ -169,7 +169,7 @@ namespace Simulation
         }
 
 		/// <summary>
-		/// Refetches the monster list, retrying on failure; phase 2 stores the result but never
+		/// Refetches the monster list, retrying on failure; phase 2 stores the result and
 		/// calls Done.
 		/// </summary>
 		public void cmdGetMonsterList()
@@ -193,6 +193,7 @@ namespace Simulation
 				case 2:
 					jsonMonsterList_ = monsterList_.jsonResult;
 					monsterList_ = null;
+					Done();
 					break;
 			}
 		}
