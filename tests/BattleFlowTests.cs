@@ -148,6 +148,27 @@ namespace Game.Tests
 			}
 		}
 
+		// Owning stamina potions, the player recovers the second quest's stamina with one: one potion is
+		// used, and the CP stays.
+		[Fact]
+		public void StaminaRecoveredWithAPotionUsesOne()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 1);
+				game.RunUntil(() => game.Shows("line1"), "the story's first line");
+				game.Do("tap _buttonBG", 30);
+				game.Do("tap _buttonBG", 30);
+				SimParamManager.jsonHome.userParam.potStamina = 2;
+				Tap(game, "_buttonSolo", "the quest's detail");
+				Tap(game, Yes, "the stamina's dialog");
+				game.RunUntil(() => game.Sent("UserRecoverAp") && game.Shows("30/30"), "the recovered stamina");
+				Assert.Equal("1", game.Last("UserRecoverAp").Fields["type"]);
+				Assert.Equal(1, SimParamManager.jsonHome.userParam.potStamina);
+				Assert.Equal(30, SimParamManager.jsonHome.userParam.cp);
+			}
+		}
+
 		// From the continue dialog: cancel, then the confirmation's OK retires; the tips come, and once
 		// they are closed the battle is reported lost and the quest map comes back.
 		static void Retire(StartedGame game)

@@ -45,7 +45,7 @@ namespace Simulation
 			case 100:
 				phase = 100;
 				WaitSequence(SimSeqMessageDialog.CreateYesNo(
-					DRAROTEC.SysTextData.GetText("quest_dialog_lack_resource", resourceName_(), consumeName_(), consumeNum_(10), consumeNum_(consume)),
+					DRAROTEC.SysTextData.GetText("quest_dialog_lack_resource", resourceName_(), consumeName_(), consumeNum_(refillCost_()), consumeNum_(consume)),
 					DRAROTEC.SysUIPanelId.Dialog
 					));
 				phase++;
@@ -68,14 +68,14 @@ namespace Simulation
 					Done(null);
 					break;
 				}
-				// Local count is lowered by 10 to match the server; the dialog then shows the
-				// before value as consume + 10 and the after value as consume.
-				consume -= 10;
+				// Local count is lowered by the refill cost to match the server; the dialog then shows the
+				// before value as consume + cost and the after value as consume.
+				consume -= refillCost_();
 				recover_(lastRequest);
 				SimUserParamUtil.ApplyToUI();
 				GAUtil.LogCPUsedEvent(GAUtil.CPUsedType.STAMINA, 0, 10);
 				WaitSequence(SimSeqMessageDialog.CreateConfirm(
-					DRAROTEC.SysTextData.GetText("quest_dialog_cure_resource", resourceName_(), consumeName_(), consumeNum_(consume + 10), consumeNum_(consume)),
+					DRAROTEC.SysTextData.GetText("quest_dialog_cure_resource", resourceName_(), consumeName_(), consumeNum_(consume + refillCost_()), consumeNum_(consume)),
 					DRAROTEC.SysUIPanelId.Dialog
 					));
 				phase++;
@@ -278,6 +278,11 @@ namespace Simulation
 		private string consumeNum_(int num)
 		{
 			return SimItemUtil.GetItemNum(consumeItemId_(), num);
+		}
+
+		private int refillCost_()
+		{
+			return itemType_ == 0 ? 10 : 1;
 		}
 
 		private SimConsumeType consumeType_;
