@@ -1,3 +1,4 @@
+using System.Globalization;
 using DRAROTEC;
 
 
@@ -32,10 +33,10 @@ public class SimSeqHttpRequestNearFriendRequestRegist : SimSeqHttpRequestBase
 
 	protected override void setupField_(SysHttpRequest httpRequest)
 	{
-		// float.ToString follows the current culture, so where that uses a comma as decimal mark,
-		// 1.5 is sent as "1,5".
-		if (__pos_x__set) { httpRequest.AddField("pos_x", __pos_x.ToString()); }
-		if (__pos_y__set) { httpRequest.AddField("pos_y", __pos_y.ToString()); }
+		// float.ToString is given the invariant culture, so whatever the current culture,
+		// 1.5 is sent as "1.5".
+		if (__pos_x__set) { httpRequest.AddField("pos_x", __pos_x.ToString(CultureInfo.InvariantCulture)); }
+		if (__pos_y__set) { httpRequest.AddField("pos_y", __pos_y.ToString(CultureInfo.InvariantCulture)); }
 	}
 	protected override object Deserialize(string __jsonText)
 	{
