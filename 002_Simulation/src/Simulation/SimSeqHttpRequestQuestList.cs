@@ -53,7 +53,7 @@ public class SimSeqHttpRequestQuestList : SimSeqHttpRequestBase
 		// Fields are sent only when set; an unset potato leaves the key out of the request
 		// entirely.
 		if (this.__potato__set) {
-			httpRequest.AddField( "potato", this.__potato.ToString() );
+			httpRequest.AddField( "potato", this.__potato ?? string.Empty );
 		}
 
 	}
