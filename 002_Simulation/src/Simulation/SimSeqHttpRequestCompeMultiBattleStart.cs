@@ -79,13 +79,13 @@ namespace Simulation
 			}
 			if( __pos_x__set )
 			{
-				// Floats use ToString() with the current culture, so the decimal separator follows
+				// Floats use the invariant culture, so the decimal separator does not follow
 				// the device locale.
-				httpRequest.AddField( "pos_x", __pos_x.ToString( ) );
+				httpRequest.AddField( "pos_x", __pos_x.ToString( System.Globalization.CultureInfo.InvariantCulture ) );
 			}
 			if( __pos_y__set )
 			{
-				httpRequest.AddField( "pos_y", __pos_y.ToString( ) );
+				httpRequest.AddField( "pos_y", __pos_y.ToString( System.Globalization.CultureInfo.InvariantCulture ) );
 			}
 		}
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using DRAROTEC;
+using System.Globalization;
 
 namespace Simulation
 {
@@ -95,12 +96,12 @@ public class SimSeqHttpRequestQuestMultiBattleStart : SimSeqHttpRequestBase
 			httpRequest.AddField( "questId", this.__questId.ToString() );
 		}
 		if (this.__pos_x__set) {
-			// float.ToString uses the current culture, so the decimal separator depends on the
-			// device locale; for example, 1.5 can be sent as "1,5".
-			httpRequest.AddField( "pos_x", this.__pos_x.ToString() );
+			// Floats are formatted with the invariant culture, so the decimal separator does not
+			// depend on the device locale; for example, 1.5 is always sent as "1.5".
+			httpRequest.AddField( "pos_x", this.__pos_x.ToString( CultureInfo.InvariantCulture ) );
 		}
 		if (this.__pos_y__set) {
-			httpRequest.AddField( "pos_y", this.__pos_y.ToString() );
+			httpRequest.AddField( "pos_y", this.__pos_y.ToString( CultureInfo.InvariantCulture ) );
 		}
 		if (this.__rec__set) {
 			httpRequest.AddField( "rec", this.__rec.ToString() );
