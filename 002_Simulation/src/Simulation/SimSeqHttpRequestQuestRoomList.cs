@@ -1,5 +1,6 @@
 using UnityEngine;
 using DRAROTEC;
+using System.Globalization;
 
 namespace Simulation
 {
@@ -113,12 +114,12 @@ public class SimSeqHttpRequestQuestRoomList
     /// </summary>
     protected override void setupField_( SysHttpRequest httpRequest ){
         if(__pos_x__set){
-            // The float is formatted with the default ToString, so it uses the current culture's
-            // number format.
-            httpRequest.AddField("pos_x", __pos_x.ToString());
+            // The float is formatted with the invariant culture, so it does not depend on the
+            // current culture's number format.
+            httpRequest.AddField("pos_x", __pos_x.ToString(CultureInfo.InvariantCulture));
         }
         if(__pos_y__set){
-            httpRequest.AddField("pos_y", __pos_y.ToString());
+            httpRequest.AddField("pos_y", __pos_y.ToString(CultureInfo.InvariantCulture));
         }
         if(__playStyle__set){
             httpRequest.AddField("playStyle", __playStyle.ToString());
