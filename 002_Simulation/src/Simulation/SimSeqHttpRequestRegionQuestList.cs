@@ -55,13 +55,13 @@ namespace Simulation
 			// Coordinates are sent only after the setter has run, so 0 is never sent as a default.
 			if(__pos_x__set)
 			{
-				// float.ToString uses the current culture, so in some locales the decimal
-				// separator may be a comma.
-				httpRequest.AddField("pos_x", __pos_x.ToString());
+				// The invariant culture is used so the decimal separator is always a period,
+				// whatever the device locale.
+				httpRequest.AddField("pos_x", __pos_x.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 			if(__pos_y__set)
 			{
-				httpRequest.AddField("pos_y", __pos_y.ToString());
+				httpRequest.AddField("pos_y", __pos_y.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 
