@@ -77,7 +77,7 @@ namespace Simulation {
 				httpRequest.AddField("platform", this.__platform.ToString());
 			}
 			if( this.__fbUserId__set ) {
-				httpRequest.AddField("fbUserId", this.__fbUserId.ToString());
+				httpRequest.AddField("fbUserId", this.__fbUserId ?? string.Empty);
 			}
 			if( this.__lang__set ) {
 				httpRequest.AddField("lang", this.__lang.ToString());
