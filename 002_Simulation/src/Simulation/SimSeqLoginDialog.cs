@@ -51,9 +51,11 @@ namespace Simulation {
 				++phase;
 				break;
 
-			// No isDone check is made here; the prefab is used on the frame after the load was
-			// requested.
+			// Waits until the prefab has been loaded before it is used.
 			case 1:
+                if (requests_[(int)ResourceType.Dialog].prefab == null) {
+                    break;
+                }
                 goDialog_ = SysUIPanelManager.Instantiate2d(SysUIPanelId.Main, SysUIAnchorType.CenterScale, requests_[(int)ResourceType.Dialog].prefab);
 				dialog_ = goDialog_.GetComponent<SimUILoginDialog>(); 
 
@@ -103,7 +105,8 @@ namespace Simulation {
                 if ((bool)lastRequest.result == false)
                 {
                     addCallback_();
-                    goto case 2;
+                    phase = 3;
+                    break;
                 }
                 
                 //セーブデータを初期化する
