@@ -45,8 +45,9 @@ namespace Simulation
 				case 1:
 					bool overrided = false;
 					
-					// The result is read without a failure check, so lastRequest must hold a
-					// version-check reply.
+					// A failed request (no result, or a server error) sends the check again, as the
+					// home update does.
+					if(SimHttpUtil.IsFail(lastRequest)) { goto case 0; }
 					jsonResult_ = (SimJsonVersionCheck)lastRequest.result;
 					SimParamManager.jsonVersionCheck = jsonResult_;
 
