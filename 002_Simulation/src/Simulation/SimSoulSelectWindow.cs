@@ -303,6 +303,7 @@ namespace Simulation
         /// <param name="buttonNo">ボタンの番号</param>
         private void OnPressIcon(int buttonNo)
         {
+            if (SimParamManager.jsonEquipDatas.soul.Length <= buttonNo || SimParamManager.jsonEquipDatas.soul[buttonNo] == null) return;
             // The gallery is pushed behind the dialog about to open. beginInput_ restores its
             // depth.
             view_.iconGallery.simScrollView.scrollView.panel.depth = DEPTH_BACK;
@@ -638,6 +639,7 @@ namespace Simulation
         /// <param name="buttonNo">ボタン番号（ゲンガー）</param>
         private void OnLongTapIcon(int buttonNo)
         {
+            if (SimParamManager.jsonEquipDatas.soul.Length <= buttonNo || SimParamManager.jsonEquipDatas.soul[buttonNo] == null) return;
             // The gallery is sent behind the profile dialog. beginInput_ restores it.
             view_.iconGallery.simScrollView.scrollView.panel.depth = DEPTH_BACK;
             inputResult_ = new SimWindowInputResult() {
