@@ -169,6 +169,7 @@ namespace Simulation
                 }
                 requests_ = null;
             }
+            cells_.Clear();
             isCreated_ = false;
         }
 
