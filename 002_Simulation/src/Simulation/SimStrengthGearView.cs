@@ -143,8 +143,11 @@ namespace Simulation
 				Destroy(equipStrengthButton_.gameObject);
 				equipStrengthButton_ = null;	
 			}
-			// The random button is only dereferenced here, not destroyed.
-			randomButton_ = null;
+			if(randomButton_ != null)
+			{
+				Destroy(randomButton_.gameObject);
+				randomButton_ = null;
+			}
 		}
 
 		//素材のアイコンのセットアップ
