@@ -311,6 +311,11 @@ namespace Simulation {
 				UnityEngine.Object.Destroy(goInventory_);
 				goInventory_ = null;
 			}
+			if(strengthMaterial_ != null)
+			{
+				UnityEngine.Object.Destroy(strengthMaterial_.gameObject);
+				strengthMaterial_ = null;
+			}
 			
 			buttonSort_ = null;
 			tabGear_ = null;
