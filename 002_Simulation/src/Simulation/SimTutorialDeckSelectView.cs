@@ -178,6 +178,10 @@ namespace Simulation
 				GameObject.Destroy( tutorialDeck_.gameObject );
 				tutorialDeck_ = null;
 			}
+			if( buttonSelect_ != null ) {
+				GameObject.Destroy( buttonSelect_.gameObject );
+				buttonSelect_ = null;
+			}
 
 			// Requests are unloaded after the objects built from them are destroyed.
 			if( requests_ != null ) {
