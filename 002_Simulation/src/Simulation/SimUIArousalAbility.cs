@@ -113,6 +113,11 @@ namespace Simulation
 			foreach(UISprite orbSprite in _orbSprites){
 				orbSprite.gameObject.SetActive(false);
 			}
+			foreach(SimUIOrbIcon icon in orbIcon_){
+				if (icon != null) {
+					icon.gameObject.SetActive(false);
+				}
+			}
 			for (int i = 0; i < gearData.orb.Length; i++) {
 				_orbSprites[i].gameObject.SetActive(true);
 				_orbSprites[i].spriteName = "spr_orb_slot_s_" + baseData.orbSlotRarity[i];
@@ -120,14 +125,14 @@ namespace Simulation
 				if (gearData.orb[i].id == 0) {
 					continue;
 				}else{
-					// An orb icon already created is not set up again, so a later Setup keeps the
-					// earlier orb.
+					// An orb icon already created is reused and set up with the current orb.
 					if (orbIcon_[i] == null) {
 						SimUIOrbIcon o = SimResourceManager.GetPrefab("Assets/Sim Assets/Interfaces/Prefabs/Icon/SimUIOrbIcon.prefab").InstantiateAsChild(_orbIconTransform[i]).GetComponent<SimUIOrbIcon>();
 						orbIcon_[i] = o;
-						orbIcon_[i].Setup(gearData.orb[i]);
-						orbIcon_[i].showType = false;
 					}
+					orbIcon_[i].gameObject.SetActive(true);
+					orbIcon_[i].Setup(gearData.orb[i]);
+					orbIcon_[i].showType = false;
 				}
 			}
 		}
