@@ -72,9 +72,8 @@ public class SimUIArousalAfterAbility : MonoBehaviour
 		string[] param = new string[2];
 		param[0] = gearData.awakeCount.ToString();
 		param[1] = (baseData.awake.Length - 1).ToString();
-		// This indexes awake even when the array is empty, so an empty awake array throws here
-		// despite the check above.
-		_AbilityTextLabel.text = baseData.awake[gearData.awakeCount].abilityDetail;
+		// An empty awake array leaves the detail text empty, as with the name above.
+		_AbilityTextLabel.text = baseData.awake.Length > 0 ? baseData.awake[gearData.awakeCount].abilityDetail : string.Empty;
 		_AbilityCountLabel.text = DRAROTEC.SysTextData.GetText( "equip_fraction" , param );
 
 		// 能力値テキスト
