@@ -149,6 +149,10 @@ public class SimUIArousalSoul : MonoBehaviour
 		var nextCount = gearData.awakeCount + 1;
 		bool check = true;
 		
+		//最終解放済みなら判定しない
+		if ( nextCount >= baseData.awake.Length )
+		return false;
+
 		//足りないならテキストの色変え
 		if ( baseData.awake[nextCount].gold > SimParamManager.jsonHome.userParam.gold || baseData.awake[nextCount].gold == 0)
 		{
@@ -254,8 +258,8 @@ public class SimUIArousalSoul : MonoBehaviour
 			{
 				var go = SimResourceManager.GetPrefab( "Assets/Sim Assets/Interfaces/Prefabs/Icon/SimUISoulIcon.prefab" ).InstantiateAsChild( _soulTransform );
 				_soulIcon = go.GetComponent<SimUISoulIcon>();
-				_soulIcon.Setup( recipeData.itemId );
 			}
+			_soulIcon.Setup( recipeData.itemId );
 			
 		}
 	}
