@@ -65,6 +65,7 @@ namespace Simulation
 		{
 			// Hides all frame sprites first so only the one for this item type is shown.
 			Initialize();
+			prefabEffect_ = null;
 
 			itemId_ = itemId;
 			itemType_ = SimItemUtil.GetItemType(itemId_);
@@ -133,6 +134,7 @@ namespace Simulation
 		public void SetupGearSet()
 		{
 			Initialize();
+			prefabEffect_ = null;
 
 			iconAnimation_ = _animationGearSetIcon;
 
