@@ -108,8 +108,9 @@ namespace Simulation
 			switch (itemType)
 			{
 				case SimItemType.Item:
-					// Only plain items show a count; the count labels are never turned back on
-					// here, so a reused cell hidden by another type stays hidden.
+					// Only plain items show a count; the count labels are turned back on
+					// here, so a reused cell hidden by another type shows the count again.
+					dispNum = true;
 					itemNum = SysTextData.GetText("login_item_num", num.ToString());
 					break;
 				default:
