@@ -99,8 +99,8 @@ namespace Simulation
 			cachedCamera.orthographicSize = wrect.height / biasY;
 			float cx = wrect.x + wrect.width / 2.0f;
 			float cy = wrect.y + wrect.height / 2.0f;
-			// A zero-size widget would divide by zero below, so the offset is skipped.
-			if (twidth == 0.0f && theight == 0.0f) return;
+			// A widget with zero width or height would divide by zero below, so the offset is skipped.
+			if (twidth == 0.0f || theight == 0.0f) return;
 			cachedCamera.transform.SetLocalPosition((cx - tcx) / twidth * widget.width, (cy - tcy) / theight * widget.height);
 		}
 
