@@ -82,7 +82,6 @@ namespace Simulation
 			var icon = CreateGearIcon ();
 			itemType_ = SimItemType.Monster;
 
-			setupDepth_(depth);
 			return icon;
 		}		
 
@@ -830,6 +829,7 @@ namespace Simulation
 				case SimItemType.Gear:
 					return gearIcon_.gearBaseData.price;
 				case SimItemType.Monster:
+					return 0;
 				case SimItemType.Orb:
 					return orbIcon_.orbLevelBaseData.price;
 				case SimItemType.Item:
@@ -850,6 +850,7 @@ namespace Simulation
 				case SimItemType.Gear:
 					return gearIcon_.gearBaseData.medal;
 				case SimItemType.Monster:
+					return 0;
 				case SimItemType.Orb:
 					return orbIcon_.orbLevelBaseData.medal;
 				case SimItemType.Item:
