@@ -246,6 +246,15 @@ namespace Simulation
 			}
 			
 			cells_.Clear();
+
+			foreach( SimUIComeTopFriendName friend in friendRanks_ )
+			{
+				if( friend != null )
+				{
+					Destroy(friend.gameObject);
+				}
+			}
+			friendRanks_.Clear();
 		}
 		
 		/// <summary>
