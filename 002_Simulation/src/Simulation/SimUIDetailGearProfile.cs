@@ -123,7 +123,7 @@ namespace Simulation {
 			// Any previous icon is destroyed before a new one is made, so repeated Setup calls
 			// keep one icon.
 			if (gearIcon_ != null) {
-				GameObject.Destroy(gearIcon_);
+				GameObject.Destroy(gearIcon_.gameObject);
 				gearIcon_ = null;
 			}
 			
