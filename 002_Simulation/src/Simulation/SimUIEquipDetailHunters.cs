@@ -42,9 +42,8 @@ namespace Simulation
         {
             get
             {
-                // Indexes the cell list by hunter id, so this relies on cell i holding hunter i,
-                // which holds only when ModelSetup started from hunter 0.
-                return cellHunters_[hunterId_];
+                // Maps the hunter id to its cell through the id-to-cell table built in ModelSetup.
+                return cellHunters_[modelId_[hunterId_]];
             }
         }
         
