@@ -92,6 +92,11 @@ namespace Simulation
 
             //オーブ.
             int orbCount = 0;
+            foreach (var icon in orbIcon_)
+            {
+                Destroy(icon.gameObject);
+            }
+            orbIcon_.Clear();
             foreach (var sprite in _orbSprites)
             {
                 sprite.gameObject.SetActive(false);
