@@ -112,14 +112,19 @@ namespace Simulation
                 _orbSprites[orbIndex].spriteName = "spr_orb_slot_s_" + baseData.orbSlotRarity[orbIndex];
                 if (gearData.orb[orbIndex].id == 0)
                 {
+                    if (orbIcon_[orbIndex] != null)
+                    {
+                        orbIcon_[orbIndex].gameObject.SetActive(false);
+                    }
                     continue;
                 }
                 // Orb icons are cached per slot and cannot go past four slots; a slot that later
-                // becomes empty keeps its old icon.
+                // becomes empty hides its icon.
                 if(orbIcon_[orbIndex] == null)
                 {
                     orbIcon_[orbIndex] = SimResourceManager.GetPrefab("Assets/Sim Assets/Interfaces/Prefabs/Icon/SimUIOrbIcon.prefab").InstantiateAsChild(_orbIconTransform[orbIndex]).GetComponent<SimUIOrbIcon>();
                 }
+                orbIcon_[orbIndex].gameObject.SetActive(true);
                 orbIcon_[orbIndex].Setup(gearData.orb[orbIndex]);
                 orbIcon_[orbIndex].showType = false;
             }
