@@ -51,9 +51,8 @@ namespace Simulation
 			_hp.text = featureData.hp.ToString();
             _totalPower.text = featureData.totalPower.ToString();
 
-			// Icons are cleared without being released to the pool, so calling Setup twice drops
-			// the earlier icons from the list.
-			_icons.Clear();
+			// Earlier icons are released to the pool before the new set is built.
+			release_();
 			_gearDatas.Clear();
 
 			_gearDatas.Add(featureData.head);
