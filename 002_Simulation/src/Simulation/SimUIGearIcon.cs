@@ -392,6 +392,7 @@ namespace Simulation
 			gearData_ = SimGearLevelUtil.CreateGearData(itemId, level);
 			setupCore_(itemId, level, isNew, awake, isSecret);
 			setOrbDisplay();
+			currentLabel_ = IconLabel.None;
 		}
 		/// <summary>
 		/// シークレットモンスターのデータを設定
@@ -652,8 +653,8 @@ namespace Simulation
 			case IconLabel.Arousal:
 				_labelWord.enabled = true;
 				_labelWord.color = new Color32(255, 255, 255, 255);
-				_labelWord.text = gearData_.awakeCount.ToString() + "/" + (SimBaseDataUtil.GetBaseData(gearData_).awake.Length - 1).ToString();
 				if (gearData_ == null) return;
+				_labelWord.text = gearData_.awakeCount.ToString() + "/" + (SimBaseDataUtil.GetBaseData(gearData_).awake.Length - 1).ToString();
 				// When the gear has no awake entries, the length minus 1 is negative, so the text
 				// shows /0 instead.
 				if(SimBaseDataUtil.GetBaseData(gearData_).awake.Length - 1 < 0){
@@ -752,6 +753,7 @@ namespace Simulation
 				};
 			}
 			if (itemType == SimItemType.Monster) {
+				gearBaseData_ = null;
 				monsterBaseData_ = SimBaseDataUtil.GetMonsterBaseData(itemId);
 				if (monsterBaseData_ == null) return null;
 				return new IconInfo {
