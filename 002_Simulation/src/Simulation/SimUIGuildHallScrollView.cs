@@ -238,10 +238,12 @@ public class SimUIGuildHallCellText : SimUICell {
         mName.text = name;
         mBuyEffectLabel.text = effect;
         mBuyPriceLabel.text = price;
-        // The button is only ever disabled here and never turned back on, so a cell once set as
-        // not buyable stays disabled.
+        // The button is enabled only when the item can be bought, so a reused cell shows the
+        // current state.
         if(!isBuy) {
             mBuyButton.isEnable = false;
+        } else {
+            mBuyButton.isEnable = true;
         }
         // This number is passed to the onClick handlers and must equal the cell's list index.
         mBuyButton.buttonNo = btn_index;
