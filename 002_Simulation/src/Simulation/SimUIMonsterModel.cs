@@ -195,6 +195,7 @@ namespace Simulation {
 
 		void OnDestroy() {
 			unresist_();
+			Clear();
 		}
 
 		void OnEnable() {
