@@ -182,6 +182,7 @@ namespace Simulation
 				SimResourceLoadManager.UnRegistPictureLoader(updator_);
 				updator_ = null;
 			}
+			releaseTexture_();
 		}
 		#endregion
 	}
