@@ -32,7 +32,7 @@ namespace Simulation
 				jsonMultiStart_ = (SimJsonURLMultiBattleStart)lastRequest.result;
 				// Expiry is checked before failure, so an expired result goes to the expired
 				// dialog even when the request also reports a failure.
-				if (jsonMultiStart_.expired)
+				if (jsonMultiStart_ != null && jsonMultiStart_.expired)
 					goto case 100;
 				if (SimHttpUtil.IsFail(lastRequest))
 					goto case 200;

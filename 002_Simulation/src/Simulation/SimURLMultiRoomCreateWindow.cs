@@ -159,7 +159,7 @@ namespace Simulation
 				break;
 			case 202:
 				jsonMultiStart_		= (SimJsonURLMultiBattleStart)lastRequest.result;
-				if (jsonMultiStart_.expired)
+				if (jsonMultiStart_ != null && jsonMultiStart_.expired)
 				{
 					// Goes back to input after the expired notice instead of leaving the window.
 					WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("url_multi_room_expired"), SysUIPanelId.Dialog));
