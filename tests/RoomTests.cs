@@ -86,6 +86,8 @@ namespace Game.Tests
 				Tap(game, "SimQuestButtonOK.prefab(Clone)", () => Window<SimQuestRoomGuestWindow>(), "the room as guest");
 				Assert.Equal(5004, DalreNor.Context.matchPort);
 				MatchingEndsInTheGamesError<SimQuestRoomGuestWindow>(game);
+				// The deck window passed on the way back to the bookmarked rooms is destroyed, not left running.
+				Assert.False(Window<SimQuestDeckSelectGuestWindow>());
 			}
 		}
 

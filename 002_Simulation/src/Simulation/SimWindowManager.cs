@@ -73,6 +73,8 @@ namespace Simulation
 
 		// シーケンス間受渡用
 		List<SysCommandRequest> requests_ = new List<SysCommandRequest>();
+		// ブックマーク遷移で取り除いた画面（リリース後に破棄する）
+		List<SimWindowInfo> released_ = new List<SimWindowInfo>();
 
 		//
 		// コマンド
@@ -401,6 +403,7 @@ namespace Simulation
 							windowInfos_.Push(win);
 							break;
 						}
+						released_.Add(win);
 
 						// リリースを通知
 						foreach(var window in win.windows)
@@ -413,6 +416,11 @@ namespace Simulation
 					return;
 
 				case 701:
+					foreach(var win in released_)
+					{
+						win.Destroy();
+					}
+					released_.Clear();
 					phase = 600;
 					break;
 
@@ -714,6 +722,11 @@ namespace Simulation
 				win.Destroy ();
 			}
 			windowInfos_.Clear ();
+			foreach(var win in released_)
+			{
+				win.Destroy ();
+			}
+			released_.Clear ();
 			ownerTitle_ = null;
 			nextOwnerTitle_ = null;
 			inputResult_ = null;
