@@ -452,7 +452,7 @@ public class SimJsonUserParamSerializer
             for (int i = 0; i < __data.newDegrees.Length; i++) {
                 // Elements are added one at a time through the indexer's Add, so the list only
                 // receives entries when the array has at least one item.
-                __jsonData["newDegrees"].Add(SimJsonDegreeDataSerializer.Serialize(__data.newDegrees[i]));
+                __jsonData["newDegrees"].Add(SimJsonDegreeDataSerializer.SerializeJsonData(__data.newDegrees[i]));
             }
         }
         // data.ticket -> jsontext
@@ -510,7 +510,7 @@ public class SimJsonUserParamSerializer
         // data.monsterpediaReward -> jsontext
         if (__data.monsterpediaReward != null) {
             for (int i = 0; i < __data.monsterpediaReward.Length; i++) {
-                __jsonData["monsterpediaReward"].Add(SimJsonMonsterpediaRewardDataSerializer.Serialize(__data.monsterpediaReward[i]));
+                __jsonData["monsterpediaReward"].Add(SimJsonMonsterpediaRewardDataSerializer.SerializeJsonData(__data.monsterpediaReward[i]));
             }
         }
         return __jsonData;
