@@ -444,6 +444,7 @@ public class TestMonsterView : MonoBehaviour
                 // Rewinding to 0 lets the same clip restart even if it was clamped at its end.
                 this.CurrentState.time = 0;
                 this.CurrentState.wrapMode = wrapMode;
+                this.CurrentState.speed = speed;
 
                 anim.Play(animationPlayName);
             }
