@@ -36,6 +36,8 @@ public class UINumber : UIWidget
 				// Re-assigning the name clears the cached zero index, so the lookup runs again
 				// against the new atlas.
 				zeroName = mZeroName;
+				mSpriteList.Clear();
+				ProcessNumber();
 			}
 		}
 	}
