@@ -1,7 +1,7 @@
 // The BattleScene's objects, as the scene asset holds them: the battle's managers that the code
 // reaches through SysSingletonBase<T>.instance, the main camera, and the resource table whose
 // prefabs RpgUIManager and the combo controller instantiate (blank placeholders, with the data
-// under 002_Simulation/Resources/ where their parts can't be blank).
+// under Resources/ where their parts can't be blank).
 using System;
 using System.Reflection;
 using UnityEngine;
