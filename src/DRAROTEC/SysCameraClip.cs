@@ -213,8 +213,8 @@ namespace DRAROTEC {
 			}
 			clipWidth_ = _normalWidth;
 			clipHeight_ = _normalWidth * aspect;
-			float sx = ( float )screenWidth_ / clipWidth_;
-			float sy = ( float )screenHeight_ / clipHeight_;
+			float sx = screenWidth_ / clipWidth_;
+			float sy = screenHeight_ / clipHeight_;
 			// Normalise so the larger ratio is kept and the other becomes 1; the small margin
 			// favours letterboxing at the sides when the two nearly match.
 			if ( sx + 0.0001f >= sy ) {
@@ -239,15 +239,15 @@ namespace DRAROTEC {
 			foreach ( var ci in cameraInfos_ ) {
 				ci.camera.rect = clippingRect_;
 			}
-			var scw = ( float )_normalWidth;
-			var sch = ( float )clipHeight_;
+			var scw = _normalWidth;
+			var sch = clipHeight_;
 			// Converts screen pixels to interface units across the full screen, then subtracts the
 			// bar on each side so the clipped area begins at 0.
 			var wcw = scw / ( 1f - rectOfsX * 2 );
-			bias_x_ = wcw / ( ( float )screenWidth_ );
+			bias_x_ = wcw / screenWidth_;
 			bias_xc_ = -( wcw * rectOfsX );
 			var wch = sch / ( 1f - rectOfsY * 2 );
-			bias_y_ = wch / ( ( float )screenHeight_ );
+			bias_y_ = wch / screenHeight_;
 			bias_yc_ = -( wch * rectOfsY );
 		}
 	}
