@@ -46,9 +46,9 @@ namespace DalreNor
         /// </summary>
         public enum Status
         {
-            Error = (int)-1,
-            Busy = (int)0,
-            Ok = (int)1
+            Error = -1,
+            Busy = 0,
+            Ok = 1
         };
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace DalreNor
                 LastResCode = 0;
                 this.userSPID = userSPID;
 
-                Utils.Log(String.Format("UserSPID : {0:X8}", (UInt32)userSPID));
+                Utils.Log(String.Format("UserSPID : {0:X8}", userSPID));
 
                 // Alloc Process buffer
                 sendPtr = Utils.Malloc(Context.appSendSize);
@@ -950,7 +950,7 @@ namespace DalreNor
 
             // LastResCode is read through the AppCmdRes view of the union for every command,
             // before the per-command switch.
-            LastResCode = (int)data.AppCmdRes.result;
+            LastResCode = data.AppCmdRes.result;
 
             switch (recvInfo.cmdNo)
             {
