@@ -101,24 +101,24 @@ namespace DRAROTEC
       
       //現在動いているリストを保存
       if (addLists_.Count > 0) {
-        List<SysCommandExecuter> hogeLists = new List<SysCommandExecuter>();
+        List<SysCommandExecuter> joiningLists = new List<SysCommandExecuter>();
         // An executer added during this pass can itself call Add. Swapping the lists lets the loop
         // drain those too within the same frame, and each newcomer runs its command once before
         // joining executers_. The loop only ends when a pass adds nothing.
         while (addLists_.Count>0)
           {
-            List<SysCommandExecuter> hoge = hogeLists;
-            hogeLists = addLists_;
-            addLists_ = hoge;
+            List<SysCommandExecuter> swap = joiningLists;
+            joiningLists = addLists_;
+            addLists_ = swap;
 
-            foreach( var ex in hogeLists ) {
+            foreach( var ex in joiningLists ) {
               ex.ExecuteCommand();
             }
 
-            executers_.AddRange(hogeLists);
-            hogeLists.Clear();
+            executers_.AddRange(joiningLists);
+            joiningLists.Clear();
           }
-        hogeLists = null;
+        joiningLists = null;
       }
       
 
