@@ -53,9 +53,7 @@ public class ServerParamsUtil
         string md5sum = cKey.Substring(2, 7) + " ";
         string hashStr = GetMD5String(reqparam + md5sum);
 
-        string serverParams = reqparamMd5 + reqparamXor + hashStr;
-
-        return serverParams;
+        return reqparamMd5 + reqparamXor + hashStr;
     }
 
     #region ﾊｯｼｭ関連
@@ -73,9 +71,7 @@ public class ServerParamsUtil
     /// </summary>
     private static byte[] GetMD5Value(byte[] byteValue)
     {
-        byte[] b = crypto.ComputeHash(byteValue);
-
-        return b;
+        return crypto.ComputeHash(byteValue);
     }
 
     /// <summary>
