@@ -15,8 +15,7 @@ namespace DalreNor
 
         public static IntPtr Malloc(int size)
         {
-            IntPtr p = Marshal.AllocCoTaskMem(size);
-            return p;
+            return Marshal.AllocCoTaskMem(size);
         }
 
         public static void Free(IntPtr memPtr)
