@@ -127,8 +127,8 @@ namespace DRAROTEC
 		public void onGUI_()
 		{
 			scrollPosition = GUILayout.BeginScrollView(scrollPosition);
-			// Counts and lists only statuses whose state value is above 2.
-			var state2Label = infoDics_.Values.Where(p=>{return (int)p.state >2;} );
+			// Counts and lists only statuses whose state comes after Downloaded.
+			var state2Label = infoDics_.Values.Where(p=>{return p.state > SysContentsDownloadStatus.State.Downloaded;} );
 			GUILayout.Label("AssetBundle Num : " + state2Label.Count().ToString() );
 			GUILayout.Space(10);
 			GUILayout.BeginHorizontal();
