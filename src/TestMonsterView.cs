@@ -165,8 +165,8 @@ public class TestMonsterView : MonoBehaviour
         outlinesizeNum = float.Parse(outlineSize);
         // The true argument includes inactive children, so hidden parts also get the new outline
         // width.
-        Renderer [] sone = go.GetComponentsInChildren<Renderer>(true);
-        foreach (Renderer one in sone)
+        Renderer [] renderers = go.GetComponentsInChildren<Renderer>(true);
+        foreach (Renderer one in renderers)
         {
             // Reading .material creates a per-renderer material copy, so the change never reaches
             // the shared asset.
