@@ -120,7 +120,7 @@ namespace DRAROTEC
 					this.progress_ = this.reqInstall_.progress;
 					this.accessTime_ = 0f;
 				}
-				if (this.accessTime_ >= 999999f)
+				if (this.accessTime_ >= SysAudioDownloader.AccessTime)
 				{
 					SysDebug.LogError("[DL]Request Timeout. Retry..." + this.filename_, new object[0]);
 				}
@@ -134,9 +134,9 @@ namespace DRAROTEC
 						this.reqInstall_.error
 					}), new object[0]);
 				}
-				else if (CriFsPlugin.criFsLoader_GetRetryCount() > this.retryCounter_ + 2U)
+				else if (CriFsPlugin.criFsLoader_GetRetryCount() > this.retryCounter_ + SysAudioDownloader.MaxRetry)
 				{
-					SysDebug.LogError("[DL]CRI Retry Count " + 2U + ":" + this.filename_, new object[0]);
+					SysDebug.LogError("[DL]CRI Retry Count " + SysAudioDownloader.MaxRetry + ":" + this.filename_, new object[0]);
 				}
 				else
 				{
@@ -260,7 +260,7 @@ namespace DRAROTEC
 		{
 			this.releaseInstallRequest_(ref request);
 			// Only one install may run at a time across all downloaders.
-			if (SysAudioDownloader.numRequest_ >= 1)
+			if (SysAudioDownloader.numRequest_ >= SysAudioDownloader.MaxRequest)
 			{
 				return false;
 			}
