@@ -42,7 +42,7 @@ namespace DRAROTEC
 		
 		private List<PanelInfo> panels_ = new List<PanelInfo>();
 
-		private int genPanelId_ = 100;
+		private int genPanelId_ = (int)SysUIPanelId.UserBegin;
 
 		private List<uint> raycastPriorityIds_ = new List<uint>();
 
