@@ -672,11 +672,11 @@ namespace DalreNor
 		/// Data callbacks are keyed by the packet id, not by a ticket. Several sends with one id
 		/// queue several callbacks, and the earliest registered is found first.
 		/// </summary>
-		public bool SendData(uint distSPID, int chno, int id, object data, int dataSize, SPE_MULTICAST_MODE mmode, CbDataResponse cbResponse = null)
+		public bool SendData(uint destSPID, int chno, int id, object data, int dataSize, SPE_MULTICAST_MODE mmode, CbDataResponse cbResponse = null)
 		{
 			if(IsJoinedDistributor)
 			{
-				if(distributor.SendData(distSPID, chno, id, data, dataSize, mmode))
+				if(distributor.SendData(destSPID, chno, id, data, dataSize, mmode))
 				{
 					if(cbResponse != null)
 					{
