@@ -50,8 +50,8 @@ public class ServerParamsUtil
         string reqparamXor = reqparamXorSb.ToString();
 
         string cKey = string.Format("{0}ABCDEFGHIJKL", encryptKey);
-        string md5sum = cKey.Substring(2, 7) + " ";
-        string hashStr = GetMD5String(reqparam + md5sum);
+        string keySalt = cKey.Substring(2, 7) + " ";
+        string hashStr = GetMD5String(reqparam + keySalt);
 
         return reqparamMd5 + reqparamXor + hashStr;
     }
@@ -81,18 +81,18 @@ public class ServerParamsUtil
     {
         byte[] b = GetMD5Value(str);
 
-        StringBuilder ret1 = new StringBuilder();
+        StringBuilder md5Sb = new StringBuilder();
 
         for (int i = 0; i < b.Length; ++i)
         {
             if ((b[i] < 16))
             {
-                ret1.Append('0');
+                md5Sb.Append('0');
             }
-            ret1.Append(Convert.ToString(b[i], 0x10));
+            md5Sb.Append(Convert.ToString(b[i], 0x10));
         } 
 
-        return ret1.ToString();
+        return md5Sb.ToString();
     }
     #endregion
 }
