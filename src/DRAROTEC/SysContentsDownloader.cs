@@ -214,8 +214,7 @@ namespace DRAROTEC
 							{
 								if( singleLocalizeInfo.Contains( "/LangAssets" ) )
 								{
-									var addLocalzieAssetPath_ = ReplaceBasePath( singleLocalizeInfo );
-									AddLocalzieAssetPath( addLocalzieAssetPath_ );
+									AddLocalzieAssetPath( ReplaceBasePath( singleLocalizeInfo ) );
 								}
 							}
 						}
@@ -241,8 +240,7 @@ namespace DRAROTEC
 								{
 									if( assetfolders.Contains( "/LangAssets" ) )
 									{
-										var addLocalzieAssetPath_ = ReplaceBasePath( assetfolders );
-										AddLocalzieAssetPath( addLocalzieAssetPath_ );
+										AddLocalzieAssetPath( ReplaceBasePath( assetfolders ) );
 									}
 									infoDics_.Add( assetfolders, status );
 								}
