@@ -27,13 +27,6 @@ namespace UnityEngine
 
 		public IEnumerator GetEnumerator() { return states_.ToArray().GetEnumerator(); }
 
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			states_.RemoveAll(s => s.name == newName);
-			states_.Add(new AnimationState(newName, clip));
-			if (clip_ == null) clip_ = clip;
-		}
-
 		public bool isPlaying
 		{
 			get
