@@ -1,11 +1,9 @@
-// Stand-in for the engine's UnityEngine.Random: pseudo-random numbers over System.Random whose seed InitState sets.
+// Stand-in for the engine's UnityEngine.Random: pseudo-random numbers over System.Random.
 namespace UnityEngine
 {
 	public static class Random
 	{
 		static System.Random random_ = new System.Random();
-
-		public static void InitState(int seed) { random_ = new System.Random(seed); }
 
 		// 0.0 to 1.0, both ends included
 		public static float value
