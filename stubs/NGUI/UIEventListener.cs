@@ -1,4 +1,4 @@
-// Stand-in for the UI library's UIEventListener: runs its handlers when the engine delivers the OnClick / OnPress / OnLongTap messages to its object.
+// Stand-in for the UI library's UIEventListener: runs its handlers when the engine delivers the OnClick / OnPress messages to its object.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
@@ -12,7 +12,6 @@ public class UIEventListener : MonoBehaviour
 
 	void OnClick() { if (onClick != null) onClick(gameObject); }
 	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	void OnLongTap() { if (onLongTap != null) onLongTap(gameObject); }
 
 	// The listener of the object, added if it has none.
 	static public UIEventListener Get(GameObject go)
