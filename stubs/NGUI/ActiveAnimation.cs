@@ -5,8 +5,6 @@ using AnimationOrTween;
 
 public class ActiveAnimation : MonoBehaviour
 {
-	static public ActiveAnimation current;
-
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
 	Animation mAnim;
@@ -31,9 +29,7 @@ public class ActiveAnimation : MonoBehaviour
 
 		mPlaying = false;
 		enabled = false;
-		current = this;
 		EventDelegate.Execute(onFinished);
-		current = null;
 	}
 
 	void Play(string clipName, Direction playDirection)

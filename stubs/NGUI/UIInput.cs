@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-	static public UIInput current;
-
 	public UILabel label;
 	public Color activeTextColor = Color.white;
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
@@ -30,17 +28,13 @@ public class UIInput : MonoBehaviour
 			if (mValue == val) return;
 			mValue = val;
 			if (label != null) label.text = val;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = null;
 		}
 	}
 
-	// The keyboard's submit: runs the submit handlers with this input as the current one.
+	// The keyboard's submit: runs the submit handlers.
 	public void Submit()
 	{
-		current = this;
 		EventDelegate.Execute(onSubmit);
-		current = null;
 	}
 }

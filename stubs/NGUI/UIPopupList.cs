@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIPopupList : MonoBehaviour
 {
-	static public UIPopupList current;
-
 	public List<string> items = new List<string>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
@@ -18,9 +16,7 @@ public class UIPopupList : MonoBehaviour
 		{
 			if (mSelectedItem == value) return;
 			mSelectedItem = value;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = null;
 		}
 	}
 

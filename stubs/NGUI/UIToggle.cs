@@ -4,8 +4,6 @@ using UnityEngine;
 
 public class UIToggle : MonoBehaviour
 {
-	static public UIToggle current;
-
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	[SerializeField] bool mIsActive = true;
@@ -17,9 +15,7 @@ public class UIToggle : MonoBehaviour
 		{
 			if (mIsActive == value) return;
 			mIsActive = value;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = null;
 		}
 	}
 
