@@ -466,10 +466,10 @@ namespace Simulation
 			// Ints widen to long to match the Long type that DeserializeJsonData checks for.
 			ret["gender"]	= (SysJsonData)((long)__data.gender);
 			ret["face"]	= (SysJsonData)((long)__data.face);
-			ret["weapon"]	= (SysJsonData)SimJsonGearDataSerializer.SerializeJsonData(__data.weapon);
-			ret["helmet"]	= (SysJsonData)SimJsonGearDataSerializer.SerializeJsonData(__data.helmet);
-			ret["armor"]	= (SysJsonData)SimJsonGearDataSerializer.SerializeJsonData(__data.armor);
-			ret["gauntlet"]	= (SysJsonData)SimJsonGearDataSerializer.SerializeJsonData(__data.gauntlet);
+			ret["weapon"]	= SimJsonGearDataSerializer.SerializeJsonData(__data.weapon);
+			ret["helmet"]	= SimJsonGearDataSerializer.SerializeJsonData(__data.helmet);
+			ret["armor"]	= SimJsonGearDataSerializer.SerializeJsonData(__data.armor);
+			ret["gauntlet"]	= SimJsonGearDataSerializer.SerializeJsonData(__data.gauntlet);
 			ret["totalPower"]	= (SysJsonData)((long)__data.totalPower);
 			ret["hp"]	= (SysJsonData)((long)__data.hp);
 			ret["power"]	= (SysJsonData)((long)__data.power);
@@ -519,24 +519,24 @@ namespace Simulation
 			// because these lists are optional.
 			foreach (var value in __data.actionParams)
 			{
-				ret["actionParams"].Add((SysJsonData)SimJsonHunterActionParamDataSerializer.SerializeJsonData(value));
+				ret["actionParams"].Add(SimJsonHunterActionParamDataSerializer.SerializeJsonData(value));
 			}
 			
 			
 			foreach (var value in __data.actionCombos)
 			{
-				ret["actionCombos"].Add((SysJsonData)SimJsonHunterActionComboDataSerializer.SerializeJsonData(value));
+				ret["actionCombos"].Add(SimJsonHunterActionComboDataSerializer.SerializeJsonData(value));
 			}
 			
 			
 			foreach (var value in __data.actionOptions)
 			{
-				ret["actionOptions"].Add((SysJsonData)SimJsonHunterActionOptionDataSerializer.SerializeJsonData(value));
+				ret["actionOptions"].Add(SimJsonHunterActionOptionDataSerializer.SerializeJsonData(value));
 			}
 			
 			// Unlike the lists, option is always written, so a null option goes straight to the
 			// option serializer.
-			ret["option"]	= (SysJsonData)SimJsonHunterOptionDataSerializer.SerializeJsonData(__data.option);
+			ret["option"]	= SimJsonHunterOptionDataSerializer.SerializeJsonData(__data.option);
 			
 			return ret;
 		}

@@ -64,21 +64,21 @@ namespace Simulation
 
 			if (SysJsonUtil.Verify("SimJsonHunterOptionData.animPrefix", ref markup, SysJsonType.String, true, double.MinValue, double.MaxValue, null))
 			{
-				ret.animPrefix	= (string)markup.GetString();
+				ret.animPrefix	= markup.GetString();
 			}
 
 			markup = __jsonData.Pickout("baseModel");
 
 			if (SysJsonUtil.Verify("SimJsonHunterOptionData.baseModel", ref markup, SysJsonType.String, true, double.MinValue, double.MaxValue, null))
 			{
-				ret.baseModel	= (string)markup.GetString();
+				ret.baseModel	= markup.GetString();
 			}
 
 			markup = __jsonData.Pickout("defaultWeapon");
 
 			if (SysJsonUtil.Verify("SimJsonHunterOptionData.defaultWeapon", ref markup, SysJsonType.String, true, double.MinValue, double.MaxValue, null))
 			{
-				ret.defaultWeapon	= (string)markup.GetString();
+				ret.defaultWeapon	= markup.GetString();
 			}
 
 			markup = __jsonData.Pickout("revise");
@@ -107,7 +107,7 @@ namespace Simulation
 
 				for (int i = 0; i < markup.Count; ++i)
 				{
-					ret.effectNodes[i]	= (string)markup[i].GetString();
+					ret.effectNodes[i]	= markup[i].GetString();
 				}
 			}
 

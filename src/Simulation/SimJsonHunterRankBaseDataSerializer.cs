@@ -53,13 +53,13 @@ public class SimJsonHunterRankBaseDataSerializer
 		DRAROTEC.SysJsonData nameData = __jsonData.Pickout("name");
 		if (DRAROTEC.SysJsonUtil.Verify("SimJsonHunterRankBaseData.name", ref nameData, DRAROTEC.SysJsonType.String, true, System.Double.MinValue, System.Double.MaxValue))
 		{
-			data.name = (String)nameData.GetString();
+			data.name = nameData.GetString();
 		}
 
 		DRAROTEC.SysJsonData shortNameData = __jsonData.Pickout("shortName");
 		if (DRAROTEC.SysJsonUtil.Verify("SimJsonHunterRankBaseData.shortName", ref shortNameData, DRAROTEC.SysJsonType.String, true, System.Double.MinValue, System.Double.MaxValue))
 		{
-			data.shortName = (String)shortNameData.GetString();
+			data.shortName = shortNameData.GetString();
 		}
 
 		DRAROTEC.SysJsonData layerData = __jsonData.Pickout("layer");

@@ -826,7 +826,7 @@ public class SimJsonLoginBonusDataSerializer
 		//	・型       ：　class
 		//	・説明     ：　ノーマルログインボーナスの状態データ。
 		//------------------------------
-		jsonData["normal"] = (SysJsonData) SimJsonNormalLoginBonusDataSerializer.SerializeJsonData(__data.normal);
+		jsonData["normal"] = SimJsonNormalLoginBonusDataSerializer.SerializeJsonData(__data.normal);
 	
 		//------------------------------
 		//  オプショナルの連続ログインボーナスの状態データ。
@@ -834,7 +834,7 @@ public class SimJsonLoginBonusDataSerializer
 		//	・型       ：　class
 		//	・説明     ：　連続ログインボーナスの状態データ。
 		//------------------------------
-		jsonData["continuation"] = (SysJsonData) SimJsonContinueLoginBonusDataSerializer.SerializeJsonData(__data.continuation);
+		jsonData["continuation"] = SimJsonContinueLoginBonusDataSerializer.SerializeJsonData(__data.continuation);
 	
 		//------------------------------
 		//  オプショナルの開催中イベントログインボーナスの状態データ。
@@ -844,7 +844,7 @@ public class SimJsonLoginBonusDataSerializer
 		//------------------------------
 		foreach(var sub in __data.events)
 		{
-			jsonData["events"].Add((SysJsonData) SimJsonEventLoginBonusDataSerializer.SerializeJsonData(sub));
+			jsonData["events"].Add(SimJsonEventLoginBonusDataSerializer.SerializeJsonData(sub));
 		}
 	
 		//------------------------------
@@ -853,7 +853,7 @@ public class SimJsonLoginBonusDataSerializer
 		//	・型       ：　class
 		//	・説明     ：　新規プレイヤーのみ貰えるログインボーナスの状態データ。
 		//------------------------------
-		jsonData["rookie"] = (SysJsonData) SimJsonRookieLoginBonusDataSerializer.SerializeJsonData(__data.rookie);
+		jsonData["rookie"] = SimJsonRookieLoginBonusDataSerializer.SerializeJsonData(__data.rookie);
 	
 		//------------------------------
 		//  オプショナルのプレイ期間からログインが途切れていたユーザー向けログインボーナスの状態データ。
@@ -861,7 +861,7 @@ public class SimJsonLoginBonusDataSerializer
 		//	・型       ：　class
 		//	・説明     ：　プレイ期間からログインが途切れていたユーザー向けログインボーナスの状態データ。
 		//------------------------------
-		jsonData["comeback"] = (SysJsonData) SimJsonComebackLoginBonusDataSerializer.SerializeJsonData(__data.comeback);
+		jsonData["comeback"] = SimJsonComebackLoginBonusDataSerializer.SerializeJsonData(__data.comeback);
 	
 		//------------------------------
 		//  必須の累計ログイン日数。
@@ -1008,7 +1008,7 @@ public class SimJsonLoginBonusRewardDataSerializer
 		//	・型       ：　class
 		//	・説明     ：　報酬の内容。
 		//------------------------------
-		jsonData["reward"] = (SysJsonData) SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
+		jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 		
 		return jsonData;
 	}
@@ -1323,28 +1323,28 @@ public class SimJsonMissionSerializer
 		//	・キー     ：　"normalMission"
 		//	・型       ：　class
 		//------------------------------
-		jsonData["normalMission"] = (SysJsonData) SimJsonNormalMissionDataSerializer.SerializeJsonData(__data.normalMission);
+		jsonData["normalMission"] = SimJsonNormalMissionDataSerializer.SerializeJsonData(__data.normalMission);
 	
 		//------------------------------
 		//  オプショナル。
 		//	・キー     ：　"dailyMission"
 		//	・型       ：　class
 		//------------------------------
-		jsonData["dailyMission"] = (SysJsonData) SimJsonDailyMissionDataSerializer.SerializeJsonData(__data.dailyMission);
+		jsonData["dailyMission"] = SimJsonDailyMissionDataSerializer.SerializeJsonData(__data.dailyMission);
 	
 		//------------------------------
 		//  オプショナル。
 		//	・キー     ：　"eventMission"
 		//	・型       ：　class
 		//------------------------------
-		jsonData["eventMission"] = (SysJsonData) SimJsonEventMissionDataSerializer.SerializeJsonData(__data.eventMission);
+		jsonData["eventMission"] = SimJsonEventMissionDataSerializer.SerializeJsonData(__data.eventMission);
 	
 		//------------------------------
 		//  オプショナル。
 		//	・キー     ：　"weeklyMission"
 		//	・型       ：　class
 		//------------------------------
-		jsonData["weeklyMission"] = (SysJsonData) SimJsonWeeklyMissionDataSerializer.SerializeJsonData(__data.weeklyMission);
+		jsonData["weeklyMission"] = SimJsonWeeklyMissionDataSerializer.SerializeJsonData(__data.weeklyMission);
 		
 		return jsonData;
 	}
@@ -1711,7 +1711,7 @@ public class SimJsonMissionDataSerializer
 		//	・キー     ：　"reward"
 		//	・型       ：　class
 		//------------------------------
-		jsonData["reward"] = (SysJsonData) SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
+		jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 	
 		//------------------------------
 		//  必須の進捗度。

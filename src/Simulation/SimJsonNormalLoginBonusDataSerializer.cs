@@ -90,7 +90,7 @@ namespace Simulation
 			// A null rewards array throws here. An empty array adds nothing to "rewards".
 			foreach(Simulation.SimJsonLoginBonusRewardData __cnt1 in __data.rewards)
 			{
-				__jsonData["rewards"].Add((DRAROTEC.SysJsonData)(SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(__cnt1)));
+				__jsonData["rewards"].Add(SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(__cnt1));
 			}
 			
 			

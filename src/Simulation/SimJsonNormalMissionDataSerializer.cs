@@ -67,7 +67,7 @@ namespace Simulation
 			// A null mission array throws here. An empty one adds no elements.
 			foreach(Simulation.SimJsonNormalMissionItemData __cnt1 in __data.mission)
 			{
-				__jsonData["mission"].Add((DRAROTEC.SysJsonData)(SimJsonNormalMissionItemDataSerializer.SerializeJsonData(__cnt1)));
+				__jsonData["mission"].Add(SimJsonNormalMissionItemDataSerializer.SerializeJsonData(__cnt1));
 			}
 			
 			

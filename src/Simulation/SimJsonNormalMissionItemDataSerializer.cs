@@ -177,7 +177,7 @@ namespace Simulation
 			__jsonData["category"] = (DRAROTEC.SysJsonData)((long)__data.category);
 			// The nested reward goes through the reward serializer's SerializeJsonData, so its shape
 			// follows that class.
-			__jsonData["reward"] = (DRAROTEC.SysJsonData)(SimJsonRewardDataSerializer.SerializeJsonData(__data.reward));
+			__jsonData["reward"] = SimJsonRewardDataSerializer.SerializeJsonData(__data.reward);
 			__jsonData["progress"] = (DRAROTEC.SysJsonData)((long)__data.progress);
 			__jsonData["progressBase"] = (DRAROTEC.SysJsonData)((long)__data.progressBase);
 			__jsonData["content"] = (DRAROTEC.SysJsonData)(__data.content);

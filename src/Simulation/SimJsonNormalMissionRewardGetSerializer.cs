@@ -129,7 +129,7 @@ namespace Simulation
 			__jsonData["stat"] = (DRAROTEC.SysJsonData)((long)__data.stat);
 			// normalMission is written as a nested object through its own serializer. A null here
 			// is passed as it is.
-			__jsonData["normalMission"] = (DRAROTEC.SysJsonData)(SimJsonNormalMissionDataSerializer.SerializeJsonData(__data.normalMission));
+			__jsonData["normalMission"] = SimJsonNormalMissionDataSerializer.SerializeJsonData(__data.normalMission);
 			// A null rereaseMenu throws. An empty one adds nothing to the key.
 			foreach(int __cnt1 in __data.rereaseMenu)
 			{

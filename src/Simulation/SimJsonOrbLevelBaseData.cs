@@ -101,11 +101,11 @@ namespace Simulation
             var __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
 
             __jsonData["level"] = (long)__data.level;
-            __jsonData["text"] = (string)__data.text;
+            __jsonData["text"] = __data.text;
             // recipe is written one element at a time, so an empty array adds no recipe entry.
             foreach (var __value in __data.recipe)
             {
-            __jsonData["recipe"].Add((DRAROTEC.SysJsonData)SimJsonRecipeDataSerializer.SerializeJsonData(__value));
+            __jsonData["recipe"].Add(SimJsonRecipeDataSerializer.SerializeJsonData(__value));
             }
             __jsonData["gold"] = (long)__data.gold;
             __jsonData["price"] = (long)__data.price;

@@ -70,7 +70,7 @@ namespace Simulation
             __jsonData["id"] = (long)__data.id;
             __jsonData["num"] = (long)__data.num;
             // isNew is always written, even when it is false.
-            __jsonData["isNew"] = (bool)__data.isNew;
+            __jsonData["isNew"] = __data.isNew;
 
             return __jsonData;
         }

@@ -65,7 +65,7 @@ namespace Simulation
             var __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
 
             __jsonData["res"] = (long)__data.res;
-            __jsonData["msg"] = (string)__data.msg;
+            __jsonData["msg"] = __data.msg;
             __jsonData["stat"] = (long)__data.stat;
 
             return __jsonData;

@@ -82,7 +82,7 @@ namespace Simulation
             var __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
 
             __jsonData["res"] = (long)__data.res;
-            __jsonData["msg"] = (string)__data.msg;
+            __jsonData["msg"] = __data.msg;
             __jsonData["stat"] = (long)__data.stat;
             __jsonData["gold"] = (long)__data.gold;
             __jsonData["medal"] = (long)__data.medal;

@@ -80,11 +80,11 @@ namespace Simulation
             var __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
 
             __jsonData["res"] = (long)__data.res;
-            __jsonData["msg"] = (string)__data.msg;
+            __jsonData["msg"] = __data.msg;
             __jsonData["stat"] = (long)__data.stat;
             // The nested gear data goes through its serializer's SerializeJsonData method before the cast
             // to DRAROTEC.SysJsonData.
-            __jsonData["gearData"] = (DRAROTEC.SysJsonData)(SimJsonGearDataSerializer.SerializeJsonData(__data.gearData));
+            __jsonData["gearData"] = SimJsonGearDataSerializer.SerializeJsonData(__data.gearData);
             __jsonData["remove"] = (long)__data.remove;
 
             return __jsonData;

@@ -31,7 +31,7 @@ namespace Simulation {
 			}
 			jsonData = __jsonData.Pickout("msg");
 			if( SysJsonUtil.Verify("SimJsonRegistNoahId.msg", ref jsonData, SysJsonType.String, false, double.MinValue, double.MaxValue, null) ) {
-				serializeObject.msg = (string)jsonData.GetString();
+				serializeObject.msg = jsonData.GetString();
 			}
 			jsonData = __jsonData.Pickout("stat");
 			if( SysJsonUtil.Verify("SimJsonRegistNoahId.stat", ref jsonData, SysJsonType.Long, false, double.MinValue, double.MaxValue, null) ) {

@@ -32,7 +32,7 @@ namespace Simulation {
 			jsonData = __jsonData.Pickout("msg");
 			// msg and stat are passed false where res, account and uuid are passed true.
 			if( SysJsonUtil.Verify("SimJsonRestoreInGame.msg", ref jsonData, SysJsonType.String, false, double.MinValue, double.MaxValue, null) ) {
-				serializeObject.msg = (string)jsonData.GetString();
+				serializeObject.msg = jsonData.GetString();
 			}
 			jsonData = __jsonData.Pickout("stat");
 			if( SysJsonUtil.Verify("SimJsonRestoreInGame.stat", ref jsonData, SysJsonType.Long, false, double.MinValue, double.MaxValue, null) ) {

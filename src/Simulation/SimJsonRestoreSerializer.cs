@@ -31,7 +31,7 @@ namespace Simulation {
 			jsonData = __jsonData.Pickout("msg");
 			// msg and stat are passed false where res, account and uuid are passed true.
 			if( SysJsonUtil.Verify("SimJsonRestore.msg", ref jsonData, SysJsonType.String, false, double.MinValue, double.MaxValue, null) ) {
-				serializeObject.msg = (string)jsonData.GetString();
+				serializeObject.msg = jsonData.GetString();
 			}
 			jsonData = __jsonData.Pickout("stat");
 			if( SysJsonUtil.Verify("SimJsonRestore.stat", ref jsonData, SysJsonType.Long, false, double.MinValue, double.MaxValue, null) ) {

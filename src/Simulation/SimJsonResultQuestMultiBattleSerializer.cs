@@ -32,7 +32,7 @@ namespace Simulation {
 			}
 			jsonData = __jsonData.Pickout("msg");
 			if( SysJsonUtil.Verify("SimJsonResultQuestMultiBattle.msg", ref jsonData, SysJsonType.String, false, double.MinValue, double.MaxValue, null) ) {
-				serializeObject.msg = (string)jsonData.GetString();
+				serializeObject.msg = jsonData.GetString();
 			}
 			jsonData = __jsonData.Pickout("stat");
 			if( SysJsonUtil.Verify("SimJsonResultQuestMultiBattle.stat", ref jsonData, SysJsonType.Long, false, double.MinValue, double.MaxValue, null) ) {

@@ -34,7 +34,7 @@ public class SimJsonResultQuestSoloBattleSerializer
             {
                 // The value is read as a long and cut down to int, so a value outside the int
                 // range wraps instead of failing.
-                __data.res = (int)(long)__jsonField.GetLong();
+                __data.res = (int)__jsonField.GetLong();
             }
         }
 
@@ -49,7 +49,7 @@ public class SimJsonResultQuestSoloBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.msg = (string)__jsonField.GetString();
+                __data.msg = __jsonField.GetString();
             }
         }
 
@@ -64,7 +64,7 @@ public class SimJsonResultQuestSoloBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.stat = (int)(long)__jsonField.GetLong();
+                __data.stat = (int)__jsonField.GetLong();
             }
         }
 
@@ -81,7 +81,7 @@ public class SimJsonResultQuestSoloBattleSerializer
             {
                 // A present questResult replaces the default empty instance; a missing one leaves
                 // that default in place.
-                __data.questResult = (SimJsonQuestResultData)SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
+                __data.questResult = SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
             }
         }
 
@@ -96,7 +96,7 @@ public class SimJsonResultQuestSoloBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.nextTutorialId = (int)(long)__jsonField.GetLong();
+                __data.nextTutorialId = (int)__jsonField.GetLong();
             }
         }
 
@@ -113,7 +113,7 @@ public class SimJsonResultQuestSoloBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // questResult is serialized as a nested JSON value, not as a flat field.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+        jsonData["questResult"] = SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
         jsonData["nextTutorialId"] = (DRAROTEC.SysJsonData)__data.nextTutorialId;
         return jsonData;
     }

@@ -32,7 +32,7 @@ public class SimJsonResultRankingMultiBattleSerializer
                 null))
             {
                 // Read as a long and narrowed to int, so values outside the int range wrap.
-                __data.res = (int)(long)__jsonField.GetLong();
+                __data.res = (int)__jsonField.GetLong();
             }
         }
 
@@ -47,7 +47,7 @@ public class SimJsonResultRankingMultiBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.msg = (string)__jsonField.GetString();
+                __data.msg = __jsonField.GetString();
             }
         }
 
@@ -62,7 +62,7 @@ public class SimJsonResultRankingMultiBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.stat = (int)(long)__jsonField.GetLong();
+                __data.stat = (int)__jsonField.GetLong();
             }
         }
 
@@ -78,7 +78,7 @@ public class SimJsonResultRankingMultiBattleSerializer
                 null))
             {
                 // A present questResult replaces the default empty instance.
-                __data.questResult = (SimJsonQuestResultData)SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
+                __data.questResult = SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
             }
         }
 
@@ -94,7 +94,7 @@ public class SimJsonResultRankingMultiBattleSerializer
                 null))
             {
                 // Same rule for rankingResult: if it is absent, the empty default object is kept.
-                __data.rankingResult = (SimJsonRankingResultData)SimJsonRankingResultDataSerializer.DeserializeJsonData(__jsonField);
+                __data.rankingResult = SimJsonRankingResultDataSerializer.DeserializeJsonData(__jsonField);
             }
         }
 
@@ -110,8 +110,8 @@ public class SimJsonResultRankingMultiBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // Both nested results are written as JSON values under their own keys.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
-        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
+        jsonData["questResult"] = SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+        jsonData["rankingResult"] = SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
         return jsonData;
     }
 }

@@ -31,7 +31,7 @@ public class SimJsonResultRankingSoloBattleSerializer
                 null))
             {
                 // Narrowed from long to int, so values outside the int range wrap.
-                __data.res = (int)(long)__jsonField.GetLong();
+                __data.res = (int)__jsonField.GetLong();
             }
         }
 
@@ -46,7 +46,7 @@ public class SimJsonResultRankingSoloBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.msg = (string)__jsonField.GetString();
+                __data.msg = __jsonField.GetString();
             }
         }
 
@@ -61,7 +61,7 @@ public class SimJsonResultRankingSoloBattleSerializer
                 double.MaxValue,
                 null))
             {
-                __data.stat = (int)(long)__jsonField.GetLong();
+                __data.stat = (int)__jsonField.GetLong();
             }
         }
 
@@ -77,7 +77,7 @@ public class SimJsonResultRankingSoloBattleSerializer
                 null))
             {
                 // A missing questResult keeps the default empty instance.
-                __data.questResult = (SimJsonQuestResultData)SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
+                __data.questResult = SimJsonQuestResultDataSerializer.DeserializeJsonData(__jsonField);
             }
         }
 
@@ -93,7 +93,7 @@ public class SimJsonResultRankingSoloBattleSerializer
                 null))
             {
                 // A missing rankingResult keeps the default empty instance.
-                __data.rankingResult = (SimJsonRankingResultData)SimJsonRankingResultDataSerializer.DeserializeJsonData(__jsonField);
+                __data.rankingResult = SimJsonRankingResultDataSerializer.DeserializeJsonData(__jsonField);
             }
         }
 
@@ -109,8 +109,8 @@ public class SimJsonResultRankingSoloBattleSerializer
         jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
         jsonData["stat"] = (DRAROTEC.SysJsonData)__data.stat;
         // The nested results are serialized as JSON values.
-        jsonData["questResult"] = (DRAROTEC.SysJsonData)SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
-        jsonData["rankingResult"] = (DRAROTEC.SysJsonData)SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
+        jsonData["questResult"] = SimJsonQuestResultDataSerializer.SerializeJsonData(__data.questResult);
+        jsonData["rankingResult"] = SimJsonRankingResultDataSerializer.SerializeJsonData(__data.rankingResult);
         return jsonData;
     }
 }

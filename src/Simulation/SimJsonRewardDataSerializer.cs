@@ -30,7 +30,7 @@ public class SimJsonRewardDataSerializer
                 null))
             {
                 // itemId is required and narrowed from long to int.
-                __data.itemId = (int)(long)__jsonField.GetLong();
+                __data.itemId = (int)__jsonField.GetLong();
             }
         }
 
@@ -46,7 +46,7 @@ public class SimJsonRewardDataSerializer
                 null))
             {
                 // num is also required; a response without it does not pass Verify.
-                __data.num = (int)(long)__jsonField.GetLong();
+                __data.num = (int)__jsonField.GetLong();
             }
         }
 
@@ -62,7 +62,7 @@ public class SimJsonRewardDataSerializer
                 null))
             {
                 // When isFirst is absent it stays false.
-                __data.isFirst = (bool)__jsonField.GetBool();
+                __data.isFirst = __jsonField.GetBool();
             }
         }
 
@@ -78,7 +78,7 @@ public class SimJsonRewardDataSerializer
                 null))
             {
                 // When itemParameter is absent it stays 0.
-                __data.itemParameter = (int)(long)__jsonField.GetLong();
+                __data.itemParameter = (int)__jsonField.GetLong();
             }
         }
 

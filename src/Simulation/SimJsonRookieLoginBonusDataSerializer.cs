@@ -30,7 +30,7 @@ public class SimJsonRookieLoginBonusDataSerializer
                 null))
             {
                 // days is narrowed from long to int.
-                __data.days = (int)(long)__jsonField.GetLong();
+                __data.days = (int)__jsonField.GetLong();
             }
         }
 
@@ -45,7 +45,7 @@ public class SimJsonRookieLoginBonusDataSerializer
                 double.MaxValue,
                 null))
             {
-                __data.remain = (int)(long)__jsonField.GetLong();
+                __data.remain = (int)__jsonField.GetLong();
             }
         }
 
@@ -66,7 +66,7 @@ public class SimJsonRookieLoginBonusDataSerializer
                 __data.rewards = new SimJsonLoginBonusRewardData[__jsonField.Count];
                 for (var __index = 0; __index < __jsonField.Count; ++__index)
                 {
-                    __data.rewards[__index] = (SimJsonLoginBonusRewardData)SimJsonLoginBonusRewardDataSerializer.DeserializeJsonData(__jsonField[__index]);
+                    __data.rewards[__index] = SimJsonLoginBonusRewardDataSerializer.DeserializeJsonData(__jsonField[__index]);
                 }
             }
             
@@ -83,7 +83,7 @@ public class SimJsonRookieLoginBonusDataSerializer
                 double.MaxValue,
                 null))
             {
-                __data.banner = (int)(long)__jsonField.GetLong();
+                __data.banner = (int)__jsonField.GetLong();
             }
         }
 
@@ -98,7 +98,7 @@ public class SimJsonRookieLoginBonusDataSerializer
                 double.MaxValue,
                 null))
             {
-                __data.bg = (int)(long)__jsonField.GetLong();
+                __data.bg = (int)__jsonField.GetLong();
             }
         }
 
@@ -117,7 +117,7 @@ public class SimJsonRookieLoginBonusDataSerializer
         jsonData["rewards"] = DRAROTEC.SysJsonData.CreateList();
         foreach (var __listitem in __data.rewards)
         {
-            jsonData["rewards"].Add((DRAROTEC.SysJsonData)SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(__listitem));
+            jsonData["rewards"].Add(SimJsonLoginBonusRewardDataSerializer.SerializeJsonData(__listitem));
         }        
         jsonData["banner"] = (DRAROTEC.SysJsonData)__data.banner;
         jsonData["bg"] = (DRAROTEC.SysJsonData)__data.bg;

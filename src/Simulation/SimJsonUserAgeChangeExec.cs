@@ -7,10 +7,10 @@ namespace Simulation {
 	public class SimJsonUserAgeChangeExec {
 		//--------------------------------------------------------------------------
 		// USER FIELD. 
-		public int res = (int)0;
-		public int stat = (int)0;
+		public int res = 0;
+		public int stat = 0;
 		public string msg = string.Empty;
-		public int limit = (int)0;
+		public int limit = 0;
 
 		//--------------------------------------------------------------------------
 		// MEMBER FUNCTIONS.

@@ -7,8 +7,8 @@ namespace Simulation {
 	public class SimJsonUserDebugLog {
 		//--------------------------------------------------------------------------
 		// USER FIELD. 
-		public int res = (int)0;
-		public int stat = (int)0;
+		public int res = 0;
+		public int stat = 0;
 		public string msg = string.Empty;
 
 		//--------------------------------------------------------------------------

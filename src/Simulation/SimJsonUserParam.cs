@@ -8,44 +8,44 @@ namespace Simulation {
 	public class SimJsonUserParam {
 		//--------------------------------------------------------------------------
 		// USER FIELD. 
-		public int userId = (int)0;
+		public int userId = 0;
 		/// <summary>
 		/// All counters default to zero until filled.
 		/// </summary>
-		public int level = (int)0;
-		public int exp = (int)0;
-		public int expNext = (int)0;
-		public int stamina = (int)0;
-		public int staminaMax = (int)0;
-		public int staminaStepTime = (int)0;
-		public int staminaNextTime = (int)0;
-		public int coin = (int)0;
-		public int gold = (int)0;
-		public int cp = (int)0;
-		public int fp = (int)0;
-		public int license = (int)0;
-		public int licenseMax = (int)0;
-		public int licenseStepTime = (int)0;
-		public int licenseNextTime = (int)0;
-		public int gift = (int)0;
-		public int info = (int)0;
-		public int friendRequest = (int)0;
-		public int degree = (int)0;
-		public int mission = (int)0;
-		public int missionNo = (int)0;
-		public int newMonster = (int)0;
-		public int ticket = (int)0;
-		public int competition = (int)0;
-		public int gear = (int)0;
-		public int gearMax = (int)0;
-		public int friendNum = (int)0;
-		public int friendMax = (int)0;
-		public int deckNo = (int)0;
-		public int rainbowGearPaid = (int)0;
-		public int rainbowGearFree = (int)0;
-		public int potStamina = (int)0;
-		public int potPower = (int)0;
-		public int orbToreru = (int)0;
+		public int level = 0;
+		public int exp = 0;
+		public int expNext = 0;
+		public int stamina = 0;
+		public int staminaMax = 0;
+		public int staminaStepTime = 0;
+		public int staminaNextTime = 0;
+		public int coin = 0;
+		public int gold = 0;
+		public int cp = 0;
+		public int fp = 0;
+		public int license = 0;
+		public int licenseMax = 0;
+		public int licenseStepTime = 0;
+		public int licenseNextTime = 0;
+		public int gift = 0;
+		public int info = 0;
+		public int friendRequest = 0;
+		public int degree = 0;
+		public int mission = 0;
+		public int missionNo = 0;
+		public int newMonster = 0;
+		public int ticket = 0;
+		public int competition = 0;
+		public int gear = 0;
+		public int gearMax = 0;
+		public int friendNum = 0;
+		public int friendMax = 0;
+		public int deckNo = 0;
+		public int rainbowGearPaid = 0;
+		public int rainbowGearFree = 0;
+		public int potStamina = 0;
+		public int potPower = 0;
+		public int orbToreru = 0;
 		/// <summary>
 		/// Strings start empty rather than null.
 		/// </summary>

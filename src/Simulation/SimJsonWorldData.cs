@@ -65,7 +65,7 @@ namespace Simulation
 			ret["isOpen"] = (DRAROTEC.SysJsonData)__data.isOpen;
 			// Quests are added in array order, and isNew is written after them.
 			foreach(var _quest in __data.quest) {
-				ret["quest"].Add((DRAROTEC.SysJsonData)SimJsonQuestDataSerializer.SerializeJsonData(_quest));
+				ret["quest"].Add(SimJsonQuestDataSerializer.SerializeJsonData(_quest));
 			}
 			ret["isNew"] = (DRAROTEC.SysJsonData)__data.isNew;
 			return ret;

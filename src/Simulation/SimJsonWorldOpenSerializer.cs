@@ -101,7 +101,7 @@ namespace Simulation {
 				jsonData["res"] = (long)__data.res;
 			}
 			{ // msg
-				jsonData["msg"] = (string)__data.msg;
+				jsonData["msg"] = __data.msg;
 			}
 			{ // stat
 				jsonData["stat"] = (long)__data.stat;

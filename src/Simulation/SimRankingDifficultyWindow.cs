@@ -51,7 +51,7 @@ namespace Simulation
             {
                 case 0:
                     // 一画面目作成
-                    WaitCommand(view_, (view_ as SimRankingDifficultyView).cmdCreate);
+                    WaitCommand(view_, view_.cmdCreate);
 
                     phase++;
                     break;

@@ -194,7 +194,7 @@ namespace Simulation
                         break;
                     }
                     // 一画面目作成
-                    WaitCommand(this.view_, (view_ as SimRankingListView).cmdCreate);
+                    WaitCommand(this.view_, view_.cmdCreate);
                     phase++;
                     break;
 

@@ -97,7 +97,7 @@ namespace Simulation {
 
                 // The result, year and month are copied before release_ destroys the dialog in
                 // phase 4.
-                result_ = (int)dialog_.result;
+                result_ = dialog_.result;
                 year_ = dialog_.year;
                 month_ = dialog_.month;
                 dialog_.EndAcceptButtonPress();
@@ -114,7 +114,7 @@ namespace Simulation {
                 release_();
                 
                 // Any result other than OK shows the error message and ends without a request.
-                if (result_ == (int)SimUIAgeDialog.Button.OK)
+                if (result_ == SimUIAgeDialog.Button.OK)
                 {
                     ageRequest_ = new SimSeqHttpRequestUserAgeChangeExec { year = year_, month = month_ };
                     phase++;
@@ -123,7 +123,7 @@ namespace Simulation {
                 {
                     string DialogMsg = SysTextData.GetText("shop_age_error");
                     SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("shop_age_miss"),DialogMsg, SysUIPanelId.System);
-                    Done((int)result_);
+                    Done(result_);
                 }
                 break;
 
@@ -142,7 +142,7 @@ namespace Simulation {
                     SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("shop_age_end"), DialogMsg, SysUIPanelId.System);
                 }
 
-                Done((int)result_);
+                Done(result_);
                 break;
             }
         }
