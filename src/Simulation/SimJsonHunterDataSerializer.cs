@@ -21,8 +21,7 @@ namespace Simulation
 		public static SimJsonHunterData Deserialize(string __jsonText)
 		{
 			SysJsonData	jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonHunterData ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 		
 		/// <summary>

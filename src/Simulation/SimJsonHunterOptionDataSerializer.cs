@@ -18,8 +18,7 @@ namespace Simulation
 		public static SimJsonHunterOptionData Deserialize(string __jsonText)
 		{
 			SysJsonData	jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonHunterOptionData ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 		
 		public static string	Serialize(SimJsonHunterOptionData __data)

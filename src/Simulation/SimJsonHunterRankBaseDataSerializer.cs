@@ -19,8 +19,7 @@ public class SimJsonHunterRankBaseDataSerializer
 		// Parse the text once and deserialize the resulting tree, so a malformed string fails
 		// inside CreateFromJsonText before any field is read.
 		DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonHunterRankBaseData retval = DeserializeJsonData( jsonData );
-		return retval;
+		return DeserializeJsonData( jsonData );
 	}
 	/// <summary>
 	/// シリアライズ

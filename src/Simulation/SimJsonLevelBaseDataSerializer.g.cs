@@ -8,8 +8,7 @@ namespace Simulation
 		public static SimJsonLevelBaseData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonLevelBaseData data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 
 		// Serialize

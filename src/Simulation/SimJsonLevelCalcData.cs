@@ -44,8 +44,7 @@ public class SimJsonLevelCalcDataSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonLevelCalcData		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -189,8 +188,7 @@ public class SimJsonLoginSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonLogin		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -702,8 +700,7 @@ public class SimJsonLoginBonusDataSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonLoginBonusData		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -906,8 +903,7 @@ public class SimJsonLoginBonusRewardDataSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonLoginBonusRewardData		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -1043,8 +1039,7 @@ public class SimJsonMenuLimitDataSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonMenuLimitData		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -1166,8 +1161,7 @@ public class SimJsonMissionSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonMission		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================
@@ -1502,8 +1496,7 @@ public class SimJsonMissionDataSerializer
 		//------------------------------
 		//  データ構造体で扱いやすいように変換して返す。
 		//------------------------------
-		SimJsonMissionData		data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 	
 	//============================================================

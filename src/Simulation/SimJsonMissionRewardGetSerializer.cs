@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonMissionRewardGet Deserialize(string __jsonText)
 		{
 			SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonMissionRewardGet __data = DeserializeJsonData(jsonData);
-			return __data;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

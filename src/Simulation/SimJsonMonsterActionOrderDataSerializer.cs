@@ -15,8 +15,7 @@ namespace Simulation
 		public static SimJsonMonsterActionOrderData Deserialize(string __jsonText)
 		{
 			SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonMonsterActionOrderData __data = DeserializeJsonData(jsonData);
-			return __data;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonMonsterActionOrderParamData Deserialize(string __jsonText)
 		{
 			SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonMonsterActionOrderParamData __data = DeserializeJsonData(jsonData);
-			return __data;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

@@ -16,8 +16,7 @@ namespace Simulation
             // The text is parsed completely first, so malformed JSON fails before any field is
             // read and no partly filled record is returned.
             var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var result = DeserializeJsonData(jsonData);
-            return result;
+            return DeserializeJsonData(jsonData);
         }
 
         /// <summary>

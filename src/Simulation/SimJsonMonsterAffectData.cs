@@ -27,8 +27,7 @@ namespace Simulation
             // Parsing happens before any field is read, so malformed text fails here and no
             // partial record is produced.
             var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var result = DeserializeJsonData(jsonData);
-            return result;
+            return DeserializeJsonData(jsonData);
         }
 
         /// <summary>

@@ -37,8 +37,7 @@ namespace Simulation
             // The text is parsed in full before conversion, so a syntax error stops the process
             // before any field is assigned.
             var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var result = DeserializeJsonData(jsonData);
-            return result;
+            return DeserializeJsonData(jsonData);
         }
 
         /// <summary>

@@ -61,8 +61,7 @@ namespace Simulation
             // The text is parsed once up front, so malformed input fails before any hit field is
             // assigned.
             var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var result = DeserializeJsonData(jsonData);
-            return result;
+            return DeserializeJsonData(jsonData);
         }
 
         /// <summary>

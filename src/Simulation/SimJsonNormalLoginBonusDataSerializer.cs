@@ -16,8 +16,7 @@ namespace Simulation
 		public static Simulation.SimJsonNormalLoginBonusData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonNormalLoginBonusData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		
 		public static string Serialize(Simulation.SimJsonNormalLoginBonusData __data)

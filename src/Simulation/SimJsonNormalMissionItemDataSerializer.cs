@@ -12,8 +12,7 @@ namespace Simulation
 		public static Simulation.SimJsonNormalMissionItemData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonNormalMissionItemData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		
 		public static string Serialize(Simulation.SimJsonNormalMissionItemData __data)

@@ -14,8 +14,7 @@ namespace Simulation
 		public static Simulation.SimJsonNormalMissionRewardGet Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonNormalMissionRewardGet __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		
 		public static string Serialize(Simulation.SimJsonNormalMissionRewardGet __data)

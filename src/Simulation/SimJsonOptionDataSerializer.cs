@@ -12,8 +12,7 @@ namespace Simulation
 		public static Simulation.SimJsonOptionData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonOptionData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		
 		public static string Serialize(Simulation.SimJsonOptionData __data)

@@ -14,8 +14,7 @@ namespace Simulation
 		public static Simulation.SimJsonOptionFaceSet Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonOptionFaceSet __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		
 		public static string Serialize(Simulation.SimJsonOptionFaceSet __data)

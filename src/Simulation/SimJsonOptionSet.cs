@@ -16,8 +16,7 @@ namespace Simulation {
 	public class SimJsonOptionSetSerializer {
 		public static SimJsonOptionSet Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOptionSet __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -5,8 +5,7 @@ namespace Simulation {
 	public class SimJsonOptionSettingBaseDataSerializer {
 		public static SimJsonOptionSettingBaseData Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOptionSettingBaseData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -5,8 +5,7 @@ namespace Simulation {
 	public class SimJsonOrbBaseDataSerializer {
 		public static SimJsonOrbBaseData Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOrbBaseData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -17,8 +17,7 @@ namespace Simulation {
 	public class SimJsonOrbCreateSerializer {
 		public static SimJsonOrbCreate Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOrbCreate __data) {
 			return SerializeJsonData(__data).ToString(true, true);

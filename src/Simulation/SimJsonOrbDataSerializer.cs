@@ -5,8 +5,7 @@ namespace Simulation {
 	public class SimJsonOrbDataSerializer {
 		public static SimJsonOrbData Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOrbData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

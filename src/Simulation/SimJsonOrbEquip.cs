@@ -16,8 +16,7 @@ namespace Simulation {
 	public class SimJsonOrbEquipSerializer {
 		public static SimJsonOrbEquip Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOrbEquip __data) {
 			return SerializeJsonData(__data).ToString(true, true);

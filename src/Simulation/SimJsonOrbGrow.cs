@@ -16,8 +16,7 @@ namespace Simulation {
 	public class SimJsonOrbGrowSerializer {
 		public static SimJsonOrbGrow Deserialize(string __jsonText) {
 			var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			var data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 		public static string Serialize(SimJsonOrbGrow __data) {
 			return SerializeJsonData(__data).ToString(true, true);

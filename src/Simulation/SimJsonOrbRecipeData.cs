@@ -16,8 +16,7 @@ namespace Simulation
         public static SimJsonOrbRecipeData Deserialize(string __jsonText)
         {
             var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var __returnValue = DeserializeJsonData(__jsonData);
-            return __returnValue;
+            return DeserializeJsonData(__jsonData);
         }
 
         public static string Serialize(SimJsonOrbRecipeData __data)

@@ -17,8 +17,7 @@ namespace Simulation
         public static SimJsonOrbRecipeIsNewOff Deserialize(string __jsonText)
         {
             var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var __returnValue = DeserializeJsonData(__jsonData);
-            return __returnValue;
+            return DeserializeJsonData(__jsonData);
         }
 
         public static string Serialize(SimJsonOrbRecipeIsNewOff __data)

@@ -17,8 +17,7 @@ namespace Simulation
         public static SimJsonOrbRemove Deserialize(string __jsonText)
         {
             var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var __returnValue = DeserializeJsonData(__jsonData);
-            return __returnValue;
+            return DeserializeJsonData(__jsonData);
         }
 
         public static string Serialize(SimJsonOrbRemove __data)

@@ -19,8 +19,7 @@ namespace Simulation
 		public static SimJsonQuestQualifyData Deserialize(string __jsonText)
 		{
 			var jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			var ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

@@ -58,8 +58,7 @@ namespace Simulation
 		public static SimJsonQuestResultData Deserialize(string __jsonText)
 		{
 			var jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			var ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonQuestResultData __data)

@@ -14,8 +14,7 @@ public class SimJsonQuestRoomDataSerializer {
     
     public static SimJsonQuestRoomData Deserialize( string __jsonText ){
         SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-        SimJsonQuestRoomData __data = DeserializeJsonData( jsonData );
-        return __data;
+        return DeserializeJsonData( jsonData );
     }
     
     public static string Serialize( SimJsonQuestRoomData __data ){

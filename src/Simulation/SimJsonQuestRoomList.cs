@@ -24,8 +24,7 @@ public class SimJsonQuestRoomListSerializer {
     
     public static SimJsonQuestRoomList Deserialize( string __jsonText ){
         SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-        SimJsonQuestRoomList __data = DeserializeJsonData( jsonData );
-        return __data;
+        return DeserializeJsonData( jsonData );
     }
     
     public static string Serialize( SimJsonQuestRoomList __data ){

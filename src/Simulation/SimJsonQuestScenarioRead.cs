@@ -21,8 +21,7 @@ public class SimJsonQuestScenarioReadSerializer {
     
     public static SimJsonQuestScenarioRead Deserialize( string __jsonText ){
         SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-        SimJsonQuestScenarioRead __data = DeserializeJsonData( jsonData );
-        return __data;
+        return DeserializeJsonData( jsonData );
     }
     
     public static string Serialize( SimJsonQuestScenarioRead __data ){

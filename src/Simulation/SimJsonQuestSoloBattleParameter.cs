@@ -25,8 +25,7 @@ public class SimJsonQuestSoloBattleParameterSerializer {
     
     public static SimJsonQuestSoloBattleParameter Deserialize( string __jsonText ){
         SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-        SimJsonQuestSoloBattleParameter __data = DeserializeJsonData( jsonData );
-        return __data;
+        return DeserializeJsonData( jsonData );
     }
     
     public static string Serialize( SimJsonQuestSoloBattleParameter __data ){

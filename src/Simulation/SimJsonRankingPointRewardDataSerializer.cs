@@ -10,8 +10,7 @@ namespace Simulation
 		public static SimJsonRankingPointRewardData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonRankingPointRewardData ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonRankingPointRewardData __data)

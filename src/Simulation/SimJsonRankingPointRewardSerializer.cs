@@ -10,8 +10,7 @@ namespace Simulation
 		public static SimJsonRankingPointReward Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonRankingPointReward ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonRankingPointReward __data)

@@ -10,8 +10,7 @@ namespace Simulation
 		public static SimJsonRankingRankRewardData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonRankingRankRewardData ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonRankingRankRewardData __data)

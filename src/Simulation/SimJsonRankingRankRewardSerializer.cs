@@ -10,8 +10,7 @@ namespace Simulation
 		public static SimJsonRankingRankReward Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonRankingRankReward ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonRankingRankReward __data)

@@ -11,8 +11,7 @@ namespace Simulation
 		public static SimJsonRankingSoloBattleParameter Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonRankingSoloBattleParameter ret = DeserializeJsonData(jsonData);
-			return ret;
+			return DeserializeJsonData(jsonData);
 		}
 
 		public static string Serialize(SimJsonRankingSoloBattleParameter __data)

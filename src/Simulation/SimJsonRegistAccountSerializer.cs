@@ -11,12 +11,10 @@ namespace Simulation {
 		/// </summary>
 		public static Simulation.SimJsonRegistAccount Deserialize(string __jsonText) {
 			SysJsonData root = SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonRegistAccount serializeObject = DeserializeJsonData(root);
-			return serializeObject;
+			return DeserializeJsonData(root);
 		}
 		public static string Serialize(Simulation.SimJsonRegistAccount __data) {
-			string serializeString = SerializeJsonData(__data).ToString(true, true);
-			return serializeString;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// A key that is absent or fails Verify leaves the field at its default, so res and stat

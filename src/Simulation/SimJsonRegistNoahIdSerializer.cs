@@ -10,12 +10,10 @@ namespace Simulation {
 		/// </summary>
 		public static Simulation.SimJsonRegistNoahId Deserialize(string __jsonText) {
 			SysJsonData root = SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonRegistNoahId serializeObject = DeserializeJsonData(root);
-			return serializeObject;
+			return DeserializeJsonData(root);
 		}
 		public static string Serialize(Simulation.SimJsonRegistNoahId __data) {
-			string serializeString = SerializeJsonData(__data).ToString(true, true);
-			return serializeString;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// A key that is missing or rejected keeps the default, so res and stat are 0 and msg is

@@ -8,12 +8,10 @@ namespace Simulation {
 		/// </summary>
 		public static Simulation.SimJsonRentalBonusData Deserialize(string __jsonText) {
 			SysJsonData root = SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonRentalBonusData serializeObject = DeserializeJsonData(root);
-			return serializeObject;
+			return DeserializeJsonData(root);
 		}
 		public static string Serialize(Simulation.SimJsonRentalBonusData __data) {
-			string serializeString = SerializeJsonData(__data).ToString(true, true);
-			return serializeString;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// Both keys are passed true, unlike msg and stat in the other types. A rejected key leaves

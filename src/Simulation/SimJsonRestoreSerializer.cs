@@ -10,12 +10,10 @@ namespace Simulation {
 		/// </summary>
 		public static Simulation.SimJsonRestore Deserialize(string __jsonText) {
 			SysJsonData root = SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonRestore serializeObject = DeserializeJsonData(root);
-			return serializeObject;
+			return DeserializeJsonData(root);
 		}
 		public static string Serialize(Simulation.SimJsonRestore __data) {
-			string serializeString = SerializeJsonData(__data).ToString(true, true);
-			return serializeString;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// A key that is missing or rejected keeps the default: 0 for numbers, empty for strings.

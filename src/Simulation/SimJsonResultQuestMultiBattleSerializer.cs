@@ -11,12 +11,10 @@ namespace Simulation {
 		/// </summary>
 		public static Simulation.SimJsonResultQuestMultiBattle Deserialize(string __jsonText) {
 			SysJsonData root = SysJsonData.CreateFromJsonText(__jsonText);
-			Simulation.SimJsonResultQuestMultiBattle serializeObject = DeserializeJsonData(root);
-			return serializeObject;
+			return DeserializeJsonData(root);
 		}
 		public static string Serialize(Simulation.SimJsonResultQuestMultiBattle __data) {
-			string serializeString = SerializeJsonData(__data).ToString(true, true);
-			return serializeString;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// A key that is missing or rejected keeps the default, so questResult stays the empty

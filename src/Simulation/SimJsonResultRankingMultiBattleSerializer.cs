@@ -5,8 +5,7 @@ public class SimJsonResultRankingMultiBattleSerializer
     public static SimJsonResultRankingMultiBattle Deserialize(string __jsonText)
     {
         var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-        var __data = DeserializeJsonData(__jsonData);
-        return __data;
+        return DeserializeJsonData(__jsonData);
     }
 
     public static string Serialize(SimJsonResultRankingMultiBattle __data)

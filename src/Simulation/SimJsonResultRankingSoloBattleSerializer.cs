@@ -5,8 +5,7 @@ public class SimJsonResultRankingSoloBattleSerializer
     public static SimJsonResultRankingSoloBattle Deserialize(string __jsonText)
     {
         var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-        var __data = DeserializeJsonData(__jsonData);
-        return __data;
+        return DeserializeJsonData(__jsonData);
     }
 
     public static string Serialize(SimJsonResultRankingSoloBattle __data)

@@ -9,14 +9,12 @@ public class SimJsonScenarioSerializer {
 
 	public static SimJsonScenario Deserialize(string __jsonText) {
 		DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-		SimJsonScenario data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 
 	public static string Serialize(SimJsonScenario __data) {
 		DRAROTEC.SysJsonData jsonData = SerializeJsonData(__data);
-		string jsonText = jsonData.ToString(true, true);
-		return jsonText;
+		return jsonData.ToString(true, true);
 	}
 
 	/// <summary>

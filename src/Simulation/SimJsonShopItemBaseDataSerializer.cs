@@ -8,14 +8,12 @@ public class SimJsonShopItemBaseDataSerializer {
 
 	public static SimJsonShopItemBaseData Deserialize(string __jsonText) {
 		DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-		SimJsonShopItemBaseData data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 
 	public static string Serialize(SimJsonShopItemBaseData __data) {
 		DRAROTEC.SysJsonData jsonData = SerializeJsonData(__data);
-		string jsonText = jsonData.ToString(true, true);
-		return jsonText;
+		return jsonData.ToString(true, true);
 	}
 
 	/// <summary>

@@ -8,14 +8,12 @@ public class SimJsonShopItemSerializer {
 
 	public static SimJsonShopItem Deserialize(string __jsonText) {
 		DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-		SimJsonShopItem data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 
 	public static string Serialize(SimJsonShopItem __data) {
 		DRAROTEC.SysJsonData jsonData = SerializeJsonData(__data);
-		string jsonText = jsonData.ToString(true, true);
-		return jsonText;
+		return jsonData.ToString(true, true);
 	}
 
 	/// <summary>

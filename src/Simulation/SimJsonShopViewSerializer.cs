@@ -9,14 +9,12 @@ public class SimJsonShopViewSerializer {
 
 	public static SimJsonShopView Deserialize(string __jsonText) {
 		DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-		SimJsonShopView data = DeserializeJsonData(jsonData);
-		return data;
+		return DeserializeJsonData(jsonData);
 	}
 
 	public static string Serialize(SimJsonShopView __data) {
 		DRAROTEC.SysJsonData jsonData = SerializeJsonData(__data);
-		string jsonText = jsonData.ToString(true, true);
-		return jsonText;
+		return jsonData.ToString(true, true);
 	}
 
 	/// <summary>

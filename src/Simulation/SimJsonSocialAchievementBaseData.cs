@@ -24,8 +24,7 @@ namespace Simulation
 		public static SimJsonSocialAchievementBaseData Deserialize( string __jsonText )
 		{
 			SysJsonData objJson = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonSocialAchievementBaseData result = DeserializeJsonData( objJson );
-			return result;
+			return DeserializeJsonData( objJson );
 		}
 		
 		/// <summary>

@@ -28,8 +28,7 @@ namespace Simulation
 		public static SimJsonSoulBaseData Deserialize( string __jsonText )
 		{
 			SysJsonData objJson = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonSoulBaseData result = DeserializeJsonData( objJson );
-			return result;
+			return DeserializeJsonData( objJson );
 		}
 
         /// <summary>

@@ -23,8 +23,7 @@ namespace Simulation
 		public static SimJsonSoulData Deserialize( string __jsonText )
 		{
 			SysJsonData objJson = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonSoulData result = DeserializeJsonData( objJson );
-			return result;
+			return DeserializeJsonData( objJson );
 		}
 
 		/// <summary>

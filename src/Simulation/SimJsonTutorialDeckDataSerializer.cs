@@ -9,17 +9,14 @@ namespace Simulation
         public static Simulation.SimJsonTutorialDeckData Deserialize(string __jsonText)
         {
             DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            Simulation.SimJsonTutorialDeckData __data = DeserializeJsonData(__jsonData);
-            return __data;
+            return DeserializeJsonData(__jsonData);
         }
         
         public static string Serialize(Simulation.SimJsonTutorialDeckData __data)
         {
-            string __retText;
             // The two true flags passed to ToString are the same for every serializer in this set,
             // so their output formats match.
-            __retText = SerializeJsonData(__data).ToString(true, true);
-            return __retText;
+            return SerializeJsonData(__data).ToString(true, true);
         }
         
         public static Simulation.SimJsonTutorialDeckData DeserializeJsonData(DRAROTEC.SysJsonData __jsonData)

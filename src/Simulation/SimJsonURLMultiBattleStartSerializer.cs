@@ -9,15 +9,12 @@ namespace Simulation
         public static Simulation.SimJsonURLMultiBattleStart Deserialize(string __jsonText)
         {
             DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            Simulation.SimJsonURLMultiBattleStart __data = DeserializeJsonData(__jsonData);
-            return __data;
+            return DeserializeJsonData(__jsonData);
         }
         
         public static string Serialize(Simulation.SimJsonURLMultiBattleStart __data)
         {
-            string __retText;
-            __retText = SerializeJsonData(__data).ToString(true, true);
-            return __retText;
+            return SerializeJsonData(__data).ToString(true, true);
         }
         
         public static Simulation.SimJsonURLMultiBattleStart DeserializeJsonData(DRAROTEC.SysJsonData __jsonData)

@@ -12,15 +12,12 @@ namespace Simulation
         public static Simulation.SimJsonUpdateProfile Deserialize(string __jsonText)
         {
             DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            Simulation.SimJsonUpdateProfile __data = DeserializeJsonData(__jsonData);
-            return __data;
+            return DeserializeJsonData(__jsonData);
         }
         
         public static string Serialize(Simulation.SimJsonUpdateProfile __data)
         {
-            string __retText;
-            __retText = SerializeJsonData(__data).ToString(true, true);
-            return __retText;
+            return SerializeJsonData(__data).ToString(true, true);
         }
         
         public static Simulation.SimJsonUpdateProfile DeserializeJsonData(DRAROTEC.SysJsonData __jsonData)

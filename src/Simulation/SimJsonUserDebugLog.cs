@@ -28,8 +28,7 @@ namespace Simulation {
 		// JSON DESERIALIZE INTERFACE.
 		public static SimJsonUserDebugLog Deserialize(string __jsonText) {
 			var __respondJson = SysJsonData.CreateFromJsonText(__jsonText);
-			var __jsonResult = DeserializeJsonData(__respondJson);
-			return __jsonResult;
+			return DeserializeJsonData(__respondJson);
 		}
 
 		//--------------------------------------------------------------------------

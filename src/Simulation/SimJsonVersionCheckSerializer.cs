@@ -13,8 +13,7 @@ namespace Simulation
 		public static SimJsonVersionCheck Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonVersionCheck ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 
 		public static string Serialize(SimJsonVersionCheck __data)

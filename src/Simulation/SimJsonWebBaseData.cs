@@ -20,8 +20,7 @@ namespace Simulation
 		public static SimJsonWebBaseData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWebBaseData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 		
 		public static string Serialize(SimJsonWebBaseData __data)

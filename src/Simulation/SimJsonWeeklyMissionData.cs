@@ -22,8 +22,7 @@ namespace Simulation
 		public static SimJsonWeeklyMissionData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWeeklyMissionData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 		
 		public static string Serialize(SimJsonWeeklyMissionData __data)

@@ -20,8 +20,7 @@ namespace Simulation
 		public static SimJsonWorldBaseData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWorldBaseData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 
 		public static string Serialize(SimJsonWorldBaseData __data)

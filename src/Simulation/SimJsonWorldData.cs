@@ -21,8 +21,7 @@ namespace Simulation
 		public static SimJsonWorldData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWorldData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 
 		public static string Serialize(SimJsonWorldData __data)

@@ -21,8 +21,7 @@ namespace Simulation
 		public static SimJsonWorldFriendData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWorldFriendData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 
 		public static string Serialize(SimJsonWorldFriendData __data)

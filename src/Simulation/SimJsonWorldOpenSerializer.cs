@@ -18,8 +18,7 @@ namespace Simulation {
 			// Parses the raw text once, then delegates field mapping to DeserializeJsonData, so
 			// both entry points share the same checks.
 			SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWorldOpen data = DeserializeJsonData(jsonData);
-			return data;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// データクラスからJSON文字列をシリアライズ.

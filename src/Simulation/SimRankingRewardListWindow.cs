@@ -329,8 +329,7 @@ namespace Simulation
 		//リスト数
 		private int GetTargetListCount()
 		{
-			int count = _page == 0 ? _rankRewardDatas.Count : _pointRewardDatas.Count;
-			return count;
+			return _page == 0 ? _rankRewardDatas.Count : _pointRewardDatas.Count;
 		}
 
 		//Listの中身

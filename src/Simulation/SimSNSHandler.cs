@@ -129,8 +129,7 @@ namespace Simulation {
 			// This is Android only: it calls a static method on the game's own activity class to
 			// read the launch URL.
 			AndroidJavaClass pclass = new AndroidJavaClass("jp.co.dorbetor.lanvania.potato.PotatoUnityActivity");
-			var url = pclass.CallStatic<string>("_SNSHandleGetURL");
-			return url;
+			return pclass.CallStatic<string>("_SNSHandleGetURL");
 		}
 		// url パース
 		Dictionary<string, string> parseQuery_(string url)

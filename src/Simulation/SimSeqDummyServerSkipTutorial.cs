@@ -40,8 +40,7 @@ namespace Simulation
 		public static SimJsonSkipTutorial Deserialize( string __jsonText )
 		{
 			SysJsonData objJson = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonSkipTutorial result = DeserializeJsonData( objJson );
-			return result;
+			return DeserializeJsonData( objJson );
 		}
 		
 		/// <summary>
