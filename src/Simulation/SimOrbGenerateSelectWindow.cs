@@ -69,7 +69,7 @@ namespace Simulation {
 			SimParamManager.deliveryParameter = new SimDeliveryParameter();
 			SimParamManager.isOrbCreate = false;
 			menuTitle = SysTextData.GetText("equip_orb_generation");
-			view_ = new SimOrbSelectView(0, 0);
+			view_ = new SimOrbSelectView((int)OrbViewType.Generate, 0);
 
 			return view_;
 		} // OnInitialize().

@@ -176,21 +176,21 @@ namespace Simulation {
 				// other type stays in phase 0.
 				switch(viewType_)
 				{
-				case 1:
-				case 4:
+				case (int)OrbViewType.Sell:
+				case (int)OrbViewType.Strength:
 					
 					phase++;
 					break;
-				case 0:
+				case (int)OrbViewType.Generate:
 					phase=2;
 					break;
 					
 					
-				case 2:
+				case (int)OrbViewType.Change:
 					phase=3;
 					break;
 					
-				case 3:
+				case (int)OrbViewType.Box:
 					phase=4;
 					break;
 					
@@ -584,10 +584,10 @@ namespace Simulation {
 				// View 4 hides orbs at or above the last level in their table and orbs with no
 				// unequipped copies; these are not added to the check list, so a later duplicate
 				// entry can still show.
-				if(viewType_ == 4 && level >= SimBaseDataUtil.GetBaseData(SimParamManager.jsonEquipDatas.orb[i]).level.Length)
+				if(viewType_ == (int)OrbViewType.Strength && level >= SimBaseDataUtil.GetBaseData(SimParamManager.jsonEquipDatas.orb[i]).level.Length)
 					continue;
 				int possession=SimItemUtil.GetNoneEquipPossession(id,SimParamManager.jsonEquipDatas.orb[i].level);
-				if(viewType_ == 4 && possession == 0)
+				if(viewType_ == (int)OrbViewType.Strength && possession == 0)
 					continue;
 				idCheckList.Add(new IdChecker(id,level));
 				

@@ -47,7 +47,7 @@ namespace Simulation
 
 			menuTitle = SysTextData.GetText ("equip_orb_box");
 
-			view_ = new SimOrbSelectView(3,0);
+			view_ = new SimOrbSelectView((int)OrbViewType.Box,0);
 				return view_;
 		}
 

@@ -42,7 +42,7 @@ namespace Simulation
 
             menuTitle = DRAROTEC.SysTextData.GetText("equip_orb_str_select");
             // The view is built with the same argument 4 that is passed to ListReSetUp.
-            view_ = new SimOrbSelectView(4, 0);
+            view_ = new SimOrbSelectView((int)OrbViewType.Strength, 0);
             return view_;
         }
 
