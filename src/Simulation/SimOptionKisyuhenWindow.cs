@@ -476,7 +476,7 @@ namespace Simulation
 					int result = (int)lastRequest.result;
 
 					//----いいえを選択したので最初からやり直し
-					if( result == 1 )
+					if( result == SimDialogResult.No )
 					{
 						// Choosing no returns to the save-choice dialog instead of ending the
 						// flow.
@@ -485,7 +485,7 @@ namespace Simulation
 					
 					
 					//----はいを選択したので処理を終わる
-					else if( result == 2 )
+					else if( result == SimDialogResult.Yes )
 					{
 						if( facebookResult == 3 ) // 新しいデータを残した
 						{

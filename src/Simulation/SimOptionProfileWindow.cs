@@ -398,9 +398,9 @@ namespace Simulation
 					int no = (int)lastRequest.result;
 					// 1 is No and returns to the choice dialog; 2 is Yes and confirms the chosen
 					// action.
-					if(no == 1){
+					if(no == SimDialogResult.No){
 						phase = 200;
-					}else if(no == 2){
+					}else if(no == SimDialogResult.Yes){
 						//確定
 						if(facebookResult == 3){
 							WaitSequence(new SimSeqHttpRequestRestoreInGame{fbUserId = FacebookManager.instance.UserIdHashed});

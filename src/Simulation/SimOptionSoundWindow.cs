@@ -101,7 +101,7 @@ namespace Simulation
 				// value leaves the phase at 101.
 				this.inputResult_ = (this.cmdRequest_.result as SimWindowInputResult);
 				int num2 = (int)this.cmdRequest_.result;
-				if (num2 == 2)
+				if (num2 == SimDialogResult.Yes)
 				{
 					// The language is saved before the scene reload so the restarted game starts
 					// in the chosen language.
@@ -111,7 +111,7 @@ namespace Simulation
 					SimAssetBudleUtil.IsAssetBundleDeleteSend = true;
 					Application.LoadLevel(0);
 				}
-				else if (num2 == 1)
+				else if (num2 == SimDialogResult.No)
 				{
 					this.beginInput_();
 				}

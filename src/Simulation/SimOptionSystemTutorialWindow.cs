@@ -122,7 +122,7 @@ namespace Simulation
 					this.isTutorialEquip = false;
 					// Yes (2) queues SimEquipDetailWindow for the first hunter of the first deck,
 					// then goes back to phase 1 so the normal exit path removes the callbacks.
-					if ((int)this.cmdRequest_.result == 2)
+					if ((int)this.cmdRequest_.result == SimDialogResult.Yes)
 					{
 						this.cmdRequest_ = null;
 						SimParamManager.isSystemTutorialEquip = true;

@@ -453,7 +453,7 @@ namespace Simulation
 
 			case 401: // 返答判定.
 				int result = (int)cmdRequest_.result;
-				if (result == 2)
+				if (result == SimDialogResult.Yes)
 				{ // if.
 					// Confirmed discard: the shared data goes back to the untouched baseline.
 					SimParamManager.jsonEquipDatas.gear[gearNo_] = initGearData_;
@@ -466,7 +466,7 @@ namespace Simulation
 					} // if.
 					Done(inputResult_);
 				}
-				else if(result == 1)
+				else if(result == SimDialogResult.No)
 				{ // if.
 					goto case 0;
 				} // if.

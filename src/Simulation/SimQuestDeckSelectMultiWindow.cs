@@ -300,7 +300,7 @@ namespace Simulation
 				int result = (int)cmdRequest_.result;
 				// A dialog result of 1 ends the first-equip tutorial on the server and locally
 				// before the equip window opens.
-				if (result == 1)
+				if (result == SimDialogResult.Skip)
 				{
 					WaitSequence(new SimSeqHttpRequestEndTutorial()
 					{

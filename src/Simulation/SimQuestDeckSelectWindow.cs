@@ -255,7 +255,7 @@ namespace Simulation
 
 			case 101:
 				int result = (int)cmdRequest_.result;
-				if (result == 1)
+				if (result == SimDialogResult.Skip)
 				{
 					WaitSequence(new SimSeqHttpRequestEndTutorial()
 					{

@@ -188,11 +188,11 @@ namespace Simulation
 				int result = (int)SimQuestRoomNotFoundDialog.Dialog.request.result;
 				// 1 restarts from INIT and 2 resends the same request. For any other value the
 				// phase stays unchanged after the dialog is destroyed.
-				if(result == 1)
+				if(result == (int)SimQuestRoomNotFoundDialog.NotFoundDialogResults.Exit)
 				{
 					this.phase = (int)CommandInputPhase.INIT;
 				}
-				else if(result == 2)
+				else if(result == (int)SimQuestRoomNotFoundDialog.NotFoundDialogResults.Reload)
 				{
 					this.phase = (int)CommandInputPhase.ROOM_SEARCH_REQUEST;
 				}

@@ -53,7 +53,7 @@ namespace Simulation
 				
 			case 101:
 				// Result 2 is the yes button; any other answer ends without refilling.
-				if ((int)lastRequest.result != 2)
+				if ((int)lastRequest.result != SimDialogResult.Yes)
 				{
 					Done(false);
 					break;
