@@ -209,77 +209,77 @@ namespace Simulation
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(102)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_MERGE)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Gear_Arousal:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(103)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_AWAKE)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Gear_Delivery:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(104)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_SELL)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Orb_Create:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(105)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_CREATE)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Orb_Equip:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(106)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_EQUIP)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Orb_Sell:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(107)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_SELL)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Soul_Delivery:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(108)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_SOUL_SELL)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Hunter_Medal_Trade:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(109)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_TRADE)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Sugufure:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(110)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_SUGU)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Gacha_Quest:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(111)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_QUEST)
 				};
 				break;
 			case SimOptionSystemTutorialCellType.Gear_Evolve:
 				this.inputResult_ = new SimWindowInputResult
 				{
 					changeType = SimWindowChangeType.Open,
-					nextWindow = new SimTutorialDialogWindow(112)
+					nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_EVOLVE)
 				};
 				break;
 			}

@@ -102,10 +102,10 @@ namespace Simulation {
 
 				// While tutorial 113 is active, the tutorial dialog opens instead of the normal
 				// input.
-				if (SimTutorialUtil.IsOptionTutorial(113)) {
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_GROW)) {
 					inputResult_ = new SimWindowInputResult {
 					                             changeType = SimWindowChangeType.Open,
-					                             nextWindow = new SimTutorialDialogWindow(113)
+					                             nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_GROW)
 					};
 					Done(inputResult_);
 

@@ -98,11 +98,11 @@ namespace Simulation
 
                 // The option tutorial takes priority and leaves this window before any sale result
                 // is applied.
-                if (SimTutorialUtil.IsOptionTutorial(107))
+                if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_ORB_SELL))
                 {
                     inputResult_ = new SimWindowInputResult();
                     inputResult_.changeType = SimWindowChangeType.Open;
-                    inputResult_.nextWindow = new SimTutorialDialogWindow(107);
+                    inputResult_.nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_ORB_SELL);
 
                     Done(inputResult_);
 
