@@ -118,7 +118,7 @@ namespace Simulation
             {
                 case 0:
                     // With tutorial id 8, a preset result opens the tutorial window at once.
-                    if (SimParamManager.jsonLoginData.nextTutorialId == 8)
+                    if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
                     {
                         inputResult_ = new SimWindowInputResult
                         {

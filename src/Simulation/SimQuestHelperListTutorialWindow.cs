@@ -133,7 +133,7 @@ namespace Simulation
             SimUIManager.menuButtons.isEnable = false;
 
             // チュートリアル中なら
-            if (SimParamManager.jsonLoginData.nextTutorialId == 8)
+            if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
             {
                 // チュートリアル１３
                 this.WaitSequence(new SimSeqScenario(10013));

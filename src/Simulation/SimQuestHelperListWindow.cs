@@ -78,7 +78,7 @@ namespace Simulation
 
 					// On this tutorial step, the tutorial window opens instead of waiting for a
 					// tap.
-					if (SimParamManager.jsonLoginData.nextTutorialId == 8) {
+					if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS) {
 						inputResult_ = new SimWindowInputResult() {
 							changeType = SimWindowChangeType.Open,
 							nextWindow = new SimQuestHelperListTutorialWindow(view_, questData_)
@@ -193,7 +193,7 @@ namespace Simulation
 
 		private void tutorialLayout()
 		{
-			if(SimParamManager.jsonLoginData.nextTutorialId == 8){
+			if(SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS){
 				view_.buttonReload.isEnable = false;
 			}
 		}

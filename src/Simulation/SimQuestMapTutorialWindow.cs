@@ -17,11 +17,11 @@ namespace Simulation {
             // Tutorial step 8 points the arrow 60 units above the first normal quest icon. Step 9
             // points it 60 units below the gacha icon, with a flipped rotation, so the arrow faces
             // upward at the icon.
-            if( SimParamManager.jsonLoginData.nextTutorialId == 8 ) {
+            if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS ) {
                var pos = new UnityEngine.Vector2( 0, 60 );
                WaitCommand( SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdCreateAsChild, SimUIManager.questMap.questMap.normalIcons[ 0 ].transform, false, pos );
             }
-            else if( SimParamManager.jsonLoginData.nextTutorialId == 9 ) {
+            else if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA ) {
                var pos = new UnityEngine.Vector2( 0, -60 );
                var qua = new UnityEngine.Quaternion( 0, 0, 180, 0 );
                WaitCommand( SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdCreateAsChild, SimUIManager.questMap.questMap.gachaIcon.transform, true, pos, qua );
@@ -71,11 +71,11 @@ namespace Simulation {
             }
 
             // マップに戻ってきた場合や、リピート戦などはこちら
-            if( SimParamManager.jsonLoginData.nextTutorialId == 8 ) {
+            if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS ) {
                SimUIManager.tutorialArea.setSave( 0, SimUIManager.questMap.questMap.normalIcons[ 0 ].transform, 150, 150, UnityEngine.Vector2.zero );
                SimUIManager.tutorialArrow.isDisplay = true;
             }
-            else if( SimParamManager.jsonLoginData.nextTutorialId == 9 ) {
+            else if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA ) {
                WaitSequence( new SimSeqScenario( 10017 ) );
                SimUIManager.tutorialArrow.isDisplay = true;
             }
@@ -139,7 +139,7 @@ namespace Simulation {
          baseView_.questTop.buttonGear.onPressOn += OnClickGear;
 
          var g = SimUIManager.questMap.questMap.gachaIcon;
-         if( g != null && g.isOpen && SimParamManager.jsonLoginData.nextTutorialId == 9 ) {
+         if( g != null && g.isOpen && SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA ) {
             g.button.onClick += OnClickGachaIcon;
          }
       }
@@ -153,7 +153,7 @@ namespace Simulation {
          baseView_.questTop.buttonGear.onPressOn -= OnClickGear;
 
          var g = SimUIManager.questMap.questMap.gachaIcon;
-         if( g != null && g.isOpen && SimParamManager.jsonLoginData.nextTutorialId == 9 ) {
+         if( g != null && g.isOpen && SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA ) {
             g.button.onClick -= OnClickGachaIcon;
          }
       }

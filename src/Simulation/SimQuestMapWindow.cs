@@ -655,8 +655,8 @@ namespace Simulation
 					startType_ = SimQuestMapStartType.Normal;
 
 					//チュートリアル3
-					if (SimParamManager.jsonLoginData.nextTutorialId == 8 ||
-						SimParamManager.jsonLoginData.nextTutorialId == 9)	// ガチャチュートリアル
+					if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS ||
+						SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA)	// ガチャチュートリアル
 					{
 						inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open, nextWindow = new SimQuestMapTutorialWindow(view_, questId_) };
 						Done(inputResult_);
@@ -1031,7 +1031,7 @@ namespace Simulation
 				view_.questTop.buttonEventInvasion.isEnable = false;
 			}
 			
-			if (SimParamManager.jsonLoginData.nextTutorialId == 9)
+			if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA)
 			{
 				// During tutorial 9 the first quest icon is disabled, so the tutorial's gacha step
 				// cannot be skipped by opening a quest.

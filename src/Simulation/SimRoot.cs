@@ -26,7 +26,7 @@ namespace Simulation {
 
 				// A nextTutorialId of 1 sends the player into the first tutorial battle. Having no
 				// login data falls through to the main flow.
-				if(SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId == 1) {
+				if(SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HUNTER_TEST) {
 					root_ = new SimSeqFirstBattle();
 				} else {
 					root_ = new SimSeqRoot();
