@@ -361,7 +361,7 @@ namespace Simulation
 				int resultIndex = (int)cmdRequest_.result;
 				// Result 2 is the confirming button; result 1 returns to input; any other value
 				// stays in this phase.
-				if (resultIndex == 2)
+				if (resultIndex == SimDialogResult.Yes)
 				{ //if.
 					isEquipReload_ = true;
 					requestRemove_ = new SimSeqHttpRequestOrbRemove();
@@ -370,7 +370,7 @@ namespace Simulation
 					requestRemove_.uniqueId = initGearData_.orb[selectRemoveOrbNum_].uniqueId;
 					phase = phase + 1;
 				} //if.
-				else if(resultIndex == 1)
+				else if(resultIndex == SimDialogResult.No)
 				{ // if.
 					goto case 0;
 				} // if.

@@ -182,10 +182,10 @@ namespace Simulation
 				case 101:
 					// Dialog result 1 is No and ends without change; 2 is Yes and continues.
 					switch ((int)lastRequest.result) {
-						case 1: // いいえ
+						case SimDialogResult.No: // いいえ
 							Done();
 							break;
-						case 2: // はい
+						case SimDialogResult.Yes: // はい
 							++phase;
 							break;
 					}
@@ -238,10 +238,10 @@ namespace Simulation
 					break;
 				case 201:
 					switch ((int)lastRequest.result) {
-						case 1: // いいえ
+						case SimDialogResult.No: // いいえ
 							Done();
 							break;
-						case 2: // はい
+						case SimDialogResult.Yes: // はい
 							++phase;
 							break;
 					}
