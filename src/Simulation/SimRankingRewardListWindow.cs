@@ -113,7 +113,7 @@ namespace Simulation
 				break;
 			case 3:
 				// Always opens on the rank reward page.
-				_page = 0;
+				_page = (int)ListPage.RankReward;
 				SelfCommand(cmdUpdateList);
 				phase += 1;
 				break;
@@ -318,7 +318,7 @@ namespace Simulation
 		private void UpdateActiveCell()
 		{
 			SimRankingRewardListView.CellType cellType;
-			if (_page == 0) {
+			if (_page == (int)ListPage.RankReward) {
 				cellType = SimRankingRewardListView.CellType.Rank;
 			} else {
 				cellType = SimRankingRewardListView.CellType.Point;
@@ -329,7 +329,7 @@ namespace Simulation
 		//リスト数
 		private int GetTargetListCount()
 		{
-			return _page == 0 ? _rankRewardDatas.Count : _pointRewardDatas.Count;
+			return _page == (int)ListPage.RankReward ? _rankRewardDatas.Count : _pointRewardDatas.Count;
 		}
 
 		//Listの中身
@@ -337,7 +337,7 @@ namespace Simulation
 		{
 			SimUILoopScrollView.OnInitializeItem action = null;
 
-			if (_page == 0)
+			if (_page == (int)ListPage.RankReward)
 			{
 				action = OnUpdateList_Rank;
 			}
@@ -427,7 +427,7 @@ namespace Simulation
 			// Wraps around after the last page: with Num = 2 the pages alternate 0, 1, 0.
 			if(_page == ((int)ListPage.Num))
 			{
-				_page = 0;
+				_page = (int)ListPage.RankReward;
 			}
 			SelfCommand(cmdUpdatePage);
         }
