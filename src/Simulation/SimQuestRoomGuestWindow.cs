@@ -112,7 +112,7 @@ namespace Simulation
 					return;
 				}
 				//バトル開始処理
-				if(roomInfo_.questType != 6) {
+				if(roomInfo_.questType != GameDef.QUEST_TYPE_RANKING) {
 					reqBattleParameter_ = new SimSeqHttpRequestQuestMultiBattleParameter();
 	            	WaitSequence(reqBattleParameter_);
                 	++phase;
