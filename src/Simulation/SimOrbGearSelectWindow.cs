@@ -292,9 +292,9 @@ namespace Simulation {
 		private void OnPressSortButton(int buttonNo) {
 			// The tab value chooses the dialog type: 110 gives weapon, 0 gives plain gear, and
 			// every other tab gives guard.
-			if (selectedTab_ == 110) {
+			if (selectedTab_ == (int)SimEquipGearSelectTab.Weapon) {
 				sortDialog_ = new SimSeqSortDialog(sortRule_, sortAttributes_, SimSortDialogType.GearWeapon);
-			} else if (selectedTab_ == 0) {
+			} else if (selectedTab_ == (int)SimEquipGearSelectTab.All) {
 				sortDialog_ = new SimSeqSortDialog(sortRule_, sortAttributes_, SimSortDialogType.Gear);
             } else {
                 sortDialog_ = new SimSeqSortDialog(sortRule_, sortAttributes_, SimSortDialogType.GearGuard);				
@@ -366,19 +366,19 @@ namespace Simulation {
 			// Maps button order to tab ids. Unknown buttons leave the tab and the sort unchanged.
 			switch (buttonNo) {
 			case 0:
-				selectedTab_ =0;
+				selectedTab_ = (int)SimEquipGearSelectTab.All;
 				break;
 			case 1:
-				selectedTab_ = 110;
+				selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
 				break;
 			case 2:
-				selectedTab_ = 101;
+				selectedTab_ = (int)SimEquipGearSelectTab.Head;
 				break;
 			case 3:
-				selectedTab_ = 102;
+				selectedTab_ = (int)SimEquipGearSelectTab.Body;
 				break;
 			case 4:
-				selectedTab_ = 103;
+				selectedTab_ = (int)SimEquipGearSelectTab.Arm;
 				break;
 			default:
 				return;

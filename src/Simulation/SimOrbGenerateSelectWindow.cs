@@ -338,23 +338,23 @@ namespace Simulation {
 			// Maps tab positions to gear-type values: 0 for all, 110 for weapons and 101 to 103
 			// for guard types. Tab 5 and unknown tabs do nothing.
 			case 0:
-				selectedTab_ = 0;
+				selectedTab_ = (int)SimEquipGearSelectTab.All;
 				break;
 
 			case 1:
-				selectedTab_ = 110;
+				selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
 				break;
 
 			case 2:
-				selectedTab_ = 101;
+				selectedTab_ = (int)SimEquipGearSelectTab.Head;
 				break;
 
 			case 3:
-				selectedTab_ = 102;
+				selectedTab_ = (int)SimEquipGearSelectTab.Body;
 				break;
 
 			case 4:
-				selectedTab_ = 103;
+				selectedTab_ = (int)SimEquipGearSelectTab.Arm;
 				break;
 
 			case 5:

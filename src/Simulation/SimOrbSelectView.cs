@@ -88,11 +88,11 @@ namespace Simulation {
 			// 0 shows everything; otherwise the part must equal the tab.
 			iconGallery.Sort(sortRule, SimSortAttribute.All, (SimUICommonIcon icon)=>
 			{
-				if(icon.orbIcon.orbBaseData.parts >= 110 && selectedTab == 110)
+				if(icon.orbIcon.orbBaseData.parts >= GameDef.GEAR_TYPE_W_ALL && selectedTab == (int)SimEquipGearSelectTab.Weapon)
 				{
 					return true;
 				}
-				if(icon.orbIcon.orbBaseData.parts == 100)
+				if(icon.orbIcon.orbBaseData.parts == GameDef.GEAR_TYPE_ALL)
 				{
 					return true;
 				}
@@ -100,7 +100,7 @@ namespace Simulation {
 				{
 					return true;
 				}
-				if(selectedTab == 0)
+				if(selectedTab == (int)SimEquipGearSelectTab.All)
 				{
 					return true;
 				}

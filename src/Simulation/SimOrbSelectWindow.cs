@@ -238,7 +238,7 @@ namespace Simulation
 		private void OnPressSortButton(int buttonNo)
 		{
 			// The values 110 and 0 use the Orb sort dialog, and every other tab uses OrbGuard.
-			if (selectedTab_ == 110 ||  selectedTab_ == 0 ) 
+			if (selectedTab_ == (int)SimEquipGearSelectTab.Weapon ||  selectedTab_ == (int)SimEquipGearSelectTab.All ) 
 			{
 				sortDialog_	= new SimSeqSortDialog(sortRule_, SimSortAttribute.All, SimSortDialogType.Orb);
 			} 
@@ -272,23 +272,23 @@ namespace Simulation
 		{
 			switch (buttonNo) {
 			case 0:
-				selectedTab_ = 0;
+				selectedTab_ = (int)SimEquipGearSelectTab.All;
 				break;
 				
 			case 1:
-				selectedTab_ = 110;
+				selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
 				break;
 				
 			case 2:
-				selectedTab_ = 101;
+				selectedTab_ = (int)SimEquipGearSelectTab.Head;
 				break;
 				
 			case 3:
-				selectedTab_ = 102;
+				selectedTab_ = (int)SimEquipGearSelectTab.Body;
 				break;
 				
 			case 4:
-				selectedTab_ = 103;
+				selectedTab_ = (int)SimEquipGearSelectTab.Arm;
 				break;
 				
 			default:

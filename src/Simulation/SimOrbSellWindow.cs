@@ -311,7 +311,7 @@ namespace Simulation
 		{
             // The All and Removal tabs use the Orb sort dialog, and the single category tabs use
             // OrbGuard.
-            if(selectedTab_ == 110 || selectedTab_ == 0)
+            if(selectedTab_ == (int)SimEquipGearSelectTab.Weapon || selectedTab_ == (int)SimEquipGearSelectTab.All)
             {
                 sortDialog_ = new SimSeqSortDialog(sortRule_, SimSortAttribute.All, SimSortDialogType.Orb);
             }
@@ -343,23 +343,23 @@ namespace Simulation
 			switch( buttonNo )
 			{
             case ((int)SimUIEquipSimTab5.TabType.All):
-                selectedTab_ = 0;
+                selectedTab_ = (int)SimEquipGearSelectTab.All;
                 break;
 
             case ((int)SimUIEquipSimTab5.TabType.Weapon):
-                selectedTab_ = 110;
+                selectedTab_ = (int)SimEquipGearSelectTab.Weapon;
                 break;
                 
             case ((int)SimUIEquipSimTab5.TabType.Helmet):
-                selectedTab_ = 101;
+                selectedTab_ = (int)SimEquipGearSelectTab.Head;
                 break;
                 
             case ((int)SimUIEquipSimTab5.TabType.Armor):
-                selectedTab_ = 102;
+                selectedTab_ = (int)SimEquipGearSelectTab.Body;
                 break;
                 
             case ((int)SimUIEquipSimTab5.TabType.Glove):
-                selectedTab_ = 103;
+                selectedTab_ = (int)SimEquipGearSelectTab.Arm;
                 break;
 			default:
 				return;
