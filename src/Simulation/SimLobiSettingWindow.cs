@@ -49,7 +49,7 @@ namespace Simulation
                     break;
 
                 case 1:
-                    SimUIManager.ticker.Setup( 10060 );
+                    SimUIManager.ticker.Setup( TickerDef.OPTION_REC );
 
                     //  ロビーレックがサポートされていない場合、簡易メッセージを表示して終了する。
                     if ( DRAROTEC.SysLobiRec.isSupported ) { Done(); break; }

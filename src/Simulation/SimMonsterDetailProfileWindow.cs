@@ -75,7 +75,7 @@ public class SimMonsterDetailProfileWindow : SimWindowBase
     //表示
     public override void cmdShow()
     {
-        SimUIManager.ticker.Setup(10015);
+        SimUIManager.ticker.Setup(TickerDef.OPTION_PICTURE);
         SelfCommand(base.cmdShow, new object[]{args[0]});
         Done();
     }

@@ -46,7 +46,7 @@ namespace Simulation
 				break;
 			case 1:
 				SimUIManager.compositionType = SimWindowCompositionType.FadeBG;
-				SimUIManager.ticker.Setup( 10008 );
+				SimUIManager.ticker.Setup( TickerDef.OPTION_CHANGE );
 				// Only the first argument is forwarded, so args must hold at least one element
 				// when this window is shown.
 				SelfCommand( base.cmdShow, args[0] );

@@ -100,7 +100,7 @@ namespace Simulation
 			case 2:
 				{
 					SimUIManager.compositionType = SimWindowCompositionType.FadeBG;
-					SimUIManager.ticker.Setup( 10007 );
+					SimUIManager.ticker.Setup( TickerDef.OPTION_PROFILE );
 					SelfCommand( base.cmdShow, args[ 0 ] );
 					view_.Setup( profile_, hunterData_);
 					Done();

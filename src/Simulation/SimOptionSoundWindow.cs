@@ -54,7 +54,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10006);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_OPTION);
 			base.SelfCommand(new Action(base.cmdShow), new object[]
 			{
 				base.args[0]

@@ -64,7 +64,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10059);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_TUTORIAL);
 			base.SelfCommand(new Action(base.cmdShow), new object[]
 			{
 				base.args[0]

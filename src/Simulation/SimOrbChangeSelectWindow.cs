@@ -169,7 +169,7 @@ namespace Simulation
                 view_.EquipDataReset();
                 view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
             }
-            SimUIManager.ticker.Setup(10045);
+            SimUIManager.ticker.Setup(TickerDef.EQUIP_ATTACH_ORB);
             SelfCommand(base.cmdShow, args[0]);
             Done(null);
         }

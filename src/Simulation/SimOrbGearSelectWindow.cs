@@ -179,7 +179,7 @@ namespace Simulation {
 				view_.DimGearIcons (5);
 			}
 
-			SimUIManager.ticker.Setup(10072);	//10072:ハンターの攻撃力
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_STRENGTH_ATTACHED);	//10072:ハンターの攻撃力
 
 			// 実績参照位置で継承先(cmdshow)の処理の後、自身の処理(メニュー表示)を
 			SelfCommand(base.cmdShow, args[0]);

@@ -196,7 +196,7 @@ namespace Simulation
 
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup(10044);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_GENERATE_ORB_CHECK);
 
 			SelfCommand (base.cmdShow, new object[]{ args[0] });
 

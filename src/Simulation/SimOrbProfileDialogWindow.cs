@@ -137,7 +137,7 @@ namespace Simulation
 
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup(10054);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_BOX_PROFILE);
 
 			SelfCommand (base.cmdShow, new object[]{ args[0] });
 			

@@ -161,7 +161,7 @@ namespace Simulation
 
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup(10053);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_BOX);
 
 			SelfCommand (base.cmdShow, new object[]{ args[0] });
 			

@@ -221,7 +221,7 @@ namespace Simulation
         */
         public override void cmdShow()
         {
-            SimUIManager.ticker.Setup(10047);
+            SimUIManager.ticker.Setup(TickerDef.EQUIP_SELL_ORB);
             
             SelfCommand(base.cmdShow, args[0]);
 

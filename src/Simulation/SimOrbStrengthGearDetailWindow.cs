@@ -88,7 +88,7 @@ namespace Simulation
         public override void cmdShow()
         {
             // The ticker id is passed through as is.
-            SimUIManager.ticker.Setup(10073);
+            SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_STRENGTH_ATTACHED_SELECT);
 
             // Only the change type in args[0] is forwarded to the base show.
             SelfCommand(base.cmdShow, args[0]);

@@ -183,7 +183,7 @@ namespace Simulation
                 view_.ListReSetUp(4);
                 view_.Sort(sortRule_, selectedTab_);
             }
-            SimUIManager.ticker.Setup(10074);
+            SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_STRENGTH_NON_ATTACHED);
 
             SelfCommand(base.cmdShow, args[0]);
             Done();

@@ -179,7 +179,7 @@ namespace Simulation {
 
 		public override void cmdShow() {
 
-			SimUIManager.ticker.Setup(10075);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_ORB_STRENGTH_CHECK);
 
 			// 親メソッド呼ぶ
 			SelfCommand(base.cmdShow, args[0]);

@@ -157,7 +157,7 @@ namespace Simulation
 			{
 				case 0:
 				{
-					SimUIManager.ticker.Setup(10019);	//「プレゼント」
+					SimUIManager.ticker.Setup(TickerDef.GIFT_BOX);	//「プレゼント」
 
 					//ビューを準備中状態を表示状態にする
 					SelfCommand(base.cmdShow, args[0]);

@@ -140,7 +140,7 @@ namespace Simulation
 			switch (phase)
 			{
 			case 0:
-				SimUIManager.ticker.Setup(10026);
+				SimUIManager.ticker.Setup(TickerDef.QUEST_DECK);
 				if (view_.questDeckSelect != null)
 				{	view_.questDeckSelect.changeDeckDisplay_(SimParamManager.jsonDeckDatas[SimParamManager.jsonHome.userParam.deckNo - 1]);	}
 

@@ -76,7 +76,7 @@ namespace Simulation
             switch (phase)
             {
                 case 0:
-                    SimUIManager.ticker.Setup(10024);
+                    SimUIManager.ticker.Setup(TickerDef.QUEST_DETAIL);
                     // The quest's scenario plays once, before the window is shown.
                     if (!this.questData_.scenario.IsNullOrEmpty())
                     {

@@ -136,7 +136,7 @@ namespace Simulation
 
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup(10025);
+			SimUIManager.ticker.Setup(TickerDef.QUEST_FRIEND);
 			SelfCommand(base.cmdShow, args[0]);
 			Done(null);
 		}

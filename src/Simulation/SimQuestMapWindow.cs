@@ -174,7 +174,7 @@ namespace Simulation
 					break;
 				
 				case 1:
-					SimUIManager.ticker.Setup(10022);
+					SimUIManager.ticker.Setup(TickerDef.QUEST_MAP);
 					
 					WaitCommand(view_, view_.cmdShow, args[0]);
 					SimUIManager.questMap.ShowPotato(true);

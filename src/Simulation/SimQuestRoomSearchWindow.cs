@@ -38,7 +38,7 @@ namespace Simulation
 		{
 			switch (phase) {
 			case 0:
-				SimUIManager.ticker.Setup(10028);
+				SimUIManager.ticker.Setup(TickerDef.QUEST_ROOM_SEARCH);
 				
 				RequestQuestRoomList();
 				++phase;

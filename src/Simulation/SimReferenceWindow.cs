@@ -128,7 +128,7 @@ namespace Simulation
             switch (phase)
             {
                 case 0:
-                    SimUIManager.ticker.Setup(10015);
+                    SimUIManager.ticker.Setup(TickerDef.OPTION_PICTURE);
 
                     // SelectGenum also rebuilds the gallery data and re-registers icon callbacks,
                     // so it must run before Sort applies the saved rule.
