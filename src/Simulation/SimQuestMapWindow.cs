@@ -114,8 +114,8 @@ namespace Simulation
 					// and menu 7 the gear button. The disabled press handler then plays scenario
 					// 10007.
 					foreach( var data in homeData.menuLimit){
-						if(data.menuId == 6) view_.questTop.buttonEvent.isEnable = false;
-						if(data.menuId == 7) view_.questTop.buttonGear.isEnable = false;
+						if(data.menuId == GameDef.RELEASE_MENU_EVENT_QUEST) view_.questTop.buttonEvent.isEnable = false;
+						if(data.menuId == GameDef.RELEASE_MENU_GEAR_QUEST) view_.questTop.buttonGear.isEnable = false;
 					}
 					
 					Done(null);
