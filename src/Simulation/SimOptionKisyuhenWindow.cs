@@ -510,7 +510,7 @@ namespace Simulation
 				if( lastRequest != null && lastRequest.isDone )
 				{
 					SimJsonRestoreInGame jsonData_ = (SimJsonRestoreInGame)lastRequest.result;					
-					if( jsonData_.res == 0 )				// 成功
+					if( jsonData_.res == CommonResCode.SUCCESS )				// 成功
 					{
 						// The restored account replaces the local one and is saved before the
 						// restart message, so the reload at phase 501 starts on the restored

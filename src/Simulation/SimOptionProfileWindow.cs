@@ -291,7 +291,7 @@ namespace Simulation
 				if (lastRequest != null && lastRequest.isDone) {
                     SimJsonCheckFbUserIdInGame response = (SimJsonCheckFbUserIdInGame)lastRequest.result;
 					// A non-zero res is treated as a communication failure and ends the flow.
-					if (response.res == 0) {
+					if (response.res == CommonResCode.SUCCESS) {
 						//まず、facebookIdが登録された状態かを調べる
 						if(!string.IsNullOrEmpty(response.account) && !string.IsNullOrEmpty(response.uuid)){
 							//取得できた
@@ -325,7 +325,7 @@ namespace Simulation
 			case 400:
 				if (lastRequest != null && lastRequest.isDone) {
 					SimJsonRegistFbUserId registResponse = (SimJsonRegistFbUserId)lastRequest.result;
-					if (registResponse.res == 0) {
+					if (registResponse.res == CommonResCode.SUCCESS) {
 						//成功した
 						WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("facebook_new_data_login")));
 						//GAに登録
@@ -415,7 +415,7 @@ namespace Simulation
 			case 600:
 				if (lastRequest != null && lastRequest.isDone) {
 					SimJsonRegistFbUserId registResponse = (SimJsonRegistFbUserId)lastRequest.result;
-					if (registResponse.res == 0) {
+					if (registResponse.res == CommonResCode.SUCCESS) {
 						//成功した
 						WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("facebook_new_data_login")));
 						//GAに登録
@@ -433,7 +433,7 @@ namespace Simulation
 				if (lastRequest != null && lastRequest.isDone) {
 
 					SimJsonRestoreInGame response = (SimJsonRestoreInGame)lastRequest.result;
-					if (response.res == 0) {
+					if (response.res == CommonResCode.SUCCESS) {
 						//成功した
 						SysAccount.accountId = response.account;
 						SysAccount.uuid = response.uuid;

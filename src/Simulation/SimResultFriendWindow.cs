@@ -204,7 +204,7 @@ namespace Simulation
 					}
 					var friendOffer = (SimJsonFriendOffer)lastRequest.result;
 					// A failed request or nonzero res ends without marking the cell pending.
-					if (friendOffer.res != 0) {
+					if (friendOffer.res != CommonResCode.SUCCESS) {
 						Done();
 						break;
 					}
