@@ -13,8 +13,7 @@ namespace Simulation
 
 		public static SimJsonGachaQuestList Deserialize(string __jsonText) {
 			SysJsonData json_ = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGachaQuestList data_ = DeserializeJsonData(json_);
-			return data_;
+			return DeserializeJsonData(json_);
 		}
 
 		public static string Serialize(SimJsonGachaQuestList __data) {

@@ -21,13 +21,11 @@ namespace Simulation
 		public static SimJsonGuildExpulsion Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildExpulsion data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 		public static string Serialize(SimJsonGuildExpulsion __data)
 		{
-			string jsonText_ = SerializeJsonData(__data).ToString(true, true);
-			return jsonText_;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// res is required while msg and stat are optional; an optional key that is absent leaves

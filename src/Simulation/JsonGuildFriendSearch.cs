@@ -22,13 +22,11 @@ namespace Simulation
 		public static SimJsonGuildFriendSearch Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildFriendSearch data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 		public static string Serialize(SimJsonGuildFriendSearch __data)
 		{
-			string jsonText_ = SerializeJsonData(__data).ToString(true, true);
-			return jsonText_;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// Only res is required; msg, stat and guildMemberList fall back to their defaults when

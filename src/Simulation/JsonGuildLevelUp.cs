@@ -20,13 +20,11 @@ namespace Simulation
 		public static SimJsonGuildLevelUp Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildLevelUp data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 		public static string Serialize(SimJsonGuildLevelUp __data)
 		{
-			string jsonText_ = SerializeJsonData(__data).ToString(true, true);
-			return jsonText_;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// res must be present, while msg and stat are optional and keep their defaults when

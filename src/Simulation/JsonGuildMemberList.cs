@@ -22,13 +22,11 @@ namespace Simulation
 		public static SimJsonGuildMemberList Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildMemberList data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 		public static string Serialize(SimJsonGuildMemberList __data)
 		{
-			string jsonText_ = SerializeJsonData(__data).ToString(true, true);
-			return jsonText_;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// Only res is required; the other fields keep their defaults when their keys are missing.

@@ -20,13 +20,11 @@ namespace Simulation
 		public static SimJsonGuildOffer Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildOffer data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 		public static string Serialize(SimJsonGuildOffer __data)
 		{
-			string jsonText_ = SerializeJsonData(__data).ToString(true, true);
-			return jsonText_;
+			return SerializeJsonData(__data).ToString(true, true);
 		}
 		/// <summary>
 		/// res is required; an absent msg or stat keeps its empty or zero default.

@@ -33,8 +33,7 @@ namespace Simulation
 		{
 			// Parses the text into a JSON tree and then maps it onto the typed fields.
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonProfile __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonProfile __data)

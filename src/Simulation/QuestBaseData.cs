@@ -36,8 +36,7 @@ namespace Simulation
 		public static SimJsonQuestBaseData Deserialize(string __jsonText)
 		{
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonQuestBaseData __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonQuestBaseData __data)

@@ -25,8 +25,7 @@ namespace Simulation
 		public static SimJsonQuestContinue Deserialize(string __jsonText)
 		{
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonQuestContinue __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonQuestContinue __data)

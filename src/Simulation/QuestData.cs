@@ -45,8 +45,7 @@ namespace Simulation
 		public static SimJsonQuestData Deserialize(string __jsonText)
 		{
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonQuestData __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonQuestData __data)

@@ -24,8 +24,7 @@ namespace Simulation
 		public static SimJsonQuestGenreList Deserialize(string __jsonText)
 		{
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonQuestGenreList __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonQuestGenreList __data)

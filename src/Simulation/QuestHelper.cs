@@ -27,8 +27,7 @@ namespace Simulation
 		public static SimJsonQuestHelper Deserialize(string __jsonText)
 		{
 			SysJsonData __data = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonQuestHelper __result = DeserializeJsonData(__data);
-			return __result;
+			return DeserializeJsonData(__data);
 		}
 		
 		public static string Serialize(SimJsonQuestHelper __data)

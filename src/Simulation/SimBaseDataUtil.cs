@@ -224,8 +224,7 @@ namespace Simulation
 			
 			// Matches on the level field, not the list position; the first match wins if levels
 			// repeat.
-			var data = baseData.level.Find( p => p.level == level );
-			return data;
+			return baseData.level.Find( p => p.level == level );
 		}
 		
 		// 相棒欠片Baseデータ取得.

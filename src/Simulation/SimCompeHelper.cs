@@ -20,8 +20,7 @@ namespace Simulation
 		public static SimJsonCompeHelper Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeHelper __data = SimJsonCompeHelperSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeHelperSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeHelper __data)

@@ -18,8 +18,7 @@ namespace Simulation
 		public static SimJsonCompeHunterRankInfo Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeHunterRankInfo __data = SimJsonCompeHunterRankInfoSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeHunterRankInfoSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeHunterRankInfo __data)

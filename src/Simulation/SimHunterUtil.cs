@@ -87,8 +87,7 @@ namespace Simulation
             // The postfix always uses gender 1 because weapon postfixes ignore gender; gender only
             // picks the M/F suffix.
             string postFix = GetPostFix(weaponId, 1);
-            string combine = postFix + "_" + animeName + "_" + ((gender == 1) ? "M" : "F") + animeName2;
-            return combine;
+            return postFix + "_" + animeName + "_" + ((gender == 1) ? "M" : "F") + animeName2;
         }
 
         // ハンターの共有アニメーションのあるフォルダ

@@ -2,8 +2,7 @@ using System;
 namespace Simulation { public class SimJsonAtomInviteSerializer {
 public static SimJsonAtomInvite Deserialize(string __jsonText) {
 	var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-	var __data = DeserializeJsonData(__jsonData);
-	return __data;
+	return DeserializeJsonData(__jsonData);
 }
 
 public static string Serialize(SimJsonAtomInvite __data) {

@@ -8,8 +8,7 @@ namespace Simulation
     {
         public static SimJsonBadgeData Deserialize(string __jsonText) {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonBadgeData jsonObj = DeserializeJsonData(jsonData);
-            return jsonObj;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonBadgeData __data) {

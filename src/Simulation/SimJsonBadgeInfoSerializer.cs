@@ -11,8 +11,7 @@ namespace Simulation
     {
         public static SimJsonBadgeInfo Deserialize(string __jsonText) {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonBadgeInfo jsonObj = DeserializeJsonData(jsonData);
-            return jsonObj;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonBadgeInfo __data) {

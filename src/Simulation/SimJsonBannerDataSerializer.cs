@@ -10,8 +10,7 @@ namespace Simulation
     {
         public static SimJsonBannerData Deserialize(string __jsonText) {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonBannerData jsonObj = DeserializeJsonData(jsonData);
-            return jsonObj;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonBannerData __data) {

@@ -10,8 +10,7 @@ namespace Simulation
     {
         public static SimJsonBanner Deserialize(string __jsonText) {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonBanner jsonObj = DeserializeJsonData(jsonData);
-            return jsonObj;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonBanner __data) {

@@ -9,8 +9,7 @@ namespace Simulation
     {
         public static SimJsonBattleDetail Deserialize(string __jsonText) {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonBattleDetail jsonObj = DeserializeJsonData(jsonData);
-            return jsonObj;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonBattleDetail __data) {

@@ -9,8 +9,7 @@ namespace Simulation
         public static SimJsonBattleMonsterData Deserialize( string __jsonText )
         {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-            SimJsonBattleMonsterData data = DeserializeJsonData( jsonData );
-            return data;
+            return DeserializeJsonData( jsonData );
         }
         
         /// <summary>

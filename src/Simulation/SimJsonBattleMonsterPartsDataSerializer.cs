@@ -8,8 +8,7 @@ namespace Simulation
         public static SimJsonBattleMonsterPartsData Deserialize( string __jsonText )
         {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-            SimJsonBattleMonsterPartsData data = DeserializeJsonData( jsonData );
-            return data;
+            return DeserializeJsonData( jsonData );
         }
         
         public static string Serialize( SimJsonBattleMonsterPartsData __data )

@@ -5,8 +5,7 @@ namespace Simulation
         public static SimJsonBattleMonsterSet Deserialize( string __jsonText )
         {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-            SimJsonBattleMonsterSet data = DeserializeJsonData( jsonData );
-            return data;
+            return DeserializeJsonData( jsonData );
         }
         
         public static string Serialize( SimJsonBattleMonsterSet __data )

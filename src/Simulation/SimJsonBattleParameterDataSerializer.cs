@@ -5,8 +5,7 @@ namespace Simulation
         public static SimJsonBattleParameterData Deserialize( string __jsonText )
         {
             DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-            SimJsonBattleParameterData data = DeserializeJsonData( jsonData );
-            return data;
+            return DeserializeJsonData( jsonData );
         }
         
         public static string Serialize( SimJsonBattleParameterData __data )

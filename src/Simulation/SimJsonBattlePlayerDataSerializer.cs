@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonBattlePlayerData Deserialize( string __jsonText )
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonBattlePlayerData data = DeserializeJsonData( jsonData );
-			return data;
+			return DeserializeJsonData( jsonData );
 		}
 
 		public static string Serialize( SimJsonBattlePlayerData __data )

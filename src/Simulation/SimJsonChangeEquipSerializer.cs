@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonChangeEquip Deserialize( string __jsonText )
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonChangeEquip data = DeserializeJsonData( jsonData );
-			return data;
+			return DeserializeJsonData( jsonData );
 		}
 
 		public static string Serialize( SimJsonChangeEquip __data )

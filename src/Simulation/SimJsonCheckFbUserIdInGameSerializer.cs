@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonCheckFbUserIdInGame Deserialize( string __jsonText )
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCheckFbUserIdInGame data = DeserializeJsonData( jsonData );
-			return data;
+			return DeserializeJsonData( jsonData );
 		}
 
 		public static string Serialize( SimJsonCheckFbUserIdInGame __data )

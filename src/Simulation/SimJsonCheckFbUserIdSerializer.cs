@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonCheckFbUserId Deserialize( string __jsonText )
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCheckFbUserId data = DeserializeJsonData( jsonData );
-			return data;
+			return DeserializeJsonData( jsonData );
 		}
 
 		public static string Serialize( SimJsonCheckFbUserId __data )

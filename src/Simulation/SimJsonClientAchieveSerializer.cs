@@ -16,8 +16,7 @@ namespace Simulation
 		public static SimJsonClientAchieve Deserialize( string __jsonText )
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonClientAchieve data = DeserializeJsonData( jsonData );
-			return data;
+			return DeserializeJsonData( jsonData );
 		}
 
 		public static string Serialize( SimJsonClientAchieve __data )

@@ -12,8 +12,7 @@ namespace Simulation
 		public static SimJsonComSoloBattleParameter Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonComSoloBattleParameter result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonComSoloBattleParameter __data)

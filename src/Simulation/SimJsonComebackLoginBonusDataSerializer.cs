@@ -12,8 +12,7 @@ namespace Simulation
 		public static SimJsonComebackLoginBonusData Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonComebackLoginBonusData result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonComebackLoginBonusData __data)

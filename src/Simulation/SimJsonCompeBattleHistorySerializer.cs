@@ -11,8 +11,7 @@ namespace Simulation
 		public static SimJsonCompeBattleHistory Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonCompeBattleHistory result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonCompeBattleHistory __data)

@@ -11,8 +11,7 @@ namespace Simulation
 		public static SimJsonCompeBattleRecord Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonCompeBattleRecord result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonCompeBattleRecord __data)

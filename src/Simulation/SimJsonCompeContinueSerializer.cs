@@ -11,8 +11,7 @@ namespace Simulation
 		public static SimJsonCompeContinue Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonCompeContinue result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonCompeContinue __data)

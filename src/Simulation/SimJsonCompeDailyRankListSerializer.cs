@@ -12,8 +12,7 @@ namespace Simulation
 		public static SimJsonCompeDailyRankList Deserialize (string __jsonText)
 		{
 			DRAROTEC.SysJsonData jsonData = DRAROTEC.SysJsonData.CreateFromJsonText (__jsonText);
-			SimJsonCompeDailyRankList result = DeserializeJsonData (jsonData);
-			return result;
+			return DeserializeJsonData (jsonData);
 		}
 
 		public static string Serialize (SimJsonCompeDailyRankList __data)

@@ -17,8 +17,7 @@ namespace Simulation
 		public static SimJsonCompeEventBegin Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeEventBegin __data = SimJsonCompeEventBeginSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeEventBeginSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeEventBegin __data)

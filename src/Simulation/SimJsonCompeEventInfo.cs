@@ -27,8 +27,7 @@ namespace Simulation
 		public static SimJsonCompeEventInfo Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeEventInfo __data = SimJsonCompeEventInfoSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeEventInfoSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeEventInfo __data)

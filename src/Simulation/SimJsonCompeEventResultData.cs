@@ -24,8 +24,7 @@ namespace Simulation
 		public static SimJsonCompeEventResultData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeEventResultData __data = SimJsonCompeEventResultDataSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeEventResultDataSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeEventResultData __data)

@@ -18,8 +18,7 @@ namespace Simulation
 		public static SimJsonCompeFriendInfo Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeFriendInfo __data = SimJsonCompeFriendInfoSerializer.DeserializeJsonData(__jsonData);
-			return __data;
+			return SimJsonCompeFriendInfoSerializer.DeserializeJsonData(__jsonData);
 		}
 
 		public static string Serialize(SimJsonCompeFriendInfo __data)

@@ -17,8 +17,7 @@ namespace Simulation
 		public static SimJsonCompeMultiBattleParameter Deserialize( string __jsonText )
 		{
 			SysJsonData jsonData_ = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCompeMultiBattleParameter retVal_ = DeserializeJsonData( jsonData_ );
-			return retVal_;
+			return DeserializeJsonData( jsonData_ );
 		}
 		public static string Serialize( SimJsonCompeMultiBattleParameter __data )
 		{

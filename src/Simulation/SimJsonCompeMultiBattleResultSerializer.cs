@@ -13,8 +13,7 @@ namespace Simulation
 		public static SimJsonCompeMultiBattleResult Deserialize( string __jsonText )
 		{
 			SysJsonData jsonData_ = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCompeMultiBattleResult retVal_ = DeserializeJsonData( jsonData_ );
-			return retVal_;
+			return DeserializeJsonData( jsonData_ );
 		}
 		public static string Serialize( SimJsonCompeMultiBattleResult __data )
 		{

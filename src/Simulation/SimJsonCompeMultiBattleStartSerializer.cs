@@ -11,8 +11,7 @@ namespace Simulation
 		public static SimJsonCompeMultiBattleStart Deserialize( string __jsonText )
 		{
 			SysJsonData jsonData_ = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCompeMultiBattleStart retVal_ = DeserializeJsonData( jsonData_ );
-			return retVal_;
+			return DeserializeJsonData( jsonData_ );
 		}
 		public static string Serialize( SimJsonCompeMultiBattleStart __data )
 		{

@@ -12,8 +12,7 @@ namespace Simulation
 		public static SimJsonCompePointReward Deserialize( string __jsonText )
 		{
 			SysJsonData jsonData_ = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCompePointReward retVal_ = DeserializeJsonData( jsonData_ );
-			return retVal_;
+			return DeserializeJsonData( jsonData_ );
 		}
 		public static string Serialize( SimJsonCompePointReward __data )
 		{

@@ -14,8 +14,7 @@ namespace Simulation
 		public static SimJsonCompeRankPlayerData Deserialize( string __jsonText )
 		{
 			SysJsonData jsonData_ = SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonCompeRankPlayerData retVal_ = DeserializeJsonData( jsonData_ );
-			return retVal_;
+			return DeserializeJsonData( jsonData_ );
 		}
 		public static string Serialize( SimJsonCompeRankPlayerData __data )
 		{

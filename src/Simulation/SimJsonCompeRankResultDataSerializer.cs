@@ -21,8 +21,7 @@ namespace Simulation
         public static SimJsonCompeRankResultData Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeRankResultData decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeRankResultData __data)

@@ -17,8 +17,7 @@ namespace Simulation
         public static SimJsonCompeRankingRecord Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeRankingRecord decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeRankingRecord __data)

@@ -16,8 +16,7 @@ namespace Simulation
         public static SimJsonCompeRankingReport Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeRankingReport decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeRankingReport __data)

@@ -17,8 +17,7 @@ namespace Simulation
         public static SimJsonCompeResultData Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeResultData decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeResultData __data)

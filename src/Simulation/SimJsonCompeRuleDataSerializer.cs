@@ -17,8 +17,7 @@ namespace Simulation
         public static SimJsonCompeRuleData Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeRuleData decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeRuleData __data)

@@ -16,8 +16,7 @@ namespace Simulation
         public static SimJsonCompeRuleRewardData Deserialize(string __jsonText)
         {
             SysJsonData decodedArg = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonCompeRuleRewardData decodedRetval = DeserializeJsonData(decodedArg);
-            return decodedRetval;
+            return DeserializeJsonData(decodedArg);
         }
 
         public static string Serialize(SimJsonCompeRuleRewardData __data)

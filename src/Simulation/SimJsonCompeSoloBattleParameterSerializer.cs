@@ -15,8 +15,7 @@ namespace Simulation
 		public static SimJsonCompeSoloBattleParameter Deserialize(string __jsonText)
 		{
 			SysJsonData jdata = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeSoloBattleParameter result = DeserializeJsonData(jdata);
-			return result;
+			return DeserializeJsonData(jdata);
 		}
 
 		// JSONテキストシリアライズ

@@ -32,8 +32,7 @@ namespace Simulation
 		public static SimJsonCompeSoloBattleResult Deserialize(string __jsonText)
 		{
 			SysJsonData jdata = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeSoloBattleResult result = DeserializeJsonData(jdata);
-			return result;
+			return DeserializeJsonData(jdata);
 		}
 
 		// JSONテキストシリアライズ

@@ -33,8 +33,7 @@ namespace Simulation
 		public static SimJsonCompeTop Deserialize(string __jsonText)
 		{
 			SysJsonData jdata = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeTop result = DeserializeJsonData(jdata);
-			return result;
+			return DeserializeJsonData(jdata);
 		}
 
 		// JSONテキストシリアライズ

@@ -36,8 +36,7 @@ namespace Simulation
 		public static SimJsonCompeTotalRankList Deserialize(string __jsonText)
 		{
 			SysJsonData jdata = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonCompeTotalRankList result = DeserializeJsonData(jdata);
-			return result;
+			return DeserializeJsonData(jdata);
 		}
 
 		// JSONテキストシリアライズ

@@ -12,8 +12,7 @@ namespace Simulation
         public static SimJsonContinueAdjustData Deserialize(string __jsonText)
 		{
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonContinueAdjustData result = DeserializeJsonData(jsonData);
-			return result;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

@@ -13,8 +13,7 @@ namespace Simulation
         public static SimJsonContinueLoginBonusData Deserialize(string __jsonText)
 		{
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonContinueLoginBonusData result = DeserializeJsonData(jsonData);
-			return result;
+			return DeserializeJsonData(jsonData);
 		}
 
 		/// <summary>

@@ -6,8 +6,7 @@ namespace Simulation {
 		/// Jsonからデシリアライズする
 		public static SimJsonDegreeData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonDegreeData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 
 		/// Jsonにシリアライズする

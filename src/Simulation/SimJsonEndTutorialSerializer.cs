@@ -6,8 +6,7 @@ namespace Simulation {
 		/// Jsonからデシリアライズする
 		public static SimJsonEndTutorial Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonEndTutorial __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 
 		/// Jsonにシリアライズする

@@ -9,8 +9,7 @@ namespace Simulation {
     public class SimJsonEquipSetSerializer {
         public static SimJsonEquipSet Deserialize(string __jsonText) {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            var data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
         public static string Serialize(SimJsonEquipSet __data) {
             return SerializeJsonData(__data).ToString(true, true);

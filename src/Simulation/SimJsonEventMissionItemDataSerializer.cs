@@ -6,8 +6,7 @@ namespace Simulation {
     public class SimJsonEventMissionItemDataSerializer {
         public static SimJsonEventMissionItemData Deserialize(string __jsonText) {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            var data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
         public static string Serialize(SimJsonEventMissionItemData __data) {
             return SerializeJsonData(__data).ToString(true, true);

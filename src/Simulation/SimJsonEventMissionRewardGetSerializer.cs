@@ -6,8 +6,7 @@ namespace Simulation {
     public class SimJsonEventMissionRewardGetSerializer {
         public static SimJsonEventMissionRewardGet Deserialize(string __jsonText) {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            var data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
         public static string Serialize(SimJsonEventMissionRewardGet __data) {
             return SerializeJsonData(__data).ToString(true, true);

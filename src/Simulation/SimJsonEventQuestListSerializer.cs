@@ -17,8 +17,7 @@ public class SimJsonEventQuestListSerializer
 	public static SimJsonEventQuestList Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**

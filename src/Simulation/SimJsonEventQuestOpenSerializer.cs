@@ -27,8 +27,7 @@ public class SimJsonEventQuestOpenSerializer
 	public static SimJsonEventQuestOpen Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**

@@ -31,8 +31,7 @@ public class SimJsonFaceListSerializer
 	public static SimJsonFaceList Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**

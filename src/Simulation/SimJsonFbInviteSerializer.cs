@@ -30,8 +30,7 @@ public class SimJsonFbInviteSerializer
 	public static SimJsonFbInvite Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**

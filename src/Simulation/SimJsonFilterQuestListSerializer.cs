@@ -26,8 +26,7 @@ public class SimJsonFilterQuestDataSerializer
 	public static SimJsonFilterQuestData Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**
@@ -107,8 +106,7 @@ public class SimJsonFilterQuestListSerializer
 	public static SimJsonFilterQuestList Deserialize( string __jsonText )
 	{
 		var jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var data = DeserializeJsonData( jsonData );
-		return data;
+		return DeserializeJsonData( jsonData );
 	}
 
 	/**

@@ -30,8 +30,7 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaBannerData Deserialize( string __jsonText ) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonGachaBannerData __data = DeserializeJsonData( __jsonData );
-			return __data;
+			return DeserializeJsonData( __jsonData );
 		}
 
 		public static string Serialize( SimJsonGachaBannerData __data ) {

@@ -20,8 +20,7 @@ namespace Simulation {
 		
 		public static SimJsonGachaCapsuleData Deserialize( string __jsonText ) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonGachaCapsuleData __data = DeserializeJsonData( __jsonData );
-			return __data;
+			return DeserializeJsonData( __jsonData );
 		}
 
 		public static string Serialize( SimJsonGachaCapsuleData __data ) {

@@ -48,8 +48,7 @@ namespace Simulation {
 		
 		public static SimJsonGachaData Deserialize( string __jsonText ) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-			SimJsonGachaData __data = DeserializeJsonData( __jsonData );
-			return __data;
+			return DeserializeJsonData( __jsonData );
 		}
 
 		public static string Serialize( SimJsonGachaData __data ) {

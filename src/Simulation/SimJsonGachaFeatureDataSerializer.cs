@@ -15,8 +15,7 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaFeatureData Deserialize(string __jsonText) {
 			SysJsonData __jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGachaFeatureData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGachaFeatureData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -10,8 +10,7 @@ namespace Simulation {
 
 		public static SimJsonGachaLineupData Deserialize(string __jsonText) {
 			SysJsonData __jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGachaLineupData __data = DeserializeJsonData(__jsonData);
-			return __data;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGachaLineupData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

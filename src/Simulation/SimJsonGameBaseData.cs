@@ -43,8 +43,7 @@ namespace Simulation {
 
 		public static SimJsonGameBaseData Deserialize(string __jsonText) {
 			SysJsonData json_ = SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGameBaseData data_ = DeserializeJsonData(json_);
-			return data_;
+			return DeserializeJsonData(json_);
 		}
 
 		public static string Serialize(SimJsonGameBaseData __data) {

@@ -11,8 +11,7 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGearAffectBaseData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearAffectBaseData __result = DeserializeJsonData(__jsonData);
-			return __result;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGearAffectBaseData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

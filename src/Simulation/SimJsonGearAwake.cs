@@ -13,8 +13,7 @@ namespace Simulation {
 	public class SimJsonGearAwakeSerializer {
 		public static SimJsonGearAwake Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearAwake __result = DeserializeJsonData(__jsonData);
-			return __result;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGearAwake __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -19,8 +19,7 @@ namespace Simulation {
 	public class SimJsonGearAwakeBaseDataSerializer {
 		public static SimJsonGearAwakeBaseData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearAwakeBaseData __result = DeserializeJsonData(__jsonData);
-			return __result;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGearAwakeBaseData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

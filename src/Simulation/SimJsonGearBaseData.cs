@@ -48,8 +48,7 @@ namespace Simulation {
 	public class SimJsonGearBaseDataSerializer {
 		public static SimJsonGearBaseData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearBaseData __result = DeserializeJsonData(__jsonData);
-			return __result;
+			return DeserializeJsonData(__jsonData);
 		}
 		public static string Serialize(SimJsonGearBaseData __data) {
 			return SerializeJsonData(__data).ToString(true, true);

@@ -15,8 +15,7 @@ namespace Simulation
         public static SimJsonGearBurstBaseData Deserialize(string __jsonText)
         {
             DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonGearBurstBaseData result = DeserializeJsonData(__jsonData);
-            return result;
+            return DeserializeJsonData(__jsonData);
         }
 
         public static string Serialize(SimJsonGearBurstBaseData __data)

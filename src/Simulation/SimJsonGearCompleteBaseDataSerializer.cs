@@ -13,8 +13,7 @@ namespace Simulation
             // The whole text is parsed up front, so a syntax error surfaces before any field check
             // runs.
             DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonGearCompleteBaseData result = DeserializeJsonData(__jsonData);
-            return result;
+            return DeserializeJsonData(__jsonData);
         }
 
         public static string Serialize(SimJsonGearCompleteBaseData __data)

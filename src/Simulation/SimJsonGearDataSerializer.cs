@@ -13,8 +13,7 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGearData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearData data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 
 		/// <summary>

@@ -20,8 +20,7 @@ namespace Simulation {
 		}
 		public static SimJsonGearEvolution Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearEvolution data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 
 		public static string Serialize(SimJsonGearEvolution __data) {

@@ -22,8 +22,7 @@ namespace Simulation {
 		}
 		public static SimJsonGearEvolutionBaseData Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearEvolutionBaseData data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 
 		public static string Serialize(SimJsonGearEvolutionBaseData __data) {

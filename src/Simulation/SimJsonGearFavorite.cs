@@ -14,8 +14,7 @@ namespace Simulation {
 		}
 		public static SimJsonGearFavorite Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearFavorite data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 
 		public static string Serialize(SimJsonGearFavorite __data) {

@@ -14,8 +14,7 @@ namespace Simulation {
 		}
 		public static SimJsonGearIsNewOff Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData jsonData_ = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGearIsNewOff data_ = DeserializeJsonData(jsonData_);
-			return data_;
+			return DeserializeJsonData(jsonData_);
 		}
 
 		public static string Serialize(SimJsonGearIsNewOff __data) {

@@ -24,8 +24,7 @@ public class SimJsonGearMergeSerializer {
 	public static SimJsonGearMerge Deserialize( string __jsonText ) {
 
 		DRAROTEC.SysJsonData jdata = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGearMerge jobj = DeserializeJsonData( jdata );
-		return jobj;
+		return DeserializeJsonData( jdata );
 	}
 
 	/// GearMerge API用のデータに変換する.

@@ -23,8 +23,7 @@ public class SimJsonGearSellSerializer {
 	public static SimJsonGearSell Deserialize( string __jsonText ) {
 
 		DRAROTEC.SysJsonData jdata = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGearSell jobj = DeserializeJsonData( jdata );
-		return jobj;
+		return DeserializeJsonData( jdata );
 	}
 
 	/// GearSell API用のデータに変換する.

@@ -26,8 +26,7 @@ public class SimJsonGetDeckDataSerializer {
 	public static SimJsonGetDeckData Deserialize( string __jsonText ) {
 
 		DRAROTEC.SysJsonData jdata = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGetDeckData jobj = DeserializeJsonData( jdata );
-		return jobj;
+		return DeserializeJsonData( jdata );
 	}
 
 	/// GetDeckData API用のデータに変換する.

@@ -36,8 +36,7 @@ public class SimJsonGetEquipDataSerializer {
 
 		// Parses the text and converts it without touching client_wait.
 		DRAROTEC.SysJsonData jdata = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGetEquipData jobj = DeserializeJsonData( jdata );
-		return jobj;
+		return DeserializeJsonData( jdata );
 	}
 
 	/// GetEquipData API用のデータに変換する.

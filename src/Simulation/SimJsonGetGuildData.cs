@@ -27,8 +27,7 @@ public class SimJsonGetGuildDataSerializer {
 	public static SimJsonGetGuildData Deserialize( string __jsonText ) {
 
 		DRAROTEC.SysJsonData jdata = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGetGuildData jobj = DeserializeJsonData( jdata );
-		return jobj;
+		return DeserializeJsonData( jdata );
 	}
 
 	/// GetGuildData API用のデータに変換する.

@@ -9,8 +9,7 @@ public class SimJsonGetGuildEffectDataSerializer {
 	/// </summary>
 	public static SimJsonGetGuildEffectData Deserialize(string __jsonText) {
 		var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var __data = DeserializeJsonData( __jsonData );
-		return __data;
+		return DeserializeJsonData( __jsonData );
 	}
 
 	/// <summary>

@@ -9,8 +9,7 @@ public class SimJsonGetOtherGuildDataSerializer {
 	/// </summary>
 	public static SimJsonGetOtherGuildData Deserialize(string __jsonText) {
 		var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText( __jsonText );
-		var __data = DeserializeJsonData( __jsonData );
-		return __data;
+		return DeserializeJsonData( __jsonData );
 	}
 
 	/// <summary>

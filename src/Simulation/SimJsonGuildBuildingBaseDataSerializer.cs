@@ -8,8 +8,7 @@ namespace Simulation {
 		}
 		public static SimJsonGuildBuildingBaseData	Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData	json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildBuildingBaseData	__result = DeserializeJsonData(json);
-			return	__result;
+			return DeserializeJsonData(json);
 		}
 		public static string	Serialize(SimJsonGuildBuildingBaseData __data) {
 			DRAROTEC.SysJsonData	__result = SerializeJsonData(__data);

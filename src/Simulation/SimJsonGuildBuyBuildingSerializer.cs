@@ -8,8 +8,7 @@ namespace Simulation {
 		}
 		public static SimJsonGuildBuyBuilding	Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData	json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildBuyBuilding	__result = DeserializeJsonData(json);
-			return	__result;
+			return DeserializeJsonData(json);
 		}
 		public static string	Serialize(SimJsonGuildBuyBuilding __data) {
 			DRAROTEC.SysJsonData	__result = SerializeJsonData(__data);

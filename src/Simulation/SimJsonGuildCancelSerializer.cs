@@ -8,8 +8,7 @@ namespace Simulation {
 		}
 		public static SimJsonGuildCancel	Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData	json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildCancel	__result = DeserializeJsonData(json);
-			return	__result;
+			return DeserializeJsonData(json);
 		}
 		public static string	Serialize(SimJsonGuildCancel __data) {
 			DRAROTEC.SysJsonData	__result = SerializeJsonData(__data);

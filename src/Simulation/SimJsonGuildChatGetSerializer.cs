@@ -4,8 +4,7 @@ namespace Simulation {
 		}
 		public static SimJsonGuildChatGet	Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData	json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildChatGet	__result = DeserializeJsonData(json);
-			return	__result;
+			return DeserializeJsonData(json);
 		}
 		public static string	Serialize(SimJsonGuildChatGet __data) {
 			DRAROTEC.SysJsonData	__result = SerializeJsonData(__data);

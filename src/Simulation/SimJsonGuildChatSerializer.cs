@@ -4,8 +4,7 @@ namespace Simulation {
 		}
 		public static SimJsonGuildChat	Deserialize(string __jsonText) {
 			DRAROTEC.SysJsonData	json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonGuildChat	__result = DeserializeJsonData(json);
-			return	__result;
+			return DeserializeJsonData(json);
 		}
 		public static string	Serialize(SimJsonGuildChat __data) {
 			DRAROTEC.SysJsonData	__result = SerializeJsonData(__data);

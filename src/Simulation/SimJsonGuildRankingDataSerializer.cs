@@ -15,8 +15,7 @@ namespace Simulation
         static public SimJsonGuildRankingData Deserialize(string __jsonText)
         {
             var __jsonData = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-            var __data = DeserializeJsonData(__jsonData);
-            return __data;
+            return DeserializeJsonData(__jsonData);
         }
 
         static public string Serialize(SimJsonGuildRankingData __data)

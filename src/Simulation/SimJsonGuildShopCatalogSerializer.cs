@@ -26,8 +26,7 @@ namespace Simulation
         public static SimJsonGuildShopCatalog Deserialize(string __jsonText)
         {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonGuildShopCatalog data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
 
         /// <summary>

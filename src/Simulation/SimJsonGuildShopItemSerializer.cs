@@ -22,8 +22,7 @@ namespace Simulation
         public static SimJsonGuildShopItem Deserialize(string __jsonText)
         {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonGuildShopItem data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonGuildShopItem __data)

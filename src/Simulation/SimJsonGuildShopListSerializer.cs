@@ -23,8 +23,7 @@ namespace Simulation
         public static SimJsonGuildShopList Deserialize(string __jsonText)
         {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonGuildShopList data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonGuildShopList __data)

@@ -23,8 +23,7 @@ namespace Simulation
         public static SimJsonHome Deserialize(string __jsonText)
         {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonHome data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonHome __data)

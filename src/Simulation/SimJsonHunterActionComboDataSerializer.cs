@@ -23,8 +23,7 @@ namespace Simulation
         public static SimJsonHunterActionComboData Deserialize(string __jsonText)
         {
             SysJsonData jsonData = SysJsonData.CreateFromJsonText(__jsonText);
-            SimJsonHunterActionComboData data = DeserializeJsonData(jsonData);
-            return data;
+            return DeserializeJsonData(jsonData);
         }
 
         public static string Serialize(SimJsonHunterActionComboData __data)

@@ -47,8 +47,7 @@ namespace Simulation
 		public static SimJsonWeaponData Deserialize(string __jsonText)
 		{
 			DRAROTEC.SysJsonData jSys = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
-			SimJsonWeaponData ret = DeserializeJsonData(jSys);
-			return ret;
+			return DeserializeJsonData(jSys);
 		}
 
 		public static string Serialize(SimJsonWeaponData __data)
