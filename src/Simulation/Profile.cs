@@ -51,95 +51,95 @@ namespace Simulation
 			SimJsonProfile d = new SimJsonProfile();
 			
 			// res
-			SysJsonData d111 = __jsonData.Pickout("res");
-			if(SysJsonUtil.Verify("SimJsonProfile.res", ref d111, SysJsonType.Long, true))
+			SysJsonData __res = __jsonData.Pickout("res");
+			if(SysJsonUtil.Verify("SimJsonProfile.res", ref __res, SysJsonType.Long, true))
 			{
 				// The JSON integer is read as a long and cast to int unchecked, so values beyond
 				// the int range wrap. For example, 4294967297 becomes 1.
-				d.res = (int)d111.GetLong();
+				d.res = (int)__res.GetLong();
 			}
 			// msg
-			SysJsonData d112 = __jsonData.Pickout("msg");
-			if(SysJsonUtil.Verify("SimJsonProfile.msg", ref d112, SysJsonType.String, false))
+			SysJsonData __msg = __jsonData.Pickout("msg");
+			if(SysJsonUtil.Verify("SimJsonProfile.msg", ref __msg, SysJsonType.String, false))
 			{
-				d.msg = d112.GetString();
+				d.msg = __msg.GetString();
 			}
 			// stat
-			SysJsonData d113 = __jsonData.Pickout("stat");
-			if(SysJsonUtil.Verify("SimJsonProfile.stat", ref d113, SysJsonType.Long, false))
+			SysJsonData __stat = __jsonData.Pickout("stat");
+			if(SysJsonUtil.Verify("SimJsonProfile.stat", ref __stat, SysJsonType.Long, false))
 			{
-				d.stat = (int)d113.GetLong();
+				d.stat = (int)__stat.GetLong();
 			}
 			// userName
-			SysJsonData d114 = __jsonData.Pickout("userName");
-			if(SysJsonUtil.Verify("SimJsonProfile.userName", ref d114, SysJsonType.String, true))
+			SysJsonData __userName = __jsonData.Pickout("userName");
+			if(SysJsonUtil.Verify("SimJsonProfile.userName", ref __userName, SysJsonType.String, true))
 			{
-				d.userName = d114.GetString();
+				d.userName = __userName.GetString();
 			}
 			// degree
-			SysJsonData d115 = __jsonData.Pickout("degree");
-			if(SysJsonUtil.Verify("SimJsonProfile.degree", ref d115, SysJsonType.Dictionary, true))
+			SysJsonData __degree = __jsonData.Pickout("degree");
+			if(SysJsonUtil.Verify("SimJsonProfile.degree", ref __degree, SysJsonType.Dictionary, true))
 			{
-				d.degree = SimJsonDegreeDataSerializer.DeserializeJsonData(d115);
+				d.degree = SimJsonDegreeDataSerializer.DeserializeJsonData(__degree);
 			}
 			// degrees
-			SysJsonData d116 = __jsonData.Pickout("degrees");
-			if(SysJsonUtil.Verify("SimJsonProfile.degrees", ref d116, SysJsonType.List, true))
+			SysJsonData __degrees = __jsonData.Pickout("degrees");
+			if(SysJsonUtil.Verify("SimJsonProfile.degrees", ref __degrees, SysJsonType.List, true))
 			{
 				// The array length follows the reply's list count, so an empty list gives an empty
 				// array, not null.
-				d.degrees = new SimJsonDegreeData[d116.Count];
-				for(int i = 0; i < d116.Count; ++i){
-					d.degrees[i] = SimJsonDegreeDataSerializer.DeserializeJsonData(d116[i]); 
+				d.degrees = new SimJsonDegreeData[__degrees.Count];
+				for(int i = 0; i < __degrees.Count; ++i){
+					d.degrees[i] = SimJsonDegreeDataSerializer.DeserializeJsonData(__degrees[i]); 
 					}
 			}
 			// comment
-			SysJsonData d117 = __jsonData.Pickout("comment");
-			if(SysJsonUtil.Verify("SimJsonProfile.comment", ref d117, SysJsonType.String, true))
+			SysJsonData __comment = __jsonData.Pickout("comment");
+			if(SysJsonUtil.Verify("SimJsonProfile.comment", ref __comment, SysJsonType.String, true))
 			{
-				d.comment = d117.GetString();
+				d.comment = __comment.GetString();
 			}
 			// battleComment
-			SysJsonData d118 = __jsonData.Pickout("battleComment");
-			if(SysJsonUtil.Verify("SimJsonProfile.battleComment", ref d118, SysJsonType.String, true))
+			SysJsonData __battleComment = __jsonData.Pickout("battleComment");
+			if(SysJsonUtil.Verify("SimJsonProfile.battleComment", ref __battleComment, SysJsonType.String, true))
 			{
-				d.battleComment = d118.GetString();
+				d.battleComment = __battleComment.GetString();
 			}
 			// level
-			SysJsonData d119 = __jsonData.Pickout("level");
-			if(SysJsonUtil.Verify("SimJsonProfile.level", ref d119, SysJsonType.Long, true))
+			SysJsonData __level = __jsonData.Pickout("level");
+			if(SysJsonUtil.Verify("SimJsonProfile.level", ref __level, SysJsonType.Long, true))
 			{
-				d.level = (int)d119.GetLong();
+				d.level = (int)__level.GetLong();
 			}
 			// exp
-			SysJsonData d120 = __jsonData.Pickout("exp");
-			if(SysJsonUtil.Verify("SimJsonProfile.exp", ref d120, SysJsonType.Long, true))
+			SysJsonData __exp = __jsonData.Pickout("exp");
+			if(SysJsonUtil.Verify("SimJsonProfile.exp", ref __exp, SysJsonType.Long, true))
 			{
-				d.exp = (int)d120.GetLong();
+				d.exp = (int)__exp.GetLong();
 			}
 			// expNext
-			SysJsonData d121 = __jsonData.Pickout("expNext");
-			if(SysJsonUtil.Verify("SimJsonProfile.expNext", ref d121, SysJsonType.Long, true))
+			SysJsonData __expNext = __jsonData.Pickout("expNext");
+			if(SysJsonUtil.Verify("SimJsonProfile.expNext", ref __expNext, SysJsonType.Long, true))
 			{
-				d.expNext = (int)d121.GetLong();
+				d.expNext = (int)__expNext.GetLong();
 			}
 			// hunterRankId
-			SysJsonData d122 = __jsonData.Pickout("hunterRankId");
-			if(SysJsonUtil.Verify("SimJsonProfile.hunterRankId", ref d122, SysJsonType.Long, true))
+			SysJsonData __hunterRankId = __jsonData.Pickout("hunterRankId");
+			if(SysJsonUtil.Verify("SimJsonProfile.hunterRankId", ref __hunterRankId, SysJsonType.Long, true))
 			{
-				d.hunterRankId = (int)d122.GetLong();
+				d.hunterRankId = (int)__hunterRankId.GetLong();
 			}
 			// hunterPoint
-			SysJsonData d123 = __jsonData.Pickout("hunterPoint");
-			if(SysJsonUtil.Verify("SimJsonProfile.hunterPoint", ref d123, SysJsonType.Long, true))
+			SysJsonData __hunterPoint = __jsonData.Pickout("hunterPoint");
+			if(SysJsonUtil.Verify("SimJsonProfile.hunterPoint", ref __hunterPoint, SysJsonType.Long, true))
 			{
-				d.hunterPoint = (int)d123.GetLong();
+				d.hunterPoint = (int)__hunterPoint.GetLong();
 			}
 			// hunterPointNext
-			SysJsonData d124 = __jsonData.Pickout("hunterPointNext");
-			if(SysJsonUtil.Verify("SimJsonProfile.hunterPointNext", ref d124, SysJsonType.Long, true))
+			SysJsonData __hunterPointNext = __jsonData.Pickout("hunterPointNext");
+			if(SysJsonUtil.Verify("SimJsonProfile.hunterPointNext", ref __hunterPointNext, SysJsonType.Long, true))
 			{
-				d.hunterPointNext = (int)d124.GetLong();
+				d.hunterPointNext = (int)__hunterPointNext.GetLong();
 			}
 			
 			// This runs only after every known key has been picked out. The check therefore sees

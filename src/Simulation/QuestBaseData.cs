@@ -53,86 +53,86 @@ namespace Simulation
 			SimJsonQuestBaseData d = new SimJsonQuestBaseData();
 			
 			// questId
-			SysJsonData d13862 = __jsonData.Pickout("questId");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.questId", ref d13862, SysJsonType.Long, true))
+			SysJsonData __questId = __jsonData.Pickout("questId");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.questId", ref __questId, SysJsonType.Long, true))
 			{
-				d.questId = (int)d13862.GetLong();
+				d.questId = (int)__questId.GetLong();
 			}
 			// title
-			SysJsonData d13863 = __jsonData.Pickout("title");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.title", ref d13863, SysJsonType.String, true))
+			SysJsonData __title = __jsonData.Pickout("title");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.title", ref __title, SysJsonType.String, true))
 			{
-				d.title = d13863.GetString();
+				d.title = __title.GetString();
 			}
 			// questClass
-			SysJsonData d13864 = __jsonData.Pickout("questClass");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.questClass", ref d13864, SysJsonType.Long, true))
+			SysJsonData __questClass = __jsonData.Pickout("questClass");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.questClass", ref __questClass, SysJsonType.Long, true))
 			{
-				d.questClass = (int)d13864.GetLong();
+				d.questClass = (int)__questClass.GetLong();
 			}
 			// property
-			SysJsonData d13865 = __jsonData.Pickout("property");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.property", ref d13865, SysJsonType.Long, true))
+			SysJsonData __property = __jsonData.Pickout("property");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.property", ref __property, SysJsonType.Long, true))
 			{
-				d.property = (int)d13865.GetLong();
+				d.property = (int)__property.GetLong();
 			}
 			// iconType
-			SysJsonData d13866 = __jsonData.Pickout("iconType");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.iconType", ref d13866, SysJsonType.Long, true))
+			SysJsonData __iconType = __jsonData.Pickout("iconType");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.iconType", ref __iconType, SysJsonType.Long, true))
 			{
-				d.iconType = (int)d13866.GetLong();
+				d.iconType = (int)__iconType.GetLong();
 			}
 			// difficulty
-			SysJsonData d13867 = __jsonData.Pickout("difficulty");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.difficulty", ref d13867, SysJsonType.Long, true))
+			SysJsonData __difficulty = __jsonData.Pickout("difficulty");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.difficulty", ref __difficulty, SysJsonType.Long, true))
 			{
-				d.difficulty = (int)d13867.GetLong();
+				d.difficulty = (int)__difficulty.GetLong();
 			}
 			// boss
-			SysJsonData d13868 = __jsonData.Pickout("boss");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.boss", ref d13868, SysJsonType.Long, true))
+			SysJsonData __boss = __jsonData.Pickout("boss");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.boss", ref __boss, SysJsonType.Long, true))
 			{
-				d.boss = (int)d13868.GetLong();
+				d.boss = (int)__boss.GetLong();
 			}
 			// bossLv
-			SysJsonData d13869 = __jsonData.Pickout("bossLv");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.bossLv", ref d13869, SysJsonType.Long, true))
+			SysJsonData __bossLv = __jsonData.Pickout("bossLv");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.bossLv", ref __bossLv, SysJsonType.Long, true))
 			{
-				d.bossLv = (int)d13869.GetLong();
+				d.bossLv = (int)__bossLv.GetLong();
 			}
 			// monster
-			SysJsonData d13870 = __jsonData.Pickout("monster");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.monster", ref d13870, SysJsonType.List, true))
+			SysJsonData __monster = __jsonData.Pickout("monster");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.monster", ref __monster, SysJsonType.List, true))
 			{
 				// The array size equals the reply's list count. Each element is read as a long and
 				// cast to int.
-				d.monster = new int[d13870.Count];
-				for(int i = 0; i < d13870.Count; ++i){
-					d.monster[i] = (int)d13870[i].GetLong();
+				d.monster = new int[__monster.Count];
+				for(int i = 0; i < __monster.Count; ++i){
+					d.monster[i] = (int)__monster[i].GetLong();
 				}
 			}
 			// monsterLv
-			SysJsonData d13871 = __jsonData.Pickout("monsterLv");
+			SysJsonData __monsterLv = __jsonData.Pickout("monsterLv");
 			// monsterLv is read on its own. Nothing here checks that its length matches monster's
 			// length.
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.monsterLv", ref d13871, SysJsonType.List, true))
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.monsterLv", ref __monsterLv, SysJsonType.List, true))
 			{
-				d.monsterLv = new int[d13871.Count];
-				for(int i = 0; i < d13871.Count; ++i){
-					d.monsterLv[i] = (int)d13871[i].GetLong();
+				d.monsterLv = new int[__monsterLv.Count];
+				for(int i = 0; i < __monsterLv.Count; ++i){
+					d.monsterLv[i] = (int)__monsterLv[i].GetLong();
 				}
 			}
 			// playLimit
-			SysJsonData d13872 = __jsonData.Pickout("playLimit");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.playLimit", ref d13872, SysJsonType.Long, true))
+			SysJsonData __playLimit = __jsonData.Pickout("playLimit");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.playLimit", ref __playLimit, SysJsonType.Long, true))
 			{
-				d.playLimit = (int)d13872.GetLong();
+				d.playLimit = (int)__playLimit.GetLong();
 			}
 			// clearFog
-			SysJsonData d13873 = __jsonData.Pickout("clearFog");
-			if(SysJsonUtil.Verify("SimJsonQuestBaseData.clearFog", ref d13873, SysJsonType.Bool, false))
+			SysJsonData __clearFog = __jsonData.Pickout("clearFog");
+			if(SysJsonUtil.Verify("SimJsonQuestBaseData.clearFog", ref __clearFog, SysJsonType.Bool, false))
 			{
-				d.clearFog = d13873.GetBool();
+				d.clearFog = __clearFog.GetBool();
 			}
 			
 			// Runs last so that only the keys not read above are checked.

@@ -42,22 +42,22 @@ namespace Simulation
 			SimJsonQuestContinue d = new SimJsonQuestContinue();
 			
 			// res
-			SysJsonData d18119 = __jsonData.Pickout("res");
-			if(SysJsonUtil.Verify("SimJsonQuestContinue.res", ref d18119, SysJsonType.Long, true))
+			SysJsonData __res = __jsonData.Pickout("res");
+			if(SysJsonUtil.Verify("SimJsonQuestContinue.res", ref __res, SysJsonType.Long, true))
 			{
-				d.res = (int)d18119.GetLong();
+				d.res = (int)__res.GetLong();
 			}
 			// msg
-			SysJsonData d18120 = __jsonData.Pickout("msg");
-			if(SysJsonUtil.Verify("SimJsonQuestContinue.msg", ref d18120, SysJsonType.String, false))
+			SysJsonData __msg = __jsonData.Pickout("msg");
+			if(SysJsonUtil.Verify("SimJsonQuestContinue.msg", ref __msg, SysJsonType.String, false))
 			{
-				d.msg = d18120.GetString();
+				d.msg = __msg.GetString();
 			}
 			// stat
-			SysJsonData d18121 = __jsonData.Pickout("stat");
-			if(SysJsonUtil.Verify("SimJsonQuestContinue.stat", ref d18121, SysJsonType.Long, false))
+			SysJsonData __stat = __jsonData.Pickout("stat");
+			if(SysJsonUtil.Verify("SimJsonQuestContinue.stat", ref __stat, SysJsonType.Long, false))
 			{
-				d.stat = (int)d18121.GetLong();
+				d.stat = (int)__stat.GetLong();
 			}
 			
 			// Runs after res, msg and stat have been picked out, so only the other keys are

@@ -62,90 +62,90 @@ namespace Simulation
 			SimJsonQuestData d = new SimJsonQuestData();
 			
 			// questId
-			SysJsonData d13872 = __jsonData.Pickout("questId");
-			if(SysJsonUtil.Verify("SimJsonQuestData.questId", ref d13872, SysJsonType.Long, true))
+			SysJsonData __questId = __jsonData.Pickout("questId");
+			if(SysJsonUtil.Verify("SimJsonQuestData.questId", ref __questId, SysJsonType.Long, true))
 			{
 				// The long is cast to int unchecked, so values outside the int range wrap.
-				d.questId = (int)d13872.GetLong();
+				d.questId = (int)__questId.GetLong();
 			}
 			// eventMessage
-			SysJsonData d13873 = __jsonData.Pickout("eventMessage");
-			if(SysJsonUtil.Verify("SimJsonQuestData.eventMessage", ref d13873, SysJsonType.String, false))
+			SysJsonData __eventMessage = __jsonData.Pickout("eventMessage");
+			if(SysJsonUtil.Verify("SimJsonQuestData.eventMessage", ref __eventMessage, SysJsonType.String, false))
 			{
-				d.eventMessage = d13873.GetString();
+				d.eventMessage = __eventMessage.GetString();
 			}
 			// eventLimit
-			SysJsonData d13874 = __jsonData.Pickout("eventLimit");
-			if(SysJsonUtil.Verify("SimJsonQuestData.eventLimit", ref d13874, SysJsonType.String, false))
+			SysJsonData __eventLimit = __jsonData.Pickout("eventLimit");
+			if(SysJsonUtil.Verify("SimJsonQuestData.eventLimit", ref __eventLimit, SysJsonType.String, false))
 			{
-				d.eventLimit = d13874.GetString();
+				d.eventLimit = __eventLimit.GetString();
 			}
 			// numClear
-			SysJsonData d13875 = __jsonData.Pickout("numClear");
-			if(SysJsonUtil.Verify("SimJsonQuestData.numClear", ref d13875, SysJsonType.Long, true))
+			SysJsonData __numClear = __jsonData.Pickout("numClear");
+			if(SysJsonUtil.Verify("SimJsonQuestData.numClear", ref __numClear, SysJsonType.Long, true))
 			{
-				d.numClear = (int)d13875.GetLong();
+				d.numClear = (int)__numClear.GetLong();
 			}
 			// score
-			SysJsonData d13876 = __jsonData.Pickout("score");
-			if(SysJsonUtil.Verify("SimJsonQuestData.score", ref d13876, SysJsonType.Long, false))
+			SysJsonData __score = __jsonData.Pickout("score");
+			if(SysJsonUtil.Verify("SimJsonQuestData.score", ref __score, SysJsonType.Long, false))
 			{
-				d.score = (int)d13876.GetLong();
+				d.score = (int)__score.GetLong();
 			}
 			// friendScore
-			SysJsonData d13877 = __jsonData.Pickout("friendScore");
-			if(SysJsonUtil.Verify("SimJsonQuestData.friendScore", ref d13877, SysJsonType.Long, false))
+			SysJsonData __friendScore = __jsonData.Pickout("friendScore");
+			if(SysJsonUtil.Verify("SimJsonQuestData.friendScore", ref __friendScore, SysJsonType.Long, false))
 			{
-				d.friendScore = (int)d13877.GetLong();
+				d.friendScore = (int)__friendScore.GetLong();
 			}
 			// clearTime
-			SysJsonData d13878 = __jsonData.Pickout("clearTime");
-			if(SysJsonUtil.Verify("SimJsonQuestData.clearTime", ref d13878, SysJsonType.Long, true))
+			SysJsonData __clearTime = __jsonData.Pickout("clearTime");
+			if(SysJsonUtil.Verify("SimJsonQuestData.clearTime", ref __clearTime, SysJsonType.Long, true))
 			{
-				d.clearTime = (int)d13878.GetLong();
+				d.clearTime = (int)__clearTime.GetLong();
 			}
 			// friendClearTime
-			SysJsonData d13879 = __jsonData.Pickout("friendClearTime");
-			if(SysJsonUtil.Verify("SimJsonQuestData.friendClearTime", ref d13879, SysJsonType.Long, true))
+			SysJsonData __friendClearTime = __jsonData.Pickout("friendClearTime");
+			if(SysJsonUtil.Verify("SimJsonQuestData.friendClearTime", ref __friendClearTime, SysJsonType.Long, true))
 			{
-				d.friendClearTime = (int)d13879.GetLong();
+				d.friendClearTime = (int)__friendClearTime.GetLong();
 			}
 			// friendName
-			SysJsonData d13880 = __jsonData.Pickout("friendName");
-			if(SysJsonUtil.Verify("SimJsonQuestData.friendName", ref d13880, SysJsonType.String, true))
+			SysJsonData __friendName = __jsonData.Pickout("friendName");
+			if(SysJsonUtil.Verify("SimJsonQuestData.friendName", ref __friendName, SysJsonType.String, true))
 			{
-				d.friendName = d13880.GetString();
+				d.friendName = __friendName.GetString();
 			}
 			// stamina
-			SysJsonData d13881 = __jsonData.Pickout("stamina");
-			if(SysJsonUtil.Verify("SimJsonQuestData.stamina", ref d13881, SysJsonType.Long, false))
+			SysJsonData __stamina = __jsonData.Pickout("stamina");
+			if(SysJsonUtil.Verify("SimJsonQuestData.stamina", ref __stamina, SysJsonType.Long, false))
 			{
-				d.stamina = (int)d13881.GetLong();
+				d.stamina = (int)__stamina.GetLong();
 			}
 			// license
-			SysJsonData d13882 = __jsonData.Pickout("license");
-			if(SysJsonUtil.Verify("SimJsonQuestData.license", ref d13882, SysJsonType.Long, false))
+			SysJsonData __license = __jsonData.Pickout("license");
+			if(SysJsonUtil.Verify("SimJsonQuestData.license", ref __license, SysJsonType.Long, false))
 			{
-				d.license = (int)d13882.GetLong();
+				d.license = (int)__license.GetLong();
 			}
 			// rule
-			SysJsonData d13883 = __jsonData.Pickout("rule");
-			if(SysJsonUtil.Verify("SimJsonQuestData.rule", ref d13883, SysJsonType.String, false))
+			SysJsonData __rule = __jsonData.Pickout("rule");
+			if(SysJsonUtil.Verify("SimJsonQuestData.rule", ref __rule, SysJsonType.String, false))
 			{
-				d.rule = d13883.GetString();
+				d.rule = __rule.GetString();
 			}
 			// scenario
-			SysJsonData d13884 = __jsonData.Pickout("scenario");
-			if(SysJsonUtil.Verify("SimJsonQuestData.scenario", ref d13884, SysJsonType.String, false))
+			SysJsonData __scenario = __jsonData.Pickout("scenario");
+			if(SysJsonUtil.Verify("SimJsonQuestData.scenario", ref __scenario, SysJsonType.String, false))
 			{
-				d.scenario = d13884.GetString();
+				d.scenario = __scenario.GetString();
 			}
 			// QuestQualifyData
-			SysJsonData d13885 = __jsonData.Pickout("QuestQualifyData");
+			SysJsonData __QuestQualifyData = __jsonData.Pickout("QuestQualifyData");
 			// Replaces the default object only when the reply holds a dictionary under this key.
-			if(SysJsonUtil.Verify("SimJsonQuestData.QuestQualifyData", ref d13885, SysJsonType.Dictionary, false))
+			if(SysJsonUtil.Verify("SimJsonQuestData.QuestQualifyData", ref __QuestQualifyData, SysJsonType.Dictionary, false))
 			{
-				d.QuestQualifyData = SimJsonQuestQualifyDataSerializer.DeserializeJsonData(d13885);
+				d.QuestQualifyData = SimJsonQuestQualifyDataSerializer.DeserializeJsonData(__QuestQualifyData);
 			}
 			
 			// Runs after all known keys have been picked out, so only the keys this class does not

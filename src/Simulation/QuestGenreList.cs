@@ -41,16 +41,16 @@ namespace Simulation
 			SimJsonQuestGenreList d = new SimJsonQuestGenreList();
 			
 			// genreId
-			SysJsonData d13859 = __jsonData.Pickout("genreId");
-			if(SysJsonUtil.Verify("SimJsonQuestGenreList.genreId", ref d13859, SysJsonType.Long, true))
+			SysJsonData __genreId = __jsonData.Pickout("genreId");
+			if(SysJsonUtil.Verify("SimJsonQuestGenreList.genreId", ref __genreId, SysJsonType.Long, true))
 			{
-				d.genreId = (int)d13859.GetLong();
+				d.genreId = (int)__genreId.GetLong();
 			}
 			// genreName
-			SysJsonData d13860 = __jsonData.Pickout("genreName");
-			if(SysJsonUtil.Verify("SimJsonQuestGenreList.genreName", ref d13860, SysJsonType.String, true))
+			SysJsonData __genreName = __jsonData.Pickout("genreName");
+			if(SysJsonUtil.Verify("SimJsonQuestGenreList.genreName", ref __genreName, SysJsonType.String, true))
 			{
-				d.genreName = d13860.GetString();
+				d.genreName = __genreName.GetString();
 			}
 			
 			// Runs after both keys have been picked out, so only the other keys are checked.

@@ -43,32 +43,32 @@ namespace Simulation
 		{
 			SimJsonQuestHelper d = new SimJsonQuestHelper();
 			// res
-			SysJsonData d13885 = __jsonData.Pickout("res");
-			if(SysJsonUtil.Verify("SimJsonQuestHelper.res", ref d13885, SysJsonType.Long, true))
+			SysJsonData __res = __jsonData.Pickout("res");
+			if(SysJsonUtil.Verify("SimJsonQuestHelper.res", ref __res, SysJsonType.Long, true))
 			{
-				d.res = (int)d13885.GetLong();
+				d.res = (int)__res.GetLong();
 			}
 			// msg
-			SysJsonData d13886 = __jsonData.Pickout("msg");
-			if(SysJsonUtil.Verify("SimJsonQuestHelper.msg", ref d13886, SysJsonType.String, false))
+			SysJsonData __msg = __jsonData.Pickout("msg");
+			if(SysJsonUtil.Verify("SimJsonQuestHelper.msg", ref __msg, SysJsonType.String, false))
 			{
-				d.msg = d13886.GetString();
+				d.msg = __msg.GetString();
 			}
 			// stat
-			SysJsonData d13887 = __jsonData.Pickout("stat");
-			if(SysJsonUtil.Verify("SimJsonQuestHelper.stat", ref d13887, SysJsonType.Long, false))
+			SysJsonData __stat = __jsonData.Pickout("stat");
+			if(SysJsonUtil.Verify("SimJsonQuestHelper.stat", ref __stat, SysJsonType.Long, false))
 			{
-				d.stat = (int)d13887.GetLong();
+				d.stat = (int)__stat.GetLong();
 			}
 			// helper
-			SysJsonData d13888 = __jsonData.Pickout("helper");
-			if(SysJsonUtil.Verify("SimJsonQuestHelper.helper", ref d13888, SysJsonType.List, true))
+			SysJsonData __helper = __jsonData.Pickout("helper");
+			if(SysJsonUtil.Verify("SimJsonQuestHelper.helper", ref __helper, SysJsonType.List, true))
 			{
 				// The size comes from the list count, and each entry is mapped by the player data
 				// serializer.
-				d.helper = new SimJsonPlayerData[d13888.Count];
-				for(int i = 0; i < d13888.Count; ++i){
-					d.helper[i] = SimJsonPlayerDataSerializer.DeserializeJsonData(d13888[i]); 
+				d.helper = new SimJsonPlayerData[__helper.Count];
+				for(int i = 0; i < __helper.Count; ++i){
+					d.helper[i] = SimJsonPlayerDataSerializer.DeserializeJsonData(__helper[i]); 
 					}
 			}
 			
