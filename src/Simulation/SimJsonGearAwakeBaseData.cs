@@ -36,7 +36,7 @@ namespace Simulation {
 				// apply per element.
 				if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearAwakeBaseData.recipe", ref __current, DRAROTEC.SysJsonType.List)) {
 					__target.recipe = new SimJsonRecipeData[__current.Count];
-					for(int i1=0;i1<__current.Count;++i1) {__target.recipe[i1]=SimJsonRecipeDataSerializer.DeserializeJsonData(__current[i1]);}
+					for(int i=0;i<__current.Count;++i) {__target.recipe[i]=SimJsonRecipeDataSerializer.DeserializeJsonData(__current[i]);}
 				}
 			}
 			{
@@ -51,7 +51,7 @@ namespace Simulation {
 					__target.abilityIds = new int[__current.Count];
 					// Each element is read as long and cast to int, with no range check and no
 					// Verify on the element.
-					for(int i2=0;i2<__current.Count;++i2) {__target.abilityIds[i2]=(int)__current[i2].GetLong();}
+					for(int i=0;i<__current.Count;++i) {__target.abilityIds[i]=(int)__current[i].GetLong();}
 				}
 			}
 			{

@@ -247,7 +247,7 @@ namespace Simulation {
 					__target.awake = new SimJsonGearAwakeBaseData[__current.Count];
 					// Each element goes through SimJsonGearAwakeBaseDataSerializer, so its own
 					// leftover-key check applies per entry.
-					for(int i12=0;i12<__current.Count;++i12) {__target.awake[i12]=SimJsonGearAwakeBaseDataSerializer.DeserializeJsonData(__current[i12]);}
+					for(int i=0;i<__current.Count;++i) {__target.awake[i]=SimJsonGearAwakeBaseDataSerializer.DeserializeJsonData(__current[i]);}
 				}
 			}
 			{
@@ -255,7 +255,7 @@ namespace Simulation {
 				if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearBaseData.evolution", ref __current, DRAROTEC.SysJsonType.List, false)) {
 					__target.evolution = new SimJsonGearEvolutionBaseData[__current.Count];
 					// When evolution fails Verify, it stays a zero-length array rather than null.
-					for(int i38=0;i38<__current.Count;++i38) {__target.evolution[i38]=SimJsonGearEvolutionBaseDataSerializer.DeserializeJsonData(__current[i38]);}
+					for(int i=0;i<__current.Count;++i) {__target.evolution[i]=SimJsonGearEvolutionBaseDataSerializer.DeserializeJsonData(__current[i]);}
 				}
 			}
 			{
@@ -281,7 +281,7 @@ namespace Simulation {
 				if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearBaseData.orbSlotRarity", ref __current, DRAROTEC.SysJsonType.List)) {
 					__target.orbSlotRarity = new int[__current.Count];
 					// Elements are cast without their own Verify, unlike the list itself.
-					for(int i47=0;i47<__current.Count;++i47) {__target.orbSlotRarity[i47]=(int)__current[i47].GetLong();}
+					for(int i=0;i<__current.Count;++i) {__target.orbSlotRarity[i]=(int)__current[i].GetLong();}
 				}
 			}
 			// Placed after the last Pickout, so any key not read above is what gets checked.
