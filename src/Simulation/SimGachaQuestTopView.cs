@@ -95,7 +95,7 @@ namespace Simulation {
 					}
 				}
 				
-				goIconGallery_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.Center, (GameObject)requests_[(int)ResourceType.IconGallery].prefab);
+				goIconGallery_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.Center, requests_[(int)ResourceType.IconGallery].prefab);
 				iconGallery_ = goIconGallery_.GetComponent<SimUIIconGallery>();
 				iconGallery_.Initialize(SysUIPanelManager.GetPanel(panelId), SimUIScrollView.AnchorType.Normal);
 				iconGallery_.emptyType = SimEmptyMessageType.gear_quest;
@@ -126,7 +126,7 @@ namespace Simulation {
 					cnt++;
 				}
 				
-				goMenuSubSort_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.TopRight, (GameObject)requests_[(int)ResourceType.MenuSubSort].prefab);
+				goMenuSubSort_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.TopRight, requests_[(int)ResourceType.MenuSubSort].prefab);
 				buttonSort_ = goMenuSubSort_.GetComponent<SimUISortButton>();
 				
 				foreach (SysUILabelSetter labelsetter in buttonSort_.labelButtonTitle) {

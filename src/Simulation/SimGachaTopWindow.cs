@@ -603,7 +603,7 @@ namespace Simulation
 				break;
 
 			case 401:
-				((Component)view_.panel).gameObject.SetActive(false);
+				view_.panel.gameObject.SetActive(false);
 
 				gachaDraw_ = new SimSeqGachaDraw(currentGachaLinuup_, currentGacha_, purchase_, SysUIPanelId.Main);
                 addCallback2_();
@@ -624,7 +624,7 @@ namespace Simulation
 				// lineup here.
 				if (purchase_.capsule[0].set.Length > 0) goto case 500;
 				
-				gachaDraw2_ = new SimSeqGachaDraw2(currentGacha_, purchase_.capsule[0], ((Component)view_.panel).gameObject.GetComponentsInChildren<UIPanel>(), false);
+				gachaDraw2_ = new SimSeqGachaDraw2(currentGacha_, purchase_.capsule[0], view_.panel.gameObject.GetComponentsInChildren<UIPanel>(), false);
 
 				++phase;
 				break;
@@ -673,7 +673,7 @@ namespace Simulation
 				break;
 
 			case 405:
-				((Component)view_.panel).gameObject.SetActive(true);
+				view_.panel.gameObject.SetActive(true);
 
 				// NEWバナー流しとく
 				view_.PlayGachaBanner();
@@ -709,7 +709,7 @@ namespace Simulation
 			case 500:
                 phase = 500;
 
-                gachaDraw2Set_ = new SimSeqGachaDraw2Set(currentGacha_, purchase_.capsule[0], ((Component)view_.panel).gameObject.GetComponentsInChildren<UIPanel>());
+                gachaDraw2Set_ = new SimSeqGachaDraw2Set(currentGacha_, purchase_.capsule[0], view_.panel.gameObject.GetComponentsInChildren<UIPanel>());
 
 				++phase;
 				break;
@@ -851,7 +851,7 @@ namespace Simulation
 
 				// アイテム数が少ないと内側を見せようとしてスクロールが戻るが
 				// それを防止するためだけにクリップ位置を無視
-				var sprs = ((Component)view_.scrollView).GetComponents<SpringPanel>();
+				var sprs = view_.scrollView.GetComponents<SpringPanel>();
 				// Spring panels are disabled so the scroll view does not pull back to the clip
 				// bounds during the tween.
 				foreach (var spr in sprs) spr.enabled = false;
@@ -861,7 +861,7 @@ namespace Simulation
 				// Target y places the first normal gacha at the top of the clip area. For example,
 				// a clip height of 600, softness y of 10 and item y of -400 give 300 + 10 + 400 =
 				// 710.
-				tweener_ = TweenScrollViewPosition.Begin(((Component)view_.scrollView).gameObject, 0.3f, new Vector3(
+				tweener_ = TweenScrollViewPosition.Begin(view_.scrollView.gameObject, 0.3f, new Vector3(
 				    0,
 					view_.scrollView.panel.baseClipRegion.w / 2 + view_.scrollView.panel.clipSoftness.y - view_.normalGachas[0].transform.localPosition.y,
 					0f

@@ -57,7 +57,7 @@ namespace Simulation
 				}
 
                 mDonation = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
-                    (GameObject)requests_[(int)ResourceType.Donation].prefab).GetComponent<SimUIGuildDonation>();
+                    requests_[(int)ResourceType.Donation].prefab).GetComponent<SimUIGuildDonation>();
 
 				Done ();
 				break;

@@ -57,7 +57,7 @@ namespace Simulation
 				}
 
                 mInfo = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
-                    (GameObject)requests_[(int)ResourceType.HallSettings].prefab).GetComponent<SimUIGuildHallSettings>();
+                    requests_[(int)ResourceType.HallSettings].prefab).GetComponent<SimUIGuildHallSettings>();
 
 				Done ();
 				break;

@@ -39,7 +39,7 @@ namespace Simulation {
 			}
 			DRAROTEC.SysJsonData jsonDataMsg_ = __jsonData.Pickout("msg");
 			if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearEvolution.msg", ref jsonDataMsg_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null)) {
-				data_.msg = (string)jsonDataMsg_.GetString();
+				data_.msg = jsonDataMsg_.GetString();
 			}
 			DRAROTEC.SysJsonData jsonDataStat_ = __jsonData.Pickout("stat");
 			if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearEvolution.stat", ref jsonDataStat_, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)) {
