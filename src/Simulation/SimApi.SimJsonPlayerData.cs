@@ -211,7 +211,7 @@ __jsonClass.firstface = (int) firstface.GetLong();
             __jsonData["message"] = (DRAROTEC.SysJsonData)__data.message;
             // Nested objects are passed to the nested type's SerializeJsonData method and cast to
             // SysJsonData.
-            __jsonData["degreeData"] = (DRAROTEC.SysJsonData)SimJsonDegreeDataSerializer.SerializeJsonData(__data.degreeData);
+            __jsonData["degreeData"] = SimJsonDegreeDataSerializer.SerializeJsonData(__data.degreeData);
             __jsonData["degree"] = (DRAROTEC.SysJsonData)__data.degree;
             __jsonData["rank"] = (DRAROTEC.SysJsonData)__data.rank;
             __jsonData["friend"] = (DRAROTEC.SysJsonData)__data.friend;
@@ -219,7 +219,7 @@ __jsonClass.firstface = (int) firstface.GetLong();
             __jsonData["fp"] = (DRAROTEC.SysJsonData)__data.fp;
             // Optional fields are written out too, so serialized output always holds every key.
             __jsonData["favorite"] = (DRAROTEC.SysJsonData)__data.favorite;
-            __jsonData["hunter"] = (DRAROTEC.SysJsonData)SimJsonHunterDataSerializer.SerializeJsonData(__data.hunter);
+            __jsonData["hunter"] = SimJsonHunterDataSerializer.SerializeJsonData(__data.hunter);
             __jsonData["costMax"] = (DRAROTEC.SysJsonData)__data.costMax;
             __jsonData["friendcode"] = (DRAROTEC.SysJsonData)__data.friendcode;
             __jsonData["firstface"] = (DRAROTEC.SysJsonData)__data.firstface;

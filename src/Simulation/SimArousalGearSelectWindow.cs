@@ -337,7 +337,7 @@ namespace Simulation
 			// lists must be non-empty here.
 			inputResult_ = new SimWindowInputResult(){ changeType = SimWindowChangeType.Next, nextWindow = new SimGearDetailWindow(SimParamManager.jsonEquipDatas.gear[buttonNo], 
 			                                                                                           SimParamManager.jsonDeckDatas[0].hunterData[0].weapon.id,
-			                                                                                           SimParamManager.jsonHome.friendList[(int)SimHunterUtil.GetHomeUserRank()].hunter.gender,
+			                                                                                           SimParamManager.jsonHome.friendList[SimHunterUtil.GetHomeUserRank()].hunter.gender,
 			                                                                                           SimParamManager.jsonEquipDatas.gear[buttonNo].uniqueId,
 			                                                                                           false) };
 		}
@@ -350,7 +350,7 @@ namespace Simulation
 				selectedTab_ = (int) SimDefine.EquipCategory.Gear;
 				break;
 			case 1:
-				selectedTab_ = (int) SimDefine.EQUIP_WEAPON_CATEGORY_WEAPON;
+				selectedTab_ = SimDefine.EQUIP_WEAPON_CATEGORY_WEAPON;
 				break;
 			case 2:
 				selectedTab_ = (int) SimDefine.EquipCategory.GearHead;

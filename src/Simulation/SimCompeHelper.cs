@@ -160,7 +160,7 @@ namespace Simulation
 			{
 				return -1;
 			}
-			return (int)__jsonResult.res;
+			return __jsonResult.res;
 		}
 
 		protected override string GetErrorMessage()
@@ -177,7 +177,7 @@ namespace Simulation
 			if (__jsonResult == null) {
 				return -1;
 			}
-			return (int)__jsonResult.stat;
+			return __jsonResult.stat;
 		}
 
 	} // class SimSeqHttpRequestCompeHelper

@@ -79,12 +79,12 @@ namespace Simulation
 						if (!requests_[i].isDone)
 							return;
 					}
-					questDetail_ = (SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
-						requests_[(int)ResourceType.SimQuestDetail].prefab) as GameObject).GetComponent<SimUICompeQuestDetail>();
+					questDetail_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
+						requests_[(int)ResourceType.SimQuestDetail].prefab).GetComponent<SimUICompeQuestDetail>();
 					questDetail_.Setup(questData_, questBaseData_, SimParamManager.jsonCompeTop.compeRuleData);
 
-					ruleButton_ = (SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.TopRight,
-						requests_[(int)ResourceType.RuleButton].prefab) as GameObject).GetComponent<SimUIButton>();
+					ruleButton_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.TopRight,
+						requests_[(int)ResourceType.RuleButton].prefab).GetComponent<SimUIButton>();
 					
 					Done();
 					break;

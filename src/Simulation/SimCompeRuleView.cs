@@ -59,8 +59,8 @@ namespace Simulation
 						if (!requests_[i].isDone)
 							return;
 					}
-					rule_ = (SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
-						requests_[(int)ResourceType.Rule].prefab) as GameObject).GetComponent<SimUICompeQuestRule>();
+					rule_ = SysUIPanelManager.Instantiate2d(panelId, SysUIAnchorType.CenterScale,
+						requests_[(int)ResourceType.Rule].prefab).GetComponent<SimUICompeQuestRule>();
 					rule_.Setup(SimParamManager.jsonCompeTop.compeRuleData);
 					
 					Done();

@@ -245,7 +245,7 @@ namespace Simulation
     public override void cmdShow()
     {
       SimUIManager.ticker.Setup(10042);
-      SelfCommand((System.Action)base.cmdShow, new object[] { args[0] });  
+      SelfCommand(base.cmdShow, new object[] { args[0] });  
       Done();
     }
 

@@ -78,7 +78,7 @@ namespace Simulation
 						// one sets the labels.
 						foreach (var data in SimParamManager.jsonHome.menuLimit)
 						{
-							if (machId == (int)data.menuId)
+							if (machId == data.menuId)
 							{
 								view_.cells[i].inactive.SetActive(true);
 								view_.cells[i].labelInactive = data.releaseMissionNo;

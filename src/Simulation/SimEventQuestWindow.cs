@@ -256,11 +256,11 @@ namespace Simulation
 
 				switch ( result ) {
 
-				case (int)SimDialogResult.Yes:
+				case SimDialogResult.Yes:
 					phase = 200; // ปลดล็อก.
 					break;
 
-				case (int)SimDialogResult.No:
+				case SimDialogResult.No:
 				default:
 					Done();
 					break;

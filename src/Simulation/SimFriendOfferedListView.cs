@@ -193,7 +193,7 @@ namespace Simulation
                     {
                         if (emptyMessage_ == null)
                         {
-                            SimEmptyMessageType messageType = (SimEmptyMessageType)(listType_ == SimFriendOfferedListType.Cancel ? SimEmptyMessageType.friend_offered_cancel : SimEmptyMessageType.friend_offered_response);
+                            SimEmptyMessageType messageType = listType_ == SimFriendOfferedListType.Cancel ? SimEmptyMessageType.friend_offered_cancel : SimEmptyMessageType.friend_offered_response;
                             emptyMessage_ = SimUIEmptyMessage.AddMessage(scrollView_, messageType);
                         }
 

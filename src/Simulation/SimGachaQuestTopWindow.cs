@@ -261,7 +261,7 @@ namespace Simulation
 		}
 		private void OnLongPressMonster(int buttonNo)
 		{
-			cmdRequest_ = SelfCommandParallel(cmdMonsterPedia, SimParamManager.jsonGachaQuestList.questData [(int)buttonNo].monsterId);
+			cmdRequest_ = SelfCommandParallel(cmdMonsterPedia, SimParamManager.jsonGachaQuestList.questData [buttonNo].monsterId);
 		}
 	}
 }

@@ -103,7 +103,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup( (int)SimTickerType.Option );
+			SimUIManager.ticker.Setup( SimTickerType.Option );
 			SimUserParamUtil.ApplyToUI();
 			SelfCommand( base.cmdShow, args[0] );
 			Done();

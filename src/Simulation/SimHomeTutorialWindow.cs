@@ -269,7 +269,7 @@ namespace Simulation
 
 			case 1001:	// スキップ確認ダイアログ終了待ち	
 				int result = (int)lastRequest.result;
-				if (result == (int)SimDialogResult.Yes)
+				if (result == SimDialogResult.Yes)
 				{
 					WaitSequence(new SimSeqHttpRequestSkipTutorial());
 				}

@@ -228,8 +228,8 @@ namespace Simulation
         // 一覧の種類 (SimOrbSelectView の表示種別、OrbViewType)
         public enum SceneKind
         {
-            OrbDelivery = (int)OrbViewType.Sell,
-            OrbChange = (int)OrbViewType.Change,
+            OrbDelivery = OrbViewType.Sell,
+            OrbChange = OrbViewType.Change,
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Simulation
           // base show behaviour.
           if ((int)args[0] != 6)   										
           {
-            SelfCommand((System.Action)base.cmdShow, args);             
+            SelfCommand(base.cmdShow, args);             
             Done();
             return;
           }
@@ -97,7 +97,7 @@ namespace Simulation
           // the base hide behaviour.
           if ((int)args[0] != 7)  
           {
-            SelfCommand((System.Action)base.cmdHide, args);          
+            SelfCommand(base.cmdHide, args);          
             Done();
             return;
           }

@@ -88,7 +88,7 @@ namespace Simulation
 			jsonData["name"] = __data.name;   
 			jsonData["level"] = (long)__data.level;   
 			// lastLoginTime is already a long, so this cast changes nothing.
-			jsonData["lastLoginTime"] = (long)__data.lastLoginTime;   
+			jsonData["lastLoginTime"] = __data.lastLoginTime;   
  
 			return jsonData;
 		}

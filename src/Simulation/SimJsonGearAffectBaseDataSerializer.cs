@@ -58,7 +58,7 @@ namespace Simulation {
 			DRAROTEC.SysJsonData __root = DRAROTEC.SysJsonData.CreateDictionary();
 			// Numbers go out as long to match the Long type that DeserializeJsonData checks for.
 			__root["id"] = (DRAROTEC.SysJsonData)(long)__data.id;
-			__root["parameter"] = (DRAROTEC.SysJsonData)(SimJsonAffectParamDataSerializer.SerializeJsonData(__data.parameter));
+			__root["parameter"] = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.parameter);
 			__root["effect"] = (DRAROTEC.SysJsonData)(__data.effect);
 			__root["level"] = (DRAROTEC.SysJsonData)(long)__data.level;
 			return __root;

@@ -85,7 +85,7 @@ namespace Simulation {
 		}
 		public static DRAROTEC.SysJsonData SerializeJsonData(SimJsonGearAwakeBaseData __data) {
 			DRAROTEC.SysJsonData __root = DRAROTEC.SysJsonData.CreateDictionary();
-			{foreach(var __element in __data.recipe){__root["recipe"].Add((DRAROTEC.SysJsonData)(SimJsonRecipeDataSerializer.SerializeJsonData(__element)));}}
+			{foreach(var __element in __data.recipe){__root["recipe"].Add(SimJsonRecipeDataSerializer.SerializeJsonData(__element));}}
 			__root["abilityId"] = (DRAROTEC.SysJsonData)(long)__data.abilityId;
 			{foreach(var __element in __data.abilityIds){__root["abilityIds"].Add((DRAROTEC.SysJsonData)(long)__element);}}
 			__root["abilityName"] = (DRAROTEC.SysJsonData)(__data.abilityName);

@@ -321,8 +321,8 @@ namespace Simulation {
 			__root["light"] = (DRAROTEC.SysJsonData)(double)__data.light;
 			__root["dark"] = (DRAROTEC.SysJsonData)(double)__data.dark;
 			__root["growth"] = (DRAROTEC.SysJsonData)(long)__data.growth;
-			{foreach(var __element in __data.awake){__root["awake"].Add((DRAROTEC.SysJsonData)(SimJsonGearAwakeBaseDataSerializer.SerializeJsonData(__element)));}}
-			{foreach(var __element in __data.evolution){__root["evolution"].Add((DRAROTEC.SysJsonData)(SimJsonGearEvolutionBaseDataSerializer.SerializeJsonData(__element)));}}
+			{foreach(var __element in __data.awake){__root["awake"].Add(SimJsonGearAwakeBaseDataSerializer.SerializeJsonData(__element));}}
+			{foreach(var __element in __data.evolution){__root["evolution"].Add(SimJsonGearEvolutionBaseDataSerializer.SerializeJsonData(__element));}}
 			__root["medal"] = (DRAROTEC.SysJsonData)(long)__data.medal;
 			__root["affectId"] = (DRAROTEC.SysJsonData)(long)__data.affectId;
 			__root["orbSlot"] = (DRAROTEC.SysJsonData)(long)__data.orbSlot;

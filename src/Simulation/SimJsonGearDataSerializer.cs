@@ -44,7 +44,7 @@ namespace Simulation {
 			if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearData.uniqueId", ref jsonDataUniqueId_, DRAROTEC.SysJsonType.Long, true, double.MinValue, double.MaxValue, null)) {
 				// uniqueId is the one numeric field kept at full long width, so it is not
 				// narrowed.
-				data_.uniqueId = (long)jsonDataUniqueId_.GetLong();
+				data_.uniqueId = jsonDataUniqueId_.GetLong();
 			}
 			DRAROTEC.SysJsonData jsonDataOrb_ = __jsonData.Pickout("orb");
 			if(DRAROTEC.SysJsonUtil.Verify("SimJsonGearData.orb", ref jsonDataOrb_, DRAROTEC.SysJsonType.List, true, double.MinValue, double.MaxValue, null)) {

@@ -246,21 +246,21 @@ namespace Simulation
             }
             foreach (SimJsonFriendRankingRankData __e in __data.friendRankingRankList)
             {
-                __jsonData["friendRankingRankList"].Add((SysJsonData)SimJsonFriendRankingRankDataSerializer.SerializeJsonData(__e));
+                __jsonData["friendRankingRankList"].Add(SimJsonFriendRankingRankDataSerializer.SerializeJsonData(__e));
             }
             foreach (SimJsonBannerData __e in __data.banners)
             {
-                __jsonData["banners"].Add((SysJsonData)SimJsonBannerDataSerializer.SerializeJsonData(__e));
+                __jsonData["banners"].Add(SimJsonBannerDataSerializer.SerializeJsonData(__e));
             }
             foreach (string __e in __data.tickers)
             {
                 __jsonData["tickers"].Add((SysJsonData)__e);
             }
-            __jsonData["loginBonus"] = (SysJsonData)SimJsonLoginBonusDataSerializer.SerializeJsonData(__data.loginBonus);
-            __jsonData["rentalBonus"] = (SysJsonData)SimJsonRentalBonusDataSerializer.SerializeJsonData(__data.rentalBonus);
+            __jsonData["loginBonus"] = SimJsonLoginBonusDataSerializer.SerializeJsonData(__data.loginBonus);
+            __jsonData["rentalBonus"] = SimJsonRentalBonusDataSerializer.SerializeJsonData(__data.rentalBonus);
             foreach (SimJsonMenuLimitData __e in __data.menuLimit)
             {
-                __jsonData["menuLimit"].Add((SysJsonData)SimJsonMenuLimitDataSerializer.SerializeJsonData(__e));
+                __jsonData["menuLimit"].Add(SimJsonMenuLimitDataSerializer.SerializeJsonData(__e));
             }
             __jsonData["eventMissionOpenScenario"] = (SysJsonData)__data.eventMissionOpenScenario;
             __jsonData["info"] = (SysJsonData)__data.info;
@@ -268,7 +268,7 @@ namespace Simulation
             __jsonData["sendDebugLog"] = (SysJsonData)__data.sendDebugLog;
             __jsonData["sendDebugNum"] = (SysJsonData)(Int64)__data.sendDebugNum;
             __jsonData["earlyLimit"] = (SysJsonData)(Int64)__data.earlyLimit;
-            __jsonData["rankingReward"] = (SysJsonData)SimJsonRankingDecidedRewardDataSerializer.SerializeJsonData(__data.rankingReward);
+            __jsonData["rankingReward"] = SimJsonRankingDecidedRewardDataSerializer.SerializeJsonData(__data.rankingReward);
             foreach (string __e in __data.invitedFbId)
             {
                 __jsonData["invitedFbId"].Add((SysJsonData)__e);
