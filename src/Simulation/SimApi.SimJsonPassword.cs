@@ -37,10 +37,9 @@ namespace Simulation
             DRAROTEC.SysJsonData __json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
 
             // SysJsonDataから自動変換関数を利用してJsonクラスを生成
-            SimJsonPassword __jsonClass = SimJsonPasswordSerializer.DeserializeJsonData(__json);
             // Parsing and field checks both happen in DeserializeJsonData; this method only adds
             // the text parsing step.
-            return __jsonClass;
+            return SimJsonPasswordSerializer.DeserializeJsonData(__json);
         }
 
         /**

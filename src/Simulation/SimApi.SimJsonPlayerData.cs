@@ -78,9 +78,8 @@ namespace Simulation
             DRAROTEC.SysJsonData __json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
 
             // SysJsonDataから自動変換関数を利用してJsonクラスを生成
-            SimJsonPlayerData __jsonClass = SimJsonPlayerDataSerializer.DeserializeJsonData(__json);
             // This wraps DeserializeJsonData with a step that parses the text first.
-            return __jsonClass;
+            return SimJsonPlayerDataSerializer.DeserializeJsonData(__json);
         }
 
         /**

@@ -45,9 +45,8 @@ namespace Simulation
             DRAROTEC.SysJsonData __json = DRAROTEC.SysJsonData.CreateFromJsonText(__jsonText);
 
             // SysJsonDataから自動変換関数を利用してJsonクラスを生成
-            SimJsonPresentRecv __jsonClass = SimJsonPresentRecvSerializer.DeserializeJsonData(__json);
             // This only adds text parsing in front of DeserializeJsonData.
-            return __jsonClass;
+            return SimJsonPresentRecvSerializer.DeserializeJsonData(__json);
         }
 
         /**

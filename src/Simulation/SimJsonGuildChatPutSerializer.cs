@@ -15,9 +15,8 @@ public class SimJsonGuildChatPutSerializer
 	{
 		// Parses the whole reply text before any field is read.
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildChatPut result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ

@@ -14,9 +14,8 @@ public class SimJsonGuildCreateSerializer
 	public static SimJsonGuildCreate Deserialize(string __jsonText)
 	{
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildCreate result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ

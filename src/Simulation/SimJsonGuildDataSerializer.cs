@@ -14,9 +14,8 @@ public class SimJsonGuildDataSerializer
 	public static SimJsonGuildData Deserialize(string __jsonText)
 	{
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildData result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ

@@ -14,9 +14,8 @@ public class SimJsonGuildDenySerializer
 	public static SimJsonGuildDeny Deserialize(string __jsonText)
 	{
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildDeny result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ

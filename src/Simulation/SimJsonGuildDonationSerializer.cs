@@ -14,9 +14,8 @@ public class SimJsonGuildDonationSerializer
 	public static SimJsonGuildDonation Deserialize(string __jsonText)
 	{
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildDonation result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ

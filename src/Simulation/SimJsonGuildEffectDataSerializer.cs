@@ -14,9 +14,8 @@ public class SimJsonGuildEffectDataSerializer
 	public static SimJsonGuildEffectData Deserialize(string __jsonText)
 	{
 		SysJsonData jsonData = SysJsonData.CreateFromJsonText( __jsonText );
-		SimJsonGuildEffectData result = DeserializeJsonData( jsonData );
 
-		return result;
+		return DeserializeJsonData( jsonData );
 	}
 	//==============================================
 	// シリアライズ
