@@ -27,53 +27,53 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaFeatureData DeserializeJsonData(SysJsonData __jsonData) {
 			SimJsonGachaFeatureData __data = new SimJsonGachaFeatureData();
-			SysJsonData __data_2 = __jsonData.Pickout("title");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.title", ref __data_2, SysJsonType.String, true)) {
-				__data.title = __data_2.GetString();
+			SysJsonData __title = __jsonData.Pickout("title");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.title", ref __title, SysJsonType.String, true)) {
+				__data.title = __title.GetString();
 			}
-			SysJsonData __data_9 = __jsonData.Pickout("cell");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.cell", ref __data_9, SysJsonType.Long, true)) {
+			SysJsonData __cell = __jsonData.Pickout("cell");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.cell", ref __cell, SysJsonType.Long, true)) {
 				// The long is cast to int unchecked, so a value outside the int range keeps only
 				// its low 32 bits.
-				__data.cell = (int) __data_9.GetLong();
+				__data.cell = (int) __cell.GetLong();
 			}
-			SysJsonData __data_16 = __jsonData.Pickout("monsterId");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.monsterId", ref __data_16, SysJsonType.Long, false)) {
-				__data.monsterId = (int) __data_16.GetLong();
+			SysJsonData __monsterId = __jsonData.Pickout("monsterId");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.monsterId", ref __monsterId, SysJsonType.Long, false)) {
+				__data.monsterId = (int) __monsterId.GetLong();
 			}
-			SysJsonData __data_24 = __jsonData.Pickout("weapon");
+			SysJsonData __weapon = __jsonData.Pickout("weapon");
 			// The gear slots are read only when their value is a dictionary, and each one goes
 			// through the shared gear converter.
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.weapon", ref __data_24, SysJsonType.Dictionary, false)) {
-				__data.weapon = SimJsonGearDataSerializer.DeserializeJsonData(__data_24);
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.weapon", ref __weapon, SysJsonType.Dictionary, false)) {
+				__data.weapon = SimJsonGearDataSerializer.DeserializeJsonData(__weapon);
 			}
-			SysJsonData __data_31 = __jsonData.Pickout("head");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.head", ref __data_31, SysJsonType.Dictionary, false)) {
-				__data.head = SimJsonGearDataSerializer.DeserializeJsonData(__data_31);
+			SysJsonData __head = __jsonData.Pickout("head");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.head", ref __head, SysJsonType.Dictionary, false)) {
+				__data.head = SimJsonGearDataSerializer.DeserializeJsonData(__head);
 			}
-			SysJsonData __data_38 = __jsonData.Pickout("armor");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.armor", ref __data_38, SysJsonType.Dictionary, false)) {
-				__data.armor = SimJsonGearDataSerializer.DeserializeJsonData(__data_38);
+			SysJsonData __armor = __jsonData.Pickout("armor");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.armor", ref __armor, SysJsonType.Dictionary, false)) {
+				__data.armor = SimJsonGearDataSerializer.DeserializeJsonData(__armor);
 			}
-			SysJsonData __data_45 = __jsonData.Pickout("gauntlet");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gauntlet", ref __data_45, SysJsonType.Dictionary, false)) {
-				__data.gauntlet = SimJsonGearDataSerializer.DeserializeJsonData(__data_45);
+			SysJsonData __gauntlet = __jsonData.Pickout("gauntlet");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gauntlet", ref __gauntlet, SysJsonType.Dictionary, false)) {
+				__data.gauntlet = SimJsonGearDataSerializer.DeserializeJsonData(__gauntlet);
 			}
-			SysJsonData __data_52 = __jsonData.Pickout("hp");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.hp", ref __data_52, SysJsonType.Long, false)) {
-				__data.hp = (int) __data_52.GetLong();
+			SysJsonData __hp = __jsonData.Pickout("hp");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.hp", ref __hp, SysJsonType.Long, false)) {
+				__data.hp = (int) __hp.GetLong();
 			}
-			SysJsonData __data_60 = __jsonData.Pickout("power");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.power", ref __data_60, SysJsonType.Long, false)) {
-				__data.power = (int) __data_60.GetLong();
+			SysJsonData __power = __jsonData.Pickout("power");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.power", ref __power, SysJsonType.Long, false)) {
+				__data.power = (int) __power.GetLong();
 			}
-			SysJsonData __data_68 = __jsonData.Pickout("totalPower");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.totalPower", ref __data_68, SysJsonType.Long, false)) {
-				__data.totalPower = (int) __data_68.GetLong();
+			SysJsonData __totalPower = __jsonData.Pickout("totalPower");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.totalPower", ref __totalPower, SysJsonType.Long, false)) {
+				__data.totalPower = (int) __totalPower.GetLong();
 			}
-			SysJsonData __data_76 = __jsonData.Pickout("gear");
-			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gear", ref __data_76, SysJsonType.Dictionary, false)) {
-			__data.gear = SimJsonGearDataSerializer.DeserializeJsonData(__data_76);
+			SysJsonData __gear = __jsonData.Pickout("gear");
+			if (SysJsonUtil.Verify("SimJsonGachaFeatureData.gear", ref __gear, SysJsonType.Dictionary, false)) {
+			__data.gear = SimJsonGearDataSerializer.DeserializeJsonData(__gear);
 			}
 			// This check runs after every known key has been picked out, so it sees only what the
 			// reads above left behind.

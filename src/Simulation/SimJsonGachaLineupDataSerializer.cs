@@ -22,25 +22,25 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaLineupData DeserializeJsonData(SysJsonData __jsonData) {
 			SimJsonGachaLineupData __data = new SimJsonGachaLineupData();
-			SysJsonData __data_0 = __jsonData.Pickout("lineupId");
-			if (SysJsonUtil.Verify("SimJsonGachaLineupData.lineupId", ref __data_0, SysJsonType.Long, true)) {
-				__data.lineupId = (int) __data_0.GetLong();
+			SysJsonData __lineupId = __jsonData.Pickout("lineupId");
+			if (SysJsonUtil.Verify("SimJsonGachaLineupData.lineupId", ref __lineupId, SysJsonType.Long, true)) {
+				__data.lineupId = (int) __lineupId.GetLong();
 			}
-			SysJsonData __data_8 = __jsonData.Pickout("title");
-			if (SysJsonUtil.Verify("SimJsonGachaLineupData.title", ref __data_8, SysJsonType.String, true)) {
-				__data.title = __data_8.GetString();
+			SysJsonData __title = __jsonData.Pickout("title");
+			if (SysJsonUtil.Verify("SimJsonGachaLineupData.title", ref __title, SysJsonType.String, true)) {
+				__data.title = __title.GetString();
 			}
-			SysJsonData __data_15 = __jsonData.Pickout("isOpen");
-			if (SysJsonUtil.Verify("SimJsonGachaLineupData.isOpen", ref __data_15, SysJsonType.Bool, true)) {
-			__data.isOpen = __data_15.GetBool();
+			SysJsonData __isOpen = __jsonData.Pickout("isOpen");
+			if (SysJsonUtil.Verify("SimJsonGachaLineupData.isOpen", ref __isOpen, SysJsonType.Bool, true)) {
+			__data.isOpen = __isOpen.GetBool();
 			}
-			SysJsonData __data_23 = __jsonData.Pickout("gacha");
-			if (SysJsonUtil.Verify("SimJsonGachaLineupData.gacha", ref __data_23, SysJsonType.List, true)) {
+			SysJsonData __gacha = __jsonData.Pickout("gacha");
+			if (SysJsonUtil.Verify("SimJsonGachaLineupData.gacha", ref __gacha, SysJsonType.List, true)) {
 				// Each element goes through SimJsonGachaDataSerializer. An empty JSON list yields
 				// an empty array, not null.
-				__data.gacha = new SimJsonGachaData[__data_23.Count];
-				for (int __cur_id = 0; __cur_id < __data_23.Count; ++__cur_id) {
-					__data.gacha[__cur_id] = SimJsonGachaDataSerializer.DeserializeJsonData(__data_23[__cur_id]);
+				__data.gacha = new SimJsonGachaData[__gacha.Count];
+				for (int __cur_id = 0; __cur_id < __gacha.Count; ++__cur_id) {
+					__data.gacha[__cur_id] = SimJsonGachaDataSerializer.DeserializeJsonData(__gacha[__cur_id]);
 				}
 			}
 			SysJsonUtil.VerifyEmptyObject("SimJsonGachaLineupData", __jsonData);

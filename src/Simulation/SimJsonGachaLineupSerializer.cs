@@ -22,76 +22,76 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaLineup DeserializeJsonData(SysJsonData __jsonData) {
 			SimJsonGachaLineup __data = new SimJsonGachaLineup();
-			SysJsonData __data_18 = __jsonData.Pickout("res");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.res", ref __data_18, SysJsonType.Long, true)) {
-				__data.res = (int) __data_18.GetLong();
+			SysJsonData __res = __jsonData.Pickout("res");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.res", ref __res, SysJsonType.Long, true)) {
+				__data.res = (int) __res.GetLong();
 			}
-			SysJsonData __data_3 = __jsonData.Pickout("msg");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.msg", ref __data_3, SysJsonType.String, false)) {
-				__data.msg = __data_3.GetString();
+			SysJsonData __msg = __jsonData.Pickout("msg");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.msg", ref __msg, SysJsonType.String, false)) {
+				__data.msg = __msg.GetString();
 			}
-			SysJsonData __data_11 = __jsonData.Pickout("stat");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.stat", ref __data_11, SysJsonType.Long, false)) {
-				__data.stat = (int) __data_11.GetLong();
+			SysJsonData __stat = __jsonData.Pickout("stat");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.stat", ref __stat, SysJsonType.Long, false)) {
+				__data.stat = (int) __stat.GetLong();
 			}
-			SysJsonData __data_27 = __jsonData.Pickout("hash");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.hash", ref __data_27, SysJsonType.String, true)) {
-				__data.hash = __data_27.GetString();
+			SysJsonData __hash = __jsonData.Pickout("hash");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.hash", ref __hash, SysJsonType.String, true)) {
+				__data.hash = __hash.GetString();
 			}
-			SysJsonData __data_35 = __jsonData.Pickout("gachaLineup");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.gachaLineup", ref __data_35, SysJsonType.List, true)) {
+			SysJsonData __gachaLineup = __jsonData.Pickout("gachaLineup");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.gachaLineup", ref __gachaLineup, SysJsonType.List, true)) {
 				// The array is sized from the JSON list. An empty list gives an empty array, and
 				// an element that fails its own checks is still stored.
-				__data.gachaLineup = new SimJsonGachaLineupData[__data_35.Count];
-				for (int __cur_id = 0; __cur_id < __data_35.Count; ++__cur_id) {
-					__data.gachaLineup[__cur_id] = SimJsonGachaLineupDataSerializer.DeserializeJsonData(__data_35[__cur_id]);
+				__data.gachaLineup = new SimJsonGachaLineupData[__gachaLineup.Count];
+				for (int __cur_id = 0; __cur_id < __gachaLineup.Count; ++__cur_id) {
+					__data.gachaLineup[__cur_id] = SimJsonGachaLineupDataSerializer.DeserializeJsonData(__gachaLineup[__cur_id]);
 				}
 			}
-			SysJsonData __data_45 = __jsonData.Pickout("ticket");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.ticket", ref __data_45, SysJsonType.Long, true)) {
-				__data.ticket = (int) __data_45.GetLong();
+			SysJsonData __ticket = __jsonData.Pickout("ticket");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.ticket", ref __ticket, SysJsonType.Long, true)) {
+				__data.ticket = (int) __ticket.GetLong();
 			}
-			SysJsonData __data_53 = __jsonData.Pickout("fp");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.fp", ref __data_53, SysJsonType.Long, true)) {
-				__data.fp = (int) __data_53.GetLong();
+			SysJsonData __fp = __jsonData.Pickout("fp");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.fp", ref __fp, SysJsonType.Long, true)) {
+				__data.fp = (int) __fp.GetLong();
 			}
-			SysJsonData __data_60 = __jsonData.Pickout("competition");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.competition", ref __data_60, SysJsonType.Long, true)) {
-				__data.competition = (int) __data_60.GetLong();
+			SysJsonData __competition = __jsonData.Pickout("competition");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.competition", ref __competition, SysJsonType.Long, true)) {
+				__data.competition = (int) __competition.GetLong();
 			}
-			SysJsonData __data_67 = __jsonData.Pickout("tradeLineup");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.tradeLineup", ref __data_67, SysJsonType.List, true)) {
-				__data.tradeLineup = new SimJsonTradeLineupData[__data_67.Count];
-				for (int __cur_id = 0; __cur_id < __data_67.Count; ++__cur_id) {
-					__data.tradeLineup[__cur_id] = SimJsonTradeLineupDataSerializer.DeserializeJsonData(__data_67[__cur_id]);
+			SysJsonData __tradeLineup = __jsonData.Pickout("tradeLineup");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.tradeLineup", ref __tradeLineup, SysJsonType.List, true)) {
+				__data.tradeLineup = new SimJsonTradeLineupData[__tradeLineup.Count];
+				for (int __cur_id = 0; __cur_id < __tradeLineup.Count; ++__cur_id) {
+					__data.tradeLineup[__cur_id] = SimJsonTradeLineupDataSerializer.DeserializeJsonData(__tradeLineup[__cur_id]);
 				}
 			}
-			SysJsonData __data_77 = __jsonData.Pickout("tradeBanner");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.tradeBanner", ref __data_77, SysJsonType.List, true)) {
-				__data.tradeBanner = new SimJsonTradeBannerData[__data_77.Count];
-				for (int __cur_id = 0; __cur_id < __data_77.Count; ++__cur_id) {
-					__data.tradeBanner[__cur_id] = SimJsonTradeBannerDataSerializer.DeserializeJsonData(__data_77[__cur_id]);
+			SysJsonData __tradeBanner = __jsonData.Pickout("tradeBanner");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.tradeBanner", ref __tradeBanner, SysJsonType.List, true)) {
+				__data.tradeBanner = new SimJsonTradeBannerData[__tradeBanner.Count];
+				for (int __cur_id = 0; __cur_id < __tradeBanner.Count; ++__cur_id) {
+					__data.tradeBanner[__cur_id] = SimJsonTradeBannerDataSerializer.DeserializeJsonData(__tradeBanner[__cur_id]);
 				}
 			}
-			SysJsonData __data_86 = __jsonData.Pickout("banners");
+			SysJsonData __banners = __jsonData.Pickout("banners");
 			// Unlike the other lists, banners is passed to Verify with false as its last argument.
 			// If the check fails, the array stays empty.
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.banners", ref __data_86, SysJsonType.List, false)) {
-				__data.banners = new SimJsonBannerData[__data_86.Count];
-				for (int __cur_id = 0; __cur_id < __data_86.Count; ++__cur_id) {
-					__data.banners[__cur_id] = SimJsonBannerDataSerializer.DeserializeJsonData(__data_86[__cur_id]);
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.banners", ref __banners, SysJsonType.List, false)) {
+				__data.banners = new SimJsonBannerData[__banners.Count];
+				for (int __cur_id = 0; __cur_id < __banners.Count; ++__cur_id) {
+					__data.banners[__cur_id] = SimJsonBannerDataSerializer.DeserializeJsonData(__banners[__cur_id]);
 				}
 			}
-			SysJsonData __data_95 = __jsonData.Pickout("medal");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.medal", ref __data_95, SysJsonType.Long, true)) {
-				__data.medal = (int) __data_95.GetLong();
+			SysJsonData __medal = __jsonData.Pickout("medal");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.medal", ref __medal, SysJsonType.Long, true)) {
+				__data.medal = (int) __medal.GetLong();
 			}
-			SysJsonData __data_102 = __jsonData.Pickout("tickers");
-			if (SysJsonUtil.Verify("SimJsonGachaLineup.tickers", ref __data_102, SysJsonType.List, false)) {
+			SysJsonData __tickers = __jsonData.Pickout("tickers");
+			if (SysJsonUtil.Verify("SimJsonGachaLineup.tickers", ref __tickers, SysJsonType.List, false)) {
 				// Each ticker is read with GetString without a per-element type check.
-				__data.tickers = new string[__data_102.Count];
-				for (int __cur_id = 0; __cur_id < __data_102.Count; ++__cur_id) {
-					__data.tickers[__cur_id] = __data_102[__cur_id].GetString();
+				__data.tickers = new string[__tickers.Count];
+				for (int __cur_id = 0; __cur_id < __tickers.Count; ++__cur_id) {
+					__data.tickers[__cur_id] = __tickers[__cur_id].GetString();
 				}
 			}
 			// Called last so that it inspects only the keys the reads above did not consume.

@@ -21,32 +21,32 @@ namespace Simulation {
 		/// </summary>
 		public static SimJsonGachaQuestData DeserializeJsonData(SysJsonData __jsonData) {
 			SimJsonGachaQuestData __data = new SimJsonGachaQuestData();
-			SysJsonData __data_0 = __jsonData.Pickout("monsterId");
-			if (SysJsonUtil.Verify("SimJsonGachaQuestData.monsterId", ref __data_0, SysJsonType.Long, true)) {
-				__data.monsterId = (int) __data_0.GetLong();
+			SysJsonData __monsterId = __jsonData.Pickout("monsterId");
+			if (SysJsonUtil.Verify("SimJsonGachaQuestData.monsterId", ref __monsterId, SysJsonType.Long, true)) {
+				__data.monsterId = (int) __monsterId.GetLong();
 			}
-			SysJsonData __data_8 = __jsonData.Pickout("getOrder");
-			if (SysJsonUtil.Verify("SimJsonGachaQuestData.getOrder", ref __data_8, SysJsonType.Long, true)) {
-				__data.getOrder = (int) __data_8.GetLong();
+			SysJsonData __getOrder = __jsonData.Pickout("getOrder");
+			if (SysJsonUtil.Verify("SimJsonGachaQuestData.getOrder", ref __getOrder, SysJsonType.Long, true)) {
+				__data.getOrder = (int) __getOrder.GetLong();
 			}
-			SysJsonData __data_15 = __jsonData.Pickout("isNew");
-			if (SysJsonUtil.Verify("SimJsonGachaQuestData.isNew", ref __data_15, SysJsonType.Bool, true)) {
-				__data.isNew = __data_15.GetBool();
+			SysJsonData __isNew = __jsonData.Pickout("isNew");
+			if (SysJsonUtil.Verify("SimJsonGachaQuestData.isNew", ref __isNew, SysJsonType.Bool, true)) {
+				__data.isNew = __isNew.GetBool();
 			}
-			SysJsonData __data_23 = __jsonData.Pickout("lineupId");
-			if (SysJsonUtil.Verify("SimJsonGachaQuestData.lineupId", ref __data_23, SysJsonType.List, true)) {
+			SysJsonData __lineupId = __jsonData.Pickout("lineupId");
+			if (SysJsonUtil.Verify("SimJsonGachaQuestData.lineupId", ref __lineupId, SysJsonType.List, true)) {
 				// Each id is cast from long to int unchecked, and no per-element type check is
 				// made.
-				__data.lineupId = new int[__data_23.Count];
-				for (int __cur_id = 0; __cur_id < __data_23.Count; ++__cur_id) {
-					__data.lineupId[__cur_id] = (int) __data_23[__cur_id].GetLong();
+				__data.lineupId = new int[__lineupId.Count];
+				for (int __cur_id = 0; __cur_id < __lineupId.Count; ++__cur_id) {
+					__data.lineupId[__cur_id] = (int) __lineupId[__cur_id].GetLong();
 				}
 			}
-			SysJsonData __data_31 = __jsonData.Pickout("questData");
-			if (SysJsonUtil.Verify("SimJsonGachaQuestData.questData", ref __data_31, SysJsonType.List, true)) {
-				__data.questData = new SimJsonQuestData[__data_31.Count];
-				for (int __cur_id = 0; __cur_id < __data_31.Count; ++__cur_id) {
-					__data.questData[__cur_id] = SimJsonQuestDataSerializer.DeserializeJsonData(__data_31[__cur_id]);
+			SysJsonData __questData = __jsonData.Pickout("questData");
+			if (SysJsonUtil.Verify("SimJsonGachaQuestData.questData", ref __questData, SysJsonType.List, true)) {
+				__data.questData = new SimJsonQuestData[__questData.Count];
+				for (int __cur_id = 0; __cur_id < __questData.Count; ++__cur_id) {
+					__data.questData[__cur_id] = SimJsonQuestDataSerializer.DeserializeJsonData(__questData[__cur_id]);
 				}
 			}
 			SysJsonUtil.VerifyEmptyObject("SimJsonGachaQuestData", __jsonData);

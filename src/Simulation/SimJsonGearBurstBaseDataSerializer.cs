@@ -32,124 +32,124 @@ namespace Simulation
             SimJsonGearBurstBaseData result = new SimJsonGearBurstBaseData();
             // Pickout removes the key from the tree, which is what lets the final empty-object
             // check see only unread leftovers.
-            DRAROTEC.SysJsonData wk_1 = __jsonData.Pickout("id");					// Long.
+            DRAROTEC.SysJsonData __id = __jsonData.Pickout("id");					// Long.
             // The fourth argument marks the field required; here id, detail and property are
             // required and every later field is optional.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.id", ref wk_1, DRAROTEC.SysJsonType.Long, true, double.MinValue, double.MaxValue, null)))
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.id", ref __id, DRAROTEC.SysJsonType.Long, true, double.MinValue, double.MaxValue, null)))
             {
                 // The JSON value is read as a 64-bit long and narrowed to Int32 with an unchecked
                 // cast, so a value outside the Int32 range wraps instead of failing; 4294967297
                 // becomes 1.
-                result.id = (Int32)wk_1.GetLong();
+                result.id = (Int32)__id.GetLong();
             }
-            DRAROTEC.SysJsonData wk_2 = __jsonData.Pickout("detail");					// String.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.detail", ref wk_2, DRAROTEC.SysJsonType.String, true, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __detail = __jsonData.Pickout("detail");					// String.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.detail", ref __detail, DRAROTEC.SysJsonType.String, true, double.MinValue, double.MaxValue, null)))
             {
-                result.detail = wk_2.GetString();
+                result.detail = __detail.GetString();
             }
-            DRAROTEC.SysJsonData wk_3 = __jsonData.Pickout("property");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.property", ref wk_3, DRAROTEC.SysJsonType.Long, true, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __property = __jsonData.Pickout("property");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.property", ref __property, DRAROTEC.SysJsonType.Long, true, double.MinValue, double.MaxValue, null)))
             {
-                result.property = (Int32)wk_3.GetLong();
+                result.property = (Int32)__property.GetLong();
             }
-            DRAROTEC.SysJsonData wk_4 = __jsonData.Pickout("capacity");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.capacity", ref wk_4, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __capacity = __jsonData.Pickout("capacity");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.capacity", ref __capacity, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.capacity = (Int32)wk_4.GetLong();
+                result.capacity = (Int32)__capacity.GetLong();
             }
-            DRAROTEC.SysJsonData wk_5 = __jsonData.Pickout("damageExp");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.damageExp", ref wk_5, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __damageExp = __jsonData.Pickout("damageExp");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.damageExp", ref __damageExp, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.damageExp = (Int32)wk_5.GetLong();
+                result.damageExp = (Int32)__damageExp.GetLong();
             }
-            DRAROTEC.SysJsonData wk_6 = __jsonData.Pickout("damageMax");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.damageMax", ref wk_6, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __damageMax = __jsonData.Pickout("damageMax");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.damageMax", ref __damageMax, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.damageMax = (Int32)wk_6.GetLong();
+                result.damageMax = (Int32)__damageMax.GetLong();
             }
-            DRAROTEC.SysJsonData wk_7 = __jsonData.Pickout("param1");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param1", ref wk_7, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __param1 = __jsonData.Pickout("param1");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param1", ref __param1, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.param1 = (Int32)wk_7.GetLong();
+                result.param1 = (Int32)__param1.GetLong();
             }
-            DRAROTEC.SysJsonData wk_8 = __jsonData.Pickout("param2");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param2", ref wk_8, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __param2 = __jsonData.Pickout("param2");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param2", ref __param2, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.param2 = (Int32)wk_8.GetLong();
+                result.param2 = (Int32)__param2.GetLong();
             }
-            DRAROTEC.SysJsonData wk_9 = __jsonData.Pickout("param3");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param3", ref wk_9, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __param3 = __jsonData.Pickout("param3");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param3", ref __param3, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.param3 = (Int32)wk_9.GetLong();
+                result.param3 = (Int32)__param3.GetLong();
             }
-            DRAROTEC.SysJsonData wk_10 = __jsonData.Pickout("param4");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param4", ref wk_10, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __param4 = __jsonData.Pickout("param4");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.param4", ref __param4, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.param4 = (Int32)wk_10.GetLong();
+                result.param4 = (Int32)__param4.GetLong();
             }
-            DRAROTEC.SysJsonData wk_11 = __jsonData.Pickout("affect1");					// Dictionary.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.affect1", ref wk_11, DRAROTEC.SysJsonType.Dictionary, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __affect1 = __jsonData.Pickout("affect1");					// Dictionary.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.affect1", ref __affect1, DRAROTEC.SysJsonType.Dictionary, false, double.MinValue, double.MaxValue, null)))
             {
                 // Nested objects are handed to the affect serializer, which reads them with the
                 // same rules as this method.
-                result.affect1 = SimJsonAffectParamDataSerializer.DeserializeJsonData(wk_11);
+                result.affect1 = SimJsonAffectParamDataSerializer.DeserializeJsonData(__affect1);
             }
-            DRAROTEC.SysJsonData wk_12 = __jsonData.Pickout("target1");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.target1", ref wk_12, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __target1 = __jsonData.Pickout("target1");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.target1", ref __target1, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.target1 = (Int32)wk_12.GetLong();
+                result.target1 = (Int32)__target1.GetLong();
             }
-            DRAROTEC.SysJsonData wk_13 = __jsonData.Pickout("allowGuard1");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.allowGuard1", ref wk_13, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __allowGuard1 = __jsonData.Pickout("allowGuard1");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.allowGuard1", ref __allowGuard1, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.allowGuard1 = (Int32)wk_13.GetLong();
+                result.allowGuard1 = (Int32)__allowGuard1.GetLong();
             }
-            DRAROTEC.SysJsonData wk_14 = __jsonData.Pickout("condFlag1");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.condFlag1", ref wk_14, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __condFlag1 = __jsonData.Pickout("condFlag1");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.condFlag1", ref __condFlag1, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.condFlag1 = (Int32)wk_14.GetLong();
+                result.condFlag1 = (Int32)__condFlag1.GetLong();
             }
-            DRAROTEC.SysJsonData wk_15 = __jsonData.Pickout("affect2");					// Dictionary.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.affect2", ref wk_15, DRAROTEC.SysJsonType.Dictionary, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __affect2 = __jsonData.Pickout("affect2");					// Dictionary.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.affect2", ref __affect2, DRAROTEC.SysJsonType.Dictionary, false, double.MinValue, double.MaxValue, null)))
             {
-                result.affect2 = SimJsonAffectParamDataSerializer.DeserializeJsonData(wk_15);
+                result.affect2 = SimJsonAffectParamDataSerializer.DeserializeJsonData(__affect2);
             }
-            DRAROTEC.SysJsonData wk_16 = __jsonData.Pickout("target2");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.target2", ref wk_16, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __target2 = __jsonData.Pickout("target2");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.target2", ref __target2, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.target2 = (Int32)wk_16.GetLong();
+                result.target2 = (Int32)__target2.GetLong();
             }
-            DRAROTEC.SysJsonData wk_17 = __jsonData.Pickout("allowGuard2");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.allowGuard2", ref wk_17, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __allowGuard2 = __jsonData.Pickout("allowGuard2");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.allowGuard2", ref __allowGuard2, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.allowGuard2 = (Int32)wk_17.GetLong();
+                result.allowGuard2 = (Int32)__allowGuard2.GetLong();
             }
-            DRAROTEC.SysJsonData wk_18 = __jsonData.Pickout("condFlag2");					// Long.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.condFlag2", ref wk_18, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __condFlag2 = __jsonData.Pickout("condFlag2");					// Long.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.condFlag2", ref __condFlag2, DRAROTEC.SysJsonType.Long, false, double.MinValue, double.MaxValue, null)))
             {
-                result.condFlag2 = (Int32)wk_18.GetLong();
+                result.condFlag2 = (Int32)__condFlag2.GetLong();
             }
-            DRAROTEC.SysJsonData wk_19 = __jsonData.Pickout("delayDamageTime");					// Double.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.delayDamageTime", ref wk_19, DRAROTEC.SysJsonType.Double, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __delayDamageTime = __jsonData.Pickout("delayDamageTime");					// Double.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.delayDamageTime", ref __delayDamageTime, DRAROTEC.SysJsonType.Double, false, double.MinValue, double.MaxValue, null)))
             {
                 // Durations arrive as doubles and are narrowed to float, so very precise values
                 // are rounded on load.
-                result.delayDamageTime = (System.Single)wk_19.GetDouble();
+                result.delayDamageTime = (System.Single)__delayDamageTime.GetDouble();
             }
-            DRAROTEC.SysJsonData wk_20 = __jsonData.Pickout("delayEffectTime");					// Double.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.delayEffectTime", ref wk_20, DRAROTEC.SysJsonType.Double, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __delayEffectTime = __jsonData.Pickout("delayEffectTime");					// Double.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.delayEffectTime", ref __delayEffectTime, DRAROTEC.SysJsonType.Double, false, double.MinValue, double.MaxValue, null)))
             {
-                result.delayEffectTime = (System.Single)wk_20.GetDouble();
+                result.delayEffectTime = (System.Single)__delayEffectTime.GetDouble();
             }
-            DRAROTEC.SysJsonData wk_21 = __jsonData.Pickout("effect");					// String.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.effect", ref wk_21, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __effect = __jsonData.Pickout("effect");					// String.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.effect", ref __effect, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null)))
             {
-                result.effect = wk_21.GetString();
+                result.effect = __effect.GetString();
             }
-            DRAROTEC.SysJsonData wk_22 = __jsonData.Pickout("shakeCamId");					// String.
-            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.shakeCamId", ref wk_22, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null)))
+            DRAROTEC.SysJsonData __shakeCamId = __jsonData.Pickout("shakeCamId");					// String.
+            if ((DRAROTEC.SysJsonUtil.Verify("SimJsonGearBurstBaseData.shakeCamId", ref __shakeCamId, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null)))
             {
-                result.shakeCamId = wk_22.GetString();
+                result.shakeCamId = __shakeCamId.GetString();
             }
             // Runs after every known key has been picked out, so anything still in the tree is an
             // unknown field and gets reported under this type name.
@@ -169,94 +169,94 @@ namespace Simulation
 			{
 				// Each value is wrapped by an implicit conversion to SysJsonData before it is
 				// stored under its key.
-				DRAROTEC.SysJsonData wk_1 = __data.id;
-				result["id"] = wk_1;
+				DRAROTEC.SysJsonData __id = __data.id;
+				result["id"] = __id;
 			}
 			{
-				DRAROTEC.SysJsonData wk_2 = __data.detail;
-				result["detail"] = wk_2;
+				DRAROTEC.SysJsonData __detail = __data.detail;
+				result["detail"] = __detail;
 			}
 			{
-				DRAROTEC.SysJsonData wk_3 = __data.property;
-				result["property"] = wk_3;
+				DRAROTEC.SysJsonData __property = __data.property;
+				result["property"] = __property;
 			}
 			{
-				DRAROTEC.SysJsonData wk_4 = __data.capacity;
-				result["capacity"] = wk_4;
+				DRAROTEC.SysJsonData __capacity = __data.capacity;
+				result["capacity"] = __capacity;
 			}
 			{
-				DRAROTEC.SysJsonData wk_5 = __data.damageExp;
-				result["damageExp"] = wk_5;
+				DRAROTEC.SysJsonData __damageExp = __data.damageExp;
+				result["damageExp"] = __damageExp;
 			}
 			{
-				DRAROTEC.SysJsonData wk_6 = __data.damageMax;
-				result["damageMax"] = wk_6;
+				DRAROTEC.SysJsonData __damageMax = __data.damageMax;
+				result["damageMax"] = __damageMax;
 			}
 			{
-				DRAROTEC.SysJsonData wk_7 = __data.param1;
-				result["param1"] = wk_7;
+				DRAROTEC.SysJsonData __param1 = __data.param1;
+				result["param1"] = __param1;
 			}
 			{
-				DRAROTEC.SysJsonData wk_8 = __data.param2;
-				result["param2"] = wk_8;
+				DRAROTEC.SysJsonData __param2 = __data.param2;
+				result["param2"] = __param2;
 			}
 			{
-				DRAROTEC.SysJsonData wk_9 = __data.param3;
-				result["param3"] = wk_9;
+				DRAROTEC.SysJsonData __param3 = __data.param3;
+				result["param3"] = __param3;
 			}
 			{
-				DRAROTEC.SysJsonData wk_10 = __data.param4;
-				result["param4"] = wk_10;
+				DRAROTEC.SysJsonData __param4 = __data.param4;
+				result["param4"] = __param4;
 			}
 			{
 				// The affect objects are written through the nested serializer's SerializeJsonData, to
 				// match how they are read.
-				DRAROTEC.SysJsonData wk_11 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect1);
-				result["affect1"] = wk_11;
+				DRAROTEC.SysJsonData __affect1 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect1);
+				result["affect1"] = __affect1;
 			}
 			{
-				DRAROTEC.SysJsonData wk_12 = __data.target1;
-				result["target1"] = wk_12;
+				DRAROTEC.SysJsonData __target1 = __data.target1;
+				result["target1"] = __target1;
 			}
 			{
-				DRAROTEC.SysJsonData wk_13 = __data.allowGuard1;
-				result["allowGuard1"] = wk_13;
+				DRAROTEC.SysJsonData __allowGuard1 = __data.allowGuard1;
+				result["allowGuard1"] = __allowGuard1;
 			}
 			{
-				DRAROTEC.SysJsonData wk_14 = __data.condFlag1;
-				result["condFlag1"] = wk_14;
+				DRAROTEC.SysJsonData __condFlag1 = __data.condFlag1;
+				result["condFlag1"] = __condFlag1;
 			}
 			{
-				DRAROTEC.SysJsonData wk_15 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect2);
-				result["affect2"] = wk_15;
+				DRAROTEC.SysJsonData __affect2 = SimJsonAffectParamDataSerializer.SerializeJsonData(__data.affect2);
+				result["affect2"] = __affect2;
 			}
 			{
-				DRAROTEC.SysJsonData wk_16 = __data.target2;
-				result["target2"] = wk_16;
+				DRAROTEC.SysJsonData __target2 = __data.target2;
+				result["target2"] = __target2;
 			}
 			{
-				DRAROTEC.SysJsonData wk_17 = __data.allowGuard2;
-				result["allowGuard2"] = wk_17;
+				DRAROTEC.SysJsonData __allowGuard2 = __data.allowGuard2;
+				result["allowGuard2"] = __allowGuard2;
 			}
 			{
-				DRAROTEC.SysJsonData wk_18 = __data.condFlag2;
-				result["condFlag2"] = wk_18;
+				DRAROTEC.SysJsonData __condFlag2 = __data.condFlag2;
+				result["condFlag2"] = __condFlag2;
 			}
 			{
-				DRAROTEC.SysJsonData wk_19 = __data.delayDamageTime;
-				result["delayDamageTime"] = wk_19;
+				DRAROTEC.SysJsonData __delayDamageTime = __data.delayDamageTime;
+				result["delayDamageTime"] = __delayDamageTime;
 			}
 			{
-				DRAROTEC.SysJsonData wk_20 = __data.delayEffectTime;
-				result["delayEffectTime"] = wk_20;
+				DRAROTEC.SysJsonData __delayEffectTime = __data.delayEffectTime;
+				result["delayEffectTime"] = __delayEffectTime;
 			}
 			{
-				DRAROTEC.SysJsonData wk_21 = __data.effect;
-				result["effect"] = wk_21;
+				DRAROTEC.SysJsonData __effect = __data.effect;
+				result["effect"] = __effect;
 			}
 			{
-				DRAROTEC.SysJsonData wk_22 = __data.shakeCamId;
-				result["shakeCamId"] = wk_22;
+				DRAROTEC.SysJsonData __shakeCamId = __data.shakeCamId;
+				result["shakeCamId"] = __shakeCamId;
 			}
             return result;
         }
