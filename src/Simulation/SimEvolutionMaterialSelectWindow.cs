@@ -171,7 +171,7 @@ namespace Simulation
 					// A dialog result of 2 closes the window as Back. A result of 1 resumes
 					// selection with the callbacks re-added. Any other value leaves this phase
 					// waiting.
-					if( (int)cmdDialogRequest_.result == 2 )
+					if( (int)cmdDialogRequest_.result == SimDialogResult.Yes )
 					{
 						inputResult_ = new SimWindowInputResult();
 						inputResult_.changeType = SimWindowChangeType.Back;
@@ -179,7 +179,7 @@ namespace Simulation
 						phase = 102;
 						Done( inputResult_ );
 					}
-					else if( (int)cmdDialogRequest_.result == 1 )
+					else if( (int)cmdDialogRequest_.result == SimDialogResult.No )
 					{
 						phase = 0;
 						inputResult_ = null;

@@ -182,7 +182,7 @@ namespace Simulation
                 case 101:
                     phase = 101;
                     // Result 2 is taken as the Yes answer; any other answer ends without donating.
-                    if((int)lastRequest.result == 2)
+                    if((int)lastRequest.result == SimDialogResult.Yes)
                     {
                         phase++;
                     }
@@ -253,7 +253,7 @@ namespace Simulation
                 case 101:
                     phase = 101;
                     // Result 2 is taken as the Yes answer; anything else ends without donating.
-                    if((int)lastRequest.result == 2)
+                    if((int)lastRequest.result == SimDialogResult.Yes)
                     {
                         phase++;
                     }

@@ -234,7 +234,7 @@ namespace Simulation
                     var result = (int)lastRequest.result;
                     // 2 is the result the dialog gives for the "yes" button; any other value ends
                     // the command without a change.
-                    if (result == 2 /*はい*/)
+                    if (result == SimDialogResult.Yes)
                     {
                         phase++;
                     }

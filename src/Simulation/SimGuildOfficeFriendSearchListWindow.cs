@@ -177,7 +177,7 @@ public class SimGuildOfficeFriendSearchListWindow : SimWindowBase {
 			int result1 = (int)mCmdRequest.result;
 			// 2 is taken as Yes and 1 as No on the YesNo dialog; any other value keeps waiting
 			// here.
-			if (result1 == 2) {
+			if (result1 == SimDialogResult.Yes) {
 				// 確認ダイアログのリクエストを破棄
 				mCmdRequest = null;
 				
@@ -187,7 +187,7 @@ public class SimGuildOfficeFriendSearchListWindow : SimWindowBase {
 					DRAROTEC.SysUIPanelId.Dialog).request;
 				phase++;
 			}
-			else if (result1 == 1) {
+			else if (result1 == SimDialogResult.No) {
 				// リストに戻る
 				mInputResult = null;
 				// Clearing both returns to the list with no pending dialog or result.

@@ -164,7 +164,7 @@ namespace Simulation
                     phase = 101;
                     // The dialog result is cast to int; 2 is the value treated as Yes here and in
                     // the other flows.
-                    if ((int) lastRequest.result == 2)
+                    if ((int) lastRequest.result == SimDialogResult.Yes)
                     {
                         phase++;
                     }
@@ -211,7 +211,7 @@ namespace Simulation
                     break;
                 case 101:
                     phase = 101;
-                    if ((int) lastRequest.result == 2)
+                    if ((int) lastRequest.result == SimDialogResult.Yes)
                     {
                         phase++;
                     }
@@ -258,7 +258,7 @@ namespace Simulation
                     break;
                 case 101:
                     phase = 101;
-                    if ((int) lastRequest.result == 2)
+                    if ((int) lastRequest.result == SimDialogResult.Yes)
                     {
                         phase++;
                     }

@@ -187,7 +187,7 @@ namespace Simulation
 					break;
 				case 101:
 					phase = 101;
-					if ((int) lastRequest.result == 2)
+					if ((int) lastRequest.result == SimDialogResult.Yes)
 					{
 						phase++;
 					}
@@ -238,7 +238,7 @@ namespace Simulation
 					break;
 				case 101:
 					phase = 101;
-					if ((int) lastRequest.result == 2)
+					if ((int) lastRequest.result == SimDialogResult.Yes)
 					{
 						phase++;
 					}

@@ -338,7 +338,7 @@ namespace Simulation
 				phase = 951;
 				// A dialog result of 2 is the affirmative button, the same value checked in the
 				// other YesNo handlers.
-				if ((int)lastRequest.result == 2)
+				if ((int)lastRequest.result == SimDialogResult.Yes)
 				{
 					// Topが不要になったため、Left画面遷移ではなくNextを使う
 					Done(new SimWindowInputResult(){
@@ -492,7 +492,7 @@ namespace Simulation
 				break;
 			case 1:
 				// Complete runs whether the answer is yes or no.
-				if ((int)lastRequest.result == 2)
+				if ((int)lastRequest.result == SimDialogResult.Yes)
 				{
 					Done(new SimWindowInputResult(){
 						changeType = SimWindowChangeType.Next,
@@ -568,7 +568,7 @@ namespace Simulation
 				}
 				break;
 			case 3:
-				if((int)lastRequest.result == 2)
+				if((int)lastRequest.result == SimDialogResult.Yes)
 				{
 					inputResult_ = new SimWindowInputResult()
 					{
