@@ -74,7 +74,7 @@ namespace Simulation
 			var data =
 				SimParamManager.jsonGameBaseData.gearBase
 					.Where( n => n.monsterId == GetBaseData(gearData).monsterId )
-					.Where( n => n.type > 110 )
+					.Where( n => n.type > GameDef.GEAR_TYPE_W_ALL )
 					.First();
 			
 			return data.type;

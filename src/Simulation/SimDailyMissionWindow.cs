@@ -666,7 +666,7 @@ namespace Simulation {
 			// Menu limit 10 locks the daily tab. Without that entry, the mode is decided by
 			// whether normal missions exist.
 			foreach(SimJsonMenuLimitData limitData in SimParamManager.jsonHome.menuLimit) {
-				if(limitData.menuId == 10){
+				if(limitData.menuId == GameDef.RELEASE_MENU_DAILY_MISSION){
 					tabChangeLock_ = true;
 				}
 			}

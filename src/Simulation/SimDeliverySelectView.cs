@@ -52,9 +52,9 @@ namespace Simulation
         (icon) => {
           // Tab 110 groups every type code of 110 or above, so the weapon tab shows all weapon
           // kinds; tab 0 shows everything and any other tab needs an exact type match.
-          return (icon.gearIcon.gearBaseData.type >= 110 && selectedTab == 110) ||		
+          return (icon.gearIcon.gearBaseData.type >= GameDef.GEAR_TYPE_W_ALL && selectedTab == SimDefine.EQUIP_WEAPON_CATEGORY_WEAPON) ||		
                     (selectedTab == icon.gearIcon.gearBaseData.type) ||		
-                    (selectedTab == 0);
+                    (selectedTab == SimDefine.EQUIP_WEAPON_CATEGORY_GEAR);
         });
 
       // Sort can run before the tab bar exists, so the tab refresh is skipped until cmdCreate has

@@ -600,7 +600,7 @@ namespace Simulation
       isAnimStop_ = true;
       // Toggles the gender between 1 and 2. Any other value becomes 1. The value is written to the
       // global deck data as well, so it is sent with the next equip request.
-      hunterData_.gender = hunterData_.gender == 1 ? 2 : 1;
+      hunterData_.gender = hunterData_.gender == GameDef.GENDER_MALE ? GameDef.GENDER_FAMALE : GameDef.GENDER_MALE;
       SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].gender = hunterData_.gender;
       view_.equipModel.huntersModel [refHunterId_[hunterId_]].hunterModel.Setup (hunterData_,null);
       view_.changeSubMenuSprite(hunterData_.gender);
@@ -1019,7 +1019,7 @@ namespace Simulation
       {
         // Weapons are the gear with type 110 or higher and purpose 1. This keeps the three highest
         // gearPower values in descending order.
-        if (SimBaseDataUtil.GetBaseData(data).type >= 110 && SimBaseDataUtil.GetBaseData(data).purpose == 1)
+        if (SimBaseDataUtil.GetBaseData(data).type >= GameDef.GEAR_TYPE_W_ALL && SimBaseDataUtil.GetBaseData(data).purpose == GameDef.GEAR_PURPOSE_NORMAL)
         {
           for (int i = 0; i < 3; i++)
           {
@@ -1073,7 +1073,7 @@ namespace Simulation
       {
         // Armor is the gear with type below 110. GetTypeNumber maps 101, 102 and 103 to slots 0, 1
         // and 2, and any other type falls into slot 0.
-        if (SimBaseDataUtil.GetBaseData(data).type < 110 && SimBaseDataUtil.GetBaseData(data).purpose == 1)
+        if (SimBaseDataUtil.GetBaseData(data).type < GameDef.GEAR_TYPE_W_ALL && SimBaseDataUtil.GetBaseData(data).purpose == GameDef.GEAR_PURPOSE_NORMAL)
         {
           type = GetTypeNumber(SimBaseDataUtil.GetBaseData(data).type);
           if (data.gearPower > UP[type])
@@ -1091,7 +1091,7 @@ namespace Simulation
       UP = new int[3];
       foreach (SimJsonGearData data in SimParamManager.jsonEquipDatas.gear)
       {
-        if (SimBaseDataUtil.GetBaseData(data).type < 110 && SimBaseDataUtil.GetBaseData(data).purpose == 1)
+        if (SimBaseDataUtil.GetBaseData(data).type < GameDef.GEAR_TYPE_W_ALL && SimBaseDataUtil.GetBaseData(data).purpose == GameDef.GEAR_PURPOSE_NORMAL)
         {
           // 武器の職種と比較する
           if (gearBaseData.classis == SimBaseDataUtil.GetBaseData(data).classis)
@@ -1113,7 +1113,7 @@ namespace Simulation
       UP = new int[3];
       foreach (SimJsonGearData data in SimParamManager.jsonEquipDatas.gear)
       {
-        if (SimBaseDataUtil.GetBaseData(data).type < 110 && SimBaseDataUtil.GetBaseData(data).purpose == 1)
+        if (SimBaseDataUtil.GetBaseData(data).type < GameDef.GEAR_TYPE_W_ALL && SimBaseDataUtil.GetBaseData(data).purpose == GameDef.GEAR_PURPOSE_NORMAL)
         {
           // 武器の家系と比較する
           if (gearBaseData.familia == SimBaseDataUtil.GetBaseData(data).familia)
@@ -1135,7 +1135,7 @@ namespace Simulation
       UP = new int[3];
       foreach (SimJsonGearData data in SimParamManager.jsonEquipDatas.gear)
       {
-        if (SimBaseDataUtil.GetBaseData(data).type < 110 && SimBaseDataUtil.GetBaseData(data).purpose == 1)
+        if (SimBaseDataUtil.GetBaseData(data).type < GameDef.GEAR_TYPE_W_ALL && SimBaseDataUtil.GetBaseData(data).purpose == GameDef.GEAR_PURPOSE_NORMAL)
         {
           // 武器の原種と比較する
           if (gearBaseData.monsterId == SimBaseDataUtil.GetBaseData(data).monsterId)

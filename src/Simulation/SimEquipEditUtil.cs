@@ -512,12 +512,12 @@ namespace Simulation
 
 			if (gear1 != null && gear2 != null)
 			{
-				if (SimBaseDataUtil.GetBaseData(gear1).type == 101)			// 防具-頭.
+				if (SimBaseDataUtil.GetBaseData(gear1).type == GameDef.GEAR_TYPE_G_HEAD)			// 防具-頭.
 				{
 					head = gear1;
 					main = gear2;
 				}
-				else if (SimBaseDataUtil.GetBaseData(gear2).type == 101)	// 防具-頭.
+				else if (SimBaseDataUtil.GetBaseData(gear2).type == GameDef.GEAR_TYPE_G_HEAD)	// 防具-頭.
 				{
 					head = gear2;
 					main = gear1;
@@ -954,7 +954,7 @@ namespace Simulation
 			if (enableGears.Count() > 0)
 			{
 				// 生命力に対して有効性のあるアビリティを持つものを探す
-				IEnumerable<SimJsonGearData> effectiveGears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == 101 ? head : n, true, type));
+				IEnumerable<SimJsonGearData> effectiveGears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == GameDef.GEAR_TYPE_G_HEAD ? head : n, true, type));
 				if (effectiveGears.Count() > 0)
 				{
 					gear = GetHighValueGear(effectiveGears.ToArray(), type);
@@ -963,7 +963,7 @@ namespace Simulation
 				{
 					// 生命力に対して有効ではないが、アビリティは発動可能。
 					// 防御力が+される可能性がある
-					IEnumerable<SimJsonGearData> gears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == 101 ? head : n, false, type));
+					IEnumerable<SimJsonGearData> gears = enableGears.Where(n=>CheckEffectiveHA_HP(SimBaseDataUtil.GetBaseData(head).type == GameDef.GEAR_TYPE_G_HEAD ? head : n, false, type));
 					if (gears.Count() > 0)
 					{
 						gear = GetHighValueGear(gears.ToArray(), type);
@@ -1351,12 +1351,12 @@ namespace Simulation
 			if (gear_type == 110)
 			{
 				// 武器つまり薙ぎ払いと突き
-				gears = SimParamManager.jsonEquipDatas.gear.Where(n=>SimBaseDataUtil.GetBaseData(n).purpose==1).Where(n=>SimBaseDataUtil.GetBaseData(n).type>=110).Where(n=>CheckEquipedGear(n.uniqueId ,deckData)==false);
+				gears = SimParamManager.jsonEquipDatas.gear.Where(n=>SimBaseDataUtil.GetBaseData(n).purpose==GameDef.GEAR_PURPOSE_NORMAL).Where(n=>SimBaseDataUtil.GetBaseData(n).type>=GameDef.GEAR_TYPE_W_ALL).Where(n=>CheckEquipedGear(n.uniqueId ,deckData)==false);
 			}
 			else
 			{
 				// 防具
-				gears = SimParamManager.jsonEquipDatas.gear.Where(n=>SimBaseDataUtil.GetBaseData(n).purpose==1).Where(n=>SimBaseDataUtil.GetBaseData(n).type==gear_type).Where(n=>CheckEquipedGear(n.uniqueId ,deckData)==false);
+				gears = SimParamManager.jsonEquipDatas.gear.Where(n=>SimBaseDataUtil.GetBaseData(n).purpose==GameDef.GEAR_PURPOSE_NORMAL).Where(n=>SimBaseDataUtil.GetBaseData(n).type==gear_type).Where(n=>CheckEquipedGear(n.uniqueId ,deckData)==false);
 			}
 
 			if (gears.Count() >= 2)

@@ -224,13 +224,13 @@ namespace Simulation
                 return;
             }
 
-            if (baseData.type >= 110) {
+            if (baseData.type >= GameDef.GEAR_TYPE_W_ALL) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].weapon = gearData;
-            } else if( baseData.type == 101) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_HEAD) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].helmet = gearData;
-            } else if( baseData.type == 102) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_BODY) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].armor = gearData;
-            } else if( baseData.type == 103) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_ARM) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].gauntlet = gearData;
             }
         }
@@ -240,7 +240,7 @@ namespace Simulation
                 return;
             }
 
-            if (baseData.type >= 110) {
+            if (baseData.type >= GameDef.GEAR_TYPE_W_ALL) {
                 // The default weapon given to the old wearer depends on its index in the deck: 1
                 // and 2 have their own ids, and every other index, including a wearer not found,
                 // gets the first one.
@@ -256,17 +256,17 @@ namespace Simulation
                 hunterData.weapon = new SimJsonGearData ();
                 hunterData.weapon.id = hunterWeaponId;
                 hunterData.weapon.uniqueId = 0;
-            } else if( baseData.type == 101) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_HEAD) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].helmet = gearData;
                 hunterData.helmet = new SimJsonGearData ();
                 hunterData.helmet.id = 1010000000;
                 hunterData.helmet.uniqueId = 0;
-            } else if( baseData.type == 102) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_BODY) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].armor = gearData;
                 hunterData.armor = new SimJsonGearData ();
                 hunterData.armor.id = 1020000000;
                 hunterData.armor.uniqueId = 0;
-            } else if( baseData.type == 103) {
+            } else if( baseData.type == GameDef.GEAR_TYPE_G_ARM) {
                 SimParamManager.jsonDeckDatas [deckId_].hunterData [hunterId_].gauntlet = gearData;
                 hunterData.gauntlet = new SimJsonGearData ();
                 hunterData.gauntlet.id = 1030000000;

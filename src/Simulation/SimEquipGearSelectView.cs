@@ -82,8 +82,8 @@ public class SimEquipGearSelectView : SimPanelView {
 			// match, and tab 0 shows everything. Example: type 112 shows under tab 110 but not
 			// under tab 112 unless it equals 112.
 			return
-				icon.gearIcon.gearBaseData.type >= 110 && selectedTab == 110 ||
-				selectedTab == icon.gearIcon.gearBaseData.type || selectedTab == 0;
+				icon.gearIcon.gearBaseData.type >= GameDef.GEAR_TYPE_W_ALL && selectedTab == SimDefine.EQUIP_WEAPON_CATEGORY_WEAPON ||
+				selectedTab == icon.gearIcon.gearBaseData.type || selectedTab == SimDefine.EQUIP_WEAPON_CATEGORY_GEAR;
 		});
 
 		if (tabGear_ != null) {
@@ -133,7 +133,7 @@ public class SimEquipGearSelectView : SimPanelView {
 					SimJsonGearData gearData = icon.gearIcon.gearData;
 					// Dimmed if already awakened, if it has no awake stages, or if its purpose is
 					// not 1.
-					if(gearData.awake || SimBaseDataUtil.GetBaseData(gearData).awake.Length == 0 || SimBaseDataUtil.GetBaseData(gearData).purpose != 1)
+					if(gearData.awake || SimBaseDataUtil.GetBaseData(gearData).awake.Length == 0 || SimBaseDataUtil.GetBaseData(gearData).purpose != GameDef.GEAR_PURPOSE_NORMAL)
 					{
 						icon.gearIcon.button.isDim = true;
 					}

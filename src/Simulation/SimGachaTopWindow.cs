@@ -27,7 +27,7 @@ namespace Simulation
             // supplies the release mission number.
             foreach (SimJsonMenuLimitData d in SimParamManager.jsonHome.menuLimit)
             {
-                if (d.menuId == 3)
+                if (d.menuId == GameDef.RELEASE_MENU_MEDAL_TRADE)
                 {
                     medalExchangeSealed_ = true;
                     releaseMissionNo_ = d.releaseMissionNo;

@@ -38,7 +38,7 @@ namespace Simulation {
 		public override SimViewBase OnInitialize() {
 			SimJsonGearBaseData baseData = SimBaseDataUtil.GetBaseData(gearData_);
 			// Base types of 110 and above are titled as weapons, lower ones as armour.
-			menuTitle = SysTextData.GetText(baseData.type >= 110 ? "title_detail_weapon" : "title_detail_guard");
+			menuTitle = SysTextData.GetText(baseData.type >= GameDef.GEAR_TYPE_W_ALL ? "title_detail_weapon" : "title_detail_guard");
 			view_ = new SimGearDetailView();
 			return view_;
 		}
@@ -276,10 +276,10 @@ namespace Simulation {
 			bool isEnbleAwake = isStrength_;
 			view_.gearProfile.buttonOrbOk.isDisplay = false;
 			foreach (var d in SimParamManager.jsonHome.menuLimit) {
-				if (d.menuId == 1) {
+				if (d.menuId == GameDef.RELEASE_MENU_GEAR_MARGE) {
 					isEnble = false;
 				}
-				if (d.menuId == 8) {
+				if (d.menuId == GameDef.RELEASE_MENU_GEAR_AWAKE) {
 					isEnbleAwake  = false;
 				}
 			}
@@ -291,7 +291,7 @@ namespace Simulation {
 				gearData_.id == 1030000000 ||
 				gearData_.id == 1020000000 ||
 				gearData_.id == 1010000000 ||
-				SimBaseDataUtil.GetBaseData(gearData_).purpose != 1) {
+				SimBaseDataUtil.GetBaseData(gearData_).purpose != GameDef.GEAR_PURPOSE_NORMAL) {
 				view_.gearProfile.buttonStrengthen.isDisplay = false;
 				view_.gearProfile.buttonAwake.isDisplay = false;
 				view_.gearProfile.buttonEvolve.isDisplay = false;

@@ -175,68 +175,68 @@ namespace Simulation {
         public static int getLimitLevelMax( SimJsonGearBaseData baseDtata, int limit = 0 ) {
             switch ( baseDtata.rarity ) {
                 case 1:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax1Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax1Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax1Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax1[limit];
                 case 2:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax2Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax2Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax2Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax2[limit];
                 case 3:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax3Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax3Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax3Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax3[limit];
                 case 4:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax4Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax4Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax4Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax4[limit];
                 case 5:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax5Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax5Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax5Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax5[limit];
                 case 6:
-                    if ( baseDtata.purpose == 3 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_SELL ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax6Gold[limit];
                     }
-                    if ( baseDtata.purpose == 2 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax6Exp[limit];
                     }
-                    if ( baseDtata.purpose == 4 ) {
+                    if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EVOLVE ) {
                         return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax6Evolve[limit];
                     }
                     return SimParamManager.jsonGameBaseData.levelBaseData.limitLevelMax6[limit];
@@ -279,7 +279,7 @@ namespace Simulation {
         /// Purpose 2 gear returns its fixed exp value regardless of level.
         /// </summary>
         public static int getGearExp( SimJsonGearBaseData baseDtata, int level ) {
-            if ( baseDtata.purpose == 2 ) {
+            if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                 return baseDtata.exp;
             }
             int a = getLimitLevelMax( baseDtata, baseDtata.exceedLimitMax );

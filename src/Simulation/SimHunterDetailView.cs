@@ -198,7 +198,7 @@ namespace Simulation
         /// </summary>
         public void changeSubMenuSprite(int gender)
         {
-            if (gender == 1)
+            if (gender == GameDef.GENDER_MALE)
             {
                 menuSubSwitch_.switchSprite.spriteName = "spr_male";
             }

@@ -44,11 +44,11 @@ namespace Simulation
             switch (gearKind)
             {
                 case 101:
-                    return (gender == 1) ? "m00" : "f10";
+                    return (gender == GameDef.GENDER_MALE) ? "m00" : "f10";
                 case 102:
-                    return (gender == 1) ? "m01" : "f11";
+                    return (gender == GameDef.GENDER_MALE) ? "m01" : "f11";
                 case 103:
-                    return (gender == 1) ? "m02" : "f12";
+                    return (gender == GameDef.GENDER_MALE) ? "m02" : "f12";
                 case 111:
                     return "sword";
                 case 112:
@@ -87,7 +87,7 @@ namespace Simulation
             // The postfix always uses gender 1 because weapon postfixes ignore gender; gender only
             // picks the M/F suffix.
             string postFix = GetPostFix(weaponId, 1);
-            return postFix + "_" + animeName + "_" + ((gender == 1) ? "M" : "F") + animeName2;
+            return postFix + "_" + animeName + "_" + ((gender == GameDef.GENDER_MALE) ? "M" : "F") + animeName2;
         }
 
         // ハンターの共有アニメーションのあるフォルダ

@@ -168,7 +168,7 @@ namespace Simulation
                 this.view_.itemGetWindow.buttonObj02.SetActive( true );
                 // A menuLimit entry with menuId 3 leaves the exchange button visible but disabled.
                 foreach(SimJsonMenuLimitData d in SimParamManager.jsonHome.menuLimit) {
-                    if (d.menuId == 3) {
+                    if (d.menuId == GameDef.RELEASE_MENU_MEDAL_TRADE) {
                         this.view_.itemGetWindow.ExchangeButton.isEnable = false;
                         break;
                     }
