@@ -282,11 +282,11 @@ namespace Simulation {
             if ( baseDtata.purpose == GameDef.GEAR_PURPOSE_EXP ) {
                 return baseDtata.exp;
             }
-            int a = getLimitLevelMax( baseDtata, baseDtata.exceedLimitMax );
+            int limitLevelMax = getLimitLevelMax( baseDtata, baseDtata.exceedLimitMax );
             // A level above the cap is clamped to cap - 1 before it is used as an index into the
             // exp table.
-            if ( level > a ) {
-                level = ( a - 1 );
+            if ( level > limitLevelMax ) {
+                level = ( limitLevelMax - 1 );
             }
             switch ( baseDtata.rarity ) {
                 case 1:
