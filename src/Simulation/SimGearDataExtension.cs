@@ -15,19 +15,19 @@ namespace Simulation
 			var result = 0;
 			switch(attributeId)
 			{
-			case 1:
+			case GameDef.ATTRIBUTE_FIRE:
 				result = gearData.fire;
 				break;
-			case 2:
+			case GameDef.ATTRIBUTE_WATER:
 				result = gearData.water;
 				break;
-			case 3:
+			case GameDef.ATTRIBUTE_WOOD:
 				result = gearData.wood;
 				break;
-			case 4:
+			case GameDef.ATTRIBUTE_LIGHT:
 				result = gearData.light;
 				break;
-			case 5:
+			case GameDef.ATTRIBUTE_DARK:
 				result = gearData.dark;
 				break;
 			}
@@ -42,19 +42,19 @@ namespace Simulation
 			var result = 0f;
 			switch( attributeId )
 			{
-			case 1:
+			case GameDef.ATTRIBUTE_FIRE:
 				result = baseData.fire;
 				break;
-			case 2:
+			case GameDef.ATTRIBUTE_WATER:
 				result = baseData.water;
 				break;
-			case 3:
+			case GameDef.ATTRIBUTE_WOOD:
 				result = baseData.wood;
 				break;
-			case 4:
+			case GameDef.ATTRIBUTE_LIGHT:
 				result = baseData.light;
 				break;
-			case 5:
+			case GameDef.ATTRIBUTE_DARK:
 				result = baseData.dark;
 				break;
 			}
@@ -157,10 +157,10 @@ namespace Simulation
 			switch(SimBaseDataUtil.GetBaseData(data).type)
 			{
 				// HP
-				case 100:
-				case 101:
-				case 102:
-				case 103:
+				case GameDef.GEAR_TYPE_ALL:
+				case GameDef.GEAR_TYPE_G_HEAD:
+				case GameDef.GEAR_TYPE_G_BODY:
+				case GameDef.GEAR_TYPE_G_ARM:
 					{
 						returnValue += data.hp + data.hpPlus + data.hpPlusOrb;
 
@@ -191,12 +191,12 @@ namespace Simulation
 					}
 
 				// 攻撃
-				case 110:
-				case 111:
-				case 112:
-				case 113:
-				case 114:
-				case 115:
+				case GameDef.GEAR_TYPE_W_ALL:
+				case GameDef.GEAR_TYPE_W_L_SWORD:
+				case GameDef.GEAR_TYPE_W_LANCE:
+				case GameDef.GEAR_TYPE_W_HAMMER:
+				case GameDef.GEAR_TYPE_W_T_SWORD:
+				case GameDef.GEAR_TYPE_W_BOW:
 					{
 						// 攻撃目標側にどうせ＊１が入っているのでここでは1にする。
 						returnValue += (int)(((data.power + data.powerPlus + data.powerPlusOrb)) * 1);
