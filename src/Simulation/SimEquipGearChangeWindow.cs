@@ -129,10 +129,10 @@ namespace Simulation
                     // again.
                     switch( (int)cmdRequest_.result )
                     {
-                        case 2:
+                        case SimDialogResult.Yes:
                             tradeGearData ();
                             break;
-                        case 1:
+                        case SimDialogResult.No:
                         {
                             inputResult_ = new SimWindowInputResult();
                             inputResult_.changeType = SimWindowChangeType.Close;

@@ -213,7 +213,7 @@ namespace Simulation
 					// is, so the same check runs again next frame.
 					switch((int)cmdOverDialogRequest_.result)
 					{
-					case 2:
+					case SimDialogResult.Yes:
 						{
 							// Yes on the warning opens the normal confirm dialog; phase 202 then
 							// waits for it and jumps to 101.
@@ -221,7 +221,7 @@ namespace Simulation
 							phase++;
 						}
 						break;
-					case 1:
+					case SimDialogResult.No:
 						{
 							// No goes back to phase 1 with callbacks re-registered and all pending
 							// input cleared.
@@ -260,7 +260,7 @@ namespace Simulation
 				{
 					switch((int)cmdDialogRequest_.result)
 					{
-					case 2:
+					case SimDialogResult.Yes:
 						{
 							// Yes on the confirm dialog sends the request; RequestEvolution
 							// returns without a request when the original uniqueId is 0.
@@ -268,7 +268,7 @@ namespace Simulation
 							phase = 102;
 						}
 						break;
-					case 1:
+					case SimDialogResult.No:
 						{
 							phase = 0;
 							inputResult_ = null;

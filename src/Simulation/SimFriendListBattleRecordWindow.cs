@@ -203,8 +203,8 @@ namespace Simulation
                     // value leaves phase unchanged.
                     switch ((int)lastRequest.result)
                     {
-                        case 1: Done(); return;
-                        case 2: ++phase; break;
+                        case SimDialogResult.No: Done(); return;
+                        case SimDialogResult.Yes: ++phase; break;
                     }
                     break;
 
@@ -259,8 +259,8 @@ namespace Simulation
                 case 201:
                     switch ((int)lastRequest.result)
                     {
-                        case 1: Done(); return;
-                        case 2: ++phase; break;
+                        case SimDialogResult.No: Done(); return;
+                        case SimDialogResult.Yes: ++phase; break;
                     }
                     break;
 

@@ -173,9 +173,9 @@ namespace Simulation
 					// evaluated again on the next update.
 					switch ((int)lastRequest.result)
 					{
-						case 1:
+						case SimDialogResult.No:
 							Done(); break;
-						case 2:
+						case SimDialogResult.Yes:
 							phase = 100;
 							break;
 					}

@@ -157,7 +157,7 @@ namespace Simulation
                     switch ((int)mCmdRequest.result)
                     {
                         //YES
-                        case 2:
+                        case SimDialogResult.Yes:
                             // The yes/no request is dropped before the completion dialog replaces
                             // it, so GUILD_JOIN_COMPLETE reads the new dialog.
                             mCmdRequest  = null;
@@ -165,7 +165,7 @@ namespace Simulation
                             this.phase = (int)CommandInputPhase.DISP_GUILD_JOIN_COMPLETE;
                             break;
                         //NO
-                        case 1:
+                        case SimDialogResult.No:
                             // Going back to INPUT_WAIT with both fields null makes it wait for a
                             // new button press; callbacks stay registered.
                             mInputResult = null;

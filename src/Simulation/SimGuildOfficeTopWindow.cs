@@ -155,11 +155,11 @@ namespace Simulation
                     switch ((int)mCmdRequest.result)
                     {
                         //YES
-                        case 2:
+                        case SimDialogResult.Yes:
                             this.phase = (int)CommandInputPhase.GUILD_CREATE_REQUEST;
                             break;
                         //NO
-                        case 1:
+                        case SimDialogResult.No:
                             mInputResult = null;
                             mCmdRequest  = null;
                             this.phase = (int)CommandInputPhase.INPUT_WAIT;
