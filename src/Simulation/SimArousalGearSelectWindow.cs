@@ -106,8 +106,8 @@ namespace Simulation
 				
 				// The tutorial takes over input. The dialog opens as the next window and no
 				// callbacks are attached, so there is nothing to detach.
-				if( SimTutorialUtil.IsOptionTutorial(103)){
-					inputResult_ = new SimWindowInputResult(){ changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow(103) };
+				if( SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_GEAR_AWAKE)){
+					inputResult_ = new SimWindowInputResult(){ changeType = SimWindowChangeType.Open, nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_AWAKE) };
 					Done(inputResult_);
 					return;
 				}

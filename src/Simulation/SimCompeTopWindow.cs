@@ -146,11 +146,11 @@ namespace Simulation
 				
 				// The tutorial dialog takes over before callbacks are attached, so nothing needs
 				// removing on this early return.
-				if( SimTutorialUtil.IsOptionTutorial( 100 ) == true )
+				if( SimTutorialUtil.IsOptionTutorial( TutorialDef.OPTION_COMPE ) == true )
 				{
 					inputResult_ = new SimWindowInputResult();
 					inputResult_.changeType = SimWindowChangeType.Open;
-					inputResult_.nextWindow = new SimTutorialDialogWindow( 100 );
+					inputResult_.nextWindow = new SimTutorialDialogWindow( TutorialDef.OPTION_COMPE );
 					Done( inputResult_ );
 					return;
 				}

@@ -247,12 +247,12 @@ namespace Simulation {
 				// After a reward claim inputResult_ already holds the reward dialog, so the
 				// tutorial branch only runs when nothing is pending and the tutorial step is 8; it
 				// jumps into the tutorial phases instead of normal input handling.
-				if(!getReward_ && inputResult_ == null && SimParamManager.jsonLoginData.nextTutorialId == 8){
+				if(!getReward_ && inputResult_ == null && SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS){
 					goto case 300;
 				}
 
 				//初回バトル後のシナリオ
-				if(SimParamManager.jsonLoginData.nextTutorialId == 7){
+				if(SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_MISSION_CLEAR){
 					this.WaitSequence( new SimSeqScenario(10006));
 				}
 				
@@ -342,7 +342,7 @@ namespace Simulation {
 				this.removeCallback_();
 
 				//初回バトル前(ミッション)からスタートの場合メニューボタンを無効化しておく
-				if(SimParamManager.jsonLoginData.nextTutorialId == 8) {
+				if(SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS) {
 					SimUIManager.menuButtons.HomeOtherNone();
 				}
 
@@ -351,7 +351,7 @@ namespace Simulation {
 			case 301:
 				// Waits until the tutorial scenario object is destroyed before showing the arrow.
 				if(tutorialScenario_.isDestroyed){
-					if(SimParamManager.jsonLoginData.nextTutorialId == 8){
+					if(SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS){
 						//矢印を表示する
 						this.WaitCommand( SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdCreateAsChild
 							, SimUIManager.menuButtons.GetTransform(SimMenuButtonSelect.Home), true);
@@ -583,7 +583,7 @@ namespace Simulation {
 					view_.cells[i].buttonMission.isEnable = false;
 				}
 			}
-			if(SimParamManager.jsonLoginData.nextTutorialId == 6) {
+			if(SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_1) {
 				// Moves from step 6 to 106, so this step's layout is not applied again when the
 				// window reopens.
 				SimParamManager.jsonLoginData.nextTutorialId = 106;

@@ -107,10 +107,10 @@ namespace Simulation
           cmdRequest_ = null;                                 
           sortDialog_ = null;                                 
 
-          if (SimTutorialUtil.IsOptionTutorial(104))
+          if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_GEAR_SELL))
           {
             inputResult_ = new SimWindowInputResult { changeType = SimWindowChangeType.Open,       
-                                                      nextWindow = new SimTutorialDialogWindow(104) };
+                                                      nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_SELL) };
             Done(inputResult_);                                 
             return;
           }

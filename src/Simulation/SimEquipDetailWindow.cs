@@ -109,7 +109,7 @@ namespace Simulation
         view_.Setup (hunterData_,deckId_,hunterId_);
         view_.playerInfo.gameObject.SetActive(false);
         view_.changeSubMenuSprite(hunterData_.gender);
-        if (SimTutorialUtil.IsOptionTutorial (101) && tutorialPhase_==TUTORIAL_PHASE_INIT) {
+        if (SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) && tutorialPhase_==TUTORIAL_PHASE_INIT) {
           SimUIManager.menuButtons.isEnable=false;
           TutorialEnable();
           Vector2 arrowPos=new Vector2(0.0f,15.0f);
@@ -163,12 +163,12 @@ namespace Simulation
           isAnimStop_ = false;
           addCallback_();
           SimUIManager.BeginAcceptButtonPress ();//タップ受付開始
-          if (SimTutorialUtil.IsOptionTutorial (101) && tutorialPhase_==TUTORIAL_PHASE_INIT) {
+          if (SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) && tutorialPhase_==TUTORIAL_PHASE_INIT) {
             WaitSequence (new SimSeqScenario (10008));
             tutorialPhase_=TUTORIAL_PHASE_RE;
             SimUIManager.menuTitle.cmdDim();
           }
-          else if (SimTutorialUtil.IsOptionTutorial (101) && tutorialPhase_==TUTORIAL_PHASE_RE) {
+          else if (SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) && tutorialPhase_==TUTORIAL_PHASE_RE) {
             SimUIManager.tutorialArea.setSave(0,view_.buttonAbility.buttonRoot,180,80,Vector2.zero);
             tutorialScenario_=new SimSeqScenario (10009);
             tutorialPhase_=TUTORIAL_PHASE_BACK;
@@ -462,7 +462,7 @@ namespace Simulation
         // Long tap to open gear details is only wired when no tutorial is running. removeCallback_
         // tests the same condition, so the tutorial state must not change between add and remove,
         // or the handlers would not match.
-        if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false) {//現在チュートリアルは行われていないか？
+        if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false) {//現在チュートリアルは行われていないか？
           plate.button.onLongTap += OnPressEquip;
           plate.gearIcon.button.onLongTap += OnPressEquip;
         }
@@ -484,7 +484,7 @@ namespace Simulation
     private void removeCallback_()
     {
       foreach (SimUIDetailEquipPlate plate in view_.equipPlates.equipPlates) {
-        if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false) {//現在チュートリアルは行われていないか？
+        if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false) {//現在チュートリアルは行われていないか？
           plate.button.onLongTap -= OnPressEquip;
           plate.gearIcon.button.onLongTap -= OnPressEquip;
         }
@@ -621,7 +621,7 @@ namespace Simulation
       changePlayerHunter ();
       // During the tutorial the local player hunter is still updated, but nothing is sent to the
       // server.
-      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false) {//現在チュートリアルは行われていないか？
+      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false) {//現在チュートリアルは行われていないか？
         string equip = string.Empty;
         // The payload lists every deck as "deckNo,gender,weapon,helmet,armor,gauntlet," repeated
         // for each member, with a trailing comma. For example, one deck with one member gives
@@ -688,7 +688,7 @@ namespace Simulation
       }
       // Outside the tutorial the detail type cycles 0, 1, 2, 0. During the tutorial
       // TutorialScenarioSetup chooses the type instead.
-      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false) {//現在チュートリアルは行われていないか？
+      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false) {//現在チュートリアルは行われていないか？
         detailType_++;
         if (detailType_ > 2)
           detailType_ = 0;
@@ -838,7 +838,7 @@ namespace Simulation
     // 詳細表示切り替え時のチュートリアルシナリオの設定
     private void TutorialScenarioSetup()
     {
-      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false)
+      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false)
         return;                                                                                                     //現在チュートリアルは行われていないか？      
       if (SimUIManager.tutorialArrow != null) {
         WaitCommand (SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdDestroy);
@@ -861,9 +861,9 @@ namespace Simulation
     // チュートリアル矢印の座標や角度などをシナリオ終了後にセットする
     private void TutorialArrowSetup()
     {
-      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (101) == false)
+      if (SimParamManager.jsonLoginData.nextTutorialId == 0 && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == false)
         return;                                                                                                     //現在チュートリアルは行われていないか？
-      if (SimUIManager.tutorialArrow != null && SimTutorialUtil.IsOptionTutorial (101) == true) {
+      if (SimUIManager.tutorialArrow != null && SimTutorialUtil.IsOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE) == true) {
         SimUIManager.tutorialArrow.isDisplay = true;
       }
       // Arrows and the next phase are set only after the current scenario has closed. Each branch
@@ -899,7 +899,7 @@ namespace Simulation
             WaitSequence (new SimSeqHttpRequestEndTutorial () {
               tutorialId = 101
             });
-            SimTutorialUtil.DeleteOptionTutorial (101);
+            SimTutorialUtil.DeleteOptionTutorial (TutorialDef.OPTION_EQUIP_CHANGE);
           }
           SimUIManager.menuButtons.isEnable=true;
           TutorialEnd();

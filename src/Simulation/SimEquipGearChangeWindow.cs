@@ -59,7 +59,7 @@ namespace Simulation
                 case 1:
                     // During this tutorial step Cancel is disabled and an arrow points at OK, so
                     // the player can only confirm.
-                    if (SimTutorialUtil.IsOptionTutorial(101)) {
+                    if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE)) {
                         view_.gearEquipChange.buttonCancel.isEnable = false;
                         UnityEngine.Vector2 position = new UnityEngine.Vector2 (0,20);
                         WaitCommand(SimUIManager.tutorialArrow , SimUIManager.tutorialArrow.cmdCreateAsChild , view_.gearEquipChange.buttonOk.transform , true , position );

@@ -96,7 +96,7 @@ namespace Simulation
 
 				// Tutorial 101 dims the gear icons, locks sorting and the helmet, armor and
 				// gauntlet tabs, and points the arrow at the back button.
-				if (SimTutorialUtil.IsOptionTutorial(101))
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 				{
 					view_.DimGearIcons(3);
 					view_.buttonSort.button.isEnable = false;
@@ -188,7 +188,7 @@ namespace Simulation
 			SimUIManager.BeginAcceptButtonPress();
 			// During the tutorial, button input is turned off again right after being turned on,
 			// so only the hooked back button reacts.
-			if (SimTutorialUtil.IsOptionTutorial(101))
+			if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 			{
 				SimUIManager.EndAcceptButtonPress();
 			}
@@ -301,7 +301,7 @@ namespace Simulation
 			{
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_);
                 view_.IconEquipDataReset(deckId_);
-				if (SimTutorialUtil.IsOptionTutorial(101))
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 				{
 					view_.DimGearIcons(3);
 					view_.buttonSort.button.isEnable = false;
@@ -332,7 +332,7 @@ namespace Simulation
 			{
 				tabIcon.button.onPressOn += OnPressTab;
 			}
-			if (SimTutorialUtil.IsOptionTutorial(101))
+			if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 			{
 				SimUIManager.menuTitle.buttonBack.onClick += OnTutorialBack;
 			}

@@ -145,12 +145,12 @@ namespace Simulation
 			case	100:
 			case	101:
 				//チュートリアル
-				if (SimTutorialUtil.IsOptionTutorial(101))
+				if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 				{
 					if ((int)cmdRequest_.result == SimDialogResult.Skip)
 					{
 						WaitSequence(new SimSeqHttpRequestEndTutorial() { tutorialId = 101 });
-						SimTutorialUtil.DeleteOptionTutorial(101);
+						SimTutorialUtil.DeleteOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE);
 					}
 					cmdRequest_ = null;
 					inputResult_ = new SimWindowInputResult
@@ -232,7 +232,7 @@ namespace Simulation
 						WaitCommand(SimUIManager.tutorialArrow, SimUIManager.tutorialArrow.cmdDestroy);
 					}
 						//チュートリアル
-						if (SimTutorialUtil.IsOptionTutorial(101))
+						if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_EQUIP_CHANGE))
 						{
 							cmdRequest_ = SimSeqMessageDialog.CreateTutorialSkip(DRAROTEC.SysTextData.GetText("tutorial_skip_first_equip_message"), DRAROTEC.SysUIPanelId.Dialog).request;
 						}

@@ -105,10 +105,10 @@ namespace Simulation
 					cmdRequest_ = null;
 					
 					//すぐ触れるチュートリアルがまだ行われていなければ遷移させる
-					if(SimTutorialUtil.IsOptionTutorial(110)) {
+					if(SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_SUGU)) {
 						inputResult_ = new SimWindowInputResult() { 
 							changeType = SimWindowChangeType.Open, 
-							nextWindow = new SimTutorialDialogWindow(110) 
+							nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_SUGU) 
 						};
 						Done(inputResult_);
 					}else{

@@ -167,12 +167,12 @@ namespace Simulation
 
                         // While option tutorial 109 applies, the tutorial dialog opens first and
                         // shop input is not taken.
-                        if (SimTutorialUtil.IsOptionTutorial(109))
+                        if (SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_TRADE))
                         {
                             inputResult_ = new SimWindowInputResult
                             {
                                 changeType = SimWindowChangeType.Open,
-                                nextWindow = new SimTutorialDialogWindow(109)
+                                nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_TRADE)
                             };
                             Done(inputResult_);
                             return;

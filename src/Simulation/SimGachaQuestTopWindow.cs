@@ -126,11 +126,11 @@ namespace Simulation
 
 				// Option tutorial 111 pre-fills the result so this window immediately opens the
 				// tutorial dialog.
-				if(SimTutorialUtil.IsOptionTutorial(111))
+				if(SimTutorialUtil.IsOptionTutorial(TutorialDef.OPTION_GEAR_QUEST))
 				{
 					inputResult_ = new SimWindowInputResult();
 					inputResult_.changeType = SimWindowChangeType.Open;
-					inputResult_.nextWindow = new SimTutorialDialogWindow(111);
+					inputResult_.nextWindow = new SimTutorialDialogWindow(TutorialDef.OPTION_GEAR_QUEST);
 				}
 
 				++phase;

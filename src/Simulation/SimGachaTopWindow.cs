@@ -16,7 +16,7 @@ namespace Simulation
 
             // Tutorial step 9 forces lineup 100 and logs the tutorial event; TutorialLayout checks
             // the same id.
-            if (SimParamManager.jsonLoginData.nextTutorialId == 9)
+            if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA)
             {
 				lineupId_ = 100;
                 GAUtil.LogTutorial(GAUtil.TutorialType.GACHA_TOP);
@@ -1334,7 +1334,7 @@ namespace Simulation
         private void TutorialLayout()
         {
             // ガチャチュートリアル開始時
-            if (SimParamManager.jsonLoginData.nextTutorialId == 9)
+            if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA)
             {
                 SimUIManager.menuButtons.isEnable = false;
                 setupTutorialButton_();

@@ -64,7 +64,7 @@ namespace Simulation
 			{
 				case 0:
 					//最初次
-					if ( SimParamManager.jsonLoginData.nextTutorialId == 6 )
+					if ( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_1 )
 					{						
 						GAUtil.LogTutorial(GAUtil.TutorialType.FIRST_HOME);
                         Vector2 offset = new Vector2(0, 50);
@@ -75,7 +75,7 @@ namespace Simulation
 					}
 
 					//2枚目
-					if ( SimParamManager.jsonLoginData.nextTutorialId == 8 )
+					if ( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS )
 					{												
                         Vector2 offset = new Vector2(0, 50);
 
@@ -83,7 +83,7 @@ namespace Simulation
 							baseView_.leadButtons.buttonQuest.transform, false, offset);
 					}
 
-					if ( SimParamManager.jsonLoginData.nextTutorialId == 10 )
+					if ( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_2 )
 						
 					{
                         // Sends the tutorial-end request at step 10; case 2 waits for it to
@@ -151,7 +151,7 @@ namespace Simulation
 				// handlers.
 				removeCallback_();
 
-				if( SimParamManager.jsonLoginData.nextTutorialId == 6 ) {
+				if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_1 ) {
 					
 					SimUIManager.menuButtons.isEnable = false;
 
@@ -160,7 +160,7 @@ namespace Simulation
 					cmdRequest_ = scenario.request;
 					goto case 200;
 				}
-				else if( SimParamManager.jsonLoginData.nextTutorialId == 8 ) {
+				else if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS ) {
 
 					SimUIManager.menuButtons.isEnable = false;
 
@@ -169,7 +169,7 @@ namespace Simulation
 					cmdRequest_ = scenario.request;
 					goto case 200;
 				}
-				else if( SimParamManager.jsonLoginData.nextTutorialId == 10 ) {
+				else if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_2 ) {
                     seqScenario_ = new SimSeqScenario(10019);
 					// Applies the server's next tutorial id only after the end request has
 					// completed.
@@ -254,7 +254,7 @@ namespace Simulation
 
 				// Only step 6 offers the skip dialog; step 8 goes straight to waiting for a button
 				// press.
-				if( SimParamManager.jsonLoginData.nextTutorialId == 6 ) {
+				if( SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_1 ) {
 					goto case 1000;
 				} else {
 					goto case 2;

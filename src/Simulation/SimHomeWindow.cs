@@ -193,9 +193,9 @@ namespace Simulation
 				phase = 300;
 				// Tutorial ids 6, 8 and 10 are the ones laid out by TutorialLayout, and here the
 				// home tutorial window is opened over the view.
-				if (SimParamManager.jsonLoginData.nextTutorialId == 6
-					|| SimParamManager.jsonLoginData.nextTutorialId == 8
-					|| SimParamManager.jsonLoginData.nextTutorialId == 10)
+				if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_1
+					|| SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS
+					|| SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_HOME_2)
 				{
 					MultiTutorialDelete();
 					Done(new SimWindowInputResult(){
@@ -812,7 +812,7 @@ namespace Simulation
 		
 		private void TutorialLayout(int tutorialId)
 		{
-			if (tutorialId == 6 || tutorialId == 8)
+			if (tutorialId == TutorialDef.START_HOME_1 || tutorialId == TutorialDef.START_QUEST_BOSS)
 			{
 				// メイン操作を無効にする
 				if (view_.leadButtons.buttonContest != null)
@@ -838,7 +838,7 @@ namespace Simulation
 					chara.buttonFriend.isDim = true;
 				}
 			}
-			if (tutorialId == 6 || tutorialId == 8 || tutorialId == 10)
+			if (tutorialId == TutorialDef.START_HOME_1 || tutorialId == TutorialDef.START_QUEST_BOSS || tutorialId == TutorialDef.START_HOME_2)
 			{
 				// The highlight area is fixed at 250 by 150 around the daily mission button in all
 				// three tutorial steps.
@@ -850,7 +850,7 @@ namespace Simulation
 				}
 				// Step 8 reverses step 6: the quest button is enabled and daily mission is
 				// disabled.
-				if (tutorialId == 8)
+				if (tutorialId == TutorialDef.START_QUEST_BOSS)
 				{
 					if (view_.leadButtons.buttonQuest != null)
 					{
@@ -863,7 +863,7 @@ namespace Simulation
 				}
 			}
 
-			if (tutorialId == 10)
+			if (tutorialId == TutorialDef.START_HOME_2)
 			{
 				SimUIManager.menuButtons.isEnable = true;
 			}
