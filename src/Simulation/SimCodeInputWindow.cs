@@ -127,7 +127,7 @@ namespace Simulation
 		public override void cmdShow()
 		{
 			// Sets up the ticker before the base show runs.
-			SimUIManager.ticker.Setup(10018);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_CODE);
 			SelfCommand(base.cmdShow, args[0]);
 
 			Done();

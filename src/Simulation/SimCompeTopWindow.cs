@@ -225,7 +225,7 @@ namespace Simulation
 		
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10029);
+			SimUIManager.ticker.Setup(TickerDef.COMPE_TOP);
 			SelfCommand(base.cmdShow, this.args[ 0 ]);
 			
 			Done();

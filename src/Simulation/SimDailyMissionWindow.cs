@@ -191,7 +191,7 @@ namespace Simulation {
 		/// 表示コマンド.
 		/// </summary>
 		override public void	cmdShow() {
-			SimUIManager.ticker.Setup(10004);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_MISSION);
 			// args[0] is passed through unchanged to the base show command.
 			this.SelfCommand(base.cmdShow, new object[]{this.args[0]});
 			this.Done();
@@ -1258,7 +1258,7 @@ namespace Simulation {
 			case 900:
 				this.phase = 900;
 				//直接アプリストアに飛ぶ
-				SimJsonWebBaseData appStoreData = SimBaseDataUtil.GetWebBaseData(8);
+				SimJsonWebBaseData appStoreData = SimBaseDataUtil.GetWebBaseData(GameDef.WEB_URL_GOOGLE_PLAY);
 				Application.OpenURL(appStoreData.url);
 				phase++;
 				break;

@@ -244,7 +244,7 @@ namespace Simulation
 
     public override void cmdShow()
     {
-      SimUIManager.ticker.Setup(10042);
+      SimUIManager.ticker.Setup(TickerDef.EQUIP_SELL_GEAR);
       SelfCommand(base.cmdShow, new object[] { args[0] });  
       Done();
     }

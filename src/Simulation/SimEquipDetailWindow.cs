@@ -144,7 +144,7 @@ namespace Simulation
         changePlayerHunter ();
       }
       // チッカー設定
-      SimUIManager.ticker.Setup (10032);
+      SimUIManager.ticker.Setup (TickerDef.EQUIP_GEAR_CHANGE);
       // 親メソッドをコール
       SelfCommand (base.cmdShow, args [0]);
       Done();

@@ -192,7 +192,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10030);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_TOP);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

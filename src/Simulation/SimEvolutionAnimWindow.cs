@@ -376,7 +376,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10069);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_EVOLVE_RESULT);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -200,7 +200,7 @@ namespace Simulation
 
 			}
 
-			SimUIManager.ticker.Setup(10066);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_EVOLVE);
 			SelfCommand(base.cmdShow, args[0]);	// super
 			Done();
 		}

@@ -122,7 +122,7 @@ namespace Simulation
 				view_.UpdateView(SimParamManager.evolutionParameter.originalGear);
 			}
 			
-			SimUIManager.ticker.Setup(10067);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_EVOLVE_CHECK);
 			
 			SelfCommand(base.cmdShow,args[0]);
 

@@ -242,7 +242,7 @@ namespace Simulation
 		public override void cmdShow()
 		{
 			// Ticker 10068 is set before the base show command runs.
-			SimUIManager.ticker.Setup( 10068 );
+			SimUIManager.ticker.Setup( TickerDef.EQUIP_EVOLVE_CHECK_MATERIAL );
 			
 			SelfCommand( base.cmdShow, args[0] );
 			

@@ -79,7 +79,7 @@ namespace Simulation {
 		// 再表示
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup (10063);
+			SimUIManager.ticker.Setup (TickerDef.TUTORIAL_FACE);
 
 			SelfCommand (base.cmdShow, args [0]);
 			Done ();

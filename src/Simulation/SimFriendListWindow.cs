@@ -151,7 +151,7 @@ namespace Simulation
 
         public override void cmdShow()
         {
-            SimUIManager.ticker.Setup(10011);
+            SimUIManager.ticker.Setup(TickerDef.OPTION_FRIEND_LIST);
             // args[0] is passed through to the base show.
             SelfCommand(base.cmdShow, args[0]);
             Done();

@@ -224,7 +224,7 @@ namespace Simulation
 		public override void cmdShow()
 		{
 			// Ticker id for this screen. Its meaning is not shown here.
-			SimUIManager.ticker.Setup(10012);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_FRIEND_REQUEST);
 			
 			this.SelfCommand( base.cmdShow, this.args[0] );
 			this.Done( null );

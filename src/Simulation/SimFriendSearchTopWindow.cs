@@ -299,7 +299,7 @@ namespace Simulation
 		public override void cmdShow()
 		{
 			// Ticker id for this screen. Its meaning is not shown here.
-			SimUIManager.ticker.Setup(10013);
+			SimUIManager.ticker.Setup(TickerDef.OPTION_FRIEND_SEARCH);
 			
 			this.SelfCommand( base.cmdShow, this.args[0] );
 			this.Done( null );

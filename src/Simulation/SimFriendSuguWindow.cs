@@ -182,7 +182,7 @@ namespace Simulation
 					break;
 				case 2:
 					SimUIManager.ticker.Lock = false;
-                    SimUIManager.ticker.Setup(10010);
+                    SimUIManager.ticker.Setup(TickerDef.OPTION_FRIEND_FAST);
 					SelfCommand(base.cmdShow, args);
 					Done();
 					break;

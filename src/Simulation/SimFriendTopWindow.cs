@@ -142,7 +142,7 @@ namespace Simulation
 					break;
 				case 2:
 					SimUIManager.ticker.Lock = false;
-                    SimUIManager.ticker.Setup(10009);
+                    SimUIManager.ticker.Setup(TickerDef.OPTION_FRIEND);
 					// Passes only args[0] to the base cmdShow, while the nearby-player window
 					// passes the whole args.
 					SelfCommand(base.cmdShow, args[0]);

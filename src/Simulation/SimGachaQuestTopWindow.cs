@@ -193,7 +193,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10023);
+			SimUIManager.ticker.Setup(TickerDef.QUEST_GEAR);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -85,7 +85,7 @@ namespace Simulation {
 				}
 			}
 			
-			SimUIManager.ticker.Setup(10021);
+			SimUIManager.ticker.Setup(TickerDef.EQUIP_DETAIL);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -144,7 +144,7 @@ namespace Simulation
                 view_.EquipDataReset();
 				view_.Sort(sortRule_, sortAttributes_, selectedTab_, true);
             }
-            SimUIManager.ticker.Setup(10049);
+            SimUIManager.ticker.Setup(TickerDef.EQUIP_GEAR_BOX);
             SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -172,7 +172,7 @@ namespace Simulation
 			switch( (SimHomeOptionCellType)buttonNo ) {
 			case SimHomeOptionCellType.Information:
 				{
-					var jsonWebBaseData = SimBaseDataUtil.GetWebBaseData (1);
+					var jsonWebBaseData = SimBaseDataUtil.GetWebBaseData (GameDef.WEB_URL_INFO);
 					var cmd = new SimSeqWebViewDialog (SysTextData.GetText ("webview_info"), jsonWebBaseData.url, WebViewSize.Dialog);
 					cmdRequest_ = cmd.request;
 				}

@@ -231,7 +231,7 @@ namespace Simulation
 				}
 				SimParamManager.info = false;
 				// Web base data entry 1 supplies the info page URL.
-				SimJsonWebBaseData baseData = SimBaseDataUtil.GetWebBaseData(1);
+				SimJsonWebBaseData baseData = SimBaseDataUtil.GetWebBaseData(GameDef.WEB_URL_INFO);
 				WaitSequence(new SimSeqWebViewDialog(
 					SysTextData.GetText("webview_info"),
 					baseData.url,

@@ -61,7 +61,7 @@ namespace Simulation
 
 		public override void cmdShow()
 		{
-			SimUIManager.ticker.Setup(10020);
+			SimUIManager.ticker.Setup(TickerDef.HUNTER_PROFILE);
 			SelfCommand(base.cmdShow, args[0]);
 			Done();
 		}

@@ -56,7 +56,7 @@ namespace Simulation {
 		// 再表示
 		public override void cmdShow ()
 		{
-			SimUIManager.ticker.Setup (10064);
+			SimUIManager.ticker.Setup (TickerDef.TUTORIAL_NAME);
 			
 			SelfCommand (base.cmdShow, args [0]);
 			Done ();
