@@ -165,7 +165,7 @@ namespace Rpg
                                 obj = Activator.CreateInstance(eType);
                                 Load(obj, json.list[i]);
                             }
-                            array.SetValue(obj, (int)i);
+                            array.SetValue(obj, i);
                         }
                         retObj = array;
                     }

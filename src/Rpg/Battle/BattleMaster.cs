@@ -926,7 +926,7 @@ namespace Rpg.Battle
 			}
 
 			var attrDmg     = AttrDamageType.None;
-			var humPower    = Judgment.GetPower4MonsterAttribute(hunter, (int)monster.Attribute, out attrDmg);
+			var humPower    = Judgment.GetPower4MonsterAttribute(hunter, monster.Attribute, out attrDmg);
 
 			int tmpDamage   = 0;
 			var isCritical      = false;
@@ -1215,7 +1215,7 @@ namespace Rpg.Battle
 								}
 								else
 								{
-									var attrDmg = Judgment.GetAttributeAffinity(gbBaseData.property, (int)monster.Attribute);
+									var attrDmg = Judgment.GetAttributeAffinity(gbBaseData.property, monster.Attribute);
 
 									_damageTotal = Judgment.CalcGearBurstDamage(hunter, monster, _tmpDamage, attrDmg);
 									isReduceAura = DispatchMonsterAura(monster, hunter, ref _damageTotal);

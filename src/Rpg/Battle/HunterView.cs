@@ -632,7 +632,7 @@ namespace Rpg.Battle
                 var uiPos = SysSingletonBase<SysCameraClip>.instance.ScreenToGUIPos3(screenPos);
 
                 // The rarity is clamped to 1..6 to pick one of six prefab variants.
-                string path = Rpg.Battle.Data.BattleResources.UIModelPath(string.Format("GearBurstCutinRarity{0}", (int)Mathf.Clamp(rarity, 1, 6)));
+                string path = Rpg.Battle.Data.BattleResources.UIModelPath(string.Format("GearBurstCutinRarity{0}", Mathf.Clamp(rarity, 1, 6)));
                 var req = SysResourceLoader.Load(path, true);
                 while (req.isBusy)
                 {

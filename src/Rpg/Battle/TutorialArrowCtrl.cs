@@ -104,7 +104,7 @@ namespace Rpg.Battle
 		public void Clear()
 		{
 			//- 一度裂けむ
-			for( int i=0; (int)i<goArrays_.Length; i++ ){
+			for( int i=0; i<goArrays_.Length; i++ ){
 				if( goArrays_[i] != null  ){
 					Destroy( goArrays_[i] );
 					goArrays_[i] = null;
@@ -167,7 +167,7 @@ namespace Rpg.Battle
 		public void ClearArea()
 		{
 			//- 一度裂けむ
-			for( int i=0; (int)i<goAreas_.Length; i++ ){
+			for( int i=0; i<goAreas_.Length; i++ ){
 				if( goAreas_[i] != null  ){
 					Destroy( goAreas_[i] );
 					goAreas_[i] = null;
@@ -220,7 +220,7 @@ namespace Rpg.Battle
 		public void ClearLongTap()
 		{
 			//- 一度裂けむ
-			for( int i=0; (int)i<goLongTaps_.Length; i++ ){
+			for( int i=0; i<goLongTaps_.Length; i++ ){
 				if( goLongTaps_[i] != null  ){
 					Destroy( goLongTaps_[i] );
 					goLongTaps_[i] = null;
@@ -275,7 +275,7 @@ namespace Rpg.Battle
 		public void ClearTap()
 		{
 			//- 一度裂けむ
-			for( int i=0; (int)i<goTaps_.Length; i++ ){
+			for( int i=0; i<goTaps_.Length; i++ ){
 				if( goTaps_[i] != null  ){
 					Destroy( goTaps_[i] );
 					goTaps_[i] = null;

@@ -42,7 +42,7 @@ namespace Rpg.Battle.Command
                 // so a continuation that arrives mid-action is lost.
                 if ((status.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
-                    hunter.SetState((IBattleInfo)battleMaster, "OnContinuous");
+                    hunter.SetState(battleMaster, "OnContinuous");
                 }
             }
 		}

@@ -59,7 +59,7 @@ namespace Rpg.Battle.Command
                 if ((status.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
                     // The attack index pair is handed to the state as its argument.
-                    hunter.SetState((IBattleInfo)battleMaster, "OnContinuousBegin", this.BiAttackIndex);
+                    hunter.SetState(battleMaster, "OnContinuousBegin", this.BiAttackIndex);
                 }
             }
 		}

@@ -39,7 +39,7 @@ namespace Rpg.Battle.Command
                 // continue are.
                 if ((status2.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
-                    hunter.SetState((IBattleInfo)battleMaster, "OnContinuousEnd");
+                    hunter.SetState(battleMaster, "OnContinuousEnd");
                 }
             }
 		}

@@ -58,7 +58,7 @@ namespace Rpg.Battle.Command
                 if ((status.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
                     // The counter starts only when the current action can be cancelled.
-                    hunter.SetState((IBattleInfo)battleMaster, "OnCounter", this.BiAttackIndex);
+                    hunter.SetState(battleMaster, "OnCounter", this.BiAttackIndex);
                 }
             }
 		}

@@ -55,10 +55,10 @@ namespace Rpg.Battle.Command
                 switch (this.Invoke)
                 {
                 case GearBurstInvokeType.Normal:
-                    hunter.SetState((IBattleInfo)battleMaster, "OnGearBurst", this.GearType);
+                    hunter.SetState(battleMaster, "OnGearBurst", this.GearType);
                     break;
                 case GearBurstInvokeType.Combine:
-                    hunter.SetState((IBattleInfo)battleMaster, "OnCombineGearBurst", this.GearType);
+                    hunter.SetState(battleMaster, "OnCombineGearBurst", this.GearType);
                     break;
                 case GearBurstInvokeType.Join:
                     BattleContext.CombineInfo combineInfo = BattleContext.Instance.GetCombineInfo(this.GearType);
@@ -66,11 +66,11 @@ namespace Rpg.Battle.Command
                     // HunterCombineGearBurstEntry. Otherwise the hunter drops back to idle.
                     if (combineInfo.invokerId == this.InvokerId)
                     {
-                        hunter.SetState((IBattleInfo)battleMaster, "OnCombineGearBurst", this.GearType);
+                        hunter.SetState(battleMaster, "OnCombineGearBurst", this.GearType);
                     }
                     else
                     {
-                        hunter.SetState((IBattleInfo)battleMaster, "OnIdle");
+                        hunter.SetState(battleMaster, "OnIdle");
                     }
                     break;
                 }

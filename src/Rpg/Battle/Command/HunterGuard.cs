@@ -47,13 +47,13 @@ namespace Rpg.Battle.Command
                     // records don't restart it.
                     if (!status.IsGuard)
                     {
-                        hunter.SetState((IBattleInfo)battleMaster, "OnGuard");
+                        hunter.SetState(battleMaster, "OnGuard");
                     }
                 }
                 else if (status.IsGuard)
                 {
                     // An unguard only happens if the hunter is actually guarding.
-                    hunter.SetState((IBattleInfo)battleMaster, "OnUnguard");
+                    hunter.SetState(battleMaster, "OnUnguard");
                 }
             }
 		}

@@ -54,7 +54,7 @@ namespace Rpg.Battle.Command
                 if ((status.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
                     // The attack index pair is passed on to the holding state.
-                    hunter.SetState((IBattleInfo)battleMaster, "OnHolding", this.BiAttackIndex);
+                    hunter.SetState(battleMaster, "OnHolding", this.BiAttackIndex);
                 }
             }
 		}

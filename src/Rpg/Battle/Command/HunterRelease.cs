@@ -45,7 +45,7 @@ namespace Rpg.Battle.Command
                     status.AttackGrade = this.Grade;
                     // The attack index comes from the hunter's current status, not from the
                     // record; only the grade is sent.
-                    hunter.SetState((IBattleInfo)battleMaster, "OnAttack", status.BiAttackIndex);
+                    hunter.SetState(battleMaster, "OnAttack", status.BiAttackIndex);
                 }
             }
 		}

@@ -124,7 +124,7 @@ namespace Rpg.Battle.State
                     {
                         monsterStatus.NowWeakPoint = actionParam.weakPoint;
                         // For example, MaxLife 10000 at rate 15 gives a reaction damage of 1500.
-                        monsterStatus.ReactionDamage = (int)((monsterStatus.MaxLife * actionParam.reactionDamageRate) / 100);
+                        monsterStatus.ReactionDamage = (monsterStatus.MaxLife * actionParam.reactionDamageRate) / 100;
 
                         subAction = (monsterStatus.CheckHeartChance() == true) ? 4 : 1; // ハート出現フラグ.
                     }
