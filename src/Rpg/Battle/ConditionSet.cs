@@ -89,8 +89,7 @@ namespace Rpg.Battle // バトルモジュール
 			FactorInfo info = this.infos[System.Convert.ToInt32(factor)];
 			// A condition still waiting on its update phase is not yet counted as active even if
 			// Check is set.
-			bool result = (info != null) ? info.behaviour.Check && !info.behaviour.NeedUpdate : false;
-			return result;
+			return (info != null) ? info.behaviour.Check && !info.behaviour.NeedUpdate : false;
 		}
 
 		/// <summary>
@@ -101,8 +100,7 @@ namespace Rpg.Battle // バトルモジュール
 			FactorInfo info = this.infos[System.Convert.ToInt32(factor)];
 			// A pending update keeps the condition from reading as inactive, so ending transitions
 			// are not reported early.
-			bool result = (info != null) ? !(info.behaviour.Check || info.behaviour.NeedUpdate) : true;
-			return result;
+			return (info != null) ? !(info.behaviour.Check || info.behaviour.NeedUpdate) : true;
 		}
 
 		/// <summary>

@@ -109,8 +109,7 @@ namespace Rpg.Battle.CutScene
 			get
 			{
 				// Reads as not playing before Awake has cached the Animation.
-				var result = (this.anim != null) ? this.anim.isPlaying : false;
-				return result;
+				return (this.anim != null) ? this.anim.isPlaying : false;
 			}
 		}
 

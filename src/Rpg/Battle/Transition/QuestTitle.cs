@@ -126,8 +126,7 @@ namespace Rpg.Battle.Transition
 		/// </summary>
 		static public QuestTitle Create()
 		{
-			QuestTitle transition = (SceneTransition.Create("QuestTitle") as QuestTitle);
-			return transition;
+			return SceneTransition.Create("QuestTitle") as QuestTitle;
 		}
 
 		/// <summary>

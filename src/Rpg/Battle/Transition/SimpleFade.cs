@@ -99,8 +99,7 @@ namespace Rpg.Battle.Transition
 		/// </summary>
 		static public SimpleFade Create()
 		{
-			SimpleFade transition = (SceneTransition.Create("SimpleFade") as SimpleFade);
-			return transition;
+			return SceneTransition.Create("SimpleFade") as SimpleFade;
 		}
 
 		/// <summary>

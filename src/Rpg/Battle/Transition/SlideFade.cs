@@ -77,8 +77,7 @@ namespace Rpg.Battle.Transition
 		//--------------------------------------------------------------------------------------------------
 		public new static SlideFade Create()
 		{
-			SlideFade trans = SceneTransition.Create("SlideFade") as SlideFade;
-			return trans;
+			return SceneTransition.Create("SlideFade") as SlideFade;
 		}
 
 		//--------------------------------------------------------------------------------------------------
