@@ -79,8 +79,7 @@ namespace Rpg.Battle.Command
 		{
 			// Packet fields are overwritten wholesale; dataSize is not checked against the struct
 			// size.
-			var p = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
-			packet = p;
+			packet = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
 			IsDirty = true;
 		}
 

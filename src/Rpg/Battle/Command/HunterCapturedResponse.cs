@@ -104,8 +104,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			var p = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
-			packet = p;
+			packet = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
 			IsDirty = true;
 		}
 

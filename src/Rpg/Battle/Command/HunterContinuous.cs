@@ -62,8 +62,7 @@ namespace Rpg.Battle.Command
 		public void OnReceive (int dataSize, ref IntPtr dataPtr)
 		{
 			// No size check is made against dataSize; the pointer has to hold a full Packet.
-			Packet packet = (Packet)Marshal.PtrToStructure (dataPtr, typeof(Packet));
-			this.packet = packet;
+			this.packet = (Packet)Marshal.PtrToStructure (dataPtr, typeof(Packet));
 
 			this.IsDirty = true;
 		}

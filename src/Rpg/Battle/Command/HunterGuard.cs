@@ -72,8 +72,7 @@ namespace Rpg.Battle.Command
 		/// </summary>
 		public void OnReceive (int dataSize, ref IntPtr dataPtr)
 		{
-			Packet packet = (Packet)Marshal.PtrToStructure (dataPtr, typeof(Packet));
-			this.packet = packet;
+			this.packet = (Packet)Marshal.PtrToStructure (dataPtr, typeof(Packet));
 
 			this.IsDirty = true;
 		}

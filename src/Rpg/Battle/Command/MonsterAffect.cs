@@ -140,8 +140,7 @@ namespace Rpg.Battle.Command
 		{
 			// The whole struct is copied from the received buffer; dataSize is not checked against
 			// the struct size.
-			MonsterAffect.Packet packet = (MonsterAffect.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAffect.Packet));
-			this.packet = packet;
+			this.packet = (MonsterAffect.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAffect.Packet));
 			base.IsDirty = true;
 		}
 	}

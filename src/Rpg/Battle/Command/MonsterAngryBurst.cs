@@ -53,8 +53,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterAngryBurst.Packet packet = (MonsterAngryBurst.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAngryBurst.Packet));
-			this.packet = packet;
+			this.packet = (MonsterAngryBurst.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAngryBurst.Packet));
 			base.IsDirty = true;
 		}
 	}

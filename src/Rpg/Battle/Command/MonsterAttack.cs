@@ -152,8 +152,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterAttack.Packet packet = (MonsterAttack.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAttack.Packet));
-			this.packet = packet;
+			this.packet = (MonsterAttack.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterAttack.Packet));
 			base.IsDirty = true;
 		}
 	}

@@ -126,8 +126,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterBuffStatus.Packet packet = (MonsterBuffStatus.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterBuffStatus.Packet));
-			this.packet = packet;
+			this.packet = (MonsterBuffStatus.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterBuffStatus.Packet));
 			base.IsDirty = true;
 		}
 	}

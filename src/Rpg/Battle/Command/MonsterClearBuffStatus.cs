@@ -124,8 +124,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterClearBuffStatus.Packet packet = (MonsterClearBuffStatus.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterClearBuffStatus.Packet));
-			this.packet = packet;
+			this.packet = (MonsterClearBuffStatus.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterClearBuffStatus.Packet));
 			base.IsDirty = true;
 		}
 	}

@@ -98,8 +98,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterClearCondition.Packet packet = (MonsterClearCondition.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterClearCondition.Packet));
-			this.packet = packet;
+			this.packet = (MonsterClearCondition.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterClearCondition.Packet));
 			base.IsDirty = true;
 		}
 	}

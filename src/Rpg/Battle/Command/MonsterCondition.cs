@@ -119,8 +119,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterCondition.Packet packet = (MonsterCondition.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterCondition.Packet));
-			this.packet = packet;
+			this.packet = (MonsterCondition.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterCondition.Packet));
 			base.IsDirty = true;
 		}
 	}

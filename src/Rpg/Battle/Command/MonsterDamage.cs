@@ -507,8 +507,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterDamage.Packet packet = (MonsterDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterDamage.Packet));
-			this.packet = packet;
+			this.packet = (MonsterDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterDamage.Packet));
 			base.IsDirty = true;
 		}
 

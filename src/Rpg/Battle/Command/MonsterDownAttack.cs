@@ -81,8 +81,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterDownAttack.Packet packet = (MonsterDownAttack.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterDownAttack.Packet));
-			this.packet = packet;
+			this.packet = (MonsterDownAttack.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterDownAttack.Packet));
 			base.IsDirty = true;
 		}
 	}

@@ -101,8 +101,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterExtraDamage.Packet packet = (MonsterExtraDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterExtraDamage.Packet));
-			this.packet = packet;
+			this.packet = (MonsterExtraDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterExtraDamage.Packet));
 			base.IsDirty = true;
 		}
 	}

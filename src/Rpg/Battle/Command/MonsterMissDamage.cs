@@ -60,8 +60,7 @@ namespace Rpg.Battle.Command
 
 		public void OnReceive(int dataSize, ref IntPtr dataPtr)
 		{
-			MonsterMissDamage.Packet packet = (MonsterMissDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterMissDamage.Packet));
-			this.packet = packet;
+			this.packet = (MonsterMissDamage.Packet)Marshal.PtrToStructure(dataPtr, typeof(MonsterMissDamage.Packet));
 			base.IsDirty = true;
 		}
 	}

@@ -30,8 +30,7 @@ namespace Rpg.Battle.Command {
 		/// The received bytes must match the Packet layout. Receiving sets IsDirty.
 		/// </summary>
 		public void OnReceive(int dataSize, ref IntPtr dataPtr) {
-			Packet pkt = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
-			packet = pkt;
+			packet = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
 			IsDirty = true;
 		}
 	}

@@ -37,8 +37,7 @@ namespace Rpg.Battle.Command {
 		}
 		
 		public void OnReceive(int dataSize, ref IntPtr dataPtr) {
-			Packet pkt = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
-			packet = pkt;
+			packet = (Packet)Marshal.PtrToStructure(dataPtr, typeof(Packet));
 			IsDirty = true;
 		}
 	}
