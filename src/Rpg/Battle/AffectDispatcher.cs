@@ -1343,31 +1343,31 @@ namespace Rpg.Battle {
 			// Factors without a case give no reduction, so the roll uses affectRate unmodified.
 			switch(factor) {
 				case Hunter.ConditionFactor.Poison:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 18);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_POISON);
 				case Hunter.ConditionFactor.Blind:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 19);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_BLIND);
 				case Hunter.ConditionFactor.Weak:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 20);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_WEAK);
 				case Hunter.ConditionFactor.Seal:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 54);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_SEAL);
 				case Hunter.ConditionFactor.Stun:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 22);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_STUN);
 				case Hunter.ConditionFactor.Flames:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 23);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_FLAMES);
 				case Hunter.ConditionFactor.Freeze:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 24);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_FREEZE);
 				case Hunter.ConditionFactor.Bind:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 25);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_BIND);
 				case Hunter.ConditionFactor.Petrify:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 26);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_PETRIFY);
 				case Hunter.ConditionFactor.Heat:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 27);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_HEAT);
 				case Hunter.ConditionFactor.Cold:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 28);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_COLD);
 				case Hunter.ConditionFactor.Confusion:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 29);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_CONFUSION);
 				case Hunter.ConditionFactor.Shock:
-					return hunter.Ability.Affect(battleMaster, hunter, monster, 4, 30);
+					return hunter.Ability.Affect(battleMaster, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_AVOID, AbilityConditionDef.ABILITY_COND_SPELL_SHOCK);
 			}
 
 			return 0;

@@ -941,14 +941,14 @@ namespace Rpg.Battle
 			}
 			else
 			{
-				criticalRate += hunter.Ability.Affect(this, hunter, monster, 19, 1, criticalRate);
+				criticalRate += hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_CRITICAL_UP, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE, criticalRate);
 				isCritical  = !isSpAttack &&
 					          Judgment.DecideWithRoulette(Judgment.PlayRoulette(), criticalRate);
 				tmpDamage   = Judgment.CalcMonsterDamage(hunter, monster, humPower, hitInfo.rate * damageRate / 100, isCritical);
 				isReduceAura = DispatchMonsterAura(monster, hunter, ref tmpDamage);
 				// Ability 1 adds a percent bonus after aura reduction. For example, 500 with +20
 				// gives 600. The result is then clamped to 1 through monsterDamageTakenCap.
-				tmpDamage   = tmpDamage * (100 + hunter.Ability.Affect(this, hunter, monster, 1, 1, tmpDamage)) / 100;
+				tmpDamage   = tmpDamage * (100 + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_EXTRA, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE, tmpDamage)) / 100;
 				tmpDamage   = Mathf.Clamp(tmpDamage, 1, rule.monsterDamageTakenCap);
 			}
 
@@ -975,7 +975,7 @@ namespace Rpg.Battle
 				subAction.IsMaxGrade   = isMaxGrade;
 				subAction.State   = Judgment.SelectWithRoulette(new [] { hitInfo.downRate, hitInfo.shrinkRate });
 
-				addStun  = addStun  * (100 + hunter.Ability.Affect(this, hunter, monster, 2, 3, addStun)) / 100;
+				addStun  = addStun  * (100 + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_ENHANCE, AbilityConditionDef.ABILITY_COND_GIVE_STUNRATE, addStun)) / 100;
 				// Tolerance is a percentage that reduces the gain. For example, stun 10 at
 				// tolerance 30 gives 7. Stun and anger never drop below 1.
 				addStun  = Mathf.Max(1, addStun * (100 - monster.StunTolerance) / 100);
@@ -1057,7 +1057,7 @@ namespace Rpg.Battle
 				{
 					// 大ダメージのカウンターを喰らったらいろいろと怖い……
 					TutorialEventHandler.Trigger(TutorialEventTrigger.CounterAttack);
-					heartNum            = Mathf.Max(hunter.Ability.Affect(this, hunter, monster, 20, 51, heartNum), heartNum);
+					heartNum            = Mathf.Max(hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_MORE_HEART_NUM, AbilityConditionDef.ABILITY_COND_COUNTER_HIT, heartNum), heartNum);
 					List<Hunter> _aliveHunterList = new List<Hunter>(HunterList.Length);
 					foreach (var _hunter in HunterList)
 					{
@@ -1126,15 +1126,15 @@ namespace Rpg.Battle
 				subAction.Execute(this);
 			}
 
-			hunter.Ability.Affect(this, hunter, monster, 8, 1);
-			hunter.Ability.Affect(this, hunter, monster, 9, 1);
-			hunter.Ability.Affect(this, hunter, monster, 22, 1);
-			hunter.Ability.Affect(this, hunter, monster, 39, 1);
-			hunter.Ability.Affect(this, hunter, monster, 41, 1);
-			hunter.Ability.Affect(this, hunter, monster, 42, 1);
-			hunter.Ability.Affect(this, hunter, monster, 43, 1);
-			hunter.Ability.Affect(this, hunter, monster, 40, 1);
-			hunter.Ability.Affect(this, hunter, monster, 46, 1);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_POISON, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_BLIND, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_WEAK, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_STUN, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_FLAMES, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_FREEZE, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_BIND, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_SLEEP, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
+			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_SHOCK, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
 
 			// チュートリアル用
 			if (hunter.Status.IsMyOwn)
@@ -1221,7 +1221,7 @@ namespace Rpg.Battle
 									isReduceAura = DispatchMonsterAura(monster, hunter, ref _damageTotal);
 								}
 								// 攻撃力補正は全てのダメージが計算し終わってから補正する
-								_damageTotal = _damageTotal * (100 + hunter.Ability.Affect(this, hunter, monster, 1, 1, _damageTotal)) / 100;
+								_damageTotal = _damageTotal * (100 + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_EXTRA, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE, _damageTotal)) / 100;
 								// ギアバーストのダメージ上限はフィールドで変える可能性がある
 								var cap = gbBaseData.damageMax > 0 ? gbBaseData.damageMax : rule.monsterDamageTakenCap;
 								_damageTotal = Mathf.Clamp(_damageTotal, 1, cap);
@@ -1390,10 +1390,10 @@ namespace Rpg.Battle
 
 					// guard increase rate
 					int guardRedu       = subAction.IsGuard ? hunter.DmgRedu(monster) : 0;
-					int damageRedu      = guardRedu + hunter.Ability.Affect(this, hunter, monster, 35, 2, guardRedu);
+					int damageRedu      = guardRedu + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_DAMAGE_REDUCE, AbilityConditionDef.ABILITY_COND_RECEIVE_DAMAGE, guardRedu);
 					if (hunter.Status.Life == hunter.Status.MaxLife)
 					{
-						damageRedu          = damageRedu + hunter.Ability.Affect(this, hunter, monster, 35, 55, guardRedu);
+						damageRedu          = damageRedu + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_DAMAGE_REDUCE, AbilityConditionDef.ABILITY_COND_RECEIVE_DAMAGE_ON_HP_MAX, guardRedu);
 					}
 					// Reduction is capped at 100 percent. For example, 300 damage with 40 percent
 					// reduction gives 180. A just guard becomes 0, and otherwise the minimum is 1
@@ -1597,7 +1597,7 @@ namespace Rpg.Battle
 				aura.State    = (int)DownConditionFactor.Aura;
 
 				var tmpDamage   = monster.Condition.GetEffectValue(Monster.ConditionFactor.AuraDamage);
-				var tmpPer      = Mathf.Min(hunter.Ability.Affect(this, hunter, monster, 12, 35, tmpDamage), 1000);
+				var tmpPer      = Mathf.Min(hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_DOWN_AURA, AbilityConditionDef.ABILITY_COND_AURA_DAMAGE, tmpDamage), 1000);
 				ret             = tmpPer != 0;	// Aura: Reduceable 
 
 				tmpDamage       = tmpDamage * (1000 - tmpPer) / 1000;
@@ -1613,7 +1613,7 @@ namespace Rpg.Battle
 			if (monster.Condition.Check(Monster.ConditionFactor.AuraBarrier))
 			{
 				var tmpDamage   = monster.Condition.GetEffectValue(Monster.ConditionFactor.AuraBarrier);
-				var tmpPer      = Mathf.Min(hunter.Ability.Affect(this, hunter, monster, 12, 34, tmpDamage), 1000);
+				var tmpPer      = Mathf.Min(hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_DOWN_AURA, AbilityConditionDef.ABILITY_COND_AURA_BARRIER, tmpDamage), 1000);
 				ret             = tmpPer != 0;	// Aura: Reduceable 
 
 				tmpDamage       = tmpDamage * (1000 - tmpPer) / 1000;

@@ -320,7 +320,7 @@ namespace Rpg.Battle
 			// The ability result is capped at 1000, so the resisted share never exceeds the whole
 			// Heat reduction and pwrDwnRate cannot go negative. Example: Heat 30 and affRate 500
 			// leave 30 * 500 / 1000 = 15, so attack becomes val * 85 / 100.
-			int affRate = UnityEngine.Mathf.Min(this.Ability.Affect(null, this, monster, 12, 14, pwrDwnRate), 1000);
+			int affRate = UnityEngine.Mathf.Min(this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_DOWN_AURA, AbilityConditionDef.ABILITY_COND_HEAT, pwrDwnRate), 1000);
 			pwrDwnRate = pwrDwnRate * (1000 - affRate) / 1000;
 			
 			// The buff is a percentage on top of base power. A +20 buff on power 500 gives 120 *
@@ -349,7 +349,7 @@ namespace Rpg.Battle
 			
 			// Same cap as for Heat in Power. With Cold 40 and affRate 250 the reduction becomes 40
 			// * 750 / 1000 = 30, so defence becomes val * 70 / 100.
-			int affRate = UnityEngine.Mathf.Min(this.Ability.Affect(null, this, monster, 12, 15, defDwnRate), 1000);
+			int affRate = UnityEngine.Mathf.Min(this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_DOWN_AURA, AbilityConditionDef.ABILITY_COND_COLD, defDwnRate), 1000);
 			defDwnRate = defDwnRate * (1000 - affRate) / 1000;
 			
 			// Unlike power, the defence buff is added as a flat amount to base defence, not
@@ -375,7 +375,7 @@ namespace Rpg.Battle
 			
 			// The ability result is a percentage on top of the base rate. Base 10 with an ability
 			// of 50 gives 10 * 150 / 100 = 15.
-			return dmgRedu * (100 + this.Ability.Affect(null, this, monster, 15, 42, dmgRedu)) / 100;
+			return dmgRedu * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_DMGREDU_UP, AbilityConditionDef.ABILITY_COND_GUARD_SUCCESS, dmgRedu)) / 100;
 		}
 
 		/// <summary>
@@ -786,23 +786,23 @@ namespace Rpg.Battle
 				
 				switch (factor)
 				{
-				case ConditionFactor.Poison:	resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 5); break;
-				case ConditionFactor.Blind:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 6); break;
-				case ConditionFactor.Weak:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 7); break;
-				case ConditionFactor.Seal:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 53); break;
-				case ConditionFactor.Fear:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 8); break;
-				case ConditionFactor.Stun:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 9); break;
-				case ConditionFactor.Flames:	resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 10); break;
-				case ConditionFactor.Freeze:	resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 11); break;
-				case ConditionFactor.Bind:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 12); break;
-				case ConditionFactor.Petrify:	resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 13); break;
-				case ConditionFactor.Heat:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 14);
-												resPowDwn = this.Ability.Affect(battleMaster, this, monster, 33, 14); break;
-				case ConditionFactor.Cold:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 15);
-												resPowDwn = this.Ability.Affect(battleMaster, this, monster, 33, 15); break;
-				case ConditionFactor.Confusion:	resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 16); break;
-				case ConditionFactor.Shock:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 17); break;
-				case ConditionFactor.Sleep:		resistCondition = this.Ability.Affect(battleMaster, this, monster, 3, 31); break;
+				case ConditionFactor.Poison:	resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_POISON); break;
+				case ConditionFactor.Blind:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_BLIND); break;
+				case ConditionFactor.Weak:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_WEAK); break;
+				case ConditionFactor.Seal:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_SEAL); break;
+				case ConditionFactor.Fear:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_FEAR); break;
+				case ConditionFactor.Stun:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_STUN); break;
+				case ConditionFactor.Flames:	resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_FLAMES); break;
+				case ConditionFactor.Freeze:	resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_FREEZE); break;
+				case ConditionFactor.Bind:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_BIND); break;
+				case ConditionFactor.Petrify:	resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_PETRIFY); break;
+				case ConditionFactor.Heat:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_HEAT);
+												resPowDwn = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_DULL_BIND_AURA, AbilityConditionDef.ABILITY_COND_HEAT); break;
+				case ConditionFactor.Cold:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_COLD);
+												resPowDwn = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_DULL_BIND_AURA, AbilityConditionDef.ABILITY_COND_COLD); break;
+				case ConditionFactor.Confusion:	resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_CONFUSION); break;
+				case ConditionFactor.Shock:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_SHOCK); break;
+				case ConditionFactor.Sleep:		resistCondition = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_SHORT, AbilityConditionDef.ABILITY_COND_SLEEP); break;
 				}
 			
 				// Resistance shortens the duration by a percentage. Resist 30 turns 10 s into 7 s.
@@ -839,7 +839,7 @@ namespace Rpg.Battle
 				Monster monster = battleMaster.LeaderMonster;
 				if (monster != null)
 				{
-					this.Ability.Affect(battleMaster, this, monster, 13, 38);	// 被ダメ処理
+					this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_MAX_GEAR_BURST_GAUGE, AbilityConditionDef.ABILITY_COND_DEAD_LINE);	// 被ダメ処理
 				}
 				if (Status.IsAlive == false && Status.IsCaptured == false)
 				{
@@ -859,7 +859,7 @@ namespace Rpg.Battle
 
 			// The ability returns a percentage of max life to heal at battle start. 20 on MaxLife
 			// 1500 heals 300.
-			int affRate = this.Ability.Affect(battleMaster, this, monster, 10, 40, Status.MaxLife);
+			int affRate = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_HP_UP, AbilityConditionDef.ABILITY_COND_ROUND_START, Status.MaxLife);
 			if (affRate != 0)
 			{
 				int value = Status.MaxLife * affRate / 100;
@@ -882,7 +882,7 @@ namespace Rpg.Battle
 				Rpg.Battle.Data.HunterProfile profile = Status.Profile;
 
 				// 状態異常無効の付与数
-				Status.ConditionShieldCount = this.Ability.Affect(battleMaster, this, monster, 36, 56);
+				Status.ConditionShieldCount = this.Ability.Affect(battleMaster, this, monster, AbilityAffectDef.ABILITY_AFFECT_CONDITION_SHIELD, AbilityConditionDef.ABILITY_COND_AFFECT_CONDITION);
 				
 				// 揃いエフェクト
 				Simulation.SimJsonGearBaseData armorBaseData = null;
@@ -1241,7 +1241,7 @@ namespace Rpg.Battle
 	        {
 	            // Applies only when life is exactly at maximum; one point of damage switches the
 	            // bonus off.
-	            ret = ret * (100 + this.Ability.Affect(null, this, monster, 5, 39, val)) / 100 ;
+	            ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_HP_MAX, val)) / 100 ;
 	        }
 
 	        // クエスト開始から指定時間経過毎攻撃力上昇
@@ -1249,17 +1249,17 @@ namespace Rpg.Battle
 			// Time since the round started, not since the quest started, is what is passed to the
 			// ability.
 			float diffTime = context.NowQuestTime - context.RoundStartTime;
-	        ret = ret * (100 + this.Ability.Affect(null, this, monster, 5, 41, diffTime, val )) / 100 ;
+	        ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ROUND_START_TERM, diffTime, val )) / 100 ;
 			
 			// ボスBbM時攻撃力上昇
 			if (monster.Status.Profile.baseData.fgType == 2)
 			{
-				ret = ret * (100 + this.Ability.Affect(null, this, monster, 5, 43, val)) / 100;
+				ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ENEMY_TYPE_FLY, val)) / 100;
 			}
 			// 雑魚BbM時攻撃力上昇
 			if (monster.Status.Profile.baseData.fgType == 1)
 			{
-				ret = ret * (100 + this.Ability.Affect(null, this, monster, 5, 44, val)) / 100;
+				ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ENEMY_TYPE_GROUND, val)) / 100;
 			}
 
 			return ret;
@@ -1278,7 +1278,7 @@ namespace Rpg.Battle
 	        // クエスト開始から指定時間経過毎防御力上昇
 			BattleContext context = BattleContext.Instance;
 			float diffTime = context.NowQuestTime - context.RoundStartTime;
-	        ret = ret * (100 + this.Ability.Affect(null, this, monster, 14, 41, diffTime, val )) / 100 ;
+	        ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_DEFENCE_UP, AbilityConditionDef.ABILITY_COND_ROUND_START_TERM, diffTime, val )) / 100 ;
 
 			return ret;
 		}
