@@ -106,7 +106,7 @@ namespace Rpg.Battle
 			}
 			// Combined gear burst also requires damage expression 11, the case in CalcDamageExp
 			// that uses isCombine.
-			return ChainComboCount >= BattleRules.Instance.needComboCountForCombineGearBurst && baseData.damageExp == 11;
+			return ChainComboCount >= BattleRules.Instance.needComboCountForCombineGearBurst && baseData.damageExp == DamageExpDef.DAMAGE_EXP_COMBINE_GEARBURST;
 		}
 
 		public int CalcHunterScore(Hunter hunter)
@@ -141,32 +141,32 @@ namespace Rpg.Battle
 			success = true;
 			directDamage = false;
 			switch (exp) {
-			case 2:		return hunter.Power(monster) * param1 + GetPower4MonsterAttribute(hunter, monster.Attribute, out attrDamage) * param2;
-			case 3:		return param1 + hunter.Status.Profile.hunterData.weapon.level * param2;
-			case 4:		return param1 + hunter.Power(monster) * param2;
-			case 5:		return param1 + GetPower4MonsterAttribute(hunter, monster.Attribute, out attrDamage) * param2;
-			case 11:	return (isCombine) ? param2 + hunter.Power(monster) * param3 : param1;
-			case 12:	return (monster.Status.Profile.baseData.classis == 1) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
-			case 13:	return (monster.Status.Profile.baseData.classis == 2) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
-			case 14:	return (monster.Status.Profile.baseData.classis == 3) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
-			case 15:	return (monster.Status.Profile.baseData.classis == 4) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
-			case 16:	return (monster.Status.Profile.baseData.classis == 5) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
-			case 101:	return ChainComboCount * param1 / 100;
-			case 102:	return param2;
-			case 103:	if (monster.Status.Profile.baseData.fgType != 2) { success = false; return 0; } return param1;
-			case 104:	if (monster.Status.Profile.baseData.fgType != 1) { success = false; return 0; } return param1;
-			case 105:	directDamage = true; return param1;
-			case 110:	return (param2 == 0) ? 0 : monster.Status.Life * param1 / param2;
+			case DamageExpDef.DAMAGE_EXP2:		return hunter.Power(monster) * param1 + GetPower4MonsterAttribute(hunter, monster.Attribute, out attrDamage) * param2;
+			case DamageExpDef.DAMAGE_EXP3:		return param1 + hunter.Status.Profile.hunterData.weapon.level * param2;
+			case DamageExpDef.DAMAGE_EXP4:		return param1 + hunter.Power(monster) * param2;
+			case DamageExpDef.DAMAGE_EXP5:		return param1 + GetPower4MonsterAttribute(hunter, monster.Attribute, out attrDamage) * param2;
+			case DamageExpDef.DAMAGE_EXP_COMBINE_GEARBURST:	return (isCombine) ? param2 + hunter.Power(monster) * param3 : param1;
+			case DamageExpDef.DAMAGE_EXP_BIRDBEAST:	return (monster.Status.Profile.baseData.classis == 1) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
+			case DamageExpDef.DAMAGE_EXP_INSECT:	return (monster.Status.Profile.baseData.classis == 2) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
+			case DamageExpDef.DAMAGE_EXP_AQUATIC:	return (monster.Status.Profile.baseData.classis == 3) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
+			case DamageExpDef.DAMAGE_EXP_DIVINEBEAST:	return (monster.Status.Profile.baseData.classis == 4) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
+			case DamageExpDef.DAMAGE_EXP_DRAGON:	return (monster.Status.Profile.baseData.classis == 5) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
+			case DamageExpDef.DAMAGE_EXP_PROPORTION_COMBO:	return ChainComboCount * param1 / 100;
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_HP:	return param2;
+			case DamageExpDef.DAMAGE_EXP_FLY:	if (monster.Status.Profile.baseData.fgType != 2) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_GROUND:	if (monster.Status.Profile.baseData.fgType != 1) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_50COMBO:	directDamage = true; return param1;
+			case DamageExpDef.DAMAGE_EXP_PROPORTION_HP:	return (param2 == 0) ? 0 : monster.Status.Life * param1 / param2;
 			// Integer division happens before the multiply, so param1 smaller than Life gives 0.
-			case 111:	return (monster.Status.Life == 0) ? 0 : param1 / monster.Status.Life * param2;
-			case 112:	return (param3 == 0) ? 0 : param1 + (monster.Status.MaxLife - monster.Status.Life) * param2 / param3;
+			case DamageExpDef.DAMAGE_EXP_INVERSE_PROPORTION_HP:	return (monster.Status.Life == 0) ? 0 : param1 / monster.Status.Life * param2;
+			case DamageExpDef.DAMAGE_EXP_PROPORTION_DAMAGE:	return (param3 == 0) ? 0 : param1 + (monster.Status.MaxLife - monster.Status.Life) * param2 / param3;
 			// Burst gauges are on a 100 scale. Example: a total of 250 with param1 40 gives 100.
-			case 113:	int burstGauge = 0; burstGauge += hunter.Status.GetBurstGauge(GearType.Weapon); burstGauge += hunter.Status.GetBurstGauge(GearType.Helmet); burstGauge += hunter.Status.GetBurstGauge(GearType.Armor); burstGauge += hunter.Status.GetBurstGauge(GearType.Gauntlet); return (int)(burstGauge / 100.0f * param1);
-			case 114:	return (int)(BattleContext.Instance.HasCoinSum / 100.0f * param1);
-			case 115:	if (!monster.Condition.Check(Monster.ConditionFactor.Sleep)) { success = false; return 0; } return param1;
-			case 116:	if (!monster.Condition.Check(Monster.ConditionFactor.Poison)) { success = false; return 0; } return param1;
-			case 117:	if (!monster.Condition.Check(Monster.ConditionFactor.Blind)) { success = false; return 0; } return param1;
-			case 118:	directDamage = true; return hunter.Status.Life;
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_BURSTGAGE:	int burstGauge = 0; burstGauge += hunter.Status.GetBurstGauge(GearType.Weapon); burstGauge += hunter.Status.GetBurstGauge(GearType.Helmet); burstGauge += hunter.Status.GetBurstGauge(GearType.Armor); burstGauge += hunter.Status.GetBurstGauge(GearType.Gauntlet); return (int)(burstGauge / 100.0f * param1);
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_GOLD:	return (int)(BattleContext.Instance.HasCoinSum / 100.0f * param1);
+			case DamageExpDef.DAMAGE_EXP_SLEEP:	if (!monster.Condition.Check(Monster.ConditionFactor.Sleep)) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_POISON:	if (!monster.Condition.Check(Monster.ConditionFactor.Poison)) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_BLIND:	if (!monster.Condition.Check(Monster.ConditionFactor.Blind)) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_HP:	directDamage = true; return hunter.Status.Life;
 			default:	return param1;
 			}
 		}
@@ -174,11 +174,11 @@ namespace Rpg.Battle
 		public int CalcConsumption(Hunter hunter, Monster monster, int exp, int param1, int param2, int param3, int param4)
 		{
 			switch (exp) {
-			case 105:	return 50;
+			case DamageExpDef.DAMAGE_EXP_50COMBO:	return 50;
 			// param1 is in hundredths of a percent of max life. Example: 500 gives 5%.
-			case 102:	return (int)(hunter.Status.MaxLife / 10000.0f * param1);
-			case 113:	return 0;
-			case 114:	return BattleContext.Instance.HasCoinSum;
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_HP:	return (int)(hunter.Status.MaxLife / 10000.0f * param1);
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_BURSTGAGE:	return 0;
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_GOLD:	return BattleContext.Instance.HasCoinSum;
 			}
 			return 0;
 		}

@@ -1193,7 +1193,7 @@ namespace Rpg.Battle
 					var isReduceAura    = false;
 					// A damageExp of 0 means no damage is computed here. The attack is sent as -1,
 					// the miss value.
-					if (gbBaseData.damageExp != 0)	// Special と Heal は Skip
+					if (gbBaseData.damageExp != DamageExpDef.DAMAGE_EXP_NONE)	// Special と Heal は Skip
 					{
 						bool _isCrt, _isHeal;
 
