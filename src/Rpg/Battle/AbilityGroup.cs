@@ -181,26 +181,26 @@ namespace Rpg.Battle
 				return hunter.Status.IsMyOwn;
 			case AbilityAffectCondType.IS_ON_PRO_0_10_MIN://オフェンスクエストに存在する時
 				// Quest property values 1 to 6 select the quest kinds in the comments.
-				return BattleContext.Instance.Property == 1;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_FIRE;
 			case AbilityAffectCondType.IS_ON_PRO_0_20_MIN://ディフェンスクエストに存在する時
-				return BattleContext.Instance.Property == 2;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_WATER;
 			case AbilityAffectCondType.IS_ON_PRO_0_30_MIN://リリーシュクエスト20分以下に存在する時
-				return BattleContext.Instance.Property == 3;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_WOOD;
 			case AbilityAffectCondType.IS_ON_PRO_11_30_MIN://リリーシュクエスト20到達以上に存在する時
-				return BattleContext.Instance.Property == 4;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_LIGHT;
 			case AbilityAffectCondType.IS_ON_PRO_20_40_MIN://ノンストップクエストに存在する時
-				return BattleContext.Instance.Property == 5;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_DARK;
 			case AbilityAffectCondType.IS_ON_PRO_20_50_MIN://難易度weekに存在する時
-				return BattleContext.Instance.Property == 6;
+				return BattleContext.Instance.Property == GameDef.ATTRIBUTE_UNATTRIBUTED;
 			case AbilityAffectCondType.IS_ON_WEAPON_STAFF://武器がランスの時
 				return weapon == BattleWeapon.Lance;
 			case AbilityAffectCondType.IS_ON_WEAPON_AX_BASTER://武器がダガーの時
 				return weapon == BattleWeapon.Dagger;
 			case AbilityAffectCondType.IS_ON_DEVIL://モンスタータイプが悪タイプの時
 				// Reads the monster without a null check, so these conditions need a monster.
-				return monster.Status.Profile.baseData.fgType == 2;
+				return monster.Status.Profile.baseData.fgType == GameDef.MONSTER_FG_TYPE_FLOATING;
 			case AbilityAffectCondType.IS_ON_FURY://モンスタータイプが怒っている時
-				return monster.Status.Profile.baseData.fgType == 1;
+				return monster.Status.Profile.baseData.fgType == GameDef.MONSTER_FG_TYPE_GROUND;
 			default:
 				break;
 			}

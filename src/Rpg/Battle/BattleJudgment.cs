@@ -153,8 +153,8 @@ namespace Rpg.Battle
 			case DamageExpDef.DAMAGE_EXP_DRAGON:	return (monster.Status.Profile.baseData.classis == 5) ? (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param3) : (param1 + hunter.Status.Profile.hunterData.gauntlet.level * param2);
 			case DamageExpDef.DAMAGE_EXP_PROPORTION_COMBO:	return ChainComboCount * param1 / 100;
 			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_HP:	return param2;
-			case DamageExpDef.DAMAGE_EXP_FLY:	if (monster.Status.Profile.baseData.fgType != 2) { success = false; return 0; } return param1;
-			case DamageExpDef.DAMAGE_EXP_GROUND:	if (monster.Status.Profile.baseData.fgType != 1) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_FLY:	if (monster.Status.Profile.baseData.fgType != GameDef.MONSTER_FG_TYPE_FLOATING) { success = false; return 0; } return param1;
+			case DamageExpDef.DAMAGE_EXP_GROUND:	if (monster.Status.Profile.baseData.fgType != GameDef.MONSTER_FG_TYPE_GROUND) { success = false; return 0; } return param1;
 			case DamageExpDef.DAMAGE_EXP_50COMBO:	directDamage = true; return param1;
 			case DamageExpDef.DAMAGE_EXP_PROPORTION_HP:	return (param2 == 0) ? 0 : monster.Status.Life * param1 / param2;
 			// Integer division happens before the multiply, so param1 smaller than Life gives 0.

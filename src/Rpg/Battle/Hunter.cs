@@ -1252,12 +1252,12 @@ namespace Rpg.Battle
 	        ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ROUND_START_TERM, diffTime, val )) / 100 ;
 			
 			// ボスBbM時攻撃力上昇
-			if (monster.Status.Profile.baseData.fgType == 2)
+			if (monster.Status.Profile.baseData.fgType == GameDef.MONSTER_FG_TYPE_FLOATING)
 			{
 				ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ENEMY_TYPE_FLY, val)) / 100;
 			}
 			// 雑魚BbM時攻撃力上昇
-			if (monster.Status.Profile.baseData.fgType == 1)
+			if (monster.Status.Profile.baseData.fgType == GameDef.MONSTER_FG_TYPE_GROUND)
 			{
 				ret = ret * (100 + this.Ability.Affect(null, this, monster, AbilityAffectDef.ABILITY_AFFECT_POWER_UP, AbilityConditionDef.ABILITY_COND_ENEMY_TYPE_GROUND, val)) / 100;
 			}
