@@ -1034,14 +1034,14 @@ namespace Rpg.Battle
 					monster.Condition.Check(Monster.ConditionFactor.Shock)) &&
 					!isWeakDamage)
 				{
-					subAction.SubAction = 0;
+					subAction.SubAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
 				}
 				else
 				{
 					subAction.SubAction = monster.Status.SubAction;
 				}
 
-				if (subAction.SubAction != 0 && actOrder != null)
+				if (subAction.SubAction != MonsterActionDef.MONSTER_SUBACTION_NONE && actOrder != null)
 				{
 					subAction.ActionType = actOrder.actionType;
 				}

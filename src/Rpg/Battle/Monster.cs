@@ -65,7 +65,7 @@ namespace Rpg.Battle
                 int actionFunc = (actionParam.actionFunc != 0) ? actionParam.actionFunc : actionParam.actionType;
                 switch (actionFunc)
                 {
-                    case 1:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_DOWNATTACK:
                     {
                         // One DownAttackState is shared by every type-1 action. Each entry only
                         // registers its action type and parameter on it.
@@ -80,39 +80,39 @@ namespace Rpg.Battle
                         component.AddAction(actionParam.actionType, actionParam.extraParam1);
                         break;
                     }
-                    case 1001:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_CAPTURE:
                         base.AddComponent(new CaptureState());
                         base.AddComponent(new SimpleCaptureState());
                         break;
 
-                    case 1003:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_THROW_HUNTER:
                         base.AddComponent(new CaptureState());
                         base.AddComponent(new ThrowHunterState());
                         break;
 
-                    case 1006:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_THRUST_THUNDER:
                         base.AddComponent(new CaptureState());
                         base.AddComponent(new ThrustThunderState());
                         break;
 
-                    case 1007:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_CAPTURE_SUCKER:
                         base.AddComponent(new CaptureState());
                         base.AddComponent(new CaptureSuckerState());
                         break;
 
-                    case 1008:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_SWALLOW_HUNTER:
                         base.AddComponent(new CaptureState());
                         base.AddComponent(new SwallowHunterState());
                         break;
 
-                    case 1002:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_CHILDGUARD:
                         base.AddComponent(new ChildGuardState());
                         // The child-guard flag is set once here and is not tied to any timer shown
                         // in this method.
                         this.ConditionFlag.SetCondition(new ConditionFlagSet<ConditionFlagFactor>.FactorInfo(new MonsterChildGuard()));
                         break;
 
-                    case 1005:
+                    case MonsterActionDef.MONSTER_ACTION_FUNC_SPAWN_PAWN:
                         base.AddComponent(new SpawnPawnState());
                         break;
                 }
@@ -431,31 +431,31 @@ namespace Rpg.Battle
                     int actionFunc = (actionParam.actionFunc != 0) ? actionParam.actionFunc : actionParam.actionType;
                     switch (actionFunc)
                     {
-                        case 1001:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_CAPTURE:
                             base.SetState(battleMaster, "OnSimpleCapture", new object[] { actionParam });
                             return;
 
-                        case 1003:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_THROW_HUNTER:
                             base.SetState(battleMaster, "OnThrowHunter", new object[] { actionParam });
                             return;
 
-                        case 1006:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_THRUST_THUNDER:
                             base.SetState(battleMaster, "OnThrustThunder", new object[] { actionParam });
                             return;
 
-                        case 1007:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_CAPTURE_SUCKER:
                             base.SetState(battleMaster, "OnCaptureSucker", new object[] { actionParam });
                             return;
 
-                        case 1008:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_SWALLOW_HUNTER:
                             base.SetState(battleMaster, "OnSwallowHunter", new object[] { actionParam });
                             return;
 
-                        case 1002:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_CHILDGUARD:
                             base.SetState(battleMaster, "OnChildGuard", new object[] { actionParam });
                             return;
 
-                        case 1005:
+                        case MonsterActionDef.MONSTER_ACTION_FUNC_SPAWN_PAWN:
                             base.SetState(battleMaster, "OnSpawnPawn", new object[] { actionParam });
                             return;
                     }
@@ -754,11 +754,11 @@ namespace Rpg.Battle
             // it.
             switch (this.Status.SubAction)
             {
-                case 1:
+                case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT:
                     this.View.ShowWeakPoint(this.Status.NowWeakPoint, false);
                     break;
 
-                case 4:
+                case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE:
                     this.View.ShowWeakPoint(this.Status.NowWeakPoint, true);
                     break;
 

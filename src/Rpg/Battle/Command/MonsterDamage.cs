@@ -377,7 +377,7 @@ namespace Rpg.Battle.Command
 				return;
 			}
 			// Sub action 3 skips damage and effects; only stun and the counter action below run.
-			if (this.SubAction != 3)
+			if (this.SubAction != MonsterActionDef.MONSTER_SUBACTION_COUNTER)
 			{
 				// Positive damage is a hit and negative is a miss; zero shows nothing.
 				if (this.Damage > 0)
@@ -398,7 +398,7 @@ namespace Rpg.Battle.Command
 						{
 							// Sub action 4 raises weak-point heart recovery by heartChanceZ
 							// percent.
-							bool isChance = this.SubAction == 4;
+							bool isChance = this.SubAction == MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE;
 							this.DispatchDropHeartWeak(battleMaster, hunter, isChance);
 						}
 						// Armor stops the hit from forcing the down or damaged state.

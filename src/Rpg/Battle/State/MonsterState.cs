@@ -617,7 +617,7 @@ namespace Rpg.Battle.State
         private void ResetStatus(Monster monster)
         {
             MonsterStatus monsterStatus = monster.Status;
-            monsterStatus.SubAction = 0;
+            monsterStatus.SubAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
             // Resetting puts the monster back on the ground, open to hits, with no sub-action and
             // the weak point hidden.
             monsterStatus.IsGround = true;

@@ -126,19 +126,19 @@ namespace Rpg.Battle.State
                         // For example, MaxLife 10000 at rate 15 gives a reaction damage of 1500.
                         monsterStatus.ReactionDamage = (monsterStatus.MaxLife * actionParam.reactionDamageRate) / 100;
 
-                        subAction = (monsterStatus.CheckHeartChance() == true) ? 4 : 1; // ハート出現フラグ.
+                        subAction = (monsterStatus.CheckHeartChance() == true) ? MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE : MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT; // ハート出現フラグ.
                     }
                     else if (actionParam.trapAffect >= 0)
                     {
-                        subAction = 2;  // 何か足場が崩れるフラグ.
+                        subAction = MonsterActionDef.MONSTER_SUBACTION_TRAPPING;  // 何か足場が崩れるフラグ.
                     }
                     else if (actionParam.counterAction != 0)
                     {
-                        subAction = 3;  // カウンター可能フラグ.
+                        subAction = MonsterActionDef.MONSTER_SUBACTION_COUNTER;  // カウンター可能フラグ.
                     }
                     else
                     {
-                        subAction = 0;
+                        subAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
                     }
 
                     monsterStatus.IsGround = (actionParam.startPos == 0);
@@ -324,7 +324,7 @@ namespace Rpg.Battle.State
                 int frame = (int)(monsterView.CurrentState.time * monsterView.CurrentState.clip.frameRate);
 
                 // サブアクション.
-                monsterStatus.SubAction = 0;
+                monsterStatus.SubAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
                 actionTermInfo.CheckFrame(frame, (f) => monsterStatus.SubAction = subAction);
 
                 // 位置切替.
