@@ -494,15 +494,15 @@ namespace Rpg.Battle
         {
             switch (this.temporaryAttribute)
             {
-                case 1:
+                case GameDef.ATTRIBUTE_FIRE:
                     animName = animName + "_fire";
                     break;
 
-                case 2:
+                case GameDef.ATTRIBUTE_WATER:
                     animName = animName + "_ice";
                     break;
 
-                case 3:
+                case GameDef.ATTRIBUTE_WOOD:
                     animName = animName + "_tree";
                     break;
             }
