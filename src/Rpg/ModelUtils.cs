@@ -19,11 +19,11 @@ namespace Rpg
 			int subId = gearId - mainId * 10000000;
 			switch( mainId )
 			{
-				case 101 :	// Head
+				case GameDef.GEAR_TYPE_G_HEAD :	// Head
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , isMale ? "m00" : "f10" );
-				case 102 :	// Body
+				case GameDef.GEAR_TYPE_G_BODY :	// Body
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , isMale ? "m01" : "f11" );
-				case 103 :	// Arm
+				case GameDef.GEAR_TYPE_G_ARM :	// Arm
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , isMale ? "m02" : "f12" );
 			}
 			// Any other kind, including a weapon id, gives null.
@@ -41,15 +41,15 @@ namespace Rpg
 			int subId = gearId - mainId * 10000000;
 			switch( mainId )
 			{
-				case 111 :	// SWORD
+				case GameDef.GEAR_TYPE_W_L_SWORD :	// SWORD
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , "sword00" );
-				case 112 :	// LANCE
+				case GameDef.GEAR_TYPE_W_LANCE :	// LANCE
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , "lance00" );
-				case 113 :	// HAMMER
+				case GameDef.GEAR_TYPE_W_HAMMER :	// HAMMER
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , "hammer00" );
-				case 114 :	// DAGGER
+				case GameDef.GEAR_TYPE_W_T_SWORD :	// DAGGER
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , "dagger00" );
-				case 115 :	// BOW
+				case GameDef.GEAR_TYPE_W_BOW :	// BOW
 					return	string.Format( "Prefabs/ht_{0:D7}_{1}" , subId , "bow00" );
 			}
 			// Armour ids and unknown kinds give null.
