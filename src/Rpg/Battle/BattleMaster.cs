@@ -1313,7 +1313,7 @@ namespace Rpg.Battle
 			subAction.TargetId = hunter.Id;
 			subAction.IsArmor  = myStatus.IsArmor || hunter.Condition.Check(Hunter.ConditionFactor.Armor);
 			subAction.CounterIndex = (isCounter ? myStatus.BiAttackIndex : Tuple<int, int>.Nil);
-			subAction.AffectRef    = (hitInfo.affectTarget == 0 || hitInfo.affectTarget == 1) ? hitInfo.affectRef : -1;
+			subAction.AffectRef    = (hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER || hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER_ALL) ? hitInfo.affectRef : -1;
 			subAction.Roulette     = roulette;
 
 			if (myStatus.IsGuard)
@@ -1430,7 +1430,7 @@ namespace Rpg.Battle
 				return;
 
 			// TargetはMonster以外なら無視
-			if (hitInfo.affectTarget != 2 && hitInfo.affectTarget != 3)
+			if (hitInfo.affectTarget != AffectDef.AFFECT_TARGET_MONSTER && hitInfo.affectTarget != AffectDef.AFFECT_TARGET_MONSTER_ALL)
 				return;
 
 			var affect        = Enqueue<MonsterAffect>();

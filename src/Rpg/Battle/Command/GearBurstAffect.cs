@@ -105,20 +105,20 @@ namespace Rpg.Battle.Command
 			bool result = false;
 			switch(affectTarget){
 			// Unknown target codes affect nothing and count as a miss.
-			case 0: // 自身。
+			case AffectDef.AFFECT_TARGET_HUNTER: // 自身。
 				result = battleMaster.AffectDp.Dispatch(battleMaster, hunter, hunter, Roulette, affect);
 				break;
-			case 1:	// 味方全員。
+			case AffectDef.AFFECT_TARGET_HUNTER_ALL:	// 味方全員。
 				foreach(Hunter target in battleMaster.HunterList){
 					// The flags are ORed so that a hit on any hunter counts as a success.
 					result |= battleMaster.AffectDp.Dispatch (battleMaster, hunter, target, Roulette, affect);
 				}
 				break;
-			case 2:	// リーダーモンスター。
+			case AffectDef.AFFECT_TARGET_MONSTER:	// リーダーモンスター。
 				Monster target2 = battleMaster.LeaderMonster;
 				result = battleMaster.AffectDp.Dispatch (battleMaster, hunter, target2, Roulette, affect);
 				break;
-			case 3:	// モンスター全体。
+			case AffectDef.AFFECT_TARGET_MONSTER_ALL:	// モンスター全体。
 				result = battleMaster.AffectDp.DispatchMonsterAll (battleMaster, hunter, Roulette, affect);
 				break;
 			}

@@ -100,7 +100,7 @@ namespace Rpg.Battle.Command
 			// monsters; any other value applies nothing.
 			switch (this.packet.affectTarget)
 			{
-			case 2:
+			case AffectDef.AFFECT_TARGET_MONSTER:
 				foreach (SimJsonMonsterAffectParamData affect in affectData.affects)
 				{
 					// Affect id 16 marks a quake; the camera shake runs once after all effects,
@@ -112,7 +112,7 @@ namespace Rpg.Battle.Command
 					affectDispatcher.Dispatch(battleMaster, monster, monster, (int)this.packet.roulette, affect.parameter, false);
 				}
 				break;
-			case 3:
+			case AffectDef.AFFECT_TARGET_MONSTER_ALL:
 				foreach (SimJsonMonsterAffectParamData affect in affectData.affects)
 				{
 					if (affect.parameter.affectId == 16)
