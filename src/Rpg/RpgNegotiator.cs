@@ -1372,7 +1372,7 @@ namespace Rpg
                     this.InvokeContinueSPID = this.UserSPID;
                     this.IsInvokeContinue = true;
                 }
-                else if (request.resCode == 32003)
+                else if (request.resCode == ResCode.RANKING_EVENT_QUEST_FINISH)
                 {
                     this.AbortType = AbortTypeEnum.ABORT_RANKING;
                 }

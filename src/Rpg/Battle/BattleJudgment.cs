@@ -292,11 +292,11 @@ namespace Rpg.Battle
 			switch (attr) {
 			// The result is a percentage: 200 is strong, 50 is weak and 100 is neutral. Attributes
 			// 1 to 3 form a cycle, and 4 and 5 counter each other.
-			case 1:	return (targetAttr == 3) ? 200 : (targetAttr == 2) ? 50 : 100;
-			case 2:	return (targetAttr == 1) ? 200 : (targetAttr == 3) ? 50 : 100;
-			case 3:	return (targetAttr == 2) ? 200 : (targetAttr == 1) ? 50 : 100;
-			case 4:	return (targetAttr == 5) ? 200 : 100;
-			case 5:	return (targetAttr == 4) ? 200 : 100;
+			case GameDef.ATTRIBUTE_FIRE:	return (targetAttr == GameDef.ATTRIBUTE_WOOD) ? 200 : (targetAttr == GameDef.ATTRIBUTE_WATER) ? 50 : 100;
+			case GameDef.ATTRIBUTE_WATER:	return (targetAttr == GameDef.ATTRIBUTE_FIRE) ? 200 : (targetAttr == GameDef.ATTRIBUTE_WOOD) ? 50 : 100;
+			case GameDef.ATTRIBUTE_WOOD:	return (targetAttr == GameDef.ATTRIBUTE_WATER) ? 200 : (targetAttr == GameDef.ATTRIBUTE_FIRE) ? 50 : 100;
+			case GameDef.ATTRIBUTE_LIGHT:	return (targetAttr == GameDef.ATTRIBUTE_DARK) ? 200 : 100;
+			case GameDef.ATTRIBUTE_DARK:	return (targetAttr == GameDef.ATTRIBUTE_LIGHT) ? 200 : 100;
 			}
 			return 100;
 		}
