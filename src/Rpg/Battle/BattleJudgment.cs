@@ -228,11 +228,11 @@ namespace Rpg.Battle
 			int defence = hunter.Defence(monster);
 			int defAttr = 0;
 			switch (attribute) {
-			case 1: defAttr = hunter.DefFire;	break;
-			case 2: defAttr = hunter.DefWater;	break;
-			case 3: defAttr = hunter.DefWood;	break;
-			case 4: defAttr = hunter.DefLight;	break;
-			case 5: defAttr = hunter.DefDark;	break;
+			case GameDef.ATTRIBUTE_FIRE: defAttr = hunter.DefFire;	break;
+			case GameDef.ATTRIBUTE_WATER: defAttr = hunter.DefWater;	break;
+			case GameDef.ATTRIBUTE_WOOD: defAttr = hunter.DefWood;	break;
+			case GameDef.ATTRIBUTE_LIGHT: defAttr = hunter.DefLight;	break;
+			case GameDef.ATTRIBUTE_DARK: defAttr = hunter.DefDark;	break;
 			}
 			if (isCritical) {
 				defence /= 2;
@@ -323,19 +323,19 @@ namespace Rpg.Battle
 			// Returns the hunter's elemental power that counters the monster's attribute, or 0
 			// with None when the hunter has none.
 			switch (monsterAttribute) {
-			case 1:
+			case GameDef.ATTRIBUTE_FIRE:
 				if (hunter.PowWater > 0) { attrDamage = AttrDamageType.Water; return hunter.PowWater; }
 				break;
-			case 2:
+			case GameDef.ATTRIBUTE_WATER:
 				if (hunter.PowWood > 0) { attrDamage = AttrDamageType.Wood; return hunter.PowWood; }
 				break;
-			case 3:
+			case GameDef.ATTRIBUTE_WOOD:
 				if (hunter.PowFire > 0) { attrDamage = AttrDamageType.Fire; return hunter.PowFire; }
 				break;
-			case 4:
+			case GameDef.ATTRIBUTE_LIGHT:
 				if (hunter.PowDark > 0) { attrDamage = AttrDamageType.Dark; return hunter.PowDark; }
 				break;
-			case 5:
+			case GameDef.ATTRIBUTE_DARK:
 				if (hunter.PowLight > 0) { attrDamage = AttrDamageType.Light; return hunter.PowLight; }
 				break;
 			}		

@@ -133,11 +133,11 @@ namespace Rpg.Battle
 				return;
 			}
 			switch (attr) {
-				case 1: attrIcon.spriteName = "spr_attribute_fire"; break;
-				case 2: attrIcon.spriteName = "spr_attribute_water"; break;
-				case 3: attrIcon.spriteName = "spr_attribute_wood"; break;
-				case 4: attrIcon.spriteName = "spr_attribute_light"; break;
-				case 5: attrIcon.spriteName = "spr_attribute_dark"; break;
+				case GameDef.ATTRIBUTE_FIRE: attrIcon.spriteName = "spr_attribute_fire"; break;
+				case GameDef.ATTRIBUTE_WATER: attrIcon.spriteName = "spr_attribute_water"; break;
+				case GameDef.ATTRIBUTE_WOOD: attrIcon.spriteName = "spr_attribute_wood"; break;
+				case GameDef.ATTRIBUTE_LIGHT: attrIcon.spriteName = "spr_attribute_light"; break;
+				case GameDef.ATTRIBUTE_DARK: attrIcon.spriteName = "spr_attribute_dark"; break;
 			}
 		}
 
