@@ -227,9 +227,9 @@ namespace Rpg.Battle{
 				case Debug.MonsterInfoMenu.InfoType.Action:
 					switch (monster.Status.SubAction) {
 					// SubAction values 1 and 4 both show as WeakPoint.
-					case 1: case 4:	monster.View.Name = "WeakPoint";	break;
-					case 2:			monster.View.Name = "Trap";			break;
-					case 3:			monster.View.Name = "Counter";		break;
+					case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT: case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE:	monster.View.Name = "WeakPoint";	break;
+					case MonsterActionDef.MONSTER_SUBACTION_TRAPPING:			monster.View.Name = "Trap";			break;
+					case MonsterActionDef.MONSTER_SUBACTION_COUNTER:			monster.View.Name = "Counter";		break;
 					default:		monster.View.Name = string.Empty;	break;
 					}
 					break;

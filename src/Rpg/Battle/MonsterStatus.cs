@@ -239,8 +239,8 @@ namespace Rpg.Battle
                 {
                     switch (SubAction)
                     {
-                        case 1:
-                        case 4:
+                        case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT:
+                        case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE:
                             {//「怯みは尻尾」になった為、searchIDを現在の弱点に合わせる
                                 // Only sub actions 1 and 4 map to a part, found by matching
                                 // partsType to NowWeakPoint; no match returns null.

@@ -564,8 +564,8 @@ namespace Rpg.Battle.Command
 			// flinch, 3 a counter attack.
 			switch (this.SubAction)
 			{
-			case 1:
-			case 4:
+			case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT:
+			case MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE:
 				status.ReactionDamage -= this.Damage;
 				// The reaction fires once the damage taken reaches the threshold; a named state
 				// change takes priority over the reaction attack.
@@ -584,7 +584,7 @@ namespace Rpg.Battle.Command
 					}
 				}
 				break;
-			case 2:
+			case MonsterActionDef.MONSTER_SUBACTION_TRAPPING:
 			{
 				SimJsonMonsterAffectData affectData = AffectBaseData.Instance.GetAffectData(actionParam.trapAffect);
 				foreach (SimJsonMonsterAffectParamData affect in affectData.affects)
@@ -599,7 +599,7 @@ namespace Rpg.Battle.Command
 				}
 				break;
 			}
-			case 3:
+			case MonsterActionDef.MONSTER_SUBACTION_COUNTER:
 				if (actionParam.counterAction != 0)
 				{
 					monster.SetState(battleMaster, "OnAttack", new object[]
