@@ -954,26 +954,26 @@ namespace Rpg.Battle
 
 			if (isCounter)
 			{
-				var subAction = Enqueue<SubstituteMonsterDamage>();
+				var damageCommand = Enqueue<SubstituteMonsterDamage>();
 
-				subAction.AttackerId  = hunter.Id;
-				subAction.Damage      = tmpDamage;
+				damageCommand.AttackerId  = hunter.Id;
+				damageCommand.Damage      = tmpDamage;
 			}
 			else
 			{
-				var subAction = Enqueue<MonsterDamage>();
+				var damageCommand = Enqueue<MonsterDamage>();
 
-				subAction.AttackerId = hunter.Id;
-				subAction.Damage     = tmpDamage;
-				subAction.Life       = Mathf.Max(0, MonsterCommon.Life - tmpDamage);	// Monster의 상태는 별로도 동기화하지 않으므로 미리 감소
-				subAction.AttrDamage = attrDmg;
-				subAction.IsCritical = isCritical;
-				subAction.IsReduceAura = isReduceAura;
-				subAction.ComboCount = myStatus.ComboCount;
-				subAction.IsSpAttack   = isSpAttack;
-				subAction.IsArmor    = monster.Status.IsArmor || monster.Condition.Check(Monster.ConditionFactor.Armor);
-				subAction.IsMaxGrade   = isMaxGrade;
-				subAction.State   = Judgment.SelectWithRoulette(new [] { hitInfo.downRate, hitInfo.shrinkRate });
+				damageCommand.AttackerId = hunter.Id;
+				damageCommand.Damage     = tmpDamage;
+				damageCommand.Life       = Mathf.Max(0, MonsterCommon.Life - tmpDamage);	// Monster의 상태는 별로도 동기화하지 않으므로 미리 감소
+				damageCommand.AttrDamage = attrDmg;
+				damageCommand.IsCritical = isCritical;
+				damageCommand.IsReduceAura = isReduceAura;
+				damageCommand.ComboCount = myStatus.ComboCount;
+				damageCommand.IsSpAttack   = isSpAttack;
+				damageCommand.IsArmor    = monster.Status.IsArmor || monster.Condition.Check(Monster.ConditionFactor.Armor);
+				damageCommand.IsMaxGrade   = isMaxGrade;
+				damageCommand.State   = Judgment.SelectWithRoulette(new [] { hitInfo.downRate, hitInfo.shrinkRate });
 
 				addStun  = addStun  * (100 + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_ENHANCE, AbilityConditionDef.ABILITY_COND_GIVE_STUNRATE, addStun)) / 100;
 				// Tolerance is a percentage that reduces the gain. For example, stun 10 at
@@ -981,8 +981,8 @@ namespace Rpg.Battle
 				addStun  = Mathf.Max(1, addStun * (100 - monster.StunTolerance) / 100);
 				addAngry = Mathf.Max(1, addAngry * (100 - monster.AngryTolerance) / 100);
 
-				subAction.AddStun = addStun;
-				subAction.AddGb   = addGb;
+				damageCommand.AddStun = addStun;
+				damageCommand.AddGb   = addGb;
 
 				// Anger decays by reduceAngryGaugePer per second since ReduceAngryStartTime. If
 				// the decay has already used up the estimate, the clock restarts and the estimate
@@ -996,30 +996,30 @@ namespace Rpg.Battle
 					// no reduce
 					MonsterCommon.ReduceAngryStartTime = context.NowQuestTime;
 					MonsterCommon.EstimateAngryRate = addAngry;
-					subAction.AngryRate  = addAngry;
+					damageCommand.AngryRate  = addAngry;
 				}
 				else
 				{
 					MonsterCommon.EstimateAngryRate += addAngry;
-					subAction.AngryRate  = MonsterCommon.EstimateAngryRate - reduceAngry;
+					damageCommand.AngryRate  = MonsterCommon.EstimateAngryRate - reduceAngry;
 				}
-				subAction.StunRate   = MonsterCommon.StunRate + addStun;		// Monster의 상태는 별로도 동기화하지 않으므로 미리 증가
+				damageCommand.StunRate   = MonsterCommon.StunRate + addStun;		// Monster의 상태는 별로도 동기화하지 않으므로 미리 증가
 				// ヒットストップ 중에 다운 상태가 끝나서 ProceedTime()에서 스턴 계산이 되는 경우
 				// 몬스터가 처음으로 얻은 스턴은 스턴 상태가 되지 않지만 두번째 이후는 스턴이 적용됨.
 				// 이 불일치를 해결함
-				subAction.IsStun  = monster.Condition.IsInactive(Monster.ConditionFactor.Stun) &&
+				damageCommand.IsStun  = monster.Condition.IsInactive(Monster.ConditionFactor.Stun) &&
 									 !(MonsterCommon.StunRate < rule.stunGaugeMax);
 
 				var isWeakDamage = (monster.Status.SubAction == MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT ||
 								   monster.Status.SubAction == MonsterActionDef.MONSTER_SUBACTION_WEAKPOINT_CHANCE);
-				subAction.IsWeakDamage = isWeakDamage;
+				damageCommand.IsWeakDamage = isWeakDamage;
 
-				if (subAction.Damage >= 0)
+				if (damageCommand.Damage >= 0)
 				{
 					// ミスはコンボ数に含めない
 					Judgment.ChainComboCount++;
 				}
-				subAction.ChainComboCount = Judgment.ChainComboCount;
+				damageCommand.ChainComboCount = Judgment.ChainComboCount;
 
 				var orderAtkId      = monster.Status.OrderAttackId;
 				var atkCount        = monster.Status.OrderAttackCount;
@@ -1034,25 +1034,25 @@ namespace Rpg.Battle
 					monster.Condition.Check(Monster.ConditionFactor.Shock)) &&
 					!isWeakDamage)
 				{
-					subAction.SubAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
+					damageCommand.SubAction = MonsterActionDef.MONSTER_SUBACTION_NONE;
 				}
 				else
 				{
-					subAction.SubAction = monster.Status.SubAction;
+					damageCommand.SubAction = monster.Status.SubAction;
 				}
 
-				if (subAction.SubAction != MonsterActionDef.MONSTER_SUBACTION_NONE && actOrder != null)
+				if (damageCommand.SubAction != MonsterActionDef.MONSTER_SUBACTION_NONE && actOrder != null)
 				{
-					subAction.ActionType = actOrder.actionType;
+					damageCommand.ActionType = actOrder.actionType;
 				}
 				else
 				{
-					subAction.ActionType = 0;
+					damageCommand.ActionType = 0;
 				}
 
-				subAction.Roulette = Judgment.PlayRoulette();
+				damageCommand.Roulette = Judgment.PlayRoulette();
 
-				subAction.ClearHeartNum();
+				damageCommand.ClearHeartNum();
 				if (heartNum > 0)
 				{
 					// 大ダメージのカウンターを喰らったらいろいろと怖い……
@@ -1075,9 +1075,9 @@ namespace Rpg.Battle
 						{
 							int killCapacity = UnityEngine.Random.Range(0, heartNum);
 							heartNum -= killCapacity;
-							subAction.SetHeartNum(_aliveHunterList[i].Id, killCapacity);
+							damageCommand.SetHeartNum(_aliveHunterList[i].Id, killCapacity);
 						}
-						subAction.SetHeartNum(_aliveHunterList[i].Id, heartNum);
+						damageCommand.SetHeartNum(_aliveHunterList[i].Id, heartNum);
 					}
 				}
 				BiAttackData.ComboInfo comboData = myStatus.BiAttackData.GetCombo(myStatus.BiAttackIndex);
@@ -1089,7 +1089,7 @@ namespace Rpg.Battle
 						// Weak-point hearts are the combo's addHeart scaled by the option percent.
 						// For example, 10 at 150 percent gives 15.
 						var mstHeart = comboData.addHeart * option.addHeartRate / 100;
-						subAction.SetWeakHeartNum(mstHeart);
+						damageCommand.SetWeakHeartNum(mstHeart);
 					}
 					bool isWeaponAffect = false;
 					if (tmpDamage > 0)	// ミスの時は[WeaponAffect]失効
@@ -1116,14 +1116,14 @@ namespace Rpg.Battle
 							}
 						}
 					}
-					subAction.IsAffect = isWeaponAffect;
+					damageCommand.IsAffect = isWeaponAffect;
 				}
 				else
 				{
-					subAction.IsAffect = false;
+					damageCommand.IsAffect = false;
 				}
 
-				subAction.Execute(this);
+				damageCommand.Execute(this);
 			}
 
 			hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_POISON, AbilityConditionDef.ABILITY_COND_GIVE_DAMAGE);
@@ -1296,29 +1296,29 @@ namespace Rpg.Battle
 
 			// コンバート先
 			var isCounter = String.Equals (hunter.NowState, "OnCounter");
-			var subAction = Enqueue<HunterDamage>();
-			subAction.AttackNo = attackNo;
+			var damageCommand = Enqueue<HunterDamage>();
+			damageCommand.AttackNo = attackNo;
 			// A counter stance or isForce makes the hit land even through invincibility. A hit
 			// rate of 0 is never damage and is not counted as an attack taken.
-			subAction.IsDamaged = (isForce || isCounter || !myStatus.IsInvincible);
+			damageCommand.IsDamaged = (isForce || isCounter || !myStatus.IsInvincible);
 			if (hitInfo.rate == 0)
 			{
-				subAction.IsDamaged = false;
+				damageCommand.IsDamaged = false;
 			}
 			else if (hunter.Status.IsMyOwn)
 			{
 				BattleContext.Instance.MonsterAttackedNum++;
 			}
-			subAction.AttackerId   = monster.Id;
-			subAction.TargetId = hunter.Id;
-			subAction.IsArmor  = myStatus.IsArmor || hunter.Condition.Check(Hunter.ConditionFactor.Armor);
-			subAction.CounterIndex = (isCounter ? myStatus.BiAttackIndex : Tuple<int, int>.Nil);
-			subAction.AffectRef    = (hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER || hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER_ALL) ? hitInfo.affectRef : -1;
-			subAction.Roulette     = roulette;
+			damageCommand.AttackerId   = monster.Id;
+			damageCommand.TargetId = hunter.Id;
+			damageCommand.IsArmor  = myStatus.IsArmor || hunter.Condition.Check(Hunter.ConditionFactor.Armor);
+			damageCommand.CounterIndex = (isCounter ? myStatus.BiAttackIndex : Tuple<int, int>.Nil);
+			damageCommand.AffectRef    = (hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER || hitInfo.affectTarget == AffectDef.AFFECT_TARGET_HUNTER_ALL) ? hitInfo.affectRef : -1;
+			damageCommand.Roulette     = roulette;
 
 			if (myStatus.IsGuard)
 			{
-				subAction.IsGuard     = true;
+				damageCommand.IsGuard     = true;
 
 				// A just guard needs the guard to have been raised for less than
 				// justGuardAcceptTime. AI hunters can also be flagged as just-guarding directly.
@@ -1327,12 +1327,12 @@ namespace Rpg.Battle
 				{
 					justGuard |= myStatus.IsJustGuard;
 				}
-				subAction.IsJustGuard = justGuard;
+				damageCommand.IsJustGuard = justGuard;
 			}
 			else
 			{
-				subAction.IsGuard     = false;
-				subAction.IsJustGuard = false;
+				damageCommand.IsGuard     = false;
+				damageCommand.IsJustGuard = false;
 
 				if (hunter.Ability.HasAbility(monster, 37, 90))
 				{
@@ -1342,10 +1342,10 @@ namespace Rpg.Battle
 						var result = Judgment.DecideWithRoulette(Judgment.PlayRoulette(), ability.affectRate);
 						if (result)
 						{
-							subAction.IsGuard = true;
+							damageCommand.IsGuard = true;
 							if (ability.param1 == 2)
 							{
-								subAction.IsJustGuard = true;
+								damageCommand.IsJustGuard = true;
 							}
 						}
 					}
@@ -1361,27 +1361,27 @@ namespace Rpg.Battle
 				hunter.Condition.Check(Hunter.ConditionFactor.Quake)  ||
 				hunter.Condition.Check(Hunter.ConditionFactor.Petrify))
 			{
-				subAction.IsGuard		= false;
-				subAction.IsJustGuard	= false;
+				damageCommand.IsGuard		= false;
+				damageCommand.IsJustGuard	= false;
 			}
 			// ステータスを見て判定
-			if (hitInfo.guard == 2 || (hitInfo.guard == 1 && !subAction.IsJustGuard))
+			if (hitInfo.guard == 2 || (hitInfo.guard == 1 && !damageCommand.IsJustGuard))
 			{
-				subAction.IsGuard     = false;
-				subAction.IsJustGuard = false;
+				damageCommand.IsGuard     = false;
+				damageCommand.IsJustGuard = false;
 			}
 
-			if (subAction.IsDamaged)
+			if (damageCommand.IsDamaged)
 			{
-				subAction.State   = Judgment.SelectWithRoulette(new [] { hitInfo.downRate, hitInfo.shrinkRate });
+				damageCommand.State   = Judgment.SelectWithRoulette(new [] { hitInfo.downRate, hitInfo.shrinkRate });
 
 				bool isCritical      = false;
 
 				if (!isForce && monster.Condition.Check(Monster.ConditionFactor.Blind) &&
 					Judgment.DecideWithRoulette(Judgment.PlayRoulette(), monster.Condition.GetEffectValue(Monster.ConditionFactor.Blind)))
 				{
-					subAction.Life    = myStatus.Life;
-					subAction.Damage  = -1;
+					damageCommand.Life    = myStatus.Life;
+					damageCommand.Damage  = -1;
 				}
 				else
 				{
@@ -1389,7 +1389,7 @@ namespace Rpg.Battle
 					int tmpDamage       = Judgment.CalcHunterDamage(monster, hunter, hitInfo.attribute, hitInfo.rate, isCritical);
 
 					// guard increase rate
-					int guardRedu       = subAction.IsGuard ? hunter.DmgRedu(monster) : 0;
+					int guardRedu       = damageCommand.IsGuard ? hunter.DmgRedu(monster) : 0;
 					int damageRedu      = guardRedu + hunter.Ability.Affect(this, hunter, monster, AbilityAffectDef.ABILITY_AFFECT_DAMAGE_REDUCE, AbilityConditionDef.ABILITY_COND_RECEIVE_DAMAGE, guardRedu);
 					if (hunter.Status.Life == hunter.Status.MaxLife)
 					{
@@ -1400,28 +1400,28 @@ namespace Rpg.Battle
 					// before the cap applies.
 					damageRedu          = Mathf.Min(damageRedu, 100);
 					tmpDamage           = tmpDamage * (100 - damageRedu) / 100;
-					tmpDamage           = subAction.IsJustGuard ? 0 : Mathf.Max(1, tmpDamage);
+					tmpDamage           = damageCommand.IsJustGuard ? 0 : Mathf.Max(1, tmpDamage);
 					tmpDamage           = Mathf.Min(tmpDamage, rule.hunterDamageTakenCap);
 
-					subAction.Damage    = tmpDamage;
-					subAction.Life      = Mathf.Max(0, myStatus.Life - tmpDamage);	// Hunterの状態は別途同期しないので事前に減らす
+					damageCommand.Damage    = tmpDamage;
+					damageCommand.Life      = Mathf.Max(0, myStatus.Life - tmpDamage);	// Hunterの状態は別途同期しないので事前に減らす
 				}
 
-				subAction.IsCritical = isCritical;
+				damageCommand.IsCritical = isCritical;
 			}
 			else
 			{
 				// A hit that is not applied still sends the current life unchanged, so receivers
 				// do not change this hunter's HP.
-				subAction.State    = 0;	// Down
-				subAction.Life         = myStatus.Life;
-				subAction.Damage       = 0;
-				subAction.IsCritical   = false;
+				damageCommand.State    = 0;	// Down
+				damageCommand.Life         = myStatus.Life;
+				damageCommand.Damage       = 0;
+				damageCommand.IsCritical   = false;
 			}
 
-			subAction.Execute(this);
+			damageCommand.Execute(this);
 
-			return subAction.Damage;
+			return damageCommand.Damage;
 		}
 
 		public void JudgeMonsterAffect(Monster monster, SimJsonMonsterAttackHitInfo hitInfo)
