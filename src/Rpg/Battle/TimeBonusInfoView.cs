@@ -49,7 +49,7 @@ namespace Rpg.Battle
 		/// Starts at -1 so the first UpdateView always redraws, because no real time value equals
 		/// it.
 		/// </summary>
-		private int seconds = -1;
+		private int shownMs = -1;
 		/// <summary>
 		/// Once hiding has started, it never resets, so the view stops updating for good.
 		/// </summary>
@@ -139,23 +139,23 @@ namespace Rpg.Battle
 				}
 			}
 
-			if (forceUpdate || seconds != totalTime)
+			if (forceUpdate || shownMs != totalTime)
 			{
-				int startSec = 0;
-				int endSec = 0;
-				// Scans from the last entry down to find the first time still ahead. startSec ends
+				int startMs = 0;
+				int endMs = 0;
+				// Scans from the last entry down to find the first time still ahead. startMs ends
 				// as the time of the stage before it, or 0.
 				int i = timeBonusData.Length - 1;
 
 				for (; i >= 0; i--)
 				{
-					endSec = timeBonusData[i].time;
-					if (milliSeconds < endSec)
+					endMs = timeBonusData[i].time;
+					if (milliSeconds < endMs)
 					{
 						break;
 					}
 
-					startSec = endSec;
+					startMs = endMs;
 				}
 
 				if (this.foreGauge != null)
@@ -164,9 +164,9 @@ namespace Rpg.Battle
 					{
 						// Fill is the share of the current stage left. For example, stage 10000 to
 						// 20000 ms at 12500 ms gives 7500 / 10000 = 0.75.
-						int totalSec = endSec - milliSeconds;
-						totalTime = totalSec;
-						dispTimeGauge.value = ((float)totalSec) / (endSec - startSec);
+						int stageLeftMs = endMs - milliSeconds;
+						totalTime = stageLeftMs;
+						dispTimeGauge.value = ((float)stageLeftMs) / (endMs - startMs);
 
 						BattleRules.TimeBonusRule rule = BattleRules.Instance.GetTimeBonusRule(timeBonusData[i].color);
 						if (rule != null)
@@ -215,15 +215,15 @@ namespace Rpg.Battle
 					}
 				}
 
-				// seconds keeps the unrounded milliseconds, so the redraw check compares
+				// shownMs keeps the unrounded milliseconds, so the redraw check compares
 				// milliseconds.
-				seconds = totalTime;
+				shownMs = totalTime;
 				// Rounds up to whole seconds. For example, 1 ms shows 00:01 and 61000 ms shows
 				// 01:01.
 				totalTime = totalTime + 999;
 
-				int ms = totalTime / 1000;
-				string tmp = string.Format("{0:D2}:{1:D2}", ms / 60, ms % 60);
+				int wholeSeconds = totalTime / 1000;
+				string tmp = string.Format("{0:D2}:{1:D2}", wholeSeconds / 60, wholeSeconds % 60);
 
 				dispBonusTime.text = tmp;
 				dispShadowTime.text = tmp;
