@@ -115,8 +115,8 @@ namespace Rpg.Battle.Command
 				}
 				break;
 			case AffectDef.AFFECT_TARGET_MONSTER:	// リーダーモンスター。
-				Monster target2 = battleMaster.LeaderMonster;
-				result = battleMaster.AffectDp.Dispatch (battleMaster, hunter, target2, Roulette, affect);
+				Monster leaderMonster = battleMaster.LeaderMonster;
+				result = battleMaster.AffectDp.Dispatch (battleMaster, hunter, leaderMonster, Roulette, affect);
 				break;
 			case AffectDef.AFFECT_TARGET_MONSTER_ALL:	// モンスター全体。
 				result = battleMaster.AffectDp.DispatchMonsterAll (battleMaster, hunter, Roulette, affect);

@@ -34,10 +34,10 @@ namespace Rpg.Battle.Command
             Hunter hunter = battleMaster.GetBattler(this.Id) as Hunter;
             if (hunter != null && hunter.Status.IsAlive)
             {
-                HunterStatus status2 = hunter.Status;
+                HunterStatus status = hunter.Status;
                 // The end is refused during an action that can't be cancelled, just as begin and
                 // continue are.
-                if ((status2.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
+                if ((status.NowActionPolicy & HunterStatus.ActionPolicy.NoCancelAction) == 0)
                 {
                     hunter.SetState(battleMaster, "OnContinuousEnd");
                 }
