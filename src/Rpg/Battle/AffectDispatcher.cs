@@ -695,7 +695,7 @@ namespace Rpg.Battle {
 			int affectRate,
 			int affectValue,
 			float affectTime,
-			bool tf,
+			bool isUp,
 			bool isForce) {
 
 			var judgment = battleMaster.Judgment;
@@ -710,7 +710,7 @@ namespace Rpg.Battle {
 				command.Factor = factor;
 				// Status tells the command whether this is an up (true) or a down (false) entry.
 				// The sign of EffectValue already matches it.
-				command.Status = tf;
+				command.Status = isUp;
 				command.EffectValue = affectValue;
 				command.EffectTime = affectTime;
 			}
@@ -801,7 +801,7 @@ namespace Rpg.Battle {
 			Hunter target,
 			int roulette,
 			int affectRate,
-			bool tf,
+			bool isUp,
 			bool isForce) {
 
 			var judgment = battleMaster.Judgment;
@@ -810,9 +810,9 @@ namespace Rpg.Battle {
 				var command = battleMaster.Enqueue<Command.HunterClearBuffStatus>();
 				command.AffecterId =  affecter != null ? affecter.Id : -1;
 				command.TargetId = target.Id;
-				// The tf flag picks which group to clear: true clears every up buff, false clears
+				// The isUp flag picks which group to clear: true clears every up buff, false clears
 				// every down buff. A command never sets both.
-				if(tf) {
+				if(isUp) {
 					command.IsAllUpFactor = true;
 				}
 				else {
@@ -1208,7 +1208,7 @@ namespace Rpg.Battle {
 			int affectRate,
 			int affectValue,
 			float affectTime,
-			bool tf,
+			bool isUp,
 			bool isForce) {
 
 			var judgment = battleMaster.Judgment;
@@ -1218,7 +1218,7 @@ namespace Rpg.Battle {
 				command.AffecterId =  affecter != null ? affecter.Id : -1;
 				command.TargetId = target.Id;
 				command.Factor = factor;
-				command.Status = tf;
+				command.Status = isUp;
 				command.EffectValue = affectValue;
 				command.EffectTime = affectTime;
 			}
@@ -1309,7 +1309,7 @@ namespace Rpg.Battle {
 			Monster target,
 			int roulette,
 			int affectRate,
-			bool tf,
+			bool isUp,
 			bool isForce) {
 
 			var judgment = battleMaster.Judgment;
@@ -1320,7 +1320,7 @@ namespace Rpg.Battle {
 				command.TargetId = target.Id;
 				// This uses the same rule as the hunter version: true clears all up buffs, false
 				// clears all down buffs.
-				if(tf) {
+				if(isUp) {
 					command.IsAllUpFactor = true;
 				}
 				else {
