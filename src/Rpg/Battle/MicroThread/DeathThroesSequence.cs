@@ -29,9 +29,9 @@ namespace Rpg.Battle.MicroThread {
 				// Both effects are stepped once per frame together; the sequence ends when neither
 				// has work left.
 				while (isLoop) {
-					var tf1 = deathThroesEffect.MoveNext();
-					var tf2 = finishEffect != null ? finishEffect.MoveNext() : false;
-					isLoop = tf1 || tf2;
+					var throesRunning = deathThroesEffect.MoveNext();
+					var finishRunning = finishEffect != null ? finishEffect.MoveNext() : false;
+					isLoop = throesRunning || finishRunning;
 					yield return null;
 				}
 			}
