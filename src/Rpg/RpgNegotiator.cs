@@ -1321,20 +1321,20 @@ namespace Rpg
                         metricsed = true;
                         return;
                     }
-                    float realtimeSinceStartup = (float) Marshal.PtrToStructure(dataPtr, typeof(float));
-                    float num2 = Time.realtimeSinceStartup - realtimeSinceStartup;
+                    float echoedSendTime = (float) Marshal.PtrToStructure(dataPtr, typeof(float));
+                    float pingTime = Time.realtimeSinceStartup - echoedSendTime;
                     metricsLoop++;
-                    this.myPingMetrics.aveTime += (num2 - this.myPingMetrics.aveTime) / ((float) metricsLoop);
-                    if ((this.myPingMetrics.minTime == 0f) || (this.myPingMetrics.minTime > num2))
+                    this.myPingMetrics.aveTime += (pingTime - this.myPingMetrics.aveTime) / ((float) metricsLoop);
+                    if ((this.myPingMetrics.minTime == 0f) || (this.myPingMetrics.minTime > pingTime))
                     {
-                        this.myPingMetrics.minTime = num2;
+                        this.myPingMetrics.minTime = pingTime;
                     }
-                    if ((this.myPingMetrics.maxTime == 0f) || (this.myPingMetrics.maxTime < num2))
+                    if ((this.myPingMetrics.maxTime == 0f) || (this.myPingMetrics.maxTime < pingTime))
                     {
-                        this.myPingMetrics.maxTime = num2;
+                        this.myPingMetrics.maxTime = pingTime;
                     }
-                    this.myPingMetrics.overFlag = (this.myPingMetrics.overFlag << 1) | ((num2 > this.OverTime) ? 1u : 0u);
-                    Utils.Log("MyPingMetrics Ping : {0} OverFlag : {1:X8}", new object[] { num2, this.myPingMetrics.overFlag });
+                    this.myPingMetrics.overFlag = (this.myPingMetrics.overFlag << 1) | ((pingTime > this.OverTime) ? 1u : 0u);
+                    Utils.Log("MyPingMetrics Ping : {0} OverFlag : {1:X8}", new object[] { pingTime, this.myPingMetrics.overFlag });
                     this.spClient.SendDataInRoom(this.DataChannel, 0x69, this.myPingMetrics, metricsSize, SPE_MULTICAST_MODE.SPE_MULTICAST_ALL_GS, null);
                     metricsed = true;
                 })))
