@@ -26,45 +26,45 @@ namespace Rpg.Battle
 				// Exact ids are checked first; any other id falls back to grouping by its leading
 				// digit.
 				switch(dropItem.Value1){
-				case 10000002:
+				case ItemDef.GEAR_RAINBOW:
 					// ルビー
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_gear_rainbow" );
 					break;
-				case 10000004:
+				case ItemDef.GEAR_SILVER:
 					// 銀歯車
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_gear_silver" );
 					break;
-				case 20000001:
+				case ItemDef.POT_STAMINA:
 					// スタミナ
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_stamina" );
 					break;
-				case 20000003:
+				case ItemDef.GACHA_PREMIUM:
 					// チケット
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_ticket" );
 					break;
-				case 20000004:
+				case ItemDef.KEY_GOLD:
 					// ゴールドの鍵
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_key_gold" );
 					break;
-				case 20000005:
+				case ItemDef.KEY_PLATINUM:
 					// プラチナの鍵
 					PlaceItemChip( prefab1, placeHolders[index], "item_icon_key_platinum" );
 					break;
 				default:
 					// Integer division by ten million keeps the leading digit, e.g. 30000005 /
 					// 10000000 = 3.
-					switch(dropItem.Value1 / 10000000)
+					switch(dropItem.Value1 / GameDef.ID_TYPE_DIV)
 					{
-					case 3:
+					case GameDef.ID_TYPE_ORB:
 						// 宝玉
 						PlaceItemChip( prefab2, placeHolders[index], ( dropItem.Value2 < 1 ) ? "spr_orb_1" : ( (dropItem.Value2 < 2 ) ? "spr_orb_2" : "spr_orb_3") );
 						break;
-					case 4:
-					case 5:
+					case GameDef.ID_TYPE_SOUL_CLASSIS:
+					case GameDef.ID_TYPE_SOUL_MONSTER:
 						// 魂
 						PlaceItemChip( prefab2, placeHolders[index], ( dropItem.Value2 < 1 ) ? "spr_soul_1" : ( (dropItem.Value2 < 2 ) ? "spr_soul_2" : "spr_soul_3") );
 						break;
-					case 6:
+					case GameDef.ID_TYPE_ORB_RECEIPT:
 						// レシピ
 						PlaceItemChip( prefab2, placeHolders[index], ( dropItem.Value2 < 1 ) ? "spr_recipe_1" : ( (dropItem.Value2 < 2 ) ? "spr_recipe_2" : "spr_recipe_3") );
 						break;
