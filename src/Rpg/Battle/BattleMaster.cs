@@ -314,7 +314,7 @@ namespace Rpg.Battle
 				yield return null;
 			}
 
-			var isMale = profile.hunterData.gender == 1;
+			var isMale = profile.hunterData.gender == GameDef.GENDER_MALE;
 
 			var asyncTask = ModelUtils.CreateHunterModelAsync(
 				this.FieldView.GetHunterPos(profile.posId),
