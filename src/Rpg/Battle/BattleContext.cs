@@ -173,7 +173,7 @@ namespace Rpg.Battle {
 		/// Any rarity up to 2, including zero or negative, gives tier 0.
 		/// </summary>
 		private int ConvertRarity2Level( int rarity ) {
-			return rarity < 3 ? 0 : rarity < 4 ? 1 : 2;
+			return rarity < GameDef.RARITY_R ? 0 : rarity < GameDef.RARITY_SR ? 1 : 2;
 		}
 
 		public int weaponId;

@@ -158,7 +158,7 @@ namespace Rpg.Battle.MicroThread {
 									// top one.
 									var rarity      = orbBaseData != null ? orbBaseData.rarity : 0;
 									node = CreateFlyEffect( battleMaster, monster,
-										rarity < 3 ? dropOrb1Spec : rarity < 4 ? dropOrb2Spec : dropOrb3Spec,
+										rarity < GameDef.RARITY_R ? dropOrb1Spec : rarity < GameDef.RARITY_SR ? dropOrb2Spec : dropOrb3Spec,
 										resourceBar.OrbScreenPos
 									);
 									dropItemMask |= (1 << (int) ItemKind.Orb);
@@ -171,7 +171,7 @@ namespace Rpg.Battle.MicroThread {
 									var soulBaseData = Simulation.SimBaseDataUtil.GetSoulBaseData( dropItem.itemId );
 									var rarity       = soulBaseData != null ? soulBaseData.rarity : 0;
 									node = CreateFlyEffect( battleMaster, monster,
-										rarity < 3 ? dropSoul1Spec : rarity < 4 ? dropSoul2Spec : dropSoul3Spec,
+										rarity < GameDef.RARITY_R ? dropSoul1Spec : rarity < GameDef.RARITY_SR ? dropSoul2Spec : dropSoul3Spec,
 										resourceBar.SoulScreenPos
 									);
 									dropItemMask |= (1 << (int) ItemKind.Soul);
@@ -185,7 +185,7 @@ namespace Rpg.Battle.MicroThread {
 									var orbBaseData = Simulation.SimBaseDataUtil.GetOrbBaseData( dropItem.itemParameter );
 									var rarity      = orbBaseData != null ? orbBaseData.rarity : 0;
 									node = CreateFlyEffect( battleMaster, monster,
-										rarity < 3 ? dropRecipe1Spec : rarity < 4 ? dropRecipe2Spec : dropRecipe3Spec,
+										rarity < GameDef.RARITY_R ? dropRecipe1Spec : rarity < GameDef.RARITY_SR ? dropRecipe2Spec : dropRecipe3Spec,
 										resourceBar.RecipeScreenPos
 									);
 									dropItemMask |= (1 << (int) ItemKind.Recipe);
@@ -197,7 +197,7 @@ namespace Rpg.Battle.MicroThread {
 									var gearBaseData = Simulation.SimBaseDataUtil.GetGearBaseData( dropItem.itemId );
 									var rarity       = gearBaseData != null ? gearBaseData.rarity : 0;
 									node = CreateFlyEffect( battleMaster, monster,
-										rarity < 3 ? dropGear1Spec : rarity < 4 ? dropGear2Spec : dropGear3Spec,
+										rarity < GameDef.RARITY_R ? dropGear1Spec : rarity < GameDef.RARITY_SR ? dropGear2Spec : dropGear3Spec,
 										resourceBar.GearScreenPos
 									);
 									dropItemMask |= (1 << (int) ItemKind.Gear);
