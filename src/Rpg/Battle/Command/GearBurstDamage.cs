@@ -104,9 +104,9 @@ namespace Rpg.Battle.Command
 				int healValue;
 				switch (data.damageExp)
 				{
-					case 105: // ガードゲージ増加.
+					case DamageExpDef.DAMAGE_EXP_50COMBO: // ガードゲージ増加.
 						break;
-					case 1000: // フィンバー
+					case DamageExpDef.DAMAGE_EXP_HP_ABSORB: // フィンバー
 						// param2 is per mille. For example, 5000 damage with param2 300 heals
 						// 1500. Integer division truncates, and large products can overflow int.
 						healValue = Damage * data.param2 / 1000;
@@ -173,7 +173,7 @@ namespace Rpg.Battle.Command
 		{
 			switch (damageExp)
 			{
-			case 105: // ガードゲージ増加.
+			case DamageExpDef.DAMAGE_EXP_50COMBO: // ガードゲージ増加.
 				// Only the responsible client adds to the combo and broadcasts it, so peers do not
 				// each add the same amount.
 				if (battleMaster.MonsterCommon.IsResponsible)
@@ -186,17 +186,17 @@ namespace Rpg.Battle.Command
 					p.ChainComboCount = battleMaster.Judgment.ChainComboCount;
 				}
 				break;
-			case 102: // ダメージ
+			case DamageExpDef.DAMAGE_EXP_CONSUMPTION_HP: // ダメージ
 				battleMaster.JudgeHunterDamage(affecter, hunter, DamageType.Normal, consumption);
 				break;
-            case 113:
+            case DamageExpDef.DAMAGE_EXP_CONSUMPTION_BURSTGAGE:
                 // クールダウン
                 hunter.Status.SetBurstGauge(GearType.Weapon, 0);
                 hunter.Status.SetBurstGauge(GearType.Helmet, 0);
                 hunter.Status.SetBurstGauge(GearType.Armor, 0);
                 hunter.Status.SetBurstGauge(GearType.Gauntlet, 0);
                 break;
-            case 114:
+            case DamageExpDef.DAMAGE_EXP_CONSUMPTION_GOLD:
                 // This is not clamped; a consumption above the held coins makes the sum negative.
                 BattleContext.Instance.HasCoinSum -= consumption;
                 RpgUIManager.resourceBar.UpdateCoins(BattleContext.Instance.HasCoinSum, true);
