@@ -32,31 +32,31 @@ namespace Rpg.Battle.Ability
             // Ids not listed here are ignored without any effect.
             switch (affectId)
             {
-                case 8:         // 状態.毒
+                case AbilityAffectDef.ABILITY_AFFECT_POISON:         // 状態.毒
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Poison);
                     break;
-                case 9:         // 状態.暗闇
+                case AbilityAffectDef.ABILITY_AFFECT_BLIND:         // 状態.暗闇
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Blind);
                     break;
-                case 22:        // 状態.衰弱
+                case AbilityAffectDef.ABILITY_AFFECT_WEAK:        // 状態.衰弱
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Weak);
                     break;
-                case 39:        // 状態.スタン
+                case AbilityAffectDef.ABILITY_AFFECT_STUN:        // 状態.スタン
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Stun);
                     break;
-                case 40:        // 状態.睡眠
+                case AbilityAffectDef.ABILITY_AFFECT_SLEEP:        // 状態.睡眠
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Sleep);
                     break;
-                case 41:        // 状態.火炎
+                case AbilityAffectDef.ABILITY_AFFECT_FLAMES:        // 状態.火炎
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Flames);
                     break;
-                case 42:        // 状態.氷結
+                case AbilityAffectDef.ABILITY_AFFECT_FREEZE:        // 状態.氷結
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Freeze);
                     break;
-                case 43:        // 状態.拘束
+                case AbilityAffectDef.ABILITY_AFFECT_BIND:        // 状態.拘束
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Bind);
                     break;
-                case 46:        // 状態.感電
+                case AbilityAffectDef.ABILITY_AFFECT_SHOCK:        // 状態.感電
                     this.AffectCondition(battleMaster, hunter, monster, effectValue, ability, Monster.ConditionFactor.Shock);
                     break;
             }
