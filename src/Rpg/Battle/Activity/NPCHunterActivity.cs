@@ -323,7 +323,7 @@ namespace Rpg.Battle.Activity
 		}
 
 		// affect効果がdataに含まれているか確認する
-		private int HasAffectInGearBurst( Simulation.SimJsonGearBurstBaseData baseData, int affect )
+		private int GetAffectTargetInGearBurst( Simulation.SimJsonGearBurstBaseData baseData, int affect )
 		{
 			if( baseData.affect1.affectId == affect )
 			{
