@@ -266,14 +266,14 @@ namespace Rpg.Battle
 				break;
 			case TargetObject.HunterAllWithoutSelf:
 				effects = CreateEffectHunterAll(battleInfo, prefab, spec, autoPurge,
-				                                battler is Hunter ? ((Hunter)battler).Id : -1).ToArray();
+				                                battler is Hunter ? battler.Id : -1).ToArray();
 				break;
 			case TargetObject.MonsterAll:
 				effects = CreateEffectMonsterAll(battleInfo, prefab, spec, autoPurge).ToArray();
 				break;
 			case TargetObject.MonsterAllWithoutSelf:
 				effects = CreateEffectMonsterAll(battleInfo, prefab, spec, autoPurge,
-				                                 battler is Monster ? ((Monster)battler).Id : -1).ToArray();
+				                                 battler is Monster ? battler.Id : -1).ToArray();
 				break;
 			case TargetObject.Field:
 				effects = new BattleEffectNode[] { CreateEffect(prefab, battleInfo.FieldRoot, spec, autoPurge) };
