@@ -44,7 +44,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendList.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");
@@ -229,7 +229,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendOffer.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");
@@ -425,7 +425,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendOffered.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");
@@ -670,7 +670,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendRemove.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");
@@ -840,7 +840,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendRoom.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");
@@ -1053,7 +1053,7 @@ namespace Simulation
             fieldJsonData_ = __jsonData.Pickout("msg");
             if (DRAROTEC.SysJsonUtil.Verify("SimJsonFriendSearch.msg", ref fieldJsonData_, DRAROTEC.SysJsonType.String, false, double.MinValue, double.MaxValue, null))
             {
-                result_.msg = (string) fieldJsonData_.GetString();
+                result_.msg = fieldJsonData_.GetString();
             }
             
             fieldJsonData_ = __jsonData.Pickout("stat");

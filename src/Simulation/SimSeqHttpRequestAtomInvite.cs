@@ -39,7 +39,7 @@ public class SimSeqHttpRequestAtomInvite : SimSeqHttpRequestBase
 		// client_wait is read before the typed parse because it is not a field of the result type.
 		var requestIntervalData = __jsonRoot.Find("client_wait");
 		if(requestIntervalData != null) {
-			SimSeqHttpRequestManager.client_wait = (int)requestIntervalData.intValue;
+			SimSeqHttpRequestManager.client_wait = requestIntervalData.intValue;
 		}
 
 		// Any client_wait key left in the root would then be reported by the leftover-key check.

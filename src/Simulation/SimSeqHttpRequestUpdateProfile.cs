@@ -133,7 +133,7 @@ namespace Simulation {
 		protected override System.Int32 GetResCode() {
 			// Without a parsed reply there is no server code, so -1 is returned to stand apart
 			// from the default of zero.
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.res;
 		}
 
@@ -145,7 +145,7 @@ namespace Simulation {
 		}
 
 		protected override System.Int32 GetResStatus() {
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.stat;
 		}
 	}

@@ -106,7 +106,7 @@ namespace Simulation {
 		protected override System.Int32 GetResCode() {
 			// -1 stands for "no reply parsed", apart from the zero default that a parsed reply can
 			// carry.
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.res;
 		}
 
@@ -116,7 +116,7 @@ namespace Simulation {
 		}
 
 		protected override System.Int32 GetResStatus() {
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.stat;
 		}
 	}

@@ -91,7 +91,7 @@ namespace Simulation {
 		// COMMAND UTILITY.
 		protected override System.Int32 GetResCode() {
 			// -1 marks a missing reply, apart from the zero default.
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.res;
 		}
 
@@ -101,7 +101,7 @@ namespace Simulation {
 		}
 
 		protected override System.Int32 GetResStatus() {
-			if (__jsonResult == null) { return (System.Int32)(-1); }
+			if (__jsonResult == null) { return -1; }
 			return __jsonResult.stat;
 		}
 	}
