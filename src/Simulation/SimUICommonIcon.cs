@@ -338,7 +338,7 @@ namespace Simulation
 			case SimItemType.Monster:
 				// Monsters must match both an element bit, taken from property directly, and a
 				// category bit, offset by 16 like gear.
-				bool validAttribute = ((1 << (int)gearIcon_.monsterBaseData.property) & (int)attributes) != 0;
+				bool validAttribute = ((1 << gearIcon_.monsterBaseData.property) & (int)attributes) != 0;
 				bool validCategory2 = ((1 << 16 + gearIcon_.monsterBaseData.classis) & (int)attributes) != 0;
 				return validAttribute && validCategory2;
 			
@@ -444,7 +444,7 @@ namespace Simulation
 					return recipeIcon_.orbBaseData.rarity;
 				case SimItemType.Item:
 				default:
-					return (int)0;				
+					return 0;				
 				}
 			}
 		}

@@ -162,7 +162,7 @@ namespace Simulation
 			}
 
 			Vector3 arrowPos = currentArrow_.transform.localPosition;
-			arrowPos.Set(arrowPos.x , arrowPos.y + pos * ((float)160.0f / speed),arrowPos.z);
+			arrowPos.Set(arrowPos.x , arrowPos.y + pos * (160.0f / speed),arrowPos.z);
 			currentArrow_.transform.localPosition = arrowPos;
 			// The view is then scrolled so the arrow itself is centred.
 			ScrollSetUp(arrowPos);
@@ -204,7 +204,7 @@ namespace Simulation
 			}
 			
 			Vector3 arrowPos = friendRanks_[friendRanks_.Count - 1].transform.localPosition;
-			arrowPos.Set(arrowPos.x , arrowPos.y + pos * ((float)160.0f / speed),arrowPos.z);
+			arrowPos.Set(arrowPos.x , arrowPos.y + pos * (160.0f / speed),arrowPos.z);
 			friendRanks_[friendRanks_.Count - 1].transform.localPosition = arrowPos;
 		}
 			

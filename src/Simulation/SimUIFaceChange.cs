@@ -98,7 +98,7 @@ namespace Simulation {
 					1010000000,
 					1020000000,
 					1030000000,
-					(int)GameDef.GENDER_MALE,
+					GameDef.GENDER_MALE,
 					face.faceId,
 					null
 					);
@@ -109,7 +109,7 @@ namespace Simulation {
 					1010000000,
 					1020000000,
 					1030000000,
-					(int)GameDef.GENDER_FAMALE,
+					GameDef.GENDER_FAMALE,
 					face.faceId,
 					null
 					);
@@ -121,11 +121,11 @@ namespace Simulation {
 		// Model 
 		// @p1 性別
 		public void ModelChange (int gender) {
-			int showModel = (gender == (int)GameDef.GENDER_MALE) ? FACE_MALE : FACE_FEMALE;
-			int hindModel = (gender == (int)GameDef.GENDER_MALE) ? FACE_FEMALE : FACE_MALE;
+			int showModel = (gender == GameDef.GENDER_MALE) ? FACE_MALE : FACE_FEMALE;
+			int hindModel = (gender == GameDef.GENDER_MALE) ? FACE_FEMALE : FACE_MALE;
 			// Stores gender as 1 for male and 2 for female, so the value can be compared with the
 			// button numbers and sent to the server.
-			gender_ =  gender == (int)GameDef.GENDER_MALE ? FACE_MALE+1 : FACE_FEMALE+1;
+			gender_ =  gender == GameDef.GENDER_MALE ? FACE_MALE+1 : FACE_FEMALE+1;
 
 			foreach (SimUIFaceHunterModel face in cellFaces_) {
 				face.hunterModels [showModel].gameObject.SetActive (true);

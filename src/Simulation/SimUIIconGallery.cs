@@ -357,13 +357,13 @@ namespace Simulation
 
 					// The rows are converted to icon indices by multiplying by _numLine, so whole
 					// rows are shown or hidden together.
-					begin = ((int)(((float)_firstIndex) / _verticalSize)) * _numLine;
+					begin = ((int)(_firstIndex / _verticalSize)) * _numLine;
 					if (begin < 0) {
 						begin = 0;
 					}
 					// Adding 1 rounds the last row up so a row that is cut at the bottom edge is
 					// still shown; the result is then clamped to the icon count.
-					end = ((int)(((float)_lastIndex) / _verticalSize + 1)) * _numLine;
+					end = ((int)(_lastIndex / _verticalSize + 1)) * _numLine;
 						if (end > icons_.Count) {
 							end = icons_.Count;
 						}

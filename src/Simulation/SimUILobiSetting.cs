@@ -89,7 +89,7 @@ namespace Simulation
                 {
                     // Encoded as type * 1000 + button, so each row must have fewer than 1000
                     // buttons and rows must follow LobiSettingType order.
-                    _buttonInfo[i]._buttons[j].buttonNo = (int)i * 1000 + j;
+                    _buttonInfo[i]._buttons[j].buttonNo = i * 1000 + j;
                     _buttonInfo[i]._buttons[j].onPressOn += onPressButton_;
                 }
             }

@@ -449,7 +449,7 @@ namespace Simulation
             }
 
             // Y軸方向への移動量を算出
-            float sumHeight = (float)itemIndex * (itemHeight);
+            float sumHeight = itemIndex * (itemHeight);
 
             // Y軸方向へ移動
             MoveRelativeY(sumHeight);

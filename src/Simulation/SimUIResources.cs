@@ -82,8 +82,8 @@ namespace Simulation
 					return;
 				}
 				// The value is in minutes; e.g. 135 gives "2:15". 100 hours or more shows "99:59".
-				int	hour	= ( int )value / 60;
-				int	min	= ( int )value % 60;
+				int	hour	= value / 60;
+				int	min	= value % 60;
 				if	( hour >= 100 )
 				{
 					hour	= 99;
