@@ -27,8 +27,7 @@ namespace Simulation
 		{
 			// Compares the whole mask, so a camera that renders any other layer as well never
 			// matches.
-			SimUIClippingCamera cam = cameras_.Find((p) => (p.cachedCamera != null && p.cachedCamera.cullingMask == 1 << layerId));
-			return cam;
+			return cameras_.Find((p) => (p.cachedCamera != null && p.cachedCamera.cullingMask == 1 << layerId));
 		}
 
 		private void Awake()
@@ -139,8 +138,7 @@ namespace Simulation
 				cs[i].x = (worldCorners[i].x * biasX + 1f) / 2f;
 				cs[i].y = (worldCorners[i].y * biasY + 1f) / 2f;
 			}
-			Rect rect = new Rect(cs[0].x, cs[0].y, cs[2].x - cs[0].x, cs[2].y - cs[0].y);
-			return rect;
+			return new Rect(cs[0].x, cs[0].y, cs[2].x - cs[0].x, cs[2].y - cs[0].y);
 		}
 	}
 }

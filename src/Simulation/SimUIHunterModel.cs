@@ -620,8 +620,7 @@ namespace Simulation {
             // Rank fills the first placeholder with two digits. For example, ("bow", 1) gives
             // "eff_sim_kira_01_bow".
             string path = "Assets/DLC/Effects/sim/Prefabs/eff_sim_kira_{1:D2}_{0}.prefab".FormatString(name, rank);
-            var prefab = SimResourceManager.GetPrefab(path);
-            return prefab;
+            return SimResourceManager.GetPrefab(path);
         }
 
         /// <summary>

@@ -363,8 +363,7 @@ namespace Simulation
 			// Small pulls move at springBiasBase times the distance, and large pulls approach
 			// springMoveableRate at most; e.g. dist 120 gives r of about 0.25, so 0.75*0.4*120 +
 			// 0.25*120, about 66.
-			var result = ((1 - r) * springBiasBase) * dist + (r * springMoveableRate * (dist < 0 ? -1f : 1f));
-			return result;
+			return ((1 - r) * springBiasBase) * dist + (r * springMoveableRate * (dist < 0 ? -1f : 1f));
 		}
 		
 		/// <summary>

@@ -28,8 +28,7 @@ namespace Simulation
 			{
 				// Cleared rewards get 100 added, so in an ascending sort they follow all uncleared
 				// ones, as long as the base sort values stay under 100.
-				int val = _sort_value + ( _is_clear ? 100 : 0 );
-				return val;
+				return _sort_value + ( _is_clear ? 100 : 0 );
 			}
 		}
 
