@@ -72,12 +72,12 @@ namespace Simulation
 				int result500 = (int)cmdConfirmDialogRequest_.result;
 				// Result 2 is Yes and 1 is No; any other value leaves the phase at 500 and polls
 				// again.
-				if (result500 == 2) 
+				if (result500 == SimDialogResult.Yes) 
 				{
 					phase = 600;
 				} 
 				//NOの場合は終了
-				else if (result500 == 1) 
+				else if (result500 == SimDialogResult.No) 
 				{
 					phase = 10000;
 				}
@@ -211,12 +211,12 @@ namespace Simulation
 					facebookResult = (int)lastRequest.result;
 					// 1 goes back; 3 and 4 pick a side for the confirmation; any other result
 					// keeps waiting.
-					if(facebookResult == 1)
+					if(facebookResult == SimFacebookDialogResult.No)
 					{
 						//戻る
 						phase = 10000;	
 					}
-					else if(facebookResult == 3 || facebookResult == 4)
+					else if(facebookResult == SimFacebookDialogResult.OldData || facebookResult == SimFacebookDialogResult.NowData)
 					{
 						//確認画面へ
 						phase = 900;
@@ -230,13 +230,13 @@ namespace Simulation
 				string message = string.Empty;
 				// Choice 3 restores the linked data and 4 keeps the current game data; the
 				// confirmation repeats the chosen data's summary.
-				if(facebookResult == 3)
+				if(facebookResult == SimFacebookDialogResult.OldData)
 				{
 					nowData = SysTextData.GetText ("facebook_dialog_now_data", new string[] {SimParamManager.jsonPlayerData.name, SimParamManager.jsonPlayerData.level.ToString()});
 					title = SysTextData.GetText("facebook_dialog_title_03");
 					message = SysTextData.GetText ("facebook_dialog_message_03");
 				}
-				else if(facebookResult == 4)
+				else if(facebookResult == SimFacebookDialogResult.NowData)
 				{
 					nowData = SysTextData.GetText ("facebook_dialog_old_data", new string[] {mPlayerLastTime, mPlayerName, mPlayerLevel.ToString()});
 					title = SysTextData.GetText("facebook_dialog_title_02");
@@ -263,14 +263,14 @@ namespace Simulation
 				{
 					int buttonResult = (int)lastRequest.result;
 					// No returns to the choice dialog; Yes runs the chosen overwrite.
-					if(buttonResult == 1)
+					if(buttonResult == SimFacebookDialogResult.No)
 					{
 						//戻る
 						phase = 800;	
 					}
-					else if(buttonResult == 2)
+					else if(buttonResult == SimFacebookDialogResult.Yes)
 					{
-						if(facebookResult == 3)
+						if(facebookResult == SimFacebookDialogResult.OldData)
 						{
 							//Fbデータで上書き
 							WaitSequence(new SimSeqHttpRequestRestoreInGame()
@@ -279,7 +279,7 @@ namespace Simulation
 							});
 							phase = 1100;
 						}
-						else if(facebookResult == 4)
+						else if(facebookResult == SimFacebookDialogResult.NowData)
 						{
 							//ゲーム内のデータで上書き
 							WaitSequence(new SimSeqHttpRequestRegistFbUserId()

@@ -213,13 +213,13 @@ namespace Simulation
 					{
 						// Any other result, such as the back button, is treated as cancel.
 						default:   // “戻る”が押された
-						case 1:   // “キャンセル”が押された
+						case SimDialogResult.Button1:   // “キャンセル”が押された
 							Done(new SimLocationResult());
 							break;
-						case 2:   // “再挑戦”が押された
+						case SimDialogResult.Button2:   // “再挑戦”が押された
 							phase = 0;
 							break;
-						case 3:   // “できない場合ヘルプ”が押された
+						case SimDialogResult.Button3:   // “できない場合ヘルプ”が押された
 							phase = 700;
 							break;
 					}

@@ -659,7 +659,7 @@ namespace Simulation
 			case 10001:
 				// Result 2 is the second dialog button; either choice then goes on to the return
 				// to the title scene.
-				if( (int)lastRequest.result == 2 ) // メンテナンスページへ飛ばす
+				if( (int)lastRequest.result == SimDialogResult.Button2 ) // メンテナンスページへ飛ばす
 				{
 					Application.OpenURL( MAINTENANCE_URL );
 				}

@@ -292,7 +292,7 @@ namespace Simulation
 				
 			case 3: // 押下待ち
 				// Zero means nothing pressed yet; button numbers start at 1.
-				if (dialog_.result == 0)
+				if (dialog_.result == SimDialogResult.None)
 				{
 					break;
 				}

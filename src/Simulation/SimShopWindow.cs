@@ -179,7 +179,7 @@ namespace Simulation
 			// phase 200 to run again on the next frame.
 			switch((int)lastRequest.result)
 			{
-			case 1:
+			case SimDialogResult.Button1:
                 this.inputResult_ = new SimWindowInputResult
                 {
                     changeType = SimWindowChangeType.Top,

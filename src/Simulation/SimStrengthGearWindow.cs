@@ -216,7 +216,7 @@ namespace Simulation {
           // Result 2 means the player accepted the limit-break warning. The rare and orb checks
           // still run in MageCheck, so a second confirmation can follow before the merge.
           dialogResult = (int)cmdDialogRequest_.result;
-          if (dialogResult == 2) {
+          if (dialogResult == SimDialogResult.Yes) {
             addCallback_();
             SimUIManager.BeginAcceptButtonPress();
             // MageCheck either opens another Yes/No dialog (cmdRequest_) or builds the merge
@@ -228,7 +228,7 @@ namespace Simulation {
             goto case 200;
           }
           else {
-            if (dialogResult == 1) {
+            if (dialogResult == SimDialogResult.No) {
               goto case 0;
             }
           }

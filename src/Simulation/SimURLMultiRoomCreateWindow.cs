@@ -207,7 +207,7 @@ namespace Simulation
 			case 1:
 				// Button result 1 is treated as cancel, so nothing is copied and the browser is
 				// not opened.
-				if ((int)lastRequest.result == 1)
+				if ((int)lastRequest.result == SimDialogResult.Button1)
 				{
 					Done();
 					break;

@@ -150,7 +150,7 @@ namespace Simulation
 				break;
 			case 201:
 				// Only button 2 confirms leaving; any other answer goes back to input.
-				if ((int)lastRequest.result == 2)
+				if ((int)lastRequest.result == SimDialogResult.Yes)
 				{
 					Done(SimUIManager.inputResult);
 					break;
