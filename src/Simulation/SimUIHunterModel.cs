@@ -372,7 +372,7 @@ namespace Simulation {
                 goLoading_ = null;
             }
 
-            matFace_ = requests_[(gender_ == 2)? (int)ResourceType.FaceFemale : (int)ResourceType.FaceMale].asset as Material;
+            matFace_ = requests_[(gender_ == GameDef.GENDER_FAMALE)? (int)ResourceType.FaceFemale : (int)ResourceType.FaceMale].asset as Material;
 
             // If the base model has not loaded, this returns null and isBusy_ stays true. The next
             // call then retries in a later frame.
