@@ -168,11 +168,11 @@ namespace Simulation
 			else
 			{
 				int gearKind = SimHunterUtil.GetGearKind(gearData.id);
-				if (gearKind != 102)
+				if (gearKind != GameDef.GEAR_TYPE_G_BODY)
 				{
-					if (gearKind != 103)
+					if (gearKind != GameDef.GEAR_TYPE_G_ARM)
 					{
-						if (gearKind != 101)
+						if (gearKind != GameDef.GEAR_TYPE_G_HEAD)
 						{
 							return;
 						}

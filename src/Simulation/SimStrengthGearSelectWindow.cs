@@ -303,7 +303,7 @@ namespace Simulation
 		{
 			// Tab 110 gets the weapon sort dialog, tab 0 the general one, and every other tab the
 			// guard dialog.
-			if(selectedTab_ == 110)
+			if(selectedTab_ == GameDef.GEAR_TYPE_W_ALL)
 			{
 				sortDialog_ = new SimSeqSortDialog(sortRule_, sortAttributes_, SimSortDialogType.GearWeapon);		
 			}

@@ -102,7 +102,7 @@ namespace Simulation {
 				{
 					// Tab 110 takes every gear type at or above 110, tab 0 takes everything, and
 					// any other tab takes only its exact type.
-					if(((icon.gearIcon.gearBaseData.type >= 110) && (110 == selectedTab))
+					if(((icon.gearIcon.gearBaseData.type >= GameDef.GEAR_TYPE_W_ALL) && (GameDef.GEAR_TYPE_W_ALL == selectedTab))
 					   || (selectedTab == icon.gearIcon.gearBaseData.type) || (0 == selectedTab))
 					{
 						return true;

@@ -236,7 +236,7 @@ namespace Simulation {
 		/// </param>
 		private void OnPressSortButton(int buttonNo)
 		{
-			if(selectedTab_ == 110)
+			if(selectedTab_ == GameDef.GEAR_TYPE_W_ALL)
 			{
 				sortDialog_ = new SimSeqSortDialog(sortRule_, sortAttributes_, SimSortDialogType.GearWeapon);
 			}

@@ -640,28 +640,28 @@ namespace Simulation
 				{
 				// Maps gear type codes to the order 1 to 8. Unlisted types become 0, the same
 				// value non-gear items get.
-				case 101:
+				case GameDef.GEAR_TYPE_G_HEAD:
 					return 1;
 				
-				case 102:
+				case GameDef.GEAR_TYPE_G_BODY:
 					return 2;
 				
-				case 103:
+				case GameDef.GEAR_TYPE_G_ARM:
 					return 3;
 				
-				case 114:
+				case GameDef.GEAR_TYPE_W_T_SWORD:
 					return 4;
 				
-				case 115:
+				case GameDef.GEAR_TYPE_W_BOW:
 					return 5;
 				
-				case 112:
+				case GameDef.GEAR_TYPE_W_LANCE:
 					return 6;
 				
-				case 113:
+				case GameDef.GEAR_TYPE_W_HAMMER:
 					return 7;
 				
-				case 111:
+				case GameDef.GEAR_TYPE_W_L_SWORD:
 					return 8;
 
 				default:
@@ -682,34 +682,34 @@ namespace Simulation
 				switch (orbIcon_.orbBaseData.parts)
 				{
 				
-				case 100:
+				case GameDef.GEAR_TYPE_ALL:
 					return 0;
 
-				case 101:
+				case GameDef.GEAR_TYPE_G_HEAD:
 					return 1;
 				
-				case 102:
+				case GameDef.GEAR_TYPE_G_BODY:
 					return 2;
 				
-				case 103:
+				case GameDef.GEAR_TYPE_G_ARM:
 					return 3;
 				
-				case 110:
+				case GameDef.GEAR_TYPE_W_ALL:
 					return 4;
 				
-				case 114:
+				case GameDef.GEAR_TYPE_W_T_SWORD:
 					return 5;
 				
-				case 115:
+				case GameDef.GEAR_TYPE_W_BOW:
 					return 6;
 				
-				case 112:
+				case GameDef.GEAR_TYPE_W_LANCE:
 					return 7;
 				
-				case 113:
+				case GameDef.GEAR_TYPE_W_HAMMER:
 					return 8;
 				
-				case 111:
+				case GameDef.GEAR_TYPE_W_L_SWORD:
 					return 9;
 
 				default:

@@ -108,7 +108,7 @@ namespace Simulation {
 			
 			foreach(UILabel label in _labelAbilityTitle) {
 				// Base type 101 uses the head ability caption.
-				label.text = SysTextData.GetText(SimBaseDataUtil.GetBaseData(gearData).type == 101? "common_head_ability" : "common_ability");
+				label.text = SysTextData.GetText(SimBaseDataUtil.GetBaseData(gearData).type == GameDef.GEAR_TYPE_G_HEAD? "common_head_ability" : "common_ability");
 			}
 			// スロット表示をここで切替.
 			for(int i = 0; i < _goOrbSlots.Length; ++i) {
@@ -147,7 +147,7 @@ namespace Simulation {
 			if (_spriteAffect != null) {
 				// Only base type 115 is treated as a bow and shows the effect.
 				SetupBowAffect(SimBaseDataUtil.GetGearAffectBaseData(SimBaseDataUtil.GetBaseData(gearData).affectId),
-				               SimBaseDataUtil.GetBaseData(gearData).type == 115? true : false);
+				               SimBaseDataUtil.GetBaseData(gearData).type == GameDef.GEAR_TYPE_W_BOW? true : false);
 			}
 			
 			if (_labelClass != null) {

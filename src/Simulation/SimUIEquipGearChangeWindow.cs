@@ -61,7 +61,7 @@ namespace Simulation
             {
                 // Base type 101 gets the head ability title and every other type gets the normal
                 // ability title.
-                label.text = DRAROTEC.SysTextData.GetText(SimBaseDataUtil.GetBaseData(baseGearData).type == 101 ? "common_head_ability" : "common_ability", new string[0]);    
+                label.text = DRAROTEC.SysTextData.GetText(SimBaseDataUtil.GetBaseData(baseGearData).type == GameDef.GEAR_TYPE_G_HEAD ? "common_head_ability" : "common_ability", new string[0]);    
             }
             
         }

@@ -16,9 +16,9 @@ namespace Simulation
 		public void Setup(int type, bool isActive = false)
 		{
 			// Any type above 110 is clamped so it still selects tab 1.
-			if(type > 110) 
+			if(type > GameDef.GEAR_TYPE_W_ALL) 
 			{
-				type = 110;
+				type = GameDef.GEAR_TYPE_W_ALL;
 			}
 
 			for(int i=0 ; i < _tabButton.Length ; ++i) 
@@ -37,16 +37,16 @@ namespace Simulation
 			}
 
 			switch(type){
-			case 110:
+			case GameDef.GEAR_TYPE_W_ALL:
 				_tabButton[1].Setup(SimEquipTabType.Select);
 				break;
-			case 101:
+			case GameDef.GEAR_TYPE_G_HEAD:
 				_tabButton[2].Setup(SimEquipTabType.Select);
 				break;
-			case 102:
+			case GameDef.GEAR_TYPE_G_BODY:
 				_tabButton[3].Setup(SimEquipTabType.Select);
 				break;
-			case 103:
+			case GameDef.GEAR_TYPE_G_ARM:
 				_tabButton[4].Setup(SimEquipTabType.Select);
 				break;
 			// Types below 110 other than 101 to 103, such as 0, select tab 0.
@@ -58,9 +58,9 @@ namespace Simulation
 
 		public void SetupOrb(int type, bool isActive = false)
 		{
-			if(type > 110) 
+			if(type > GameDef.GEAR_TYPE_W_ALL) 
 			{
-				type = 110;
+				type = GameDef.GEAR_TYPE_W_ALL;
 			}
 			
 			for(int i=0 ; i < _tabButton.Length ; ++i) 
@@ -75,16 +75,16 @@ namespace Simulation
 			}
 
 			switch(type){
-			case 110:
+			case GameDef.GEAR_TYPE_W_ALL:
 				_tabButton[1].Setup(SimEquipTabType.Select);
 				break;
-			case 101:
+			case GameDef.GEAR_TYPE_G_HEAD:
 				_tabButton[2].Setup(SimEquipTabType.Select);
 				break;
-			case 102:
+			case GameDef.GEAR_TYPE_G_BODY:
 				_tabButton[3].Setup(SimEquipTabType.Select);
 				break;
-			case 103:
+			case GameDef.GEAR_TYPE_G_ARM:
 				_tabButton[4].Setup(SimEquipTabType.Select);
 				break;
 			default:

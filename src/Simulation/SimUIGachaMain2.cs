@@ -48,16 +48,16 @@ namespace Simulation
 			}
 			// Every kind of 110 or above shares slot 0, so kind 110 and kind 150 get the same
 			// model; 101 to 103 map to slots 1 to 3.
-			if(gearKind >= 110) {
+			if(gearKind >= GameDef.GEAR_TYPE_W_ALL) {
 				return hunterModels[0];
 			}
-			else if(gearKind == 101) {
+			else if(gearKind == GameDef.GEAR_TYPE_G_HEAD) {
 				return hunterModels[1];
 			}
-			else if(gearKind == 102) {
+			else if(gearKind == GameDef.GEAR_TYPE_G_BODY) {
 				return hunterModels[2];
 			}
-			else if(gearKind == 103) {
+			else if(gearKind == GameDef.GEAR_TYPE_G_ARM) {
 				return hunterModels[3];
 			}
 			else {

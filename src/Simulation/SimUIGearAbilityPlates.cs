@@ -97,15 +97,15 @@ namespace Simulation
 		{
 			switch (type)
 			{
-				case 114://"Twin Sword":
+				case GameDef.GEAR_TYPE_W_T_SWORD://"Twin Sword":
 					return "spr_icon_twinsword";
-				case 112://"Lance":
+				case GameDef.GEAR_TYPE_W_LANCE://"Lance":
 					return "spr_icon_lance";
-				case 113://"Hammer":
+				case GameDef.GEAR_TYPE_W_HAMMER://"Hammer":
 					return "spr_icon_hammer";
-				case 111://"Sword":
+				case GameDef.GEAR_TYPE_W_L_SWORD://"Sword":
 					return "spr_icon_sword";
-				case 115://"Bowgun":
+				case GameDef.GEAR_TYPE_W_BOW://"Bowgun":
 					if (affectType == 8)
 					{
 						return "spr_icon_bow_poison";

@@ -277,7 +277,7 @@ namespace Simulation
 					genderId_   = genGenderId_;
 				}
 				_hunterModel.hideFace = true;
-				_hunterModel.Setup(SimHunterUtil.GetBlackModelId(weaponKind_), SimHunterUtil.GetBlackModelId(101), SimHunterUtil.GetBlackModelId(102), SimHunterUtil.GetBlackModelId(103), genderId_, -1);
+				_hunterModel.Setup(SimHunterUtil.GetBlackModelId(weaponKind_), SimHunterUtil.GetBlackModelId(GameDef.GEAR_TYPE_G_HEAD), SimHunterUtil.GetBlackModelId(GameDef.GEAR_TYPE_G_BODY), SimHunterUtil.GetBlackModelId(GameDef.GEAR_TYPE_G_ARM), genderId_, -1);
 				isNumberRanking_ = false;
 				isNamePlate_     = false;
 				showNamePlate = showNamePlate_;

@@ -227,14 +227,14 @@ namespace Simulation {
             animationName_ = SimHunterUtil.GetAnimationName(weaponId, gender, "idle_equip", string.Empty);
             animationName2_ = string.Empty;
             effectNodes_ = getEffectNodes_(gearId);
-            hideFace_ = (gearBaseData.type != 101);
+            hideFace_ = (gearBaseData.type != GameDef.GEAR_TYPE_G_HEAD);
             gender_ = gender;
 
             setupCoreAsync_(
                 SimHunterUtil.GetBaseModelName(weaponId),
-                (gearBaseData.type == 101) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(101, gender),
-                (gearBaseData.type == 102) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(102, gender),
-                (gearBaseData.type == 103) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(103, gender),
+                (gearBaseData.type == GameDef.GEAR_TYPE_G_HEAD) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(GameDef.GEAR_TYPE_G_HEAD, gender),
+                (gearBaseData.type == GameDef.GEAR_TYPE_G_BODY) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(GameDef.GEAR_TYPE_G_BODY, gender),
+                (gearBaseData.type == GameDef.GEAR_TYPE_G_ARM) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(GameDef.GEAR_TYPE_G_ARM, gender),
                 (displayType_ == DisplayType.DetailWeapon) ? SimHunterUtil.GetModelName(gearBaseData.id, gender) : SimHunterUtil.GetBlackModelName(SimHunterUtil.GetGearKind(weaponId), gender),
                 face, layerName
             );
@@ -581,30 +581,30 @@ namespace Simulation {
                     rank = 2;
                 }
                 switch (gearBaseData.type) {
-                case 111:
+                case GameDef.GEAR_TYPE_W_L_SWORD:
                     list.Add(new EffectNodeInfo() { node = "j_buki_a", prefab = getEffectPrefab_("swd", rank) }); // MEMO : ロングソード
                     break;
-                case 114:
+                case GameDef.GEAR_TYPE_W_T_SWORD:
                     list.Add(new EffectNodeInfo() { node = "j_buki_a", prefab = getEffectPrefab_("dgr", rank) });
                     list.Add(new EffectNodeInfo() { node = "j_buki_b", prefab = getEffectPrefab_("dgr", rank) });
                     break;
-                case 115:
+                case GameDef.GEAR_TYPE_W_BOW:
                     list.Add(new EffectNodeInfo() { node = "j_buki_b", prefab = getEffectPrefab_("bow", rank) }); // MEMO: 弓
                     break;
-                case 113:
+                case GameDef.GEAR_TYPE_W_HAMMER:
                     list.Add(new EffectNodeInfo() { node = "hammer_a", prefab = getEffectPrefab_("hmr", rank) }); // MEMO: ハンマー
                     break;
-                case 112:
+                case GameDef.GEAR_TYPE_W_LANCE:
                     list.Add(new EffectNodeInfo() { node = "lance_a", prefab = getEffectPrefab_("lnc", rank) }); // MEMO: ランス
                     list.Add(new EffectNodeInfo() { node = "buki_b", prefab = getEffectPrefab_("shld", rank) });
                     break;
-                case 101:
+                case GameDef.GEAR_TYPE_G_HEAD:
                     list.Add(new EffectNodeInfo() { node = "j_kao", prefab = getEffectPrefab_("head", rank) }); // MEMO: 頭
                     break;
-                case 102:
+                case GameDef.GEAR_TYPE_G_BODY:
                     list.Add(new EffectNodeInfo() { node = "j_mune", prefab = getEffectPrefab_("body", rank) }); // MEMO: 体
                     break;
-                case 103:
+                case GameDef.GEAR_TYPE_G_ARM:
                     list.Add(new EffectNodeInfo() { node = "j_ude_l", prefab = getEffectPrefab_("arm_l", rank) });
                     list.Add(new EffectNodeInfo() { node = "j_ude_r", prefab = getEffectPrefab_("arm_r", rank) });
                     list.Add(new EffectNodeInfo() { node = "j_sune_l", prefab = getEffectPrefab_("leg", rank) }); // MEMO: 足

@@ -415,43 +415,43 @@ namespace Simulation
 		{
             switch (type)
             {
-				case 100:
+				case GameDef.GEAR_TYPE_ALL:
 					return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("gear_all")
 					});
-                case 101:
+                case GameDef.GEAR_TYPE_G_HEAD:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("gear_head")
 					});
-                case 102:
+                case GameDef.GEAR_TYPE_G_BODY:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("gear_body")
 					});
-                case 103:
+                case GameDef.GEAR_TYPE_G_ARM:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("gear_arm")
 					});
-                case 110:
+                case GameDef.GEAR_TYPE_W_ALL:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("gear_weapon")   
 					});
-                case 111:
+                case GameDef.GEAR_TYPE_W_L_SWORD:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("weapon_sword")
 					});
-                case 112:
+                case GameDef.GEAR_TYPE_W_LANCE:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("weapon_lance")
 					});
-                case 113:
+                case GameDef.GEAR_TYPE_W_HAMMER:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("weapon_hammer")
 					});
-                case 114:
+                case GameDef.GEAR_TYPE_W_T_SWORD:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("weapon_dagger")
 					});
-                case 115:
+                case GameDef.GEAR_TYPE_W_BOW:
                     return SysTextData.GetText("common_use", new string[] {
 						SysTextData.GetText ("weapon_bow")
 					});

@@ -136,23 +136,23 @@ namespace Simulation
 			// An unlisted weapon type leaves the icon and text key empty.
 			switch (SimBaseDataUtil.GetBaseData(deckData_[hunterId_].deckData.hunterData[0].weapon).type)
 			{
-			case 111:
+			case GameDef.GEAR_TYPE_W_L_SWORD:
 				weaponName			= "weapon_sword";
 				iconName			= "spr_icon_sword";
 				break;
-			case 112:
+			case GameDef.GEAR_TYPE_W_LANCE:
 				weaponName			= "weapon_lance";
 				iconName			= "spr_icon_lance";
 				break;
-			case 113:
+			case GameDef.GEAR_TYPE_W_HAMMER:
 				weaponName			= "weapon_hammer";
 				iconName			= "spr_icon_hammer";
 				break;
-			case 114:
+			case GameDef.GEAR_TYPE_W_T_SWORD:
 				weaponName			= "weapon_dagger";
 				iconName			= "spr_icon_twinsword";
 				break;
-			case 115:
+			case GameDef.GEAR_TYPE_W_BOW:
 				weaponName			= "weapon_bow";
 				iconName			= "spr_icon_bow";
 				break;
