@@ -88,7 +88,7 @@ namespace Simulation {
 					gachaMain_.texSky.filename = SysStringExtension.FormatString("Assets/DLC/2DTextures/Gacha/sky_{0:D2}.png", gachaData_.sky);
 					// Normal lotteries, type 1, use fixed art and never get fire, eye or dark-sky
 					// effects.
-					if (gachaData_.gachaType == 1) {//ノーマルガシャだったらデフォルト指定
+					if (gachaData_.gachaType == GameDef.GACHA_TYPE_NORMAL) {//ノーマルガシャだったらデフォルト指定
 						gachaMain_.texGachaBase.filename = "Assets/DLC/2DTextures/Gacha/gacha_base_normal.png";
 						gachaMain_.texGachaHead.filename = "Assets/DLC/2DTextures/Gacha/gacha_head_normal.png";
 						gachaMain_.spriteHaguruma.spriteName = "gear_silver";
@@ -97,7 +97,7 @@ namespace Simulation {
 						gachaMain_.texGachaHead.filename = SysStringExtension.FormatString("Assets/DLC/2DTextures/Gacha/gacha_head_{0:D2}.png", gachaData_.head);
 						gachaMain_.spriteHaguruma.spriteName = "gear_rainbow";
 					}
-                    if (gachaData_.gachaType != 1) {
+                    if (gachaData_.gachaType != GameDef.GACHA_TYPE_NORMAL) {
                         // An effect level of 1 or less gets the small fire; 2 or more adds the
                         // eye; 3 or more also darkens the sky.
                         if (jsonData_.effect <= 1) {
@@ -134,7 +134,7 @@ namespace Simulation {
 					if(stateTouch.IsName(STATE_TOUCH)) {
 						if(SimTouch.isTouchBegin) {
 							gachaMain_.anime.SetTrigger("Touch");
-							if (gachaData_.gachaType == 1){
+							if (gachaData_.gachaType == GameDef.GACHA_TYPE_NORMAL){
 								seId_ = SysAudioPlayer.PlaySE("se_gacha_normal");
 							}else {
 								seId_ = SysAudioPlayer.PlaySE("se_gacha_premium");

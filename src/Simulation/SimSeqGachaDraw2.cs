@@ -165,7 +165,7 @@ namespace Simulation
 				bgSet_ = requests_[(int)ResourceType.BgSet].prefab.InstantiateAsChild(gachaMain_.rootBgSets[0]).GetComponent<SimUIGachaBgSet>();
 				// Type 1 uses plain textures; other types pick textures by body number,
 				// zero-padded to two digits, so body 7 gives bg_07.png.
-				if (gachaData_.gachaType == 1) {
+				if (gachaData_.gachaType == GameDef.GACHA_TYPE_NORMAL) {
 					// プレミアムではないガチャのため、無地のテクスチャが設これている
 					bgSet_.texGachaBg.filename = "Assets/DLC/2DTextures/Gacha/bg_normal.png";
 					bgSet_.texGachaStand.filename = "Assets/DLC/2DTextures/Gacha/stand_normal.png";
@@ -276,7 +276,7 @@ namespace Simulation
                 loading_.download = false;
 
                 // SE再生
-				if (gachaData_.gachaType == 1) {
+				if (gachaData_.gachaType == GameDef.GACHA_TYPE_NORMAL) {
 					seId_ = SysAudioPlayer.PlaySE("se_gacha_open01");
 				} else {
 					seId_ = SysAudioPlayer.PlaySE("se_gacha_open02");

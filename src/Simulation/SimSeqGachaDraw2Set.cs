@@ -123,7 +123,7 @@ namespace Simulation
 
 				// 背景素材差し込み
 				bgSet_ = requests_[(int)ResourceType.BgSet].prefab.InstantiateAsChild(gachaMain_.rootBgSets[0]).GetComponent<SimUIGachaBgSet>();
-				if (gachaData_.gachaType == 1) {
+				if (gachaData_.gachaType == GameDef.GACHA_TYPE_NORMAL) {
 					// プレミアムではないガチャのため、無地のテクスチャが設これている
 					bgSet_.texGachaBg.filename = "Assets/DLC/2DTextures/Gacha/bg_normal.png";
 					bgSet_.texGachaStand.filename = "Assets/DLC/2DTextures/Gacha/stand_normal.png";

@@ -306,19 +306,19 @@ namespace Simulation
 
 				// Any one requested element that matches the gear's attributeId accepts it once
 				// the category has passed.
-				if ((attributes & SimSortAttribute.Fire) != 0 && gearIcon_.attributeId == 1) {
+				if ((attributes & SimSortAttribute.Fire) != 0 && gearIcon_.attributeId == GameDef.ATTRIBUTE_FIRE) {
 					return true;
 				}
-				if ((attributes & SimSortAttribute.Water) != 0 && gearIcon_.attributeId == 2) {
+				if ((attributes & SimSortAttribute.Water) != 0 && gearIcon_.attributeId == GameDef.ATTRIBUTE_WATER) {
 					return true;
 				}
-				if ((attributes & SimSortAttribute.Wood) != 0 && gearIcon_.attributeId == 3) {
+				if ((attributes & SimSortAttribute.Wood) != 0 && gearIcon_.attributeId == GameDef.ATTRIBUTE_WOOD) {
 					return true;
 				}
-				if ((attributes & SimSortAttribute.Light) != 0 && gearIcon_.attributeId == 4) {
+				if ((attributes & SimSortAttribute.Light) != 0 && gearIcon_.attributeId == GameDef.ATTRIBUTE_LIGHT) {
 					return true;
 				}
-				if ((attributes & SimSortAttribute.Dark) != 0 && gearIcon_.attributeId == 5) {
+				if ((attributes & SimSortAttribute.Dark) != 0 && gearIcon_.attributeId == GameDef.ATTRIBUTE_DARK) {
 					return true;
 				}
 				// 左右固定武器は除外

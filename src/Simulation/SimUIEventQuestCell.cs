@@ -105,7 +105,7 @@ namespace Simulation
 			}
 			
 			// อีเวนต์จัดอันดับ.
-			if ( jsonData.eventType == 11 ) {
+			if ( jsonData.eventType == GameDef.EVENT_QUEST_RANKING ) {
 				locked = false;
 				if ( _texPlate != null ) {
 					_texPlate.filename = "Assets/DLC/2DTextures/Quest_Event_Banner/spr_quest_event_plate_01.png";
@@ -131,7 +131,7 @@ namespace Simulation
 		private string GetTrail( int eventType )
 		{
 			// Only event type 3 gets gold; every other type, ranking included, gets platina.
-			return ( eventType == 3 ) ? "gold" : "platina";
+			return ( eventType == GameDef.EVENT_QUEST_GOLD ) ? "gold" : "platina";
 		}
 	}
 }

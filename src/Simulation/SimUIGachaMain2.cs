@@ -40,7 +40,7 @@ namespace Simulation
 			SimUIHunterModel[] hunterModels = null;
 			// Only gender 1 uses _hunterModels; every other value, including 0 or unexpected
 			// codes, falls through to the female set.
-			if(gender == 1) {
+			if(gender == GameDef.GENDER_MALE) {
 				hunterModels = _hunterModels;
 			}
 			else {

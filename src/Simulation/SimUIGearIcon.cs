@@ -521,7 +521,7 @@ namespace Simulation
 		/// </summary>
 		void setAttribute_(int attributeId, int number) {
 			// Only the sprite is hidden for the unset attribute; the number label is still shown.
-			_spriteAttributeSmall.enabled = (attributeId != 6);//未設定時は設定しない
+			_spriteAttributeSmall.enabled = (attributeId != GameDef.ATTRIBUTE_UNATTRIBUTED);//未設定時は設定しない
 			_spriteAttributeSmall.spriteName = "spr_attribute_{0}_s".FormatString(SimIconUtil.GetAttributePostFix(attributeId));
 			_spriteAttributeSmall.color = new Color32(255, 255, 255, 255);
 			_labelAttributeSmall.enabled = true;

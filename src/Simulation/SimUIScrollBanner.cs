@@ -212,11 +212,11 @@ namespace Simulation
 		{
 			switch (banners_[index].bannerData.jump) {
 			default:
-			case 0:		break;
-			case 1:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Next, nextWindow = new SimWebViewWindow(SysTextData.GetText("webview_info"), banners_[index].bannerData.url, WebViewSize.Window)};															break;
-			case 2:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Open, nextWindow = new SimWebViewWindow(SysTextData.GetText("webview_info"), banners_[index].bannerData.url, WebViewSize.Dialog)};															break;
-			case 3:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimGachaTopWindow(1), select = SimMenuButtonSelect.Gacha};																		break;
-			case 4:
+			case GameDef.BANNER_JUMP_NONE:		break;
+			case GameDef.BANNER_JUMP_WEBVIEW_WINDOW:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Next, nextWindow = new SimWebViewWindow(SysTextData.GetText("webview_info"), banners_[index].bannerData.url, WebViewSize.Window)};															break;
+			case GameDef.BANNER_JUMP_WEBVIEW_DIALOG:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Open, nextWindow = new SimWebViewWindow(SysTextData.GetText("webview_info"), banners_[index].bannerData.url, WebViewSize.Dialog)};															break;
+			case GameDef.BANNER_JUMP_GACHA:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimGachaTopWindow(1), select = SimMenuButtonSelect.Gacha};																		break;
+			case GameDef.BANNER_JUMP_EVENT_QUEST:
 				// From the quest banner list the event quest window stacks as Next; elsewhere it
 				// resets to Top.
 				if (bannerType_ == (int)BannerType.Quest) {
@@ -226,11 +226,11 @@ namespace Simulation
 					inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top, nextWindow = new SimEventQuestWindow(), select = SimMenuButtonSelect.Quest};
 				}
 				break;
-			case 5:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimShopWindow(), select = SimMenuButtonSelect.Shop};																									break;
-			case 6:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimGachaMedalExchangeWindow(0), select = SimMenuButtonSelect.Gacha};					break;
-			case 7:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimCompeTopWindow(), select = SimMenuButtonSelect.Compe};																								break;
-			case 8:		Application.OpenURL(banners_[index].bannerData.url); /* URL */																																										break;
-			case 9:     break;
+			case GameDef.BANNER_JUMP_SHOP:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimShopWindow(), select = SimMenuButtonSelect.Shop};																									break;
+			case GameDef.BANNER_JUMP_MEDAL_EXCHANGE:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimGachaMedalExchangeWindow(0), select = SimMenuButtonSelect.Gacha};					break;
+			case GameDef.BANNER_JUMP_COMPE:		inputResult_ = new SimWindowInputResult {changeType = SimWindowChangeType.Top,  nextWindow = new SimCompeTopWindow(), select = SimMenuButtonSelect.Compe};																								break;
+			case GameDef.BANNER_JUMP_BROWSER:		Application.OpenURL(banners_[index].bannerData.url); /* URL */																																										break;
+			case GameDef.BANNER_JUMP_NOAH:     break;
 			}
 		}
 

@@ -120,7 +120,7 @@ namespace Simulation
 			
 			// Type 1 souls show a generic genus image chosen by classis instead of a monster
 			// portrait.
-			if (soulBaseData.type == 1)
+			if (soulBaseData.type == GameDef.SOUL_TYPE_CLASSIS)
 			{
 				_texLoaderMonster.filename = string.Format ("Assets/DLC/2DTextures/Monster_Icon_Default/mo_genus_{0:D2}.png", soulBaseData.classis);
 			}
