@@ -387,8 +387,8 @@ namespace Simulation
         else
         {
           // Path uses the lower-cased language string, for example ui_label.en.txt for "EN".
-          string fileExtention = "Assets/Text/ui_label.{0}.txt".FormatString(SysLanguageUtil.GetLanguageString().ToLower());
-          TextAsset text_asset_ = SysResourceLoader.LoadImmediate(fileExtention).asset as TextAsset;
+          string textPath = "Assets/Text/ui_label.{0}.txt".FormatString(SysLanguageUtil.GetLanguageString().ToLower());
+          TextAsset text_asset_ = SysResourceLoader.LoadImmediate(textPath).asset as TextAsset;
           SysTextData.SetJson(text_asset_.text);
           SysResourceRequestPool.GarbageCollect();
           Done();
