@@ -76,7 +76,7 @@ namespace Simulation
 		// ボタン押下受付開始
 		public void BeginAcceptButtonPress()
 		{
-			result_ = 0;
+			result_ = SimFacebookDialogResult.None;
 			
 			// ボタンに登録
 			for (int i = 0; i < buttons_.Length; ++i) 

@@ -94,7 +94,7 @@ namespace Simulation
 		public void	BeginAcceptButtonPress()
 		{
 			// 結果を初期化.
-			result_ = 0;
+			result_ = SimDialogResult.None;
 			// ボタン押下通知を登録.
 			for( int ii=0; ii<buttons_.Length; ii++ ){
 				// Handlers are added with +=, so a second call without EndAcceptButtonPress
