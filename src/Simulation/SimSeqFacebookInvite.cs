@@ -69,15 +69,15 @@ namespace Simulation
 
 			case 500:
 				//YESの場合はFacebookログイン
-				int result500 = (int)cmdConfirmDialogRequest_.result;
+				int confirmResult = (int)cmdConfirmDialogRequest_.result;
 				// Result 2 is Yes and 1 is No; any other value leaves the phase at 500 and polls
 				// again.
-				if (result500 == SimDialogResult.Yes) 
+				if (confirmResult == SimDialogResult.Yes) 
 				{
 					phase = 600;
 				} 
 				//NOの場合は終了
-				else if (result500 == SimDialogResult.No) 
+				else if (confirmResult == SimDialogResult.No) 
 				{
 					phase = 10000;
 				}
