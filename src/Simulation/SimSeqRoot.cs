@@ -13,7 +13,7 @@ namespace Simulation
 		private const float MemoryWarningSpan = 1.0f;	//!< 低メモリの警告を出す最低時間
 		private SimJsonHome  jsonHome_;			//!< 戦略システム HOME 情報のＪＳＯＮ
 		private bool 		shouldUpdateHome_ = false;
-		private bool fooked_ = false;
+		private bool hooked_ = false;
 		private float memoryWarningTime_ = 0f;		//!< 最後に低メモリの警告を出した時間
 		private SimSeqHttpRequestEndTutorial tutorialEnd_; //チュートリアルが切り替わるときのリクエスト
 		private SimSeqHttpRequestTutorialBattleResult tutorialRequest_;
@@ -33,23 +33,23 @@ namespace Simulation
 			// OS からの Low Memory Warning 時にプール済みの ResourceRequest をすべて release する
 			SysNativePlugin.didReceiveMemoryWarning += SimObjectPool.ReleaseAll;
 			SysNativePlugin.didReceiveMemoryWarning += cbDidReceiveMemoryWarning_;
-			fooked_ = true;
+			hooked_ = true;
         }
 
 
 		protected override void OnDestroy ()
 		{
-			releaseFook_();
+			releaseHook_();
 		}
 
 
-		private void releaseFook_()
+		private void releaseHook_()
 		{
-			if (fooked_)
+			if (hooked_)
 			{
 				SysNativePlugin.didReceiveMemoryWarning -= SimObjectPool.ReleaseAll;
 				SysNativePlugin.didReceiveMemoryWarning -= cbDidReceiveMemoryWarning_;
-				fooked_ = false;
+				hooked_ = false;
 			}
 		}
 
@@ -452,7 +452,7 @@ namespace Simulation
 				// リソースリクエストのガベージコレクト
 				SysResourceRequestPool.GarbageCollect ();
 
-				releaseFook_ ();
+				releaseHook_ ();
 
                 SysUIPanelManager.clearFlags = CameraClearFlags.Depth;
 				Application.LoadLevel("BattleScene");
