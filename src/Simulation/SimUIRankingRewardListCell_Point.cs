@@ -222,8 +222,8 @@ namespace Simulation
 				_sprRewardIcon.gameObject.SetActive( false );
 				// The recipe is checked through the orb base data of the id returned for kind 3;
 				// the icon itself is set up with the reward item id.
-				int SoulBaseData_RecipeID = SimItemUtil.GetItemId( 3, item._itemID );
-				SimJsonOrbBaseData OrbBaseData_Recipe = SimBaseDataUtil.GetOrbBaseData( SoulBaseData_RecipeID );
+				int OrbBaseData_RecipeID = SimItemUtil.GetItemId( 3, item._itemID );
+				SimJsonOrbBaseData OrbBaseData_Recipe = SimBaseDataUtil.GetOrbBaseData( OrbBaseData_RecipeID );
 				if( OrbBaseData_Recipe != null )
 				{
 					_orbRecipeIcon.Setup( item._itemID );
