@@ -836,7 +836,7 @@ namespace Simulation {
         } else {
           // When the types differ, a type above 110 qualifies only if it is at least the base
           // gear's type.
-          if (gearBase.type > 110 && gearBase.type >= SimBaseDataUtil.GetBaseData(SimParamManager.strengthParameter.strengthGear).type) {
+          if (gearBase.type > GameDef.GEAR_TYPE_W_ALL && gearBase.type >= SimBaseDataUtil.GetBaseData(SimParamManager.strengthParameter.strengthGear).type) {
             return true;
           }
         }
@@ -851,7 +851,7 @@ namespace Simulation {
 	      if (gearBase.type == SimBaseDataUtil.GetBaseData(SimParamManager.strengthParameter.strengthGear).type ) {
           return true;
         } else {
-          if (gearBase.type > 110 && gearBase.type >= SimBaseDataUtil.GetBaseData(SimParamManager.strengthParameter.strengthGear).type) {
+          if (gearBase.type > GameDef.GEAR_TYPE_W_ALL && gearBase.type >= SimBaseDataUtil.GetBaseData(SimParamManager.strengthParameter.strengthGear).type) {
             return true;
           }
         }

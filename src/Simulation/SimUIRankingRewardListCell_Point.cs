@@ -222,7 +222,7 @@ namespace Simulation
 				_sprRewardIcon.gameObject.SetActive( false );
 				// The recipe is checked through the orb base data of the id returned for kind 3;
 				// the icon itself is set up with the reward item id.
-				int OrbBaseData_RecipeID = SimItemUtil.GetItemId( 3, item._itemID );
+				int OrbBaseData_RecipeID = SimItemUtil.GetItemId( GameDef.ID_TYPE_ORB, item._itemID );
 				SimJsonOrbBaseData OrbBaseData_Recipe = SimBaseDataUtil.GetOrbBaseData( OrbBaseData_RecipeID );
 				if( OrbBaseData_Recipe != null )
 				{

@@ -55,7 +55,7 @@ namespace Simulation
 		public void Setup(int recipeId)
 		{
 			// Recipe ids are turned into orb item ids through item category 3.
-			int orbId = SimItemUtil.GetItemId(3, recipeId);
+			int orbId = SimItemUtil.GetItemId(GameDef.ID_TYPE_ORB, recipeId);
 			SetupOrbId(orbId);
 		}
 		
