@@ -119,7 +119,7 @@ namespace Simulation
 				if((lastRequest != null) && lastRequest.isDone)
 				{
 					SimJsonCheckFbUserIdInGame jsonCheckFbUserIdInGame = (SimJsonCheckFbUserIdInGame)lastRequest.result;
-					if(jsonCheckFbUserIdInGame.res == 0)
+					if(jsonCheckFbUserIdInGame.res == CommonResCode.SUCCESS)
 					{
 						// No linked account or uuid means the user id is new, so the current game
 						// data is registered to it.
@@ -168,7 +168,7 @@ namespace Simulation
 				if((lastRequest != null) && lastRequest.isDone)
 				{
 					SimJsonRegistFbUserId jsonRegistFbUserId = (SimJsonRegistFbUserId)lastRequest.result;
-					if(jsonRegistFbUserId.res == 0)
+					if(jsonRegistFbUserId.res == CommonResCode.SUCCESS)
 					{
 						WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("facebook_new_data_login")
 						                                               , SysUIPanelId.Dialog));
@@ -330,7 +330,7 @@ namespace Simulation
 				if((lastRequest != null) && lastRequest.isDone)
 				{
 					SimJsonRegistFbUserId jsonRegistFbUserId = (SimJsonRegistFbUserId)lastRequest.result;
-					if(jsonRegistFbUserId.res == 0)
+					if(jsonRegistFbUserId.res == CommonResCode.SUCCESS)
 					{
 						WaitSequence(SimSeqMessageDialog.CreateConfirm(SysTextData.GetText("facebook_new_data_login")
 						                                               , SysUIPanelId.Dialog));
@@ -348,7 +348,7 @@ namespace Simulation
 				if((lastRequest != null) && lastRequest.isDone)
 				{
 					SimJsonRestoreInGame jsonRestoreInGame = (SimJsonRestoreInGame)lastRequest.result;
-					if(jsonRestoreInGame.res == 0)
+					if(jsonRestoreInGame.res == CommonResCode.SUCCESS)
 					{
 						//取得したサーバー情報を保持.
 						SysAccount.accountId = jsonRestoreInGame.account;

@@ -142,7 +142,7 @@ namespace Simulation {
                 break;
 
             case 1:
-                if (((SimJsonDebugRegistAccount)lastRequest.result).res != 0)
+                if (((SimJsonDebugRegistAccount)lastRequest.result).res != CommonResCode.SUCCESS)
                 {
                     // プレイヤー作成失敗ならダイアログを開き直す
                     Done(false);
@@ -153,7 +153,7 @@ namespace Simulation {
                 break;
 
             case 2:
-                if (((SimJsonLogin)lastRequest.result).res != 0)
+                if (((SimJsonLogin)lastRequest.result).res != CommonResCode.SUCCESS)
                 {
                     // 開始失敗ならダイアログを開き直す
                     Done(false);
@@ -165,7 +165,7 @@ namespace Simulation {
                 break;
 
             case 3:
-                if (((SimJsonDebugUserNameRegist)lastRequest.result).res != 0)
+                if (((SimJsonDebugUserNameRegist)lastRequest.result).res != CommonResCode.SUCCESS)
                 {
                     // 名前登録失敗ならダイアログを開き直す
                     Done(false);
@@ -190,7 +190,7 @@ namespace Simulation {
                 break;
 
             case 1:
-                if(((SimJsonLogin)lastRequest.result).res != 0) {
+                if(((SimJsonLogin)lastRequest.result).res != CommonResCode.SUCCESS) {
                     // ログイン失敗ならダイアログを開き直す
                     Done(false);
                     return;

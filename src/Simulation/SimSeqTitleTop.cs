@@ -347,7 +347,7 @@ namespace Simulation
 						break;
 
 					var json = (SimJsonCheckFbUserId) lastRequest.result;
-					if (json.res == 0) {
+					if (json.res == CommonResCode.SUCCESS) {
 
 						mIsFacebookLogin = true;
 
@@ -378,7 +378,7 @@ namespace Simulation
 
 					var json = (SimJsonRestore) lastRequest.result;
 
-					if(json.res == 0) {
+					if(json.res == CommonResCode.SUCCESS) {
 						if( ! json.account.IsNullOrEmpty() && ! json.uuid.IsNullOrEmpty()) {
 
 							SysAccount.accountId = json.account;

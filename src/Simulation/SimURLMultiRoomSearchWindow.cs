@@ -53,7 +53,7 @@ namespace Simulation
 				jsonMultiRoom_		= (SimJsonURLMultiRoom)lastRequest.result;
 				// A server error or an expired room sends the player home; the result is used at
 				// the first input step.
-				if (jsonMultiRoom_.res != 0)
+				if (jsonMultiRoom_.res != CommonResCode.SUCCESS)
 				{
 					inputResult_		= new SimWindowInputResult();
 					inputResult_.changeType		= SimWindowChangeType.Top;
@@ -128,7 +128,7 @@ namespace Simulation
 					Done(new SimWindowInputResult() {changeType = SimWindowChangeType.Top, nextWindow = new SimHomeWindow(true)});
 					break;
 				}
-				if (jsonMultiRoom_.res != 0)
+				if (jsonMultiRoom_.res != CommonResCode.SUCCESS)
 				{
 					Done(new SimWindowInputResult() {changeType = SimWindowChangeType.Top, nextWindow = new SimHomeWindow(true)});
 					break;
