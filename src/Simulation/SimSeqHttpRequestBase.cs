@@ -248,7 +248,7 @@ namespace Simulation
 
 		public bool isSuccess
 		{
-			get { return GetResCode() == 0; }
+			get { return GetResCode() == CommonResCode.SUCCESS; }
 		}
 
 		public bool isFail
@@ -411,7 +411,7 @@ namespace Simulation
 				jsonResult_ = Deserialize( rawText_ );
 
 				// JSONパース中にエラーがあつた場合簡易的な警告
-				if( GetResCode() == 0 && SysJsonUtil.IsError() == true)
+				if( GetResCode() == CommonResCode.SUCCESS && SysJsonUtil.IsError() == true)
 				{
 					SysDebug.LogWarning( SysJsonUtil.GetErrorLog() );
 				}
@@ -440,7 +440,7 @@ namespace Simulation
 				SysJsonUtil.InitErrorLog();
 
 				// リダイレクション用のResCode・通信リトライ
-				if ( GetResStatus() == 3 )
+				if ( GetResStatus() == GameDef.HTTP_STATUS_RETRY )
 				{
 					// 通信時間タイムスタンプを再度作り直し
 					timestamp_ = DateTime.Now.Ticks.ToString();
@@ -448,17 +448,17 @@ namespace Simulation
 				}
 
 				// Result -4 opens the maintenance dialog, which then returns to the title scene.
-				if ( GetResCode() == -4 )
+				if ( GetResCode() == CommonResCode.MAINTENANCE_NOW )
 				{
 					goto case 10000;
 				}
 				
 				// エラー発生時処理
-				if ( GetResCode() != 0 )
+				if ( GetResCode() != CommonResCode.SUCCESS )
 				{
 					// Result 218 is finished like a success, without a dialog; callers must check
 					// resCode themselves.
-					if( GetResCode () == 218 )
+					if( GetResCode () == CommonResCode.TRANSFER_FB_USER_ID_NOT_MISMATCH )
 					{
 						goto case 8000;
 					}
@@ -534,7 +534,7 @@ namespace Simulation
 				accessing = false;
 
 				// Status 3 never shows a dialog here.
-				if ( GetResStatus() != 3 )
+				if ( GetResStatus() != GameDef.HTTP_STATUS_RETRY )
 				{
 					SysDebug.Log( "[HTTP]Request Error. code=" + GetResCode() );
 
@@ -552,7 +552,7 @@ namespace Simulation
 			case 3001:
 				// Status 2 ends with a fade and a return to the title scene instead of completing
 				// the request.
-				if ( GetResStatus() == 2 )
+				if ( GetResStatus() == GameDef.HTTP_STATUS_QUIT )
 				{
 					goto case 6000;
 				}
