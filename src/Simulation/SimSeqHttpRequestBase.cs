@@ -142,11 +142,11 @@ namespace Simulation
 		//==============================================================
 		private static int[] ResCodeInfomation = new int[]
 		{
-			-3,
-			-4,
-			-7,
-			-8,
-			 10,
+			CommonResCode.SESSION_TIMEOUT,
+			CommonResCode.MAINTENANCE_NOW,
+			CommonResCode.DATA_VERSION_UPDATE,
+			CommonResCode.ASSET_BUNDLE_UPDATE,
+			CommonResCode.ACCESS_RESTRICTION,
 			50208,
 		};
 
