@@ -368,16 +368,16 @@ namespace Simulation
 				selectedTab_ = 0;
 				break;
 			case 1:
-				selectedTab_ = 110;
+				selectedTab_ = GameDef.GEAR_TYPE_W_ALL;
 				break;
 			case 2:
-				selectedTab_ = 101;
+				selectedTab_ = GameDef.GEAR_TYPE_G_HEAD;
 				break;
 			case 3:
-				selectedTab_ = 102;
+				selectedTab_ = GameDef.GEAR_TYPE_G_BODY;
 				break;
 			case 4:
-				selectedTab_ = 103;
+				selectedTab_ = GameDef.GEAR_TYPE_G_ARM;
 				break;
 			// Unknown button index: the tab, the sort and the saved state stay as they are.
 			default:

@@ -327,16 +327,16 @@ namespace Simulation {
 			break;
 			case 1:
 				// Tab button 1 is the 110 group, which Sort treats as every type at or above 110.
-				selectedTab_ = 110;
+				selectedTab_ = GameDef.GEAR_TYPE_W_ALL;
 			break;
 			case 2:
-				selectedTab_ = 101;
+				selectedTab_ = GameDef.GEAR_TYPE_G_HEAD;
 			break;
 			case 3:
-				selectedTab_ = 102;
+				selectedTab_ = GameDef.GEAR_TYPE_G_BODY;
 			break;
 			case 4:
-				selectedTab_ = 103;
+				selectedTab_ = GameDef.GEAR_TYPE_G_ARM;
 			break;
 			default:
 				return;
