@@ -112,7 +112,7 @@ namespace Simulation
 
 				SimLoadingType loadingType = SimLoadingType.Tips;
 				// 初回起動
-				if (SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId == 2)
+				if (SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_DATA_DOWNLOAD)
 				{
 					GAUtil.LogTutorial (GAUtil.TutorialType.DATA_DOWNLOAD);
 					loadingType = SimLoadingType.License;
@@ -244,7 +244,7 @@ namespace Simulation
             {
                 if (
 					SimParamManager.jsonLoginData.nextTutorialId > 0 &&
-					SimParamManager.jsonLoginData.nextTutorialId <= 5
+					SimParamManager.jsonLoginData.nextTutorialId <= TutorialDef.START_SELECT_GEAR
 				)
                 {
                     goto case 402;
@@ -300,7 +300,7 @@ namespace Simulation
                 phase = 403;
 
                 // 顔選択
-                if (SimParamManager.jsonLoginData.nextTutorialId == 3)
+                if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_SELECT_FACE)
                 {
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimFaceSelectWindow(), SimMenuButtonSelect.NotChange));
                     shouldUpdateHome_ = true;
@@ -315,7 +315,7 @@ namespace Simulation
                 phase = 404;
 
                 // 名前登録
-                if (SimParamManager.jsonLoginData.nextTutorialId == 4)
+                if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_REGIST_NAME)
                 {
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimHunterNameWindow(), SimMenuButtonSelect.NotChange));
                     shouldUpdateHome_ = true;
@@ -330,7 +330,7 @@ namespace Simulation
                 phase = 405;
 
                 // デッキ選択
-                if (SimParamManager.jsonLoginData.nextTutorialId == 5)
+                if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_SELECT_GEAR)
                 {
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimTutorialDeckSelectWindow(), SimMenuButtonSelect.NotChange));
                     shouldUpdateHome_ = true;
@@ -391,20 +391,20 @@ namespace Simulation
 						WaitRequest (SimWindowManager.SetFirstWindow(new SimURLMultiRoomSearchWindow(),SimMenuButtonSelect.Quest));
 					}
 				}
-                else if (SimParamManager.jsonLoginData.nextTutorialId == 8)
+                else if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_QUEST_BOSS)
                 {
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimQuestMapWindow(SimQuestMapStartType.Normal,-1),SimMenuButtonSelect.Quest));
                 }
-                else if (SimParamManager.jsonLoginData.nextTutorialId == 7)
+                else if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_MISSION_CLEAR)
 				{
 					GAUtil.LogTutorial (GAUtil.TutorialType.MISSION_CLEAR);
 					WaitRequest (SimWindowManager.SetFirstWindow(new SimDailyMissionWindow(MissionType.Normal),SimMenuButtonSelect.Home));
 				}
-				else if (SimParamManager.jsonLoginData.nextTutorialId == 9)
+				else if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_GACHA)
 				{
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimGachaTopWindow(1),SimMenuButtonSelect.Gacha));
 				}
-                else if (SimParamManager.jsonLoginData.nextTutorialId == 5)
+                else if (SimParamManager.jsonLoginData.nextTutorialId == TutorialDef.START_SELECT_GEAR)
                 {
                     WaitRequest (SimWindowManager.SetFirstWindow(new SimTutorialDeckSelectWindow(),SimMenuButtonSelect.NotChange));
                 }
