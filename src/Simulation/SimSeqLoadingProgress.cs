@@ -292,7 +292,7 @@ namespace Simulation
         {
           var tutorialId = SimParamManager.jsonLoginData.nextTutorialId;
           // Tutorial ids 1 and 2 end the timing started in phase 0.
-          if (tutorialId == 1 || tutorialId == 2)
+          if (tutorialId == TutorialDef.START_HUNTER_TEST || tutorialId == TutorialDef.START_DATA_DOWNLOAD)
           {
             GAUtil.EndDelTime();
           }
@@ -379,7 +379,7 @@ namespace Simulation
         }
 
         // Without an account, or during tutorial steps 1 and 2, the UI text load is skipped.
-        if (SysAccount.accountId.IsNullOrEmpty() || (SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId != 0 && SimParamManager.jsonLoginData.nextTutorialId <= 2))
+        if (SysAccount.accountId.IsNullOrEmpty() || (SimParamManager.jsonLoginData != null && SimParamManager.jsonLoginData.nextTutorialId != 0 && SimParamManager.jsonLoginData.nextTutorialId <= TutorialDef.START_DATA_DOWNLOAD))
         {
           SysResourceRequestPool.GarbageCollect();
           Done();

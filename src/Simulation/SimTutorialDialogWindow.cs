@@ -186,49 +186,49 @@ namespace Simulation
 			// Tutorial ids 100 to 114 map to scenario (id - 100) * 1000 + 200000; for example 103
 			// becomes 203000. Other ids keep 0.
 			switch( tutorialId_ ){
-			case 100:
+			case TutorialDef.OPTION_COMPE:
 				fullScenarioId_ = 200000;
 				break;
-			case 101:
+			case TutorialDef.OPTION_EQUIP_CHANGE:
 				fullScenarioId_ = 201000;
 				break;
-			case 102:
+			case TutorialDef.OPTION_GEAR_MERGE:
 				fullScenarioId_ = 202000;
 				break;
-			case 103:
+			case TutorialDef.OPTION_GEAR_AWAKE:
 				fullScenarioId_ = 203000;
 				break;
-			case 104:
+			case TutorialDef.OPTION_GEAR_SELL:
 				fullScenarioId_ = 204000;
 				break;
-			case 105:
+			case TutorialDef.OPTION_ORB_CREATE:
 				fullScenarioId_ = 205000;
 				break;
-			case 106:
+			case TutorialDef.OPTION_ORB_EQUIP:
 				fullScenarioId_ = 206000;
 				break;
-			case 107:
+			case TutorialDef.OPTION_ORB_SELL:
 				fullScenarioId_ = 207000;
 				break;
-			case 108:
+			case TutorialDef.OPTION_SOUL_SELL:
 				fullScenarioId_ = 208000;
 				break;
-			case 109:
+			case TutorialDef.OPTION_TRADE:
 				fullScenarioId_ = 209000;
 				break;
-			case 110:
+			case TutorialDef.OPTION_SUGU:
 				fullScenarioId_ = 210000;
 				break;
-			case 111:
+			case TutorialDef.OPTION_GEAR_QUEST:
 				fullScenarioId_ = 211000;
 				break;
-			case 112:
+			case TutorialDef.OPTION_GEAR_EVOLVE:
 				fullScenarioId_ = 212000;
 				break;
-			case 113:
+			case TutorialDef.OPTION_ORB_GROW:
 				fullScenarioId_ = 213000;
 				break;
-			case 114:
+			case TutorialDef.OPTION_ORB_GROW2:
 				fullScenarioId_ = 214000;
 				break;
 			}
