@@ -762,7 +762,7 @@ namespace DalreNor
             }
 
             // Exactly one target user, given by targetSPID.
-            BranetoDef.SPE_RETCODE result = Braneto.spcsSendGameDataToUsers(handle, destSPID, chno, targetSPID, 1, sendPtr, dataSize);
+            BranetoDef.SPE_RETCODE result = Braneto.spcsSendGameDataToUsers(handle, destSPID, chno, new UInt32[] { targetSPID }, 1, sendPtr, dataSize);
             if (result != BranetoDef.SPE_RETCODE.SPE_OK)
             {
                 Utils.Log("Error : spcsSendGameDataToUsers() " + Braneto.spcsGetLastErr());

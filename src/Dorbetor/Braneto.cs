@@ -216,7 +216,7 @@ namespace Dorbetor
 		public static extern BranetoDef.SPE_RETCODE spSendGameDataToUsers ( System.IntPtr hdl  
 			,System.UInt32 destSPID  
 			,System.Int32 chno  
-			,System.UInt32 userSPIDs  
+			,System.UInt32[] userSPIDs  
 			,System.Int32 numUsers  
 			,System.IntPtr data  
 			,System.Int32 length );
@@ -236,7 +236,7 @@ namespace Dorbetor
 		public static extern BranetoDef.SPE_RETCODE spPutGameDataToUsers ( System.IntPtr hdl  
 			,System.UInt32 destSPID  
 			,System.Int32 chno  
-			,System.UInt32 userSPIDs  
+			,System.UInt32[] userSPIDs  
 			,System.Int32 numUsers  
 			,System.IntPtr data  
 			,System.Int32 length );
@@ -1538,7 +1538,7 @@ namespace Dorbetor
 		public static BranetoDef.SPE_RETCODE spcsSendGameDataToUsers ( System.IntPtr hdl  
 			,System.UInt32 destSPID  
 			,System.Int32 chno  
-			,System.UInt32 userSPIDs  
+			,System.UInt32[] userSPIDs  
 			,System.Int32 numUsers  
 			,System.IntPtr data  
 			,System.Int32 length )
@@ -1559,7 +1559,7 @@ namespace Dorbetor
 		public static BranetoDef.SPE_RETCODE spcsPutGameDataToUsers ( System.IntPtr hdl  
 			,System.UInt32 destSPID  
 			,System.Int32 chno  
-			,System.UInt32 userSPIDs  
+			,System.UInt32[] userSPIDs  
 			,System.Int32 numUsers  
 			,System.IntPtr data  
 			,System.Int32 length )
