@@ -184,7 +184,8 @@ namespace Dorbetor.BranetoDef
     /// <summary>
     /// Every member sits at offset 0, so this is one native function-pointer slot seen through
     /// different signatures. Writing one member overwrites all the others. Read or set only the one
-    /// whose signature matches the channel's callback.
+    /// whose signature matches the channel's callback, as a function pointer of the matching
+    /// SPS_CH_LIST_u_ delegate (Marshal.GetFunctionPointerForDelegate).
     /// </summary>
     [StructLayout(LayoutKind.Explicit)]
     public struct SPS_CH_LIST_u
@@ -192,21 +193,21 @@ namespace Dorbetor.BranetoDef
         [FieldOffset(0)]
         public IntPtr typical_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_cmd_func cmd_funcN;
+        public IntPtr cmd_funcN;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_cmd_funcN _cmd_funcN;
+        public IntPtr _cmd_funcN;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_evt_func _evt_func;
+        public IntPtr _evt_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_chat_func _chat_func;
+        public IntPtr _chat_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_un_chat_func _un_chat_func;
+        public IntPtr _un_chat_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_user_ch_func _user_ch_func;
+        public IntPtr _user_ch_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_login_func _login_func;
+        public IntPtr _login_func;
         [FieldOffset(0)]
-        public SPS_CH_LIST_u_loginevt_func _loginevt_func;
+        public IntPtr _loginevt_func;
     };
 
     /// <summary>
