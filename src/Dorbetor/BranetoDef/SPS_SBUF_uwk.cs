@@ -9,8 +9,8 @@ namespace Dorbetor.BranetoDef
     [StructLayout(LayoutKind.Explicit)]
     public struct SPS_SBUF_uwk
     {		
-        [FieldOffset(0), MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
-        public int[] pad;
+        [FieldOffset(0)]
+        public unsafe fixed int pad[14];
         [FieldOffset(0)]
         public SPS_SBUF_UWK_SIF sbf_uwk_sif;
         [FieldOffset(0)]
