@@ -609,9 +609,9 @@ namespace Dorbetor.BranetoDef
         public byte totStr;
         public byte numStr;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
-        public sbyte pad;
+        public sbyte[] pad;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
-        public sbyte table;
+        public sbyte[] table;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public SPS_SSNMAN[] ssnS;
     };
