@@ -325,8 +325,6 @@ namespace DalreNor
                 return phase;
             }
 
-            // This leave response is read only to find out whether it has arrived. The check below
-            // looks at the result stored from the login response.
             var recvInfo = new Dorbetor.BranetoDef.SPS_RECV_LEAVE_RES();
             var retcode = Dorbetor.Braneto.spcsMcGetLeaveRsp(handle, ref recvInfo);
             switch (retcode) {
@@ -340,8 +338,8 @@ namespace DalreNor
                 default:
                     break;
             }
-            // The result field checked here is the login response's.
-            if (response.result != 0) {
+            // A non-zero result is a rejection of the leave.
+            if (recvInfo.result != 0) {
                 Utils.Log("Leave Failure !");
                 return Phase.Error;
             }
