@@ -88,8 +88,7 @@ namespace Rpg.Battle.Widget
 		public static SignBoard Create(string assetName, SysUIPanelId panelId = SysUIPanelId.Main, SysUIAnchorType anchorType = SysUIAnchorType.Center)
 		{
 			var prefabPath = string.Format("Assets/Battle Assets/Interfaces/Prefabs/{0}.prefab", assetName);
-			// The load is requested as async, yet its prefab is used at once.
-			var go = SysUIPanelManager.Instantiate2d(panelId, anchorType, SysResourceLoader.Load(prefabPath, SysResourceLoadType.Async).prefab);
+			var go = SysUIPanelManager.Instantiate2d(panelId, anchorType, SysResourceLoader.Load(prefabPath, SysResourceLoadType.Immediate).prefab);
 			return go != null ? go.GetComponent<SignBoard>() : null;
 		}
 	}
