@@ -3,8 +3,8 @@ using DRAROTEC;
 namespace Simulation
 {
 	/// <summary>
-	/// Profile reply. It has no constructor, so its strings and arrays stay null until a reply
-	/// fills them.
+	/// Profile reply. Its strings stay null until a reply fills them; the title and the title list
+	/// start empty.
 	/// </summary>
 	public class SimJsonProfile
 	{
@@ -12,8 +12,8 @@ namespace Simulation
 		public string msg;
 		public int stat;
 		public string userName;
-		public SimJsonDegreeData degree;
-		public SimJsonDegreeData[] degrees;
+		public SimJsonDegreeData degree = new SimJsonDegreeData();
+		public SimJsonDegreeData[] degrees = new SimJsonDegreeData[0];
 		public string comment;
 		public string battleComment;
 		public int level;
@@ -44,7 +44,7 @@ namespace Simulation
 		
 		/// <summary>
 		/// Each field is picked out and type-checked by key. A field whose Verify call fails keeps
-		/// its default value: 0 for ints and null for strings and arrays.
+		/// its default value: 0 for ints, null for strings and an empty title and title list.
 		/// </summary>
 		public static SimJsonProfile DeserializeJsonData(SysJsonData __jsonData)
 		{

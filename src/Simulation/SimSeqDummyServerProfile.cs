@@ -13,8 +13,8 @@ namespace Simulation
 		
 		protected override void cmdEntry()
 		{
-			// Answers with a default profile: res, stat and all numbers are 0, and the strings and
-			// arrays are null.
+			// Answers with a default profile: res, stat and all numbers are 0, the strings are null
+			// and the title and title list are empty.
 			SimJsonProfile __result = new SimJsonProfile();
 			
 			Done(__result);
