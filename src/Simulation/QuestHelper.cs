@@ -88,7 +88,7 @@ namespace Simulation
 			// An empty helper array adds no elements to the helper entry.
 			foreach(SimJsonPlayerData e in __data.helper)
 			{
-				__jsonData["helper"].Add(SimJsonPlayerDataSerializer.Serialize(e));
+				__jsonData["helper"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(e));
 			}
 			return __jsonData;
 		}

@@ -63,8 +63,9 @@ namespace Simulation
 			__jsonData["res"] = (DRAROTEC.SysJsonData)(long)__data.res;
 			__jsonData["msg"] = (DRAROTEC.SysJsonData)__data.msg;
 			__jsonData["stat"] = (DRAROTEC.SysJsonData)(long)__data.stat;
+			__jsonData["helper"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(SimJsonPlayerData __value in __data.helper) {
-				__jsonData["helper"].Add((DRAROTEC.SysJsonData)SimJsonPlayerDataSerializer.Serialize(__value));
+				__jsonData["helper"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(__value));
 			}
 			return __jsonData;
 		}

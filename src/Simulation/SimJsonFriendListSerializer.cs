@@ -76,11 +76,11 @@ namespace Simulation
             result_["res"] = __data.res;
             result_["msg"] = __data.msg;
             result_["stat"] = __data.stat;
-            // With an empty friendList this loop body never runs, so nothing is written through
-            // result_["friendList"].
+            // With an empty friendList this loop body never runs, so the list is written empty.
+            result_["friendList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (SimJsonPlayerData v in __data.friendList)
             {
-                result_["friendList"].Add(SimJsonPlayerDataSerializer.Serialize(v));
+                result_["friendList"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(v));
             }
             return result_;
         }
@@ -465,15 +465,16 @@ namespace Simulation
             result_["res"] = __data.res;
             result_["msg"] = __data.msg;
             result_["stat"] = __data.stat;
-            // With an empty offerList this loop body never runs, so nothing is written through
-            // result_["offerList"].
+            // With an empty offerList this loop body never runs, so the list is written empty.
+            result_["offerList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (SimJsonPlayerData v in __data.offerList)
             {
-                result_["offerList"].Add(SimJsonPlayerDataSerializer.Serialize(v));
+                result_["offerList"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(v));
             }
+            result_["friendList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (SimJsonPlayerData v in __data.friendList)
             {
-                result_["friendList"].Add(SimJsonPlayerDataSerializer.Serialize(v));
+                result_["friendList"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(v));
             }
             return result_;
         }

@@ -93,14 +93,16 @@ namespace Simulation
             __jsonData["msg"] = (DRAROTEC.SysJsonData)(__data.msg);
             __jsonData["stat"] = (DRAROTEC.SysJsonData)(__data.stat);
             // Iterates the arrays directly, so a null offerList or friendList throws here; each
-            // element is added as the serialized text of that element.
+            // element is added as a JSON object, and an empty list is still written.
+            __jsonData["offerList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (var v in __data.offerList)
             {
-                __jsonData["offerList"].Add((DRAROTEC.SysJsonData)(SimJsonGuildDataSerializer.Serialize(v)));
+                __jsonData["offerList"].Add(SimJsonGuildDataSerializer.SerializeJsonData(v));
             }
+            __jsonData["friendList"] = DRAROTEC.SysJsonData.CreateList();
             foreach (var v in __data.friendList)
             {
-                __jsonData["friendList"].Add((DRAROTEC.SysJsonData)(SimJsonPlayerDataSerializer.Serialize(v)));
+                __jsonData["friendList"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(v));
             }
             return __jsonData;
         }

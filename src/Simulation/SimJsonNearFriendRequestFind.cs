@@ -106,9 +106,10 @@ public class SimJsonNearFriendRequestFindSerializer
 		json["stat"] = __data.stat;
 		json["found"] = __data.found;
 		// An empty user_list adds no entries under the user_list key.
+		json["user_list"] = SysJsonData.CreateList();
 		foreach(var d in __data.user_list)
 		{
-			json["user_list"].Add(SimJsonPlayerDataSerializer.Serialize(d));
+			json["user_list"].Add(SimJsonPlayerDataSerializer.SerializeJsonData(d));
 		}
 
 		return json;
