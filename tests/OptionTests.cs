@@ -430,6 +430,9 @@ namespace Game.Tests
 				Camp(game);
 				game.Do("tap SimGuildLodgeIcon.prefab(Clone)", 30);
 				game.RunUntil(() => Shown<SimGuildLodgeWindow>() && game.Sent("GuildMemberList") && game.Shows("member2") && Host.Commands.Find("mButton#1") != null, "the lodge's members", 600);
+				// The first place's row: its rank icon and its number agree.
+				var first = UnityEngine.Object.FindObjectsOfType(typeof(SimUIGuildLodgeCellText)).Cast<SimUIGuildLodgeCellText>().Single(c => c.iconType == SimGuildLodgeRankIconType.Rank_1);
+				Assert.Equal("1.", first.rankNoLabelText.text);
 				// One's own row: the reply names oneself, so the game's own check leaves nothing to expel.
 				game.Do("tap mButton#1", 30);
 				game.RunUntil(() => Shown<SimGuildPlayerDetailWindow>() && game.Sent("GetGuildMemberData") && Host.Commands.Find("mExpulsionButton") != null, "one's own detail", 600);

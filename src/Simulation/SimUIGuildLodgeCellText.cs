@@ -52,8 +52,9 @@ namespace Simulation
 		{
 			mName.text = name;
 			mLv.text = SysTextData.GetText("guild_office_guild_detail_member_level", new string[] {lv.ToString()});
-			// ranking is printed as is with a trailing dot, so a ranking of 0 reads "0.".
-			mRankNo.text = ranking.ToString() + ".";
+			// ranking counts from 0 (the row's place in the list) and is printed from 1 with a
+			// trailing dot, so a ranking of 0 reads "1.".
+			mRankNo.text = (ranking + 1).ToString() + ".";
 			mDonationPt.text = SysTextData.GetText("guild_office_guild_detail_member_donation_point", new string[] {dPt.ToString()});
 			mEventPt.text = SysTextData.GetText("guild_office_guild_detail_member_event_point", new string[] {ePt.ToString()});
 			// The role text key is built from the number, for example classType 2 looks up
