@@ -82,6 +82,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RecommendedGearIsSentOnTheConfirmationsYesAndNotOnItsNo()
+		{
+			using (var game = Home())
+			{
+				Cell<Simulation.SimEquipGearWindow>(game, Simulation.SimEquipCellType.Gear_Equip);
+				TapUntil(game, "_buttonStrongEdit", () => Host.Commands.Find("_buttonRelease") != null, "the recommended gear's choice");
+				// OK, then the confirmation's No: back to the choice, nothing sent.
+				ShopTests.Tap(game, "_buttonOk", "the choice's OK");
+				ShopTests.Tap(game, "_trsButton2[0]/SimDialogButton.prefab(Clone)/_button", "the confirmation's No");
+				game.RunUntil(() => Host.Commands.Find("_trsButton2[0]/SimDialogButton.prefab(Clone)/_button") == null, "the confirmation closed");
+				game.Run(60);
+				Assert.False(game.Sent("ChangeEquip"));
+				ShopTests.Tap(game, "_buttonOk", "the choice's OK again");
+				ShopTests.Tap(game, ShopTests.Yes, "the confirmation's Yes");
+				game.RunUntil(() => game.Sent("ChangeEquip"), "ChangeEquip");
+			}
+		}
+
+		[Fact]
 		public void GearBoxFavoriteIsSentWhenTheDetailIsLeftAndNewMarksWhenTheBoxIsLeft()
 		{
 			using (var game = Home())

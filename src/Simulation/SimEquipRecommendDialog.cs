@@ -198,14 +198,14 @@ namespace Simulation
 				// next frame.
 				switch	((int)_cmdChangeDialog.result)
 				{
-				case	SimDialogResult.Yes:
+				case	SimDialogResult.No:
 					// Ends at 201 with input re-enabled, waiting on the dialog's result again.
 					phase = 200;
 					_dialog.BeginAcceptButtonPress();
 					phase++;
 					break;
 
-				case	SimDialogResult.No:
+				case	SimDialogResult.Yes:
 					// Ends at 401; the reverse animation starts here, so phase 400 is not run.
 					phase = 400;
 					_dialog.EndAcceptButtonPress();
