@@ -43,7 +43,7 @@ namespace Game.Tests
 				var paths = game.Server.Requests.Select(r => r.Path).ToList();
 				Assert.True(paths.FindIndex(p => p.EndsWith("/BattleDetail.do")) < paths.FindIndex(p => p.EndsWith("/EndTutorial.do")));
 				Assert.Equal("1", game.Last("EndTutorial").Fields["tutorialId"]);
-				// The face, the name and the deck (the deck dialog's first button goes on), then home.
+				// The face, the name and the deck (the deck dialog's No goes back to the choice, its Yes on), then home.
 				Tap(game, "_decideButton", "the tutorial's face step");
 				Tap(game, Yes, "the face's dialog");
 				game.RunUntil(() => Host.Commands.Find("_okButton") != null, "the tutorial's name step");
@@ -52,6 +52,10 @@ namespace Game.Tests
 				Tap(game, Yes, "the name's dialog");
 				Tap(game, "SimGearSetSelect.prefab(Clone)", "the tutorial's deck step");
 				Tap(game, "_trsButton2[0]/SimDialogButton.prefab(Clone)/_button", "the deck's dialog");
+				game.RunUntil(() => Host.Commands.Find(Yes) == null, "the deck's dialog closed");
+				Tap(game, "SimGearSetSelect.prefab(Clone)", "the tutorial's deck step again");
+				Assert.False(game.Sent("EquipSet"));
+				Tap(game, Yes, "the deck's dialog again");
 				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimHomeWindow) && game.Shows("name1"), "the home window with the name given");
 				Assert.True(game.Sent("EquipSet"));
 			}

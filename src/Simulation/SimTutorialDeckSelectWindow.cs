@@ -143,11 +143,11 @@ namespace Simulation
 				inputResult_ = cmdRequest_.result as SimWindowInputResult;
 				// This cast throws unless the request result is a MoveMenuKind.
 				SimDefine.MoveMenuKind kind = (SimDefine.MoveMenuKind)cmdRequest_.result;
-				if( kind == SimDefine.MoveMenuKind.NO ) {
-					// The dialog answer NO leads to deck confirmation; YES returns to selection.
+				if( kind == SimDefine.MoveMenuKind.YES ) {
+					// The dialog answer YES leads to deck confirmation; NO returns to selection.
 					goto case 200;
 				}
-				if( kind == SimDefine.MoveMenuKind.YES ) {
+				if( kind == SimDefine.MoveMenuKind.NO ) {
 					phase = 0;
 					inputResult_ = null;
 					cmdRequest_ = null;
