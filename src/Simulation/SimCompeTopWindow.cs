@@ -44,7 +44,7 @@ namespace Simulation
 			switch( phase )
 			{
 			// Phase 0 polls the request each frame and only advances once it is done; on a nonzero
-			// resCode the previous jsonCompeTop is kept, so later phases read stale or unset data.
+			// resCode a fresh request replaces it, and this phase waits on that one.
 			case 0:
 			{
 				if( topCompeData_ != null )
@@ -54,10 +54,12 @@ namespace Simulation
 						break;
 					}
 					
-					if( topCompeData_.resCode == 0 )
+					if( topCompeData_.resCode != 0 )
 					{
-						SimParamManager.jsonCompeTop = topCompeData_.jsonResult;
+						topCompeData_ = new SimSeqHttpRequestCompeTop();
+						break;
 					}
+					SimParamManager.jsonCompeTop = topCompeData_.jsonResult;
 					// Clearing the request means a later pass through phase 0 finds it null and
 					// breaks forever, so this phase is one-shot per window instance.
 					topCompeData_ = null;
