@@ -40,11 +40,11 @@ namespace Simulation {
         }
 
         private void initialize_() {
+            SysUIPanelManager.PushRaycastPriority(SysLayerUtil.LayerIdFromPanelId(panelId_));
         }
 
         /// <summary>
-        /// Pops a raycast priority although this class never pushes one; the push must come from
-        /// elsewhere for the stack to stay balanced.
+        /// Pops the raycast priority that initialize_ pushed.
         /// </summary>
         protected override void OnDestroy() {
             release_();
