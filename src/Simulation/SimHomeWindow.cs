@@ -253,8 +253,8 @@ namespace Simulation
 				// 階級報酬の表示
 				if (SimParamManager.newDegrees != null)
 				{
-					// The raycast priority pushed here is popped only in phase 802. On the reward
-					// path each push has no matching pop.
+					// The raycast priority pushed here is popped by the reward's dialog window when
+					// it closes, or in phase 802 after the degree dialog.
 					SysUIPanelManager.PushRaycastPriority(SysUILayerId.Dialog);
 					
 					// Degrees alternate between two steps. The reward dialog shows when both
