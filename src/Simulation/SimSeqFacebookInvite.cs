@@ -229,7 +229,7 @@ namespace Simulation
 				string title = string.Empty;
 				string message = string.Empty;
 				// Choice 3 restores the linked data and 4 keeps the current game data; the
-				// confirmation repeats the chosen data's summary.
+				// confirmation shows the summary of the data that the choice overwrites.
 				if(facebookResult == SimFacebookDialogResult.OldData)
 				{
 					nowData = SysTextData.GetText ("facebook_dialog_now_data", new string[] {SimParamManager.jsonPlayerData.name, SimParamManager.jsonPlayerData.level.ToString()});
