@@ -173,6 +173,22 @@ namespace Game.Tests
 			}
 		}
 
+		// A map icon whose quest the world's base data lacks (the second) is left out, and the map is built
+		// all the same: the first quest opens.
+		[Fact]
+		public void MapIconWithoutItsQuestsDataLeavesTheOtherQuestsOpen()
+		{
+			using (var game = new StartedGame(nextTutorialId: 0))
+			{
+				OpenQuest(game, 0, () =>
+				{
+					var world = SimParamManager.jsonGameBaseData.worldBase[0];
+					world.questBase = world.questBase.Where(q => q.questId != 102).ToArray();
+				});
+				game.RunUntil(() => Host.Commands.Windows().Any(w => w is SimQuestDetailWindow) && game.Shows("quest1"), "the first quest's detail", 300);
+			}
+		}
+
 		// From the continue dialog: cancel, then the confirmation's OK retires; the tips come, and once
 		// they are closed the battle is reported lost and the quest map comes back.
 		static void Retire(StartedGame game)

@@ -116,8 +116,8 @@ namespace Simulation
             {
                 SimJsonQuestData questData = worldData_.quest.Find((p) => p.questId == icon.questId);
                 SimJsonQuestBaseData questBaseData = worldBaseData_.questBase.Find((p) => p.questId == icon.questId);
-                // An icon with no matching quest data is logged and left unset; bossIcons_ and
-                // later steps still read its questBaseData.
+                // An icon with no matching quest data is logged and left unset, and is dropped
+                // from normalIcons_ below, so later steps never read its questBaseData.
                 if (questData == null || questBaseData == null)
                 {
                     SysDebug.LogError("questId {0} not found", icon.questId);
@@ -128,6 +128,7 @@ namespace Simulation
                 icon.SetupIcon(questData, questBaseData, (questList.newQuestId >= icon.questId), 
                     questList.newQuestId == icon.questId && questList.isNew);
             }
+            normalIcons_ = normalIcons_.Where((icon) => icon.questBaseData != null).ToArray();
             bossIcons_ = normalIcons_.Where((icon) => icon.questBaseData.iconType == GameDef.QUEST_ICON_BOSS).ToArray();
         }
         private void setupFriendIcons_(SimJsonQuestList questList)
