@@ -137,6 +137,9 @@ namespace Game.Tests
 				game.Do("tap _buttonBG", 30);
 				game.RunUntil(() => game.Sent("QuestScenarioRead"), "QuestScenarioRead");
 				Assert.Equal("102", game.Last("QuestScenarioRead").Fields["questId"]);
+				// The talk's prefabs are no longer held once it is over.
+				var pool = (System.Collections.IDictionary)typeof(DRAROTEC.SysResourceRequestPool).GetField("requests_", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+				Assert.All(pool.Keys.Cast<string>().Where(k => k.Contains("/Talk/")), k => Assert.Equal(0, ((DRAROTEC.SysResourceRequest)pool[k]).refCount));
 				Tap(game, "_buttonSolo", "the quest's detail");
 				Assert.True(game.Shows("20/30"));
 				Tap(game, Yes, "the stamina's dialog");

@@ -141,8 +141,8 @@ namespace Simulation
 		}
 
 		/// <summary>
-		/// Each part is nulled after it is destroyed, so both cmdRelease and OnDestroy can call
-		/// this safely.
+		/// Each part is nulled after it is destroyed, and the requests after they are unloaded, so
+		/// both cmdRelease and OnDestroy can call this safely.
 		/// </summary>
 		protected void release_()
 		{
@@ -170,6 +170,13 @@ namespace Simulation
 				SysUIPanelManager.DestroyPanel(panelId_);
 				panelId_ = SysUIPanelId.None;
 				panel_ = null;
+			}
+
+			if(requests_ != null) {
+				foreach(var request in requests_) {
+					request.UnloadAsset();
+				}
+				requests_ = null;
 			}
 		}
 	}
