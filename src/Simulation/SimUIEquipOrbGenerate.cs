@@ -64,16 +64,15 @@ namespace Simulation
 			_gainLabel.text = orbNum.ToString ();
 			_levelLabel.text = SysTextData.GetText("profile_level") + " " + levelBaseData.level;
 
-			// The icon is created only once and is never refreshed. Later calls with a different
-			// recipe update the labels but keep the first orb's icon.
+			// The icon is created only once; later calls show the new recipe's orb on it.
 			if( orbIcon_ == null)
 			{
 				orbIcon_ = SimResourceManager.GetPrefab("Assets/Sim Assets/Interfaces/Prefabs/Icon/SimUIOrbIcon.prefab"
 				                                                  ).InstantiateAsChild(_orbRoot).GetComponent<SimUIOrbIcon>();
-				// The icon is always shown at level 1, whatever level was passed in.
-				orbIcon_.Setup(recipeData_.id,1);
-				orbIcon_.showPossession = false;
 			}
+			// The icon is always shown at level 1, whatever level was passed in.
+			orbIcon_.Setup(recipeData_.id,1);
+			orbIcon_.showPossession = false;
 		}
 
 	}
