@@ -50,13 +50,13 @@ namespace Simulation
             _nameLabel.text = SimItemUtil.GetItemName(recipeData_.receiptId);
             _gainLabel.text = recipeData.num.ToString();
             
-            // The icon prefab is instantiated only on the first Setup; later calls keep the first
-            // icon and do not update its recipe id.
+            // The icon prefab is instantiated only on the first Setup; later calls show the new
+            // recipe's id on it.
             if( recipeIcon_ == null )
 			{
 				recipeIcon_ = SimResourceManager.GetPrefab("Assets/Sim Assets/Interfaces/Prefabs/Icon/SimUIRecipeIcon.prefab").InstantiateAsChild( _recipeRoot ).GetComponent<SimUIRecipeIcon>();
-				recipeIcon_.Setup(recipeData_.id);
 			}
+			recipeIcon_.Setup(recipeData_.id);
 
             return;
         }
