@@ -40,6 +40,7 @@ namespace DRAROTEC {
 		public GameObject Instantiate3d ( GameObject prefab, Vector3 posWorld, Vector3 posAddUI ) {
 			var instance = Instantiate ( prefab ) as GameObject;
 			// 3d items share the Sprite3d anchor and are placed from a world position.
+			_anchors[ (int)SysUIAnchorType.Sprite3d ].gameObject.SetActive ( true );
 			instance.transform.parent = _anchors[ (int)SysUIAnchorType.Sprite3d ].transform;
 			SysUIPanelManager.Adjust3d ( instance.transform, posWorld, posAddUI );
 			return instance;
