@@ -749,7 +749,7 @@ namespace Simulation
 				case SimItemType.Gear:
 					return gearIcon_.monsterBaseData.listNo;
 				case SimItemType.Soul:
-					return gearIcon_.monsterBaseData.listNo;
+					return SimBaseDataUtil.GetMonsterBaseData (soulIcon_.soulBaseData.monsterId).listNo;
 				case SimItemType.Item:
 				case SimItemType.Recipe:
 				default:
