@@ -108,11 +108,13 @@ namespace Simulation
 			DRAROTEC.SysJsonData __jsonData = DRAROTEC.SysJsonData.CreateDictionary();
 			__jsonData["banner"] = SimJsonBannerDataSerializer.SerializeJsonData(__data.banner);
 			__jsonData["limit"] = (DRAROTEC.SysJsonData)__data.limit;
-			// Nothing is assigned to the "friend" key first, so the indexer has to supply a list
-			// node that Add appends to. An empty array writes no element.
+			// The required lists are created first, so an empty array is still written as an
+			// empty list.
+			__jsonData["friend"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(SimJsonCompeFriendInfo __value in __data.friend) {
 				__jsonData["friend"].Add(SimJsonCompeFriendInfoSerializer.SerializeJsonData(__value));
 			}
+			__jsonData["totalPointReward"] = DRAROTEC.SysJsonData.CreateList();
 			foreach(SimJsonCompePointReward __value in __data.totalPointReward) {
 				__jsonData["totalPointReward"].Add(SimJsonCompePointRewardSerializer.SerializeJsonData(__value));
 			}
